@@ -1,0 +1,31 @@
+using System;
+
+namespace A
+{
+    internal class KeyPair
+    {
+        private readonly CI publicKey;
+        private readonly CI privateKey;
+
+        internal KeyPair( CI publicKey, CI privateKey )
+        {
+            if ( publicKey.N )
+                throw new ArgumentException( DL.B( 221574 ), DL.B( 221617 ) );
+            if ( !privateKey.N )
+                throw new ArgumentException( DL.B( 221648 ), DL.B( 221693 ) );
+
+            this.publicKey = publicKey;
+            this.privateKey = privateKey;
+        }
+
+        internal CI PublicKey
+        {
+            get { return publicKey; }
+        }
+
+        internal CI PrivateKey
+        {
+            get { return privateKey; }
+        }
+    }
+}

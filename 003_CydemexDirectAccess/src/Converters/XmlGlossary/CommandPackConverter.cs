@@ -1,0 +1,24 @@
+using Cydemex.DirectAccess.DataLayer;
+using CydemexLegacy.Framework;
+using Cydemex.DirectAccess.Converters;
+using Cydemex.DirectAccess.UI.Forms;
+using Cydemex.DirectAccess.DataLayer.Utility;
+using Cydemex.DirectAccess.Settings;
+
+
+namespace Cydemex.DirectAccess.Converters.XmlGlossary
+{
+    /// <summary>
+    /// Describes command-pack files; all conversion comes from GlossaryConverter, only the
+    /// descriptive texts are set here.
+    /// </summary>
+    public class CommandPackConverter : GlossaryConverter
+    {
+        public CommandPackConverter()
+        {
+            TypeDescription = Resources.DirectAccessCommandPack;
+            FileType = Resources.FileType_CommandPack;
+            TooltipText = Resources.tooltipTextCommandPack;
+        }
+    }
+}

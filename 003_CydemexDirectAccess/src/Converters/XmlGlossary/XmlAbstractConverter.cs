@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using System.Resources;
+using System.Xml;
+using System.Xml.Linq;
+using System.Xml.Schema;
+using Cydemex.DirectAccess.Exceptions;
+
+namespace Cydemex.DirectAccess.Converters.XmlGlossary
+{
+    /// <summary>
+    /// Subclasses turn one older glossary layout into the next; ValidateSchema is shared so each
+    /// can check its input first.
+    /// </summary>
+    public abstract class XmlAbstractConverter
+    {
+        protected const string XML_DIRECTACCESS_DATA_NAMESPACE = "http://schemas.example/DirectAccess.xsd";
+        protected const string XML_OLD_FIELD_ABBREVIATION = "Abbreviation";
+        protected const string XML_OLD_FIELD_OBJECTTYPE = "ObjectType";
+        protected const string XML_OLD_FIELD_PARAMETERS = "Parameters";
+        protected const string XML_OLD_FIELD_RUNIN = "Runin";
+        protected const string XML_OLD_FIELD_RUNASADMIN = "RunAsAdmin";
+        protected const string XML_OLD_FIELD_WINDOWSTYLE = "WindowStyle";
+        protected const string XML_OLD_FIELD_USE_RICHTEXT = "UseRichText";
+        protected const string XML_FIELD_USEBROWSER = "UseBrowser";
+        protected const string XML_OLD_FIELD_MAILTO = "MailTo";
+        protected const string XML_OLD_FIELD_MAILCC = "MailCC";
+        protected const string XML_OLD_FIELD_MAILBODY = "MailBody";
+        protected const string XML_OLD_FIELD_MAILSUBJECT = "MailSubject";
+        protected const string XML_OLD_FIELD_MAILATTACHMENT = "MailAttachment";
+        protected const string XML_OLD_FIELD_MAILBCC = "MailBcc";
+
+
+        protected XNamespace _ns = XML_DIRECTACCESS_DATA_NAMESPACE;
+
+        public abstract XDocument Convert(XDocument doc);
+
+        public static bool ValidateSchema(XDocument doc, string schemaNamespace, string schema, out string errormessage)
+        {
+            XmlSchemaSet schemas = new XmlSchemaSet();
+            string messagebuilder = string.Empty;
+
+            // The schema is parsed from the string, so a malformed schema throws here instead of
+            // reaching the validation callback.
+            schemas.Add(schemaNamespace, XmlReader.Create(new StringReader(schema)));
+            bool errors = false;
+            // With a handler, Validate reports problems to it instead of throwing. Each error
+            // overwrites the message, so only the last one is returned, and the message is empty
+            // when the document is valid.
+            doc.Validate(schemas, (o, e) =>
+            {
+                errors = true;
+                messagebuilder = e.Message;
+            });
+            errormessage = messagebuilder;
+            return !errors;
+
+        }
+    }
+}
