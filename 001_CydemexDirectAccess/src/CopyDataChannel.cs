@@ -4,6 +4,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using System.Windows.Forms;
 using Cydemex.DirectAccess.Helpers;
+using Cydemex.PhraseExpander.InstallHelper;
 
 namespace Cydemex.DirectAccess
 {
