@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Runtime.InteropServices;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
 
@@ -60,6 +62,22 @@ namespace Cydemex.DirectAccess
             {
                 m_channels.OnHandleChange();
                 base.OnHandleChange();
+            }
+            else if (m.Msg == WM_COPYDATA)
+            {
+                NativeCopyData cds = (NativeCopyData)Marshal.PtrToStructure(m.LParam, typeof(NativeCopyData));
+                if (cds.cbData > 0)
+                {
+                    byte[] data = new byte[cds.cbData];
+                    Marshal.Copy(cds.lpData, data, 0, cds.cbData);
+                    using (MemoryStream ms = new MemoryStream(data))
+                    {
+                        CopyDataObjectData cdo = (CopyDataObjectData)new BinaryFormatter().Deserialize(ms);
+                        if (m_channels.Contains(cdo.Channel) && DataReceivedEvent != null)
+                            OnDataReceived(new DataReceivedEventArgs(cdo.Channel, cdo.Data, cdo.Sent));
+                    }
+                    m.Result = (IntPtr)1;
+                }
             }
             base.WndProc(ref m);
         }

@@ -2,6 +2,8 @@ using System;
 
 namespace Cydemex.DirectAccess
 {
+	public delegate void DataReceivedEventHandler(object sender, DataReceivedEventArgs e);
+
 	/// <summary>
 	/// Summary description for DataReceivedEventArgs.
 	/// </summary>
