@@ -6,8 +6,6 @@ namespace Cydemex.DirectAccess.DataLayer
 
       using Mindscape.LightSpeed;
 
-      using Cydemex.DirectAccess.DataLayer.Entities;
-      using Cydemex.DirectAccess.LightSpeedExtensions;
       #endregion
 
       /// <summary>

@@ -1,0 +1,154 @@
+using System;
+using System.IO;
+using System.Linq;
+using Cydemex.DirectAccess.DataLayer;
+using Cydemex.DirectAccess.Exceptions;
+using Xunit;
+
+namespace CydemexDirectAccess.Tests
+{
+    public class DataLayerTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "dl-" + Guid.NewGuid().ToString("N"));
+
+        public DataLayerTests()
+        {
+            Directory.CreateDirectory(_dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_dir, true);
+        }
+
+        /// <summary>A database holding glossary "Mail" (abbreviation "ml") with group "Sign"
+        /// (abbreviation "sg"): "hi" in the glossary, "sig" and "br" in the group.</summary>
+        private string CreateSampleDatabase(DataFacade facade)
+        {
+            var path = Path.Combine(_dir, "phrases.db");
+            facade.CreateNewDatabase(path);
+            facade.OpenDatabase(path);
+
+            var glossary = facade.NewGlossary();
+            glossary.GlossaryName = "Mail";
+            glossary.Short = "ml";
+            glossary.GlossaryType = (int)GlossaryTypes.Autosuggest;
+            glossary.IsEnabled = true;
+            var group = new Glossary(GlossaryTypes.Autosuggest) { GlossaryName = "Sign", Short = "sg" };
+            glossary.Groups.Add(group);
+
+            AddPhrase(glossary, null, "hi", "Hello there");
+            AddPhrase(glossary, group, "sig", "John Smith");
+            AddPhrase(glossary, group, "br", "Best regards");
+
+            facade.SaveChanges();
+            return path;
+        }
+
+        private static void AddPhrase(Glossary glossary, Glossary group, string shortText, string expansion)
+        {
+            var command = new Command { Short = shortText, Expansion = expansion, PhraseFormat = PhraseFormatTypes.Plain };
+            glossary.Commands.Add(command);
+            if (group != null)
+                group.CommandsInGroup.Add(command);
+        }
+
+        [Fact]
+        public void SavedGlossaryGroupAndPhrasesComeBackAfterReopening()
+        {
+            var facade = new DataFacade();
+            var path = CreateSampleDatabase(facade);
+            facade.CloseDB();
+            Assert.True(facade.IsDbProperlyClosed(path));
+
+            var reopened = new DataFacade();
+            reopened.OpenDatabase(path);
+            Assert.Equal(DataFacade.CurrentDbVersion, reopened.OpenedDBVersion);
+
+            var glossary = reopened.GetGlossaries().Single(g => !g.IsGroup);
+            Assert.Equal("Mail", glossary.GlossaryName);
+            Assert.True(glossary.IsEnabled);
+            Assert.Equal(new[] { "br:Best regards", "hi:Hello there", "sig:John Smith" },
+                glossary.Commands.Select(c => c.Short + ":" + c.Expansion).OrderBy(s => s));
+            Assert.All(glossary.Commands, c => Assert.Same(glossary, c.Glossary));
+
+            var group = Assert.Single(glossary.Groups);
+            Assert.Equal("Sign", group.GlossaryName);
+            Assert.Same(glossary, group.Parent);
+            Assert.Equal(new[] { "br", "sig" }, group.CommandsInGroup.Select(c => c.Short).OrderBy(s => s));
+            Assert.All(group.CommandsInGroup, c => Assert.Same(group, c.Group));
+            reopened.CloseDB();
+        }
+
+        [Fact]
+        public void DatabaseLeftOpenIsNotProperlyClosedUntilRepaired()
+        {
+            var crashed = new DataFacade();
+            var path = CreateSampleDatabase(crashed);
+            // The instance ends without CloseDB.
+
+            var facade = new DataFacade();
+            Assert.False(facade.IsDbProperlyClosed(path));
+            Assert.Throws<OpeningDbException>(() => facade.OpenDatabase(path));
+
+            facade.DbToRepair = path;
+            facade.RepairDb();
+
+            Assert.True(facade.IsDbProperlyClosed(path));
+            facade.OpenDatabase(path);
+            Assert.Equal(3, facade.GetCommands().Count());
+            facade.CloseDB();
+        }
+
+        [Fact]
+        public void RepairFinishesAWriteThatWasCutOff()
+        {
+            var crashed = new DataFacade();
+            var path = CreateSampleDatabase(crashed);
+            // A save was cut off after the new file was written but before it replaced the old one.
+            File.Copy(path, path + ".tmp");
+            File.WriteAllText(path, "<Database");
+
+            var facade = new DataFacade { DbToRepair = path };
+            facade.RepairDb();
+            facade.OpenDatabase(path);
+            Assert.Equal(3, facade.GetCommands().Count());
+            Assert.False(File.Exists(path + ".tmp"));
+            facade.CloseDB();
+        }
+
+        [Fact]
+        public void LookupByAbbreviationFindsThePhraseOrTheGroup()
+        {
+            var facade = new DataFacade();
+            CreateSampleDatabase(facade);
+
+            var byShort = facade.GetAllCommandsByShortOrHint("SIG", false);
+            Assert.Equal("John Smith", Assert.Single(byShort.Results).Expansion);
+            Assert.False(byShort.IsGroupMatch || byShort.IsGlossaryMatch);
+
+            var byGroup = facade.GetAllCommandsByShortOrHint("sg", false);
+            Assert.True(byGroup.IsGroupMatch);
+            Assert.Equal("Sign", byGroup.GlossaryOrGroupName);
+            Assert.Equal(2, byGroup.Results.Count);
+
+            Assert.Empty(facade.GetAllCommandsByShortOrHint("nothing", false).Results);
+            facade.CloseDB();
+        }
+
+        [Fact]
+        public void DeletedGlossaryTakesItsGroupsAndPhrasesAlong()
+        {
+            var facade = new DataFacade();
+            var path = CreateSampleDatabase(facade);
+            facade.DeleteGlossaries(facade.GetGlossaries().Single(g => !g.IsGroup));
+            facade.SaveChanges();
+            facade.CloseDB();
+
+            facade.OpenDatabase(path);
+            Assert.Empty(facade.GetGlossaries());
+            Assert.Empty(facade.GetCommands());
+            facade.CloseDB();
+        }
+    }
+}
