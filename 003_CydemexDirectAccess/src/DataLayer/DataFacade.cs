@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using Mindscape.LightSpeed;
 using Cydemex.DirectAccess.Exceptions;
+using Cydemex.LogLibrary;
 
 namespace Cydemex.DirectAccess.DataLayer
 {
@@ -80,6 +81,7 @@ namespace Cydemex.DirectAccess.DataLayer
                 if (File.Exists(file))
                     File.Delete(file);
 
+            Logger.Main.LogString("CreateNewDatabase", filePath);
             using (var uow = new LightSpeedContext(filePath).CreateUnitOfWork())
             {
                 uow.Add(new DatabaseInfo { Version = CurrentDbVersion });
@@ -111,6 +113,7 @@ namespace Cydemex.DirectAccess.DataLayer
             }
             catch (Exception ex)
             {
+                Logger.Main.LogException("OpenDatabase: cannot read " + filePath, ex);
                 throw new OpeningDbException(string.Format(CultureInfo.InvariantCulture, "The database '{0}' cannot be read: {1}", filePath, ex.Message));
             }
 
@@ -119,6 +122,7 @@ namespace Cydemex.DirectAccess.DataLayer
             m_uow = uow;
             m_filename = filePath;
             WriteMarker(filePath);
+            Logger.Main.LogMessage("OpenDatabase: {0} (version {1})", filePath, m_openedDbVersion);
         }
 
         /// <summary>
@@ -131,6 +135,7 @@ namespace Cydemex.DirectAccess.DataLayer
                 return;
 
             var filePath = m_filename;
+            Logger.Main.LogMessage("CloseDB: {0}, pack: {1}", filePath, m_packDatabase);
             m_uow.Dispose();
             m_uow = null;
             m_filename = null;
@@ -156,6 +161,7 @@ namespace Cydemex.DirectAccess.DataLayer
             if (string.IsNullOrEmpty(filePath))
                 throw new InvalidOperationException("DbToRepair is not set.");
 
+            Logger.Main.LogString("RepairDb", filePath);
             var pending = filePath + PendingWriteExtension;
             if (File.Exists(pending))
             {
@@ -274,10 +280,12 @@ namespace Cydemex.DirectAccess.DataLayer
             }
             catch (IOException ex)
             {
+                Logger.Main.LogException("SaveChanges", ex);
                 throw new UserMessageException(ex.Message);
             }
             catch (UnauthorizedAccessException ex)
             {
+                Logger.Main.LogException("SaveChanges", ex);
                 throw new UserMessageException(ex.Message);
             }
             if (token == null)

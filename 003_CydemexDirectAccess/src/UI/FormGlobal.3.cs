@@ -290,7 +290,7 @@ namespace Cydemex.DirectAccess.UI
                         }
 
                         // add all subglossaries to submenu
-                        foreach (var subGlossary in group.Groups.OrderBy<Glossary, string>(g => g.GlossaryName))
+                        foreach (var subGlossary in group.Groups.OrderBy<DataLayer.Glossary, string>(g => g.GlossaryName))
                         {
                             var button = new BarButtonItem();
                             button.Caption = subGlossary.GlossaryName;

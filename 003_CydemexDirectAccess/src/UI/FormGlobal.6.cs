@@ -58,7 +58,7 @@ namespace Cydemex.DirectAccess.UI
             }
         }
 
-        private static string GetGlossaryName(Glossary glossary)
+        private static string GetGlossaryName(DataLayer.Glossary glossary)
         {
             return glossary.GlossaryName;
         }

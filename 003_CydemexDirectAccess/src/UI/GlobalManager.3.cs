@@ -521,18 +521,18 @@ namespace Cydemex.DirectAccess.UI
 		private void GlossaryNavigator_GlossaryMoveRequested(object sender, GlossaryMoveEventArgs e)
 		{
 			// The target is looked up by id, and the source is the glossary currently selected.
-			Glossary targetGlossaryRoot = _dataLayer.GetGlossaryById(e.DestinationGlossaryId) as Glossary;
+			DataLayer.Glossary targetGlossaryRoot = _dataLayer.GetGlossaryById(e.DestinationGlossaryId) as DataLayer.Glossary;
 
 			List<ICommandInfo> selectedCommands = _CommandsViewer.GetSelectedItems();
 
-			Glossary sourceGlossaryRoot = _SelectedGlossary as Glossary;
+			DataLayer.Glossary sourceGlossaryRoot = _SelectedGlossary as DataLayer.Glossary;
 
 			DoCopyMoveGlossaryCommands(sourceGlossaryRoot, targetGlossaryRoot, selectedCommands);
 		}
 
 		private void GlossaryNavigator_CopyMoveGlossariesRequested(object sender, GlossariesEventArgs e)
 		{
-			List<Glossary> glossaries = GetGlossaries(_glossaryExplorer.SelectedGlossaryType, false).ToList();
+			List<DataLayer.Glossary> glossaries = GetGlossaries(_glossaryExplorer.SelectedGlossaryType, false).ToList();
 
 			if (e.OnlyTopLevelGlossaries)
 			{
@@ -557,7 +557,7 @@ namespace Cydemex.DirectAccess.UI
 			// with Autocorrect.
 			GlossaryTypes otherGlossarytype = _glossaryExplorer.SelectedGlossaryType == GlossaryTypes.Autocorrect ? GlossaryTypes.Autosuggest : GlossaryTypes.Autocorrect;
 
-			List<Glossary> otherTypGlossaries = GetGlossaries(otherGlossarytype, false).ToList();
+			List<DataLayer.Glossary> otherTypGlossaries = GetGlossaries(otherGlossarytype, false).ToList();
 
 			// The other-type list is always limited to top-level glossaries, whatever
 			// OnlyTopLevelGlossaries says.
@@ -980,7 +980,7 @@ namespace Cydemex.DirectAccess.UI
 					{
 						glossaries = selectedTopLevelGlossaries;
 
-						Glossary selectedGroup = selectedTopLevelGlossaries[0].Parent;
+						DataLayer.Glossary selectedGroup = selectedTopLevelGlossaries[0].Parent;
 
 						if (CheckOverwriteFile(checkOverwrite))
 						{

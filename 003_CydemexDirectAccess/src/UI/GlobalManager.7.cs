@@ -162,7 +162,7 @@ namespace Cydemex.DirectAccess.UI
 
 		private void createGlossaryLot(IGlossary destGlossary)
 		{
-			UowWrappingBindingList<Glossary> glossaries;
+			UowWrappingBindingList<DataLayer.Glossary> glossaries;
 			var glossaryType = (GlossaryTypes)destGlossary.GlossaryType;
 
 			// refresh model, only if glossary types don't match
@@ -188,7 +188,7 @@ namespace Cydemex.DirectAccess.UI
 
 			destGlossary.Priority = topPriority + 1;
 
-			glossaries.Add(destGlossary as Glossary);
+			glossaries.Add(destGlossary as DataLayer.Glossary);
 
 			//set groups into destinatiion glossary
 			foreach (var group in destGlossary.Groups)
@@ -205,7 +205,7 @@ namespace Cydemex.DirectAccess.UI
 			{
 				foreach (IGlossary glossary in glossariesToAdd)
 				{
-					destGlossary.Groups.Add(glossary as Glossary);
+					destGlossary.Groups.Add(glossary as DataLayer.Glossary);
 					OperationCreateConnection(glossary);
 				}
 			}
@@ -213,7 +213,7 @@ namespace Cydemex.DirectAccess.UI
 			var glossaryType = (GlossaryTypes)destGlossary.GlossaryType;
 
 			// refresh model, only if glossary types don't match
-			UowWrappingBindingList<Glossary> glossaries;
+			UowWrappingBindingList<DataLayer.Glossary> glossaries;
 			
 			if (m_ctrlGL.SelectedGlossaryType == (GlossaryTypes)destGlossary.GlossaryType)
 				glossaries = m_glossaries;
@@ -222,7 +222,7 @@ namespace Cydemex.DirectAccess.UI
 
 			// add item
 			foreach (var item in glossariesToAdd)
-				glossaries.Add(item as Glossary);
+				glossaries.Add(item as DataLayer.Glossary);
 		}
 
 		#endregion
@@ -231,7 +231,7 @@ namespace Cydemex.DirectAccess.UI
 
 		private IGlossary createGlossary(GlossaryTypes glossaryType, string newGlossaryName, bool enableRename)
 		{
-			UowWrappingBindingList<Glossary> glossaries;
+			UowWrappingBindingList<DataLayer.Glossary> glossaries;
 
 			// refresh model, only if different glossary types
 			if (m_ctrlGL.SelectedGlossaryType == glossaryType)
@@ -247,7 +247,7 @@ namespace Cydemex.DirectAccess.UI
 
 			glossary.Priority = topPriority + 1;
 
-			glossaries.Add(glossary as Glossary);
+			glossaries.Add(glossary as DataLayer.Glossary);
 
 			showMessageOnUI(false, GUIStrings.CreaqtedGlossary,string.Empty);
 
@@ -273,7 +273,7 @@ namespace Cydemex.DirectAccess.UI
 
 		private IGlossary createGlossaryGroup(GlossaryTypes glossaryType, String groupName, Boolean enableRename)
 		{
-			UowWrappingBindingList<Glossary> workingList = m_ctrlGL.SelectedGlossaryType == glossaryType ? m_glossaries : GetGlossariesByType(glossaryType, false);
+			UowWrappingBindingList<DataLayer.Glossary> workingList = m_ctrlGL.SelectedGlossaryType == glossaryType ? m_glossaries : GetGlossariesByType(glossaryType, false);
 
 			// A new group is always placed under a top-level glossary. If the intended target is
 			// itself a group, its Parent is used instead. This member must be non-null here,
@@ -289,7 +289,7 @@ namespace Cydemex.DirectAccess.UI
 			// glossaries.
 			group.Priority = -1;
 
-			workingList.Add(group as Glossary);
+			workingList.Add(group as DataLayer.Glossary);
 
 			if (group != null)
 				m_ctrlGL.SetFocusedItem(group);
@@ -417,8 +417,8 @@ namespace Cydemex.DirectAccess.UI
 								commandsInGroup.Add(command);
 
 							// remove group from old glossary
-							var removalResult = parentGlossary.Groups.Remove(currentGlossary as Glossary);
-							destGlossary.Groups.Add(currentGlossary as Glossary);
+							var removalResult = parentGlossary.Groups.Remove(currentGlossary as DataLayer.Glossary);
+							destGlossary.Groups.Add(currentGlossary as DataLayer.Glossary);
 
 
 							// remove commands from old glossary and attach to new one
