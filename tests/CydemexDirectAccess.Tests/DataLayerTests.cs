@@ -150,5 +150,30 @@ namespace CydemexDirectAccess.Tests
             Assert.Empty(facade.GetCommands());
             facade.CloseDB();
         }
+        [Fact]
+        public void GroupAndPhraseMovedToAnotherGlossaryStayMovedAfterReopening()
+        {
+            var facade = new DataFacade();
+            var path = CreateSampleDatabase(facade);
+            var mail = facade.GetGlossaries().Single(g => g.GlossaryName == "Mail");
+            var group = mail.Groups.Single();
+            var other = facade.NewGlossary();
+            other.GlossaryName = "Other";
+
+            other.Groups.Add(group);
+            var hi = mail.Commands.Single(c => c.Short == "hi");
+            other.Commands.Add(hi);
+            Assert.DoesNotContain(hi, mail.Commands);
+            Assert.Empty(mail.Groups);
+
+            facade.SaveChanges();
+            facade.CloseDB();
+            facade.OpenDatabase(path);
+            other = facade.GetGlossaries().Single(g => g.GlossaryName == "Other");
+            Assert.Equal("Sign", other.Groups.Single().GlossaryName);
+            Assert.Equal("hi", other.Commands.Single().Short);
+            Assert.Equal(2, facade.GetGlossaries().Single(g => g.GlossaryName == "Mail").Commands.Count);
+            facade.CloseDB();
+        }
     }
 }
