@@ -150,6 +150,7 @@ namespace CydemexDirectAccess.Tests
             Assert.Empty(facade.GetCommands());
             facade.CloseDB();
         }
+
         [Fact]
         public void GroupAndPhraseMovedToAnotherGlossaryStayMovedAfterReopening()
         {
