@@ -18,7 +18,6 @@ using Cydemex.DirectAccess.Converters.XmlGlossary;
 using Cydemex.DirectAccess.DataLayer;
 using Cydemex.DirectAccess.Exceptions;
 using Cydemex.DirectAccess.Helpers;
-using Cydemex.DirectAccess.LocalizableMessages;
 using Cydemex.DirectAccess.Operations;
 using Cydemex.DirectAccess.Plugins;
 using Cydemex.DirectAccess.Plugins.Events;

@@ -6,7 +6,6 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
     using System.Drawing;
     using System.Text;
     using System.Windows.Forms;
-    using Cydemex.DirectAccess.Resource.Language;
     using DevExpress.Utils;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
