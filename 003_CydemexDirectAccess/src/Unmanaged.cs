@@ -11,7 +11,7 @@ namespace Cydemex.DirectAccess
     /// own windows (window properties are kept per handle, messages go to the window's WndProc);
     /// a window of another process is not found, as Windows answers for a window that isn't there.
     /// </summary>
-    public static class Unmanaged
+    public static partial class Unmanaged
     {
         [StructLayout(LayoutKind.Sequential)]
         public struct COPYDATASTRUCT
