@@ -293,7 +293,7 @@ namespace DevExpress.Utils
     }
 
     /// <summary>A list of images shared by controls (menu and button glyphs, row icons).</summary>
-    public class ImageCollection : Component
+    public class ImageCollection : Component, ISupportInitialize
     {
         private ImageList _imageList;
         private Size _imageSize = new Size(16, 16);
@@ -321,6 +321,9 @@ namespace DevExpress.Utils
                 if (value != null) Images.AddRange(value.Images);
             }
         }
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         internal void OnChanged()
         {
