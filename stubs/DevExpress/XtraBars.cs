@@ -570,7 +570,18 @@ namespace DevExpress.XtraBars
         public LinksInfo LinksPersistInfo { get; }
         public BarOptions OptionsBar { get; }
         public BarManager Manager { get { return manager; } internal set { manager = value; } }
-        public bool Visible { get { return visible; } set { visible = value; if (Strip != null) Strip.Visible = value; } }
+        public bool Visible
+        {
+            get { return visible; }
+            set
+            {
+                visible = value;
+                if (Strip == null) return;
+                Strip.Visible = value;
+                var dock = Strip.Parent as BarDockControl;
+                if (dock != null) dock.UpdateSize();
+            }
+        }
         public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
         internal ToolStrip Strip;
         public override string ToString() { return BarName ?? Text ?? base.ToString(); }
@@ -583,12 +594,14 @@ namespace DevExpress.XtraBars
         public BarDockControl() { SetStyle(ControlStyles.Selectable, false); TabStop = false; }
         public BarManager Manager { get; internal set; }
         bool Horizontal { get { return Dock != DockStyle.Left && Dock != DockStyle.Right; } }
+        /// <summary>Whether a bar's strip is meant to show (Visible reads false while the form is hidden).</summary>
+        static bool Shown(Control c) { var bar = c.Tag as Bar; return bar != null ? bar.Visible : true; }
 
         internal void UpdateSize()
         {
             int extent = 0;
             foreach (Control c in Controls)
-                if (c.Visible) extent += Horizontal ? c.PreferredSize.Height : c.PreferredSize.Width;
+                if (Shown(c)) extent += Horizontal ? c.PreferredSize.Height : c.PreferredSize.Width;
             if (Horizontal) Height = extent; else Width = extent;
             PerformLayout();
         }
@@ -600,7 +613,7 @@ namespace DevExpress.XtraBars
             foreach (Control c in Controls.Cast<Control>().OrderBy(c => c.Tag is Bar ? ((Bar)c.Tag).DockRow : 0)
                                                            .ThenBy(c => c.Tag is Bar ? ((Bar)c.Tag).DockCol : 0))
             {
-                if (!c.Visible) continue;
+                if (!Shown(c)) continue;
                 if (Horizontal) { int h = c.PreferredSize.Height; c.SetBounds(0, pos, ClientSize.Width, h); pos += h; }
                 else { int w = c.PreferredSize.Width; c.SetBounds(pos, 0, w, ClientSize.Height); pos += w; }
             }
