@@ -648,6 +648,13 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>The number; a value outside the range is brought into it.</summary>
+        public new decimal Value
+        {
+            get => base.Value;
+            set => base.Value = Math.Max(Minimum, Math.Min(Maximum, value));
+        }
+
         public object MenuManager { get; set; }
         public bool IsModified { get; set; }
 
@@ -1353,7 +1360,14 @@ namespace DevExpress.XtraEditors
         public object EditValue
         {
             get => Value;
-            set => Value = Math.Max(Minimum, Math.Min(Maximum, value == null || value is DBNull ? Minimum : Convert.ToInt32(value)));
+            set => Value = value == null || value is DBNull ? Minimum : Convert.ToInt32(value);
+        }
+
+        /// <summary>The position; a value outside the range is brought into it.</summary>
+        public new int Value
+        {
+            get => base.Value;
+            set => base.Value = Math.Max(Minimum, Math.Min(Maximum, value));
         }
 
         public object MenuManager { get; set; }
