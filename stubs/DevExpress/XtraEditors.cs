@@ -703,10 +703,16 @@ namespace DevExpress.XtraEditors
         protected override void UpdateEditText()
         {
             if (_isNull) { Text = _properties.NullText; return; }
-            if (!string.IsNullOrEmpty(_properties.DisplayFormat.FormatString) && !Focused)
+            string format = _properties.DisplayFormat.FormatString;
+            if (!string.IsNullOrEmpty(format))
             {
-                Text = Value.ToString(_properties.DisplayFormat.FormatString.ToUpperInvariant().StartsWith("D") ? "F0" : _properties.DisplayFormat.FormatString);
-                return;
+                try
+                {
+                    // "D" formats apply to whole numbers only.
+                    Text = char.ToUpperInvariant(format[0]) == 'D' ? decimal.ToInt64(decimal.Truncate(Value)).ToString(format) : Value.ToString(format);
+                    return;
+                }
+                catch (FormatException) { }
             }
             base.UpdateEditText();
         }
@@ -820,6 +826,7 @@ namespace DevExpress.XtraEditors
         private readonly TipState _tips;
         private readonly EditValueNotifier _notifier;
         private object _lastValue;
+        private object _freeValue;
         private bool _syncing;
 
         public ComboBoxEdit()
@@ -838,9 +845,10 @@ namespace DevExpress.XtraEditors
 
         public virtual object EditValue
         {
-            get => SelectedIndex >= 0 ? SelectedItem : (DropDownStyle == ComboBoxStyle.DropDown && Text.Length > 0 ? Text : null);
+            get => SelectedIndex >= 0 ? SelectedItem : (DropDownStyle == ComboBoxStyle.DropDown && Text.Length > 0 ? Text : _freeValue);
             set
             {
+                _freeValue = null;
                 int i = value == null ? -1 : base.Items.IndexOf(value);
                 if (i < 0 && value != null)
                 {
@@ -852,6 +860,8 @@ namespace DevExpress.XtraEditors
                 else
                 {
                     SelectedIndex = -1;
+                    // A value that is not in the list is kept (a drop-down list cannot show it as text).
+                    _freeValue = value;
                     if (DropDownStyle == ComboBoxStyle.DropDown) Text = value == null ? string.Empty : Convert.ToString(value);
                     CheckEditValueChanged();
                 }
