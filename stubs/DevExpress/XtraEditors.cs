@@ -212,7 +212,7 @@ namespace DevExpress.XtraEditors
         private void ApplyAppearance()
         {
             Appearance.ApplyTo(this);
-            if (Appearance.Options.UseImage || Appearance.Image != null) Image = Appearance.Image;
+            Image = Appearance.Image;
             ImageAlign = Appearance.ImageAlign;
             if (Appearance.Options.UseTextOptions) TextAlign = Appearance.TextOptions.ToContentAlignment(TextAlign);
             AdjustHeight();
@@ -677,7 +677,7 @@ namespace DevExpress.XtraEditors
             Maximum = Math.Max(Maximum, max);
             Minimum = min;
             Maximum = max;
-            Increment = _properties.Increment;
+            Increment = Math.Max(0, _properties.Increment);
             DecimalPlaces = _properties.IsFloatValue ? MaskDecimals(_properties.Mask.EditMask) : 0;
             ReadOnly = _properties.ReadOnly;
             InterceptArrowKeys = !_properties.ReadOnly;
@@ -1423,7 +1423,7 @@ namespace DevExpress.XtraEditors
         public ProgressBarControl()
         {
             _properties.OwnerEdit = this;
-            _properties.PropertiesChanged += (s, e) => { Minimum = Math.Min(_properties.Minimum, _properties.Maximum); Maximum = Math.Max(_properties.Minimum, _properties.Maximum); };
+            _properties.PropertiesChanged += (s, e) => { Minimum = Math.Max(0, Math.Min(_properties.Minimum, _properties.Maximum)); Maximum = Math.Max(Minimum, _properties.Maximum); };
             Minimum = 0;
             Maximum = 100;
         }
