@@ -1,0 +1,81 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using Cydemex.DirectAccess.Configuration;
+using Xunit;
+
+namespace CydemexDirectAccess.Tests
+{
+    public class ConfigurationTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "cfg-tests-" + Guid.NewGuid().ToString("N"));
+
+        public ConfigurationTests()
+        {
+            ConfigurationManager.CustomConfigPath = _folder;
+        }
+
+        public void Dispose()
+        {
+            ConfigurationManager.CustomConfigPath = null;
+            if (Directory.Exists(_folder))
+                Directory.Delete(_folder, true);
+        }
+
+        [Fact]
+        public void MissingFileGivesDefaultsAndIsCreated()
+        {
+            ConfigurationManager manager = ConfigurationManager.Instance();
+
+            Assert.True(manager.LoadConfigData());
+
+            GeneralSettings defaults = new GeneralSettings();
+            GeneralSettings loaded = manager.GeneralConfigInfo;
+            Assert.Equal(defaults.Dimensions, loaded.Dimensions);
+            Assert.Equal(defaults.MaxRecent, loaded.MaxRecent);
+            Assert.Equal(defaults.ConfirmKeycode, loaded.ConfirmKeycode);
+            Assert.Equal(defaults.HotkeyKeystrokeDetection, loaded.HotkeyKeystrokeDetection);
+            Assert.Equal(GeneralSettings.DEFAULT_COLOR_BORDER.ToArgb(), loaded.ColorBorder.ToArgb());
+            Assert.Single(Directory.GetFiles(_folder));
+        }
+
+        [Fact]
+        public void SavedSettingsAreReadBack()
+        {
+            ConfigurationManager manager = ConfigurationManager.Instance();
+            Assert.True(manager.LoadConfigData());
+            int hotkey = (int)(Keys.Control | Keys.Shift | Keys.F7);
+
+            // Changed the way FormOptions commits: an edited clone whose hotkey copy is copied back.
+            GeneralSettings edited = (GeneralSettings)manager.GeneralConfigInfo.Clone();
+            edited.CloseOnPaste = false;
+            edited.SuggestionsToDisplay = 5;
+            edited.ColorText = Color.DarkRed;
+            edited.RtfDefaultFont = new Font(FontFamily.GenericMonospace, 10f, FontStyle.Bold);
+            SystemHotkey copy = (SystemHotkey)manager.GetSystemHotkey(HotkeyTypes.KeystrokeDetection).Clone();
+            copy.CurrentValue = hotkey;
+            copy.CopyTo(manager.GetSystemHotkey(HotkeyTypes.KeystrokeDetection));
+            manager.GeneralConfigInfo = edited;
+            manager.Lastpath = _folder;
+            Assert.True(manager.SaveConfigData());
+
+            manager.GeneralConfigInfo = new GeneralSettings();
+            manager.Lastpath = string.Empty;
+            Assert.True(manager.LoadConfigData());
+
+            GeneralSettings loaded = manager.GeneralConfigInfo;
+            Assert.False(loaded.CloseOnPaste);
+            Assert.Equal(5, loaded.SuggestionsToDisplay);
+            Assert.Equal(Color.DarkRed.ToArgb(), loaded.ColorText.ToArgb());
+            Assert.Equal(edited.RtfDefaultFont.Name, loaded.RtfDefaultFont.Name);
+            Assert.Equal(10f, loaded.RtfDefaultFont.SizeInPoints);
+            Assert.Equal(FontStyle.Bold, loaded.RtfDefaultFont.Style);
+            Assert.Equal(hotkey, loaded.HotkeyKeystrokeDetection);
+            Assert.Equal(hotkey, manager.GetSystemHotkey(HotkeyTypes.KeystrokeDetection).CurrentValue);
+            Assert.Equal(_folder, manager.Lastpath);
+            // A hotkey in use by another system hotkey is refused.
+            Assert.False(manager.IsSystemHotkeyAvailable(HotkeyTypes.ClipboardPaste, hotkey));
+        }
+    }
+}
