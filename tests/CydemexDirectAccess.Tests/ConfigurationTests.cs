@@ -77,5 +77,25 @@ namespace CydemexDirectAccess.Tests
             // A hotkey in use by another system hotkey is refused.
             Assert.False(manager.IsSystemHotkeyAvailable(HotkeyTypes.ClipboardPaste, hotkey));
         }
-    }
+    
+        [Fact]
+        public void HotkeyDialogGivesBackTheHotkeyItShows()
+        {
+            ConfigurationManager.Instance().LoadConfigData();
+            int hotkey = (int)(Keys.Control | Keys.Alt | Keys.F7);
+
+            using (var form = new Cydemex.DirectAccess.UI.Forms.FormHotkey())
+            {
+                form.HotkeyKeycode = hotkey;
+                form.Operation = HotkeyTypes.EditLastCommand;
+                form.Show();
+                form.HotkeyKeycode = 0;
+                // OK closes through the dialog's validation, which builds the key from its boxes.
+                form.DialogResult = DialogResult.OK;
+                form.Close();
+
+                Assert.Equal(hotkey, form.HotkeyKeycode);
+            }
+        }
+}
 }
