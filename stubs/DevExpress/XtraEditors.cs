@@ -212,7 +212,7 @@ namespace DevExpress.XtraEditors
         private void ApplyAppearance()
         {
             Appearance.ApplyTo(this);
-            if (Appearance.Options.UseImage || Appearance.Image != null) Image = Appearance.Image;
+            Image = Appearance.Image;
             ImageAlign = Appearance.ImageAlign;
             if (Appearance.Options.UseTextOptions) TextAlign = Appearance.TextOptions.ToContentAlignment(TextAlign);
             AdjustHeight();
@@ -648,6 +648,13 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>The number; a value outside the range is brought into it.</summary>
+        public new decimal Value
+        {
+            get => base.Value;
+            set => base.Value = Math.Max(Minimum, Math.Min(Maximum, value));
+        }
+
         public object MenuManager { get; set; }
         public bool IsModified { get; set; }
 
@@ -670,7 +677,7 @@ namespace DevExpress.XtraEditors
             Maximum = Math.Max(Maximum, max);
             Minimum = min;
             Maximum = max;
-            Increment = _properties.Increment;
+            Increment = Math.Max(0, _properties.Increment);
             DecimalPlaces = _properties.IsFloatValue ? MaskDecimals(_properties.Mask.EditMask) : 0;
             ReadOnly = _properties.ReadOnly;
             InterceptArrowKeys = !_properties.ReadOnly;
@@ -696,10 +703,16 @@ namespace DevExpress.XtraEditors
         protected override void UpdateEditText()
         {
             if (_isNull) { Text = _properties.NullText; return; }
-            if (!string.IsNullOrEmpty(_properties.DisplayFormat.FormatString) && !Focused)
+            string format = _properties.DisplayFormat.FormatString;
+            if (!string.IsNullOrEmpty(format))
             {
-                Text = Value.ToString(_properties.DisplayFormat.FormatString.ToUpperInvariant().StartsWith("D") ? "F0" : _properties.DisplayFormat.FormatString);
-                return;
+                try
+                {
+                    // "D" formats apply to whole numbers only.
+                    Text = char.ToUpperInvariant(format[0]) == 'D' ? decimal.ToInt64(decimal.Truncate(Value)).ToString(format) : Value.ToString(format);
+                    return;
+                }
+                catch (FormatException) { }
             }
             base.UpdateEditText();
         }
@@ -813,6 +826,7 @@ namespace DevExpress.XtraEditors
         private readonly TipState _tips;
         private readonly EditValueNotifier _notifier;
         private object _lastValue;
+        private object _freeValue;
         private bool _syncing;
 
         public ComboBoxEdit()
@@ -831,9 +845,10 @@ namespace DevExpress.XtraEditors
 
         public virtual object EditValue
         {
-            get => SelectedIndex >= 0 ? SelectedItem : (DropDownStyle == ComboBoxStyle.DropDown && Text.Length > 0 ? Text : null);
+            get => SelectedIndex >= 0 ? SelectedItem : (DropDownStyle == ComboBoxStyle.DropDown && Text.Length > 0 ? Text : _freeValue);
             set
             {
+                _freeValue = null;
                 int i = value == null ? -1 : base.Items.IndexOf(value);
                 if (i < 0 && value != null)
                 {
@@ -845,6 +860,8 @@ namespace DevExpress.XtraEditors
                 else
                 {
                     SelectedIndex = -1;
+                    // A value that is not in the list is kept (a drop-down list cannot show it as text).
+                    _freeValue = value;
                     if (DropDownStyle == ComboBoxStyle.DropDown) Text = value == null ? string.Empty : Convert.ToString(value);
                     CheckEditValueChanged();
                 }
@@ -1353,7 +1370,14 @@ namespace DevExpress.XtraEditors
         public object EditValue
         {
             get => Value;
-            set => Value = Math.Max(Minimum, Math.Min(Maximum, value == null || value is DBNull ? Minimum : Convert.ToInt32(value)));
+            set => Value = value == null || value is DBNull ? Minimum : Convert.ToInt32(value);
+        }
+
+        /// <summary>The position; a value outside the range is brought into it.</summary>
+        public new int Value
+        {
+            get => base.Value;
+            set => base.Value = Math.Max(Minimum, Math.Min(Maximum, value));
         }
 
         public object MenuManager { get; set; }
@@ -1399,7 +1423,7 @@ namespace DevExpress.XtraEditors
         public ProgressBarControl()
         {
             _properties.OwnerEdit = this;
-            _properties.PropertiesChanged += (s, e) => { Minimum = Math.Min(_properties.Minimum, _properties.Maximum); Maximum = Math.Max(_properties.Minimum, _properties.Maximum); };
+            _properties.PropertiesChanged += (s, e) => { Minimum = Math.Max(0, Math.Min(_properties.Minimum, _properties.Maximum)); Maximum = Math.Max(Minimum, _properties.Maximum); };
             Minimum = 0;
             Maximum = 100;
         }
