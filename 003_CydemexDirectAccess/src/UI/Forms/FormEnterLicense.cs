@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using LogLibrary;
-using Cydemex.DirectAccess.Application;
 using Cydemex.DirectAccess;
 
 namespace Cydemex.DirectAccess.UI.Forms
