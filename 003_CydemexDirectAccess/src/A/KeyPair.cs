@@ -2,6 +2,8 @@ using System;
 
 namespace A
 {
+    using CI = Cydemex.DirectAccess.Execution.Macro.AsymmetricKeyParameter;
+
     internal class KeyPair
     {
         private readonly CI publicKey;
@@ -9,9 +11,9 @@ namespace A
 
         internal KeyPair( CI publicKey, CI privateKey )
         {
-            if ( publicKey.N )
+            if ( publicKey.IsPrivate )
                 throw new ArgumentException( DL.B( 221574 ), DL.B( 221617 ) );
-            if ( !privateKey.N )
+            if ( !privateKey.IsPrivate )
                 throw new ArgumentException( DL.B( 221648 ), DL.B( 221693 ) );
 
             this.publicKey = publicKey;

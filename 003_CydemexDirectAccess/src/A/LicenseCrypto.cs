@@ -66,7 +66,7 @@ namespace A
 
         internal static bool VerifySignature( byte[] message, byte[] signature, byte[] key )
         {
-            byte[] decrypted = II.M( signature, key );
+            byte[] decrypted = RsaBlockCipher.Decrypt( signature, key );
             byte[] hash = null;
             if ( GetKeySize( key ) <= 128 )
             {
@@ -153,14 +153,14 @@ namespace A
                 }
                 hash[ i ] = (byte) ( i + 1 );
             }
-            byte[] signature = II.L( hash, key );
+            byte[] signature = RsaBlockCipher.Encrypt( hash, key );
             return signature;
         }
 
         internal static byte[] ConvertKey( byte[] key )
         {
-            HI parsedKey = HI.U( key );
-            return parsedKey.W();
+            RsaPrivateKeyParameters parsedKey = RsaPrivateKeyParameters.ReadPrivateKey( key );
+            return parsedKey.ToPublicBlob();
         }
     }
 }

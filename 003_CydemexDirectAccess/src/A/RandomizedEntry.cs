@@ -3,6 +3,9 @@ using System.Security.Cryptography;
 
 namespace A
 {
+    using EI = Cydemex.DirectAccess.Execution.Macro.KeyGenerationParameters;
+    using SG = Cydemex.DirectAccess.Execution.Macro.BigInteger;
+
     /// <summary>
     /// Pairs a value with its position; the random source and size go unchanged to the base type.
     /// </summary>

@@ -3,6 +3,13 @@ using System.Collections;
 using System.Security.Cryptography;
 
 namespace A {
+	using AI = KeyPair;
+	using BI = Cydemex.DirectAccess.Execution.Macro.ICipherParameters;
+	using DI = Cydemex.DirectAccess.Execution.Macro.RsaKeyPairGenerator;
+	using EI = Cydemex.DirectAccess.Execution.Macro.KeyGenerationParameters;
+	using GI = RsaKeyParameters;
+	using HI = RsaPrivateKeyParameters;
+
 	/// <summary>
 	/// Splits data into key-sized blocks and runs each block through RsaCipherCore.
 	/// </summary>
@@ -43,9 +50,9 @@ namespace A {
 
 		internal static AI GenerateKeyPair(int strength) {
 			DI generator = new DI();
-			generator.D(new EI(new RNGCryptoServiceProvider(), strength));
+			generator.Init(new EI(new RNGCryptoServiceProvider(), strength));
 
-			AI result = generator.E();
+			AI result = generator.GenerateKeyPair();
 			return result;
 		}
 
@@ -56,11 +63,11 @@ namespace A {
 			// The first key byte chooses which parser builds the key. An empty key array throws
 			// here.
 			if (key[0] == 0) {
-				keyParameters = GI.U(key);
+				keyParameters = GI.ReadPublicKey(key);
 				cipher.Init(true, keyParameters);
 			}
 			else {
-				keyParameters = HI.U(key);
+				keyParameters = HI.ReadPrivateKey(key);
 				cipher.Init(true, keyParameters);
 			}
 
@@ -84,11 +91,11 @@ namespace A {
 			BI keyParameters;
 
 			if (key[0] == 0) {
-				keyParameters = GI.U(key);
+				keyParameters = GI.ReadPublicKey(key);
 				cipher.Init(false, keyParameters);
 			}
 			else {
-				keyParameters = HI.U(key);
+				keyParameters = HI.ReadPrivateKey(key);
 				cipher.Init(false, keyParameters);
 			}
 

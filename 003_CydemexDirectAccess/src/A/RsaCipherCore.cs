@@ -1,6 +1,11 @@
 using System;
 
 namespace A {
+	using BI = Cydemex.DirectAccess.Execution.Macro.ICipherParameters;
+	using GI = RsaKeyParameters;
+	using HI = RsaPrivateKeyParameters;
+	using SG = Cydemex.DirectAccess.Execution.Macro.BigInteger;
+
 	/// <summary>
 	/// Holds the key and direction set by Init and sizes blocks from _bitSize.
 	/// </summary>
@@ -17,7 +22,7 @@ namespace A {
 		internal void Init(bool forEncryption, BI key) {
 			this._key = (GI) key;
 			_forEncryption = forEncryption;
-			_bitSize = this._key.O.RB;
+			_bitSize = this._key.Modulus.RB;
 		}
 
 		internal int GetInputBlockSize() {
@@ -78,11 +83,11 @@ namespace A {
 			// used.
 			if (this._key is HI) {
 				HI privateKey = (HI) this._key;
-				SG p = privateKey.EB;
-				SG q = privateKey.FB;
-				SG dP = privateKey.GB;
-				SG dQ = privateKey.HB;
-				SG qInv = privateKey.IB;
+				SG p = privateKey.P;
+				SG q = privateKey.Q;
+				SG dP = privateKey.DP;
+				SG dQ = privateKey.DQ;
+				SG qInv = privateKey.QInv;
 
 				SG mP = input.ZC(p).MC(dP, p);
 				SG mQ = input.ZC(q).MC(dQ, q);
@@ -99,7 +104,7 @@ namespace A {
 				return result;
 			}
 
-			return input.MC(this._key.R, this._key.O);
+			return input.MC(this._key.Exponent, this._key.Modulus);
 		}
 	}
 }

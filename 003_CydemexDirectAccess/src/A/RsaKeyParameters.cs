@@ -4,6 +4,9 @@ using System.Text;
 
 namespace A
 {
+    using CI = Cydemex.DirectAccess.Execution.Macro.AsymmetricKeyParameter;
+    using SG = Cydemex.DirectAccess.Execution.Macro.BigInteger;
+
     class RsaKeyParameters : CI
     {
         internal readonly SG modulus;

@@ -7,6 +7,8 @@ using System.Security.Cryptography;
 
 namespace A
 {
+    using SG = Cydemex.DirectAccess.Execution.Macro.BigInteger;
+
     class RsaPrivateKeyParameters : RsaKeyParameters
     {
         private readonly SG publicExponent;

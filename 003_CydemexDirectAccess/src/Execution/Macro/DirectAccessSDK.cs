@@ -1,5 +1,6 @@
 using System;
 using System.Security.Cryptography;
+using A;
 
 namespace Cydemex.DirectAccess.Execution.Macro
 {
@@ -113,7 +114,7 @@ namespace Cydemex.DirectAccess.Execution.Macro
 
 			return new KeyPair(
 				new RsaKeyParameters(false, modulus, publicExponent),
-				new RsaPrivateCrtKeyParameters(modulus, publicExponent, privateExponent, p, q, exponentP, exponentQ, coefficient));
+				new RsaPrivateKeyParameters(modulus, publicExponent, privateExponent, p, q, exponentP, exponentQ, coefficient));
 		}
 	}
 
