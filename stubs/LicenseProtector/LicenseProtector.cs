@@ -52,8 +52,6 @@ namespace LicenseProtector
         /// <summary>The mark the protector's keys start with.</summary>
         public const string KeyPrefix = "LPK";
 
-        private bool released;
-
         /// <summary>No licence is installed, and the evaluation period is used up.</summary>
         public LicenseState State
         {
@@ -91,11 +89,6 @@ namespace LicenseProtector
         public bool KeyLocked
         {
             get { return false; }
-        }
-
-        public bool Released
-        {
-            get { return released; }
         }
 
         /// <summary>Whether the installed licence grants a feature; without a licence it grants none.</summary>
@@ -154,10 +147,9 @@ namespace LicenseProtector
             }
         }
 
-        /// <summary>Ends the session; the protected program stops being watched.</summary>
+        /// <summary>Ends the session; with no licence there is nothing held to give back.</summary>
         public void Release()
         {
-            released = true;
         }
 
         public void Dispose()
