@@ -1,0 +1,6 @@
+using Cydemex.HookManager.Data;
+
+namespace Cydemex.HookManager.Events
+{
+    public delegate void KeyEventHandlerEx(object sender, KeyEventArgsEx e);
+}
