@@ -725,7 +725,7 @@ namespace Cydemex.DirectAccess.Abbreviation
             }
             else
             {
-                ThreadPool.QueueUserWorkItem(run);
+                ThreadPool.QueueUserWorkItem(state => run(state));
             }
         }
 
