@@ -9,10 +9,7 @@ using System.Threading;
 using Cydemex.DirectAccess.Configuration;
 using Cydemex.DirectAccess.Helpers;
 using Cydemex.DirectAccess.Execution.Macro.Dialog;
-using Cydemex.DirectAccess.UserInterface;
 using Cydemex.DirectAccess.Configuration.Keyboard;
-using Cydemex.DirectAccess.Configuration.Definition;
-using Cydemex.DirectAccess.Configuration.Definition.Editor;
 using Cydemex.DirectAccess.Execution.Macro.ManualInput;
 
 namespace Cydemex.DirectAccess.Execution.Macro

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Cydemex.DirectAccess.Commands;
 using Cydemex.DirectAccess.Converters.XmlGlossary;
 using Cydemex.DirectAccess.Execution.Macro.Dialog;
 using Cydemex.DirectAccess.Helpers;

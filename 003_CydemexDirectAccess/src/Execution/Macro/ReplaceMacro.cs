@@ -1,5 +1,4 @@
 using System;
-using Cydemex.DirectAccess.Configuration.Scripting;
 using Cydemex.DirectAccess.Execution.Macro.Dialog;
 using Cydemex.DirectAccess.Helpers;
 

@@ -2,7 +2,6 @@ using LogLibrary;
 using Cydemex.DirectAccess.Configuration.Keyboard;
 using Cydemex.DirectAccess.Execution.Macro.Dialog;
 using Cydemex.DirectAccess.Helpers;
-using Cydemex.Mipow.DirectAccess.GuiHelpers;
 using System.Windows.Forms;
 
 namespace Cydemex.DirectAccess.Execution.Macro

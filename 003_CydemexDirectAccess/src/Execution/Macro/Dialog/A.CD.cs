@@ -20,15 +20,8 @@ namespace Cydemex.DirectAccess.Execution.Macro.Dialog {
   using A;
 
   using Cydemex.DirectAccess.Configuration;
-  using Cydemex.DirectAccess.DataAccessHelper.Manager;
-  using Cydemex.DirectAccess.DataObject;
-  using Cydemex.DirectAccess.DataObject.Amber;
-  using Cydemex.DirectAccess.Execution.RegularExpression;
   using Cydemex.DirectAccess.Execution.Macro;
-  using Cydemex.DirectAccess.GUI;
   using Cydemex.DirectAccess.Helpers;
-  using Cydemex.DirectAccess.Infrastructure;
-  using Cydemex.DirectAccess.Infrastructure.Win32;
 
   #endregion Usings directives
 

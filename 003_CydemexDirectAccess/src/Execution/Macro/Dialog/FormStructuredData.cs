@@ -7,13 +7,8 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using LogLibrary;
 using Cydemex.DirectAccess.Configuration;
-using Cydemex.DirectAccess.Execution.Context;
-using Cydemex.DirectAccess.Execution.Macro.Variable;
-using Cydemex.DirectAccess.Execution.Variable;
-using Cydemex.DirectAccess.GlobalHelper;
 using Cydemex.DirectAccess.Helpers;
 using Cydemex.DirectAccess.Properties;
-using Cydemex.DirectAccess.Shared.LookupManager;
 
 
 namespace Cydemex.DirectAccess.Execution.Macro.Dialog

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using Cydemex.DirectAccess.Business.DataTransferObject;
-using Cydemex.DirectAccess.Execution.Macro.ManualInput.ManualInputs;
 
 namespace Cydemex.DirectAccess.Execution.Macro.ManualInput
 {

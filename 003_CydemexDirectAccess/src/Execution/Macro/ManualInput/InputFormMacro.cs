@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Cydemex.DirectAccess.Execution.Macro.Dialog;
-using Cydemex.DirectAccess.Commands; // ReSharper disable RedundantUsingDirective
 
 namespace Cydemex.DirectAccess.Execution.Macro.ManualInput {
     public class InputFormMacro : AbstractMacro {

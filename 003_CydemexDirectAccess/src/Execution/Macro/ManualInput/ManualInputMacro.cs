@@ -1,15 +1,12 @@
 using LogLibrary;
-using Mindscape.LightSpeed.Logging;
 using Cydemex.DirectAccess.Configuration;
 using Cydemex.DirectAccess.Configuration.Keyboard;
 using Cydemex.DirectAccess.Execution.Macro.Dialog;
 using Cydemex.DirectAccess.Helpers;
-using Cydemex.Mipow.DirectAccess.GuiHelpers;
 using System;
 using System.Text;
 using System.Windows.Forms;
 using System.Web;
-using Cydemex.Mipow.DirectAccess.Converter;
 
 namespace Cydemex.DirectAccess.Execution.Macro.ManualInput
 {
