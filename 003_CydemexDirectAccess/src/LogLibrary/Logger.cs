@@ -80,6 +80,11 @@ namespace LogLibrary
             Write("ERROR", title + ": " + (ex == null ? "(no exception)" : ex.ToString()));
         }
 
+        public void LogException(Exception ex)
+        {
+            LogException(ex == null ? "Exception" : ex.GetType().Name, ex);
+        }
+
         public void LogInt(string name, int value)
         {
             Write("INFO", name + " = " + value);
