@@ -4,7 +4,6 @@ using System.Linq;
 
 using Cydemex.DirectAccess.Configuration;
 using Cydemex.DirectAccess.Helpers;
-using Cydemex.DirectAccess.Abbreviation.Events;
 using Cydemex.LogLibrary;
 
 
