@@ -6,7 +6,7 @@ namespace Cydemex.DirectAccess
     /// reaches through it (Resources.Macro, Resources.Properties.Resources,
     /// Resources.Constants, Resources.GlobalResources).
     /// </summary>
-    internal class Resources : global::Cydemex.DirectAccess.Properties.Resources
+    internal partial class Resources : global::Cydemex.DirectAccess.Properties.Resources
     {
         /// <summary>
         /// Captions of the text-case macros' dialogs.

@@ -3,10 +3,8 @@
 using System;
 using System.Collections.Generic;
 using Cydemex.LogLibrary;
-using Cydemex.DirectAccess.Converters.ImporterTypes;
 using Cydemex.DirectAccess.DataLayer;
 using Cydemex.DirectAccess;
-using Cydemex.DirectAccess.UI.Windows;
 using Microsoft.Office.Interop.Word;
 using Cydemex.DirectAccess.Converters.Utility;
 using Cydemex.DirectAccess.UI.Forms;

@@ -5,10 +5,8 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Reflection;
 using Microsoft.Office.Interop.Word;
-using Cydemex.DirectAccess.Connectors;
 using Cydemex.DirectAccess.Converters.Utility;
 using Cydemex.DirectAccess.UI.Forms;
-using CydemexLegacy.Framework;
 using Cydemex.DirectAccess.DataLayer;
 
 namespace Cydemex.DirectAccess.Converters

@@ -1,9 +1,6 @@
 using Cydemex.DirectAccess.DataLayer;
-using CydemexLegacy.Framework;
 using Cydemex.DirectAccess.Converters;
 using Cydemex.DirectAccess.UI.Forms;
-using Cydemex.DirectAccess.DataLayer.Utility;
-using Cydemex.DirectAccess.Settings;
 
 
 namespace Cydemex.DirectAccess.Converters.XmlGlossary
