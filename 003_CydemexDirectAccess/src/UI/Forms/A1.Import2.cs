@@ -13,7 +13,6 @@ using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWizard;
 using Mindscape.LightSpeed;
-using Cydemex.DirectAccess.BusinessLayer;
 using TimeSpan = System.TimeSpan;
 
 namespace Cydemex.DirectAccess.UI.Forms
