@@ -5,6 +5,10 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using Cydemex.DirectAccess.Converters;
 using Cydemex.DirectAccess.DataLayer;
+using Cydemex.DirectAccess.UI;
+using Cydemex.DirectAccess.UI.Events;
+using Cydemex.DirectAccess.UI.Forms;
+using DevExpress.XtraWizard;
 using Xunit;
 using Word = Microsoft.Office.Interop.Word;
 
@@ -93,6 +97,48 @@ namespace CydemexDirectAccess.Tests
             Assert.Equal(new[] { ("addr", "Main Street 1"), ("sig", "John Smith") }, glossary.Commands.Select(c => (c.Short, c.Expansion)));
             converter.Filename = Path.Combine(_dir, "missing.dotm");
             Assert.Throws<COMException>(() => converter.ExtractData(null));
+        }
+        [Fact]
+        public void WizardImportsAnAbbreviationFileIntoANewGlossaryNamedInTheWizard()
+        {
+            var file = WriteFile("phrases.txt", "btw=by the way", "omw=on my way");
+            using (var form = new FormWizardImport())
+            {
+                var manager = new WizardImportManager(form);
+                CommandImportDataEventArgs imported = null;
+                manager.ImportCommands += (s, e) => imported = e;
+                manager.SetupImportForm(file, null, new List<IGlossary>());
+                var controls = AllControls(form).ToList();
+                controls.OfType<DevExpress.XtraEditors.ListBoxControl>().Single().SelectedItem =
+                    Importer(controls, typeof(AbbExpansionConverter));
+                controls.Single(c => c.Name == "txtNewGlossaryName").Text = "Travel";
+                var wizard = controls.OfType<WizardControl>().Single();
+
+                wizard.GoNext();
+
+                var data = Assert.Single(imported.GlossariesToImport);
+                Assert.Null(data.TargetGlossary);
+                Assert.Equal(file, data.SourceFilename);
+                Assert.Equal("Travel", data.CurrentGlossary.GlossaryName);
+                Assert.Equal(new[] { ("btw", "by the way"), ("omw", "on my way") },
+                             data.CurrentGlossary.Commands.Select(c => (c.Short, c.Expansion)));
+            }
+        }
+
+        private static object Importer(List<System.Windows.Forms.Control> controls, Type type)
+        {
+            var list = controls.OfType<DevExpress.XtraEditors.ListBoxControl>().Single();
+            return list.Items.Cast<object>().Single(i => i.GetType() == type);
+        }
+
+        private static IEnumerable<System.Windows.Forms.Control> AllControls(System.Windows.Forms.Control parent)
+        {
+            foreach (System.Windows.Forms.Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (var child in AllControls(c))
+                    yield return child;
+            }
         }
     }
 }
