@@ -533,6 +533,9 @@ namespace Cydemex.DirectAccess
             StaticConfig = StaticConfigurationInfo.ReadConfigData();
         }
 
+        [STAThread]
+        private static void Main() { RealMain(); }
+
         /// <summary>
         /// The main entry.
         /// </summary>

@@ -5,3 +5,17 @@
 
 /* Enumerates the top-level windows: there are none, so the callback is never called. */
 int EnumWindows(void *callback, intptr_t lParam) { return 1; }
+
+/* Finds the top-level window with a class or title: there is none, so NULL. */
+void *FindWindowW(const void *lpClassName, const void *lpWindowName) { return 0; }
+void *FindWindow(const void *lpClassName, const void *lpWindowName) { return 0; }
+
+/* Brings a window to the foreground: there is no such window, so FALSE. */
+int SetForegroundWindow(void *hWnd) { return 0; }
+
+/* Sends a message to a window: no window processes it, so 0. */
+intptr_t SendMessageW(void *hWnd, unsigned int msg, intptr_t wParam, intptr_t lParam) { return 0; }
+intptr_t SendMessage(void *hWnd, unsigned int msg, intptr_t wParam, intptr_t lParam) { return 0; }
+
+/* Enumerates a window's children: none, so the callback is never called. */
+int EnumChildWindows(void *hWndParent, void *callback, intptr_t lParam) { return 0; }
