@@ -43,6 +43,67 @@ namespace Cydemex.DirectAccess.UI
   public partial class FormGlobal : RibbonForm, IGlobalView
   {
     #region Implementation of IGlobalView
+    public event EventHandler<ViewChangeEventArgs> OnFileApplicationExit;
+    public event EventHandler<ViewChangeEventArgs> OnFileDatabaseOpen;
+    public event EventHandler<ViewChangeEventArgs> OnFileDatabaseClose;
+    public event EventHandler<ViewChangeEventArgs> OnWelcomeScreenAction;
+    public event EventHandler<ViewChangeEventArgs> OnGlossaryNew;
+    public event EventHandler<ViewChangeEventArgs> OnGlossaryDelete;
+    public event EventHandler<ViewChangeEventArgs> OnGlossaryRename;
+    public event EventHandler<ViewChangeEventArgs> OnFileReload;
+    public event EventHandler<ViewChangeEventArgs> OnGlossaryMoveUp;
+    public event EventHandler<ViewChangeEventArgs> OnGlossaryMoveDown;
+    public event EventHandler<ViewChangeEventArgs> OnGlossaryGroupNew;
+    public event EventHandler<ViewChangeEventArgs> OnGlossaryGroupDelete;
+    public event EventHandler<ViewChangeEventArgs> OnGlossaryImport;
+    public event EventHandler<ViewChangeEventArgs> OnGlossaryExport;
+    public event EventHandler<ViewChangeEventArgs> OnGlossaryChangeActive;
+    public event EventHandler<GlossaryMoveEventArgs> OnGlossaryGroupMoveTo;
+    public event EventHandler<ViewChangeEventArgs> OnGlossaryUnlink;
+    public event EventHandler<ViewChangeEventArgs> OnGlossaryLinkedRefresh;
+    public event EventHandler<ViewChangeEventArgs> OnGlossaryLinkedRefreshAll;
+    public event EventHandler<ViewChangeEventArgs> OnGlossaryLinkedExport;
+    public event EventHandler<ViewChangeEventArgs> OnGlossaryLinkOpenFolder;
+    public event EventHandler<ViewChangeEventArgs> OnGlossaryLinkShare;
+    public event EventHandler<ViewChangeEventArgs> OnGlossaryLinkConnect;
+    public event EventHandler<ViewChangeEventArgs> OnGlossaryCollapseAll;
+    public event EventHandler<ViewChangeEventArgs> OnGlossaryExpandAll;
+    public event EventHandler<ViewChangeEventArgs> OnCommandDeleteSelected;
+    public event EventHandler<ViewChangeEventArgs> OnCommandSelectAll;
+    public event EventHandler<ViewChangeEventArgs> OnCommandDuplicate;
+    public event EventHandler<ViewChangeEventArgs> OnCommandRun;
+    public event EventHandler<ViewChangeEventArgs> OnCommandChangeIcon;
+    public event EventHandler<ViewChangeEventArgs> OnCommandResetIcon;
+    public event EventHandler<GlossariesEventArgs> OnGetGlossaryList;
+    public event EventHandler<GlossaryMoveEventArgs> OnCommandMoveToGlossary;
+    public event EventHandler<ViewChangeEventArgs> OnCommandClearShort;
+    public event EventHandler<ViewChangeEventArgs> OnCommandAssignDefaultShort;
+    public event EventHandler<ViewChangeEventArgs> OnCommandInstantExecution;
+    public event EventHandler<ViewChangeEventArgs> OnCommandAddSelectedText;
+    public event EventHandler<ViewChangeEventArgs> OnCommandAddCurrentApplication;
+    public event EventHandler<ViewChangeEventArgs> OnCommandEditLast;
+    public event EventHandler<ViewChangeEventArgs> OnCommandNewAutocorrect;
+    public event EventHandler<ViewChangeEventArgs> OnCommandNewAutosuggest;
+    public event EventHandler<ViewChangeEventArgs> OnCommandMultiphraseCreation;
+    public event EventHandler<ViewChangeEventArgs> OnViewShowStatistics;
+    public event EventHandler<ViewChangeEventArgs> OnViewShowOptions;
+    public event EventHandler<ViewChangeEventArgs> OnHelpGotoHomepage;
+    public event EventHandler<ViewChangeEventArgs> OnHelpBuyNow;
+    public event EventHandler<ViewChangeEventArgs> OnHelpCheckForUpdates;
+    public event EventHandler<ViewChangeEventArgs> OnHelpCustomerSupport;
+    public event EventHandler<ViewChangeEventArgs> OnHelpAbout;
+    public event EventHandler<ViewChangeEventArgs> OnHelpRegister;
+    public event EventHandler<ViewChangeEventArgs> OnTestPadFocusChange;
+    public event EventHandler<ViewChangeEventArgs> OnCurrentPhraseResetRequest;
+    public event EventHandler<ViewChangeEventArgs> OnAbbreviationDetectionStatusChange;
+    public event EventHandler<ViewChangeEventArgs> OnWindowAutosuggestEvent;
+    public event EventHandler<ViewChangeEventArgs> OnClipboardHistoryPopupCreatedEvent;
+    public event EventHandler<ViewChangeEventArgs> OnFormCreated;
+    public event EventHandler<ViewChangeEventArgs> OnFormLoaded;
+    public event EventHandler<ViewCommandChangeEventArgs> OnLastExecutedCommandInfo;
+    public event EventHandler<GlossaryTypeEventArgs> OnSelectedGlossaryTypeChange;
+    public event EventHandler<ViewChangeEventArgs> OnActivateCommands;
+
 
     /// <summary>
     /// Updates the ribbon commands according to the current glossary selection.
@@ -58,7 +119,7 @@ namespace Cydemex.DirectAccess.UI
       
       // The move-to command is hidden whenever the list has no items, whatever the selection.
       bool noItems = !(numItems > 0);
-      MoveToItem.Visibility = noItems ? BarItemVisibility.Never : BarItemVisibility.Always;
+      barButtonGroup1.Visibility = noItems ? BarItemVisibility.Never : BarItemVisibility.Always;
 
       // focusedItem is the focused row. currentGroup is the group it belongs to: the item itself
       // for a non-group item, or the parent when the focused item is a group.
@@ -75,7 +136,7 @@ namespace Cydemex.DirectAccess.UI
       if(selectedItemsCount == 0)
       {
         PhraseCommandItem.Enabled = GroupCommandItem.Enabled = GroupMultiCommandItem.Enabled = false;
-        GlossaryActiveCheckItem.Visibility = BarItemVisibility.Never;
+        barButtonItem9.Visibility = BarItemVisibility.Never;
       }
       else
       {
@@ -83,7 +144,7 @@ namespace Cydemex.DirectAccess.UI
         if(!IsReadOnlyMode)
           PhraseCommandItem.Enabled = GroupCommandItem.Enabled = GroupMultiCommandItem.Enabled = true;
 
-        GlossaryActiveCheckItem.Visibility = BarItemVisibility.Always;
+        barButtonItem9.Visibility = BarItemVisibility.Always;
       }
 
       // PhraseCommandItem's final enabled state is set here: read-only off, exactly one item
@@ -135,15 +196,15 @@ namespace Cydemex.DirectAccess.UI
         {
           if (focusedItem != null)
           {
-            GlossaryActiveCheckItem.Checked = focusedItem.IsEnabled;
+            barButtonItem9.Checked = focusedItem.IsEnabled;
           }
-          GlossaryActiveCheckItem.Visibility = BarItemVisibility.Always;
+          barButtonItem9.Visibility = BarItemVisibility.Always;
         }
         else
         {
-          GlossaryActiveCheckItem.Visibility = BarItemVisibility.Never;
+          barButtonItem9.Visibility = BarItemVisibility.Never;
         }
-        GlossaryActiveCheckItem.Checked = isActive;
+        barButtonItem9.Checked = isActive;
 
 
         // Moving up or down works on a single item only.
@@ -213,7 +274,7 @@ namespace Cydemex.DirectAccess.UI
       DeleteSelectedItem.Hint = string.Format(Strings.CommandsDeleteSelectedHint, x);
       CreateDuplicatesItem.Hint = string.Format(Strings.CommandsCreateDuplicatesHint, x);
       SelectAllItem.Hint = string.Format(Strings.CommandsSelectAllHint, x);
-      MoveToItem.Hint = string.Format(Strings.CommandsMoveToHint, x);
+      barButtonGroup1.Hint = string.Format(Strings.CommandsMoveToHint, x);
 
       LabelGroupName.Text = Strings.CommandsPhrasesDisabled;
     }
@@ -258,7 +319,7 @@ namespace Cydemex.DirectAccess.UI
       DeleteSelectedItem.Hint = string.Format(Strings.CommandsDeleteSelectedHint, x);
       CreateDuplicatesItem.Hint = string.Format(Strings.CommandsCreateDuplicatesHint, x);
       SelectAllItem.Hint = string.Format(Strings.CommandsSelectAllHint, x);
-      MoveToItem.Hint = string.Format(Strings.CommandsMoveToHint, x);
+      barButtonGroup1.Hint = string.Format(Strings.CommandsMoveToHint, x);
 
       // The autocorrect plural is also formatted into the disabled-group label, unlike the phrase
       // layout's fixed text.
@@ -289,17 +350,17 @@ namespace Cydemex.DirectAccess.UI
 
     public void ShowCommandsPopupMenu(Point pos, bool isMultiselection)
     {
-      CommandsPopupMenu.ShowPopup(pos);
+      popupMenuGroup2.ShowPopup(pos);
     }
 
     public void ShowGlossariesPopupMenu(Point pos, bool isMultiselection)
     {
-      GlossariesPopupMenu.ShowPopup(pos);
+      popupMenuLockdown.ShowPopup(pos);
     }
 
     public void FocusCommandDetails()
     {
-      CommandDetailsControl.Show();
+      _cmdDetailsControl.Show();
     }
 
     public IntPtr WindowHandle
@@ -323,7 +384,7 @@ namespace Cydemex.DirectAccess.UI
       Logger.Main.LogMessage("  is windows shutting down or user logging off: " + windowsShutdown);
       IsClosing = true;
       // hide the popup menu
-      ApplicationMenu.HidePopup();
+      _applicationMenu.HidePopup();
       // force close of any possible autosuggest window
       ForceAutosuggestClose();
 
@@ -340,11 +401,11 @@ namespace Cydemex.DirectAccess.UI
       // force release of any locks on images being loaded
       InsertImageMacro.ClearCache(null);
       // hide tray icon
-      TrayIcon.Visible = false;
+      _structNotifyIcon.Visible = false;
 
       // Subscribers may set Cancel to do work before exit, but a Windows shutdown or logoff always
       // exits regardless of Cancel.
-      strictViewChangeEventHandler_notify(Closing, e);
+      strictViewChangeEventHandler_notify(OnFileApplicationExit, e);
 
       if (!e.Cancel || windowsShutdown)
       {
@@ -530,7 +591,7 @@ namespace Cydemex.DirectAccess.UI
           Filename = filename,
           IsNew = false
         };
-        strictViewChangeEventHandler_notify(OpenDatabaseSelected, args);
+        strictViewChangeEventHandler_notify(OnFileDatabaseOpen, args);
       }
     }
 
@@ -566,13 +627,13 @@ namespace Cydemex.DirectAccess.UI
           IsNew = true,
           SampleDb = sampleDb
         };
-        strictViewChangeEventHandler_notify(OpenDatabaseSelected, args);
+        strictViewChangeEventHandler_notify(OnFileDatabaseOpen, args);
       }
     }
 
     void barButtonItem7_ItemClick(object sender, ItemClickEventArgs e)
     {
-      strictViewChangeEventHandler_notify(AboutRequested);
+      strictViewChangeEventHandler_notify(OnHelpAbout);
     }
 
     void BarButtonItem_USER_Config_ItemClick(object sender, ItemClickEventArgs e)
@@ -582,7 +643,7 @@ namespace Cydemex.DirectAccess.UI
 
     void BarButtonItem_SETTINGS_Options_ItemClick(object sender, ItemClickEventArgs e)
     {
-      strictViewChangeEventHandler_notify(OptionsRequested);
+      strictViewChangeEventHandler_notify(OnViewShowOptions);
     }
 
     /// <summary>
@@ -659,9 +720,9 @@ namespace Cydemex.DirectAccess.UI
         StringBuilder buffer = new StringBuilder();
         // The list is written last to first and joined with ';'. Example: mruList [a, b] gives
         // "b;a;", with a trailing ';' because AppendLine ends every entry with a newline.
-        for (int i = mruList.Count - 1; i >= 0; i--)
+        for (int i = _mruArrayList.Count - 1; i >= 0; i--)
         {
-          buffer.AppendLine(string.Format("{0}", mruList[i]));
+          buffer.AppendLine(string.Format("{0}", _mruArrayList[i]));
 
         }
         string s = buffer.ToString().Replace(Environment.NewLine, ';'.ToString());
@@ -674,24 +735,24 @@ namespace Cydemex.DirectAccess.UI
 
     public void AddFileToRecent(string filename)
     {
-      BubbleUpRecentFile(filename, mruList);
+      BubbleUpRecentFile(filename, _mruArrayList);
     }
 
     public void RemoveRecentFile(string filename)
     {
-      mruList.RemoveRecentFile(filename);
+      _mruArrayList.RemoveRecentFile(filename);
     }
 
     public void UpdateStatusFromSettings()
     {
       // Re-applies MaxRecent right away, so a lowered limit takes effect without a restart.
-      mruList.ReduceListToElements(ConfigurationManager.Instance().GeneralConfigInfo.MaxRecent);
+      _mruArrayList.ReduceListToElements(ConfigurationManager.Instance().GeneralConfigInfo.MaxRecent);
       // update autosuggest window parameters
       SetAutosuggestSettings();
       SetAutostart(BarButtonItem_USER_Autostart.Checked);
 
       // update logging indicator
-      LogStatus.Visible = Start.LoggingEnabled;
+      bbMacroState.Visible = Start.LoggingEnabled;
 
       SetTriggeredShortcut();
     }
@@ -733,7 +794,7 @@ namespace Cydemex.DirectAccess.UI
       // Settings are pushed only to an autosuggest window that is currently live.
       if (IsAutosuggestLive())
       {
-        _autosuggestWindow.UpdateSettings(confirmKey, manager.GeneralConfigInfo.SuggestionsToDisplay,
+        _autocompleteForm.UpdateSettings(confirmKey, manager.GeneralConfigInfo.SuggestionsToDisplay,
                                            histogram);
       }
     }
@@ -744,11 +805,11 @@ namespace Cydemex.DirectAccess.UI
       {
         // The handler is detached before ForceClose and Dispose so the closing window cannot raise
         // group actions into this form.
-        _autosuggestWindow.GroupAutosuggestAction -= _autosuggestWindow_GroupAutosuggestAction;
-        _autosuggestWindow.ForceClose();
-        _autosuggestWindow.Dispose();
+        _autocompleteForm.GroupAutosuggestAction -= _autosuggestWindow_GroupAutosuggestAction;
+        _autocompleteForm.ForceClose();
+        _autocompleteForm.Dispose();
         // The field is cleared so the disposed window is not reused.
-        _autosuggestWindow = null;
+        _autocompleteForm = null;
         Logger.Main.LogMessage(DEBUG_AUTOSUGGEST_DISPOSE);
       }
     }
@@ -763,7 +824,7 @@ namespace Cydemex.DirectAccess.UI
     {
       // The menu is hidden and the form repainted before the load starts, so the menu is not left
       // on screen during loading.
-      ApplicationMenu.HidePopup();
+      _applicationMenu.HidePopup();
 
       Refresh();
       // load the database after hiding stuff
@@ -774,22 +835,22 @@ namespace Cydemex.DirectAccess.UI
 
     void barButtonItem404_ItemClick(object sender, ItemClickEventArgs e)
     {
-      strictViewChangeEventHandler_notify(CorrectionListRequested);
+      strictViewChangeEventHandler_notify(OnCommandNewAutocorrect);
     }
 
     void barButtonItem_LAYOUT_ItemClick(object sender, ItemClickEventArgs e)
     {
-      strictViewChangeEventHandler_notify(LogRequested);
+      strictViewChangeEventHandler_notify(OnHelpCustomerSupport);
     }
 
     void barButtonItem1_ItemClick(object sender, ItemClickEventArgs e)
     {
-      strictViewChangeEventHandler_notify(BackupListRequested);
+      strictViewChangeEventHandler_notify(OnFileReload);
     }
 
     void barButtonItem2_ItemClick(object sender, ItemClickEventArgs e)
     {
-      strictViewChangeEventHandler_notify(ToolViewRequested);
+      strictViewChangeEventHandler_notify(OnViewShowStatistics);
     }
 
     #endregion Others
@@ -847,65 +908,65 @@ namespace Cydemex.DirectAccess.UI
 
     private void BarButtonItem_MENU_QAdd_ItemClick(object sender, ItemClickEventArgs e)
     {
-      strictViewChangeEventHandler_notify(QuickAddRequested);
+      strictViewChangeEventHandler_notify(OnCommandAddSelectedText);
     }
 
     private void BarButtonItem_MENU_QAddAutosuggest_ItemClick(object sender, ItemClickEventArgs e)
     {
-      strictViewChangeEventHandler_notify(QuickAddAutosuggestRequested);
+      strictViewChangeEventHandler_notify(OnCommandAddCurrentApplication);
     }
 
     private void AddPhrase(object sender, ItemClickEventArgs e)
     {
-      strictViewChangeEventHandler_notify(AddPhraseRequested);
+      strictViewChangeEventHandler_notify(OnCommandNewAutosuggest);
     }
 
     private void AddAutocorrect(object sender, ItemClickEventArgs e)
     {
-      strictViewChangeEventHandler_notify(AddAutocorrectRequested);
+      strictViewChangeEventHandler_notify(OnCommandNewAutocorrect);
     }
 
     private void BarButtonItem_Command1_ItemClick(object sender, ItemClickEventArgs e)
     {
-      strictViewChangeEventHandler_notify(Command1Requested);
+      strictViewChangeEventHandler_notify(OnCommandDeleteSelected);
     }
 
     private void BarButtonItem_Command2_ItemClick(object sender, ItemClickEventArgs e)
     {
-      strictViewChangeEventHandler_notify(Command2Requested);
+      strictViewChangeEventHandler_notify(OnCommandSelectAll);
     }
 
     private void BarButtonItem_Command3_ItemClick(object sender, ItemClickEventArgs e)
     {
-      strictViewChangeEventHandler_notify(Command3Requested);
+      strictViewChangeEventHandler_notify(OnCommandDuplicate);
     }
 
     private void BarButtonItem_Command4_ItemClick(object sender, ItemClickEventArgs e)
     {
-      strictViewChangeEventHandler_notify(Command4Requested);
+      strictViewChangeEventHandler_notify(OnCommandRun);
     }
 
     private void BarButtonItem_Command5_ItemClick(object sender, ItemClickEventArgs e)
     {
-      strictViewChangeEventHandler_notify(Command5Requested);
+      strictViewChangeEventHandler_notify(OnCommandChangeIcon);
     }
 
     private void GlossaryActiveCheckItem_ItemClick(object sender, ItemClickEventArgs e)
     {
       GlossaryActiveStatusChangeEventArgs args = new GlossaryActiveStatusChangeEventArgs();
       // The check item has already toggled when ItemClick fires, so Checked holds the new state.
-      args.Active = GlossaryActiveCheckItem.Checked;
-      strictViewChangeEventHandler_notify(GlossaryActiveStatusChanged, args);
+      args.Active = barButtonItem9.Checked;
+      strictViewChangeEventHandler_notify(OnGlossaryChangeActive, args);
     }
 
     private void BarButtonItem_Command6_ItemClick(object sender, ItemClickEventArgs e)
     {
-      strictViewChangeEventHandler_notify(Command6Requested);
+      strictViewChangeEventHandler_notify(OnCommandResetIcon);
     }
 
     private void BarButtonItem_Command7_ItemClick(object sender, ItemClickEventArgs e)
     {
-      strictViewChangeEventHandler_notify(Command7Requested);
+      strictViewChangeEventHandler_notify(OnCommandClearShort);
     }
     #endregion
   }

@@ -49,14 +49,14 @@ namespace Cydemex.DirectAccess.UI
             currentPopup = sender as DevExpress.XtraBars.BarSubItem;
            
             ClearMenuButtons();
-            if (this.AddingGlossaryGroupToBarButton != null)
+            if (this.OnGetGlossaryList != null)
             {
                 GlossariesEventArgs args = new GlossariesEventArgs();
                 // Only top-level glossaries are offered, and the current top glossary is left out,
                 // so a collection cannot be moved into the group it already belongs to.
                 args.OnlyTopLevelGlossaries = true;
                 args.ExcludeCurrentTopGlossary = true;
-                this.AddingGlossaryGroupToBarButton(this, args);
+                this.OnGetGlossaryList(this, args);
 
                 // With no glossaries the menu stays empty. The clear above has already removed the
                 // previous entries.
@@ -72,8 +72,8 @@ namespace Cydemex.DirectAccess.UI
                         button.Tag = group.Id;
                         button.Glyph = Properties.Resources.glossary16;
 
-                        this.barManager.Items.Add(button);
-                        BarItemLink link = this.iAddToGroup.AddItem(button);
+                        this._ribbon.Items.Add(button);
+                        BarItemLink link = this.bbMacroExecList.AddItem(button);
 
                         // Handlers added here are removed again in ClearMenuButtons while
                         // currentPopup is iAddToGroup.
@@ -100,13 +100,13 @@ namespace Cydemex.DirectAccess.UI
             // OnAddToGroupMenu_Popup are wired to this handler.
             int groupId = ((int)e.Item.Tag);
             // With no subscriber the click does nothing.
-            if (this.ReportGlossaryGroupChange != null)
+            if (this.OnGlossaryGroupMoveTo != null)
             {
                 var args = new GlossaryMoveEventArgs();
 
                 args.DestinationGlossaryId = groupId;
 
-                this.ReportGlossaryGroupChange(this, args);
+                this.OnGlossaryGroupMoveTo(this, args);
             }
         }
         #endregion
@@ -114,42 +114,42 @@ namespace Cydemex.DirectAccess.UI
         #region Tools
         private void OnTools_GlossaryManagerMenuButton(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Tools_GlossaryManager);
+            this.ReportButtonClick(OnGlossaryNew);
         }
         private void OnTools_NoteCardsMenuButton(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Tools_NoteCards);
+            this.ReportButtonClick(OnCommandMultiphraseCreation);
         }
         private void OnTools_SnippetsMenuButton(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Tools_Snippets);
+            this.ReportButtonClick(OnCommandAddCurrentApplication);
         }
         private void OnTools_AutocorrectMenuButton(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Tools_Autocorrect);
+            this.ReportButtonClick(OnCommandNewAutocorrect);
         }
         private void OnTools_Phrasebook(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Tools_Phrasebook);
+            this.ReportButtonClick(OnCommandAddSelectedText);
         }
         private void OnTools_ClipboardHistory(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Tools_ClipboardHistory);
+            this.ReportButtonClick(OnClipboardHistoryPopupCreatedEvent);
         }
         private void OnTools_Groups(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Tools_Groups);
+            this.ReportButtonClick(OnGlossaryGroupNew);
         }
         private void OnTools_ToggleLinkedFiles(object sender, ItemClickEventArgs e)
         {
             // The config flag and the star state are both taken from the same check state, so they
             // cannot disagree after this call.
-            ConfigurationManager.Instance().GeneralConfigInfo.AutoUpdateLinked = tiAutoUpdateLinkedFiles.Checked;
-            this.SetStarEnabledStateFromLinkedFiles(tiAutoUpdateLinkedFiles.Checked);
+            ConfigurationManager.Instance().GeneralConfigInfo.AutoUpdateLinked = barButtonItem116.Checked;
+            this.SetStarEnabledStateFromLinkedFiles(barButtonItem116.Checked);
         }
         private void OnTools_WizardImport(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Tools_ImportWizard);
+            this.ReportButtonClick(OnGlossaryImport);
         }
         private void OnTools_NewPhrase(object sender, ItemClickEventArgs e)
         {
@@ -157,72 +157,72 @@ namespace Cydemex.DirectAccess.UI
             // which kind of phrase to create.
             CommandNewPhraseEventArgs args = new CommandNewPhraseEventArgs();
             args.Operation = PhraseCreationTypes.Standard;
-            this.ReportButtonClick(Buttons.Tools_NewPhrase, args);
+            this.ReportButtonClick(OnCommandNewAutosuggest, args);
         }
         private void OnTools_WizardQuick(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Tools_QuickImportWizard);
+            this.ReportButtonClick(OnGlossaryImport);
         }
         private void OnTools_StartApplication(object sender, ItemClickEventArgs e)
         {
             CommandNewPhraseEventArgs args = new CommandNewPhraseEventArgs();
             args.Operation = PhraseCreationTypes.RunApplication;
-            this.ReportButtonClick(Buttons.Tools_NewPhrase, args);
+            this.ReportButtonClick(OnCommandNewAutosuggest, args);
         }
 
         private void OnTools_OpenWebpageNewPhrase(object sender, ItemClickEventArgs e)
         {
             CommandNewPhraseEventArgs args = new CommandNewPhraseEventArgs();
             args.Operation = PhraseCreationTypes.OpenWebsite;
-            this.ReportButtonClick(Buttons.Tools_NewPhrase, args);
+            this.ReportButtonClick(OnCommandNewAutosuggest, args);
         }
 
         private void OnTools_ComposeEmailNewPhrase(object sender, ItemClickEventArgs e)
         {
             CommandNewPhraseEventArgs args = new CommandNewPhraseEventArgs();
             args.Operation = PhraseCreationTypes.ComposeEmail;
-            this.ReportButtonClick(Buttons.Tools_NewPhrase, args);
+            this.ReportButtonClick(OnCommandNewAutosuggest, args);
         }
 
         
         private void OnTools_WizardExport(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Tools_ExportWizard);
+            this.ReportButtonClick(OnGlossaryExport);
         }
         private void OnTools_Options(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Tools_Options);
+            this.ReportButtonClick(OnViewShowOptions);
         }
         private void OnTools_Statistics(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Tools_Statistics);
+            this.ReportButtonClick(OnViewShowStatistics);
         }
         #endregion
 
         #region Help
         private void OnHelp_Purchase(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Help_Purchase);
+            this.ReportButtonClick(OnHelpBuyNow);
         }
         private void OnHelp_Documentation(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Help_Documentation);
+            this.ReportButtonClick(OnHelpGotoHomepage);
         }
         private void OnHelp_CheckForUpdates(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Help_CheckForUpdates);
+            this.ReportButtonClick(OnHelpCheckForUpdates);
         }
         private void OnHelp_About(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Help_About);
+            this.ReportButtonClick(OnHelpAbout);
         }
         private void OnHelp_Support(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Help_Support);
+            this.ReportButtonClick(OnHelpCustomerSupport);
         }
         private void OnHelp_Forum(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Help_Forum);
+            this.ReportButtonClick(OnHelpCustomerSupport);
         }
         #endregion
 
@@ -233,17 +233,17 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         private void OnAddingGlossaryGroupToIcon(object sender, EventArgs e)
         {
-            if (this.ivMoveToGlossaryGroup.ItemLinks.Count > 0)
+            if (this.barButtonGroup1.ItemLinks.Count > 0)
             {
                 return;
             }
 
-            if (this.AddingGlossaryGroupToBarButton != null)
+            if (this.OnGetGlossaryList != null)
             {
                 // Unlike the add-to-group menu, the current top glossary is not excluded here.
                 GlossariesEventArgs args = new GlossariesEventArgs();
                 args.OnlyTopLevelGlossaries = true;
-                this.AddingGlossaryGroupToBarButton(this, args);
+                this.OnGetGlossaryList(this, args);
 
                 if (args.Glossaries.Count > 0)
                 {
@@ -269,8 +269,8 @@ namespace Cydemex.DirectAccess.UI
                         item.Tag = group.Id;
                         item.Glyph = Properties.Resources.glossary16;
 
-                        this.barManager.Items.Add(item);
-                        BarItemLink link = this.ivMoveToGlossaryGroup.AddItem(item);
+                        this._ribbon.Items.Add(item);
+                        BarItemLink link = this.barButtonGroup1.AddItem(item);
                         if (isGlossaryWithSubGlossaries)
                         {
                             var button = new BarButtonItem();
@@ -281,7 +281,7 @@ namespace Cydemex.DirectAccess.UI
                             // For a submenu, the handler goes on the inner button, not on the
                             // BarSubItem.
                             button.ItemClick += this.OnAddingGlossaryGroupToIconClick;
-                            this.barManager.Items.Add(button);
+                            this._ribbon.Items.Add(button);
                             BarItemLink link2 = ((BarSubItem)(item as BarSubItem)).AddItem(button);
                         }
                         else
@@ -298,7 +298,7 @@ namespace Cydemex.DirectAccess.UI
                             button.Glyph = Properties.Resources.folder16;
                             button.ItemClick += this.OnAddingGlossaryGroupToIconClick;
 
-                            this.barManager.Items.Add(button);
+                            this._ribbon.Items.Add(button);
                             BarItemLink subLink = ((BarSubItem)(item as BarSubItem)).AddItem(button);
                         }
                     }
@@ -317,8 +317,8 @@ namespace Cydemex.DirectAccess.UI
                         item.Glyph = Properties.Resources.book_migrate16;
                         item.ItemClick += this.OnAddingGlossaryGroupToIconClick;
 
-                        this.barManager.Items.Add(item);
-                        BarItemLink link2 = this.ivMoveToGlossaryGroup.AddItem(item);
+                        this._ribbon.Items.Add(item);
+                        BarItemLink link2 = this.barButtonGroup1.AddItem(item);
                         link2.BeginGroup = addDivider;
                         addDivider = false;
                     }
@@ -329,13 +329,13 @@ namespace Cydemex.DirectAccess.UI
         {
             // Same Tag rule as the bar button handler: the Tag must be a boxed int Id.
             int groupId = ((int)e.Item.Tag);
-            if (this.ReportAutosaveGroupChange != null)
+            if (this.OnCommandMoveToGlossary != null)
             {
                 var args = new GlossaryMoveEventArgs();
                 
                 args.DestinationGlossaryId = groupId;
 
-                this.ReportAutosaveGroupChange(this, args);
+                this.OnCommandMoveToGlossary(this, args);
             }
         }
         #endregion
@@ -380,11 +380,11 @@ namespace Cydemex.DirectAccess.UI
                 {
                     // Only the two dynamic menus have handlers to detach. Items in any other popup
                     // are still removed and disposed.
-                    if (currentPopup == this.iAddToGroup)
+                    if (currentPopup == this.bbMacroExecList)
                     {
                         item.ItemClick -= this.OnAddingGlossaryGroupToBarButtonClick;
                     }
-                    else if (currentPopup == this.ivMoveToGlossaryGroup)
+                    else if (currentPopup == this.barButtonGroup1)
                     {
                         item.ItemClick -= this.OnAddingGlossaryGroupToIconClick;
                     }
@@ -409,7 +409,7 @@ namespace Cydemex.DirectAccess.UI
             currentPopup.ItemLinks.Clear();
             foreach (var item in menusToClear)
             {
-                this.barManager.Items.Remove(item);
+                this._ribbon.Items.Remove(item);
                 item.Dispose();
             }
 
@@ -422,18 +422,18 @@ namespace Cydemex.DirectAccess.UI
         #region Sharing
         private void on_Sharing_ImportShared(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Sharing_ImportShared);
+            this.ReportButtonClick(OnGlossaryLinkConnect);
         }
         private void on_Sharing_ExportShared(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Sharing_ExportShared);
+            this.ReportButtonClick(OnGlossaryLinkShare);
         }
         #endregion
 
         public void UpdateGetAllChangesButton(string caption, string hint)
         {
-            iAllAutosaves.Caption = caption;
-            iAllAutosaves.Hint = hint;
+            barButtonItem114.Caption = caption;
+            barButtonItem114.Hint = hint;
         }
         public DialogResult ShowStandardDialogForm(Form form)
         {
@@ -442,7 +442,7 @@ namespace Cydemex.DirectAccess.UI
             DialogResult retVal = form.ShowCenteredDialog(this, true);
             if (form is FormRegistration)
             {
-                this.SetUnlimitedButtonEnabledState(IsAutocorrectActive.Checked);
+                this.SetUnlimitedButtonEnabledState(barButtonItem63.Checked);
             }
             return retVal;
         }
@@ -589,7 +589,7 @@ namespace Cydemex.DirectAccess.UI
         private void OnMinimizeForm()
         {
             // The state is saved before minimizing so it can be restored later.
-            priorState = this.WindowState;
+            _prevWinState = this.WindowState;
             this.WindowState = FormWindowState.Minimized;
             // Hidden as well as minimized, so only the tray icon remains.
             this.Visible = false;
@@ -702,8 +702,8 @@ namespace Cydemex.DirectAccess.UI
         //maintains the handle of the next clipboard viewer
         public IntPtr NextClipboardViewer
         {
-            get { return theValue; }
-            set { theValue = value; }
+            get { return _nextClipboardViewer; }
+            set { _nextClipboardViewer = value; }
         }
 
         public event EventHandler<ViewChangeEventArgs> OnClipboardChanged;
@@ -737,7 +737,7 @@ namespace Cydemex.DirectAccess.UI
                     {
                         // protect against further system use while this confirmation is present
                         this.SendViewMessage(ViewEvent.ViewDisplayed);
-                        this.ReportButtonClick(Buttons.MenuExpand);
+                        this.ReportButtonClick(OnActivateCommands);
                     }
                 };
 
@@ -777,7 +777,7 @@ namespace Cydemex.DirectAccess.UI
                     desc = "PhraseExpress";
                 }
                 // The timeout is 10000 ms (10 s).
-                this.notifyTrayIcon.ShowBalloonTip(10000, title, desc, icontype);
+                this._structNotifyIcon.ShowBalloonTip(10000, title, desc, icontype);
             });
         }
 
@@ -799,7 +799,7 @@ namespace Cydemex.DirectAccess.UI
                     {
                         // protect against further system use while this confirmation is present
                         this.SendViewMessage(ViewEvent.ViewDisplayed);
-                        this.ReportButtonClick(Buttons.MenuExpand);
+                        this.ReportButtonClick(OnActivateCommands);
                     }
                 };
 
@@ -850,7 +850,7 @@ namespace Cydemex.DirectAccess.UI
                 {
                     // protect against further system use while this confirmation is present
                     this.SendViewMessage(ViewEvent.ViewDisplayed);
-                    this.ReportButtonClick(Buttons.MenuExpand);
+                    this.ReportButtonClick(OnActivateCommands);
                 }
 
                 // Success and ViewCanceled are sent whatever the dialog result was.
@@ -882,7 +882,7 @@ namespace Cydemex.DirectAccess.UI
                     {
                         // protect against further system use while this confirmation is present
                         this.SendViewMessage(ViewEvent.ViewDisplayed);
-                        this.ReportButtonClick(Buttons.MenuExpand);
+                        this.ReportButtonClick(OnActivateCommands);
                     }
                 };
 
@@ -907,14 +907,14 @@ namespace Cydemex.DirectAccess.UI
             {
                 desc = "PhraseExpress";
             }
-            this.notifyTrayIcon.ShowBalloonTip(10000, title, desc, icontype);
+            this._structNotifyIcon.ShowBalloonTip(10000, title, desc, icontype);
         }
         #endregion
 
         #region Events
         private void OnTray_OpenApplication(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Tray_OpenApplication);
+            this.ReportButtonClick(OnActivateCommands);
         }
 
         private void on_Tools_ShowClipboardHistoryPopup(object sender, ItemClickEventArgs e)
@@ -924,12 +924,12 @@ namespace Cydemex.DirectAccess.UI
 
         private void OnTray_PasteClipboardHistory(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.PasteClipboardHistory);
+            this.ReportButtonClick(OnClipboardHistoryPopupCreatedEvent);
         }
 
         private void OnTray_Exit(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(Buttons.Tray_Exit);
+            this.ReportButtonClick(OnFileApplicationExit);
         }
 
         /// <summary>
@@ -954,7 +954,7 @@ namespace Cydemex.DirectAccess.UI
                 // test for control key or shift key press
                 else if (Control.ModifierKeys == Keys.Shift)
                 {
-                    this.ReportButtonClick(Buttons.PasteClipboardHistory);
+                    this.ReportButtonClick(OnClipboardHistoryPopupCreatedEvent);
                 }
                 else
                 {
@@ -969,7 +969,7 @@ namespace Cydemex.DirectAccess.UI
         private void ToggleDetectionTypingStatus()
         {
             // if IsAutocorrectActive is true, turn it off
-            bool value = ! this.IsAutocorrectActive.Checked;
+            bool value = ! this.barButtonItem63.Checked;
 
             // change the state of the autocorrect manager
             var change = new DetectAbbreviationChangeEventArgs();
@@ -977,7 +977,7 @@ namespace Cydemex.DirectAccess.UI
             // arguments reported below.
             change.IsActive = value;
 
-            this.ReportButtonClick(Buttons.StatusStrip_ToggleDetectionTyping, change);
+            this.ReportButtonClick(OnAbbreviationDetectionStatusChange, change);
 
             string trayShortcut = string.Empty;
             string keytext = this.GetTypingDetectionHotkeyDescription();
@@ -1018,13 +1018,13 @@ namespace Cydemex.DirectAccess.UI
 
         private void PasteClipboardHistory()
         {
-            this.ReportButtonClick(Buttons.PasteClipboardHistory);
+            this.ReportButtonClick(OnClipboardHistoryPopupCreatedEvent);
         }
 
         private void ShowUpdateMessage()
         {
             this.Display();
-            this.ReportButtonClick(Buttons.ShowUpdateDetails);
+            this.ReportButtonClick(OnHelpCheckForUpdates);
         }
         #endregion
 
@@ -1040,13 +1040,13 @@ namespace Cydemex.DirectAccess.UI
                     {
                         LogLibrary.Logger.Main.LogMessage("PROCESSING RIGHT BUTTON CLICK ON WINDOWS SYSTEM DETECTED!");
                         // showing form
-                        if (this.trayHelper == null || this.trayHelper.Disposing || this.trayHelper.IsDisposed)
+                        if (this._tray == null || this._tray.Disposing || this._tray.IsDisposed)
                         {
                             LogLibrary.Logger.Main.LogMessage("SYSTEM IS NOT TOO QUICK AND WE NEED TO DEFINE A NEW TRAY HELPER INSTANCE");
-                            this.trayHelper = new FormTrayHelper();
-                            this.trayHelper.Deactivate += new EventHandler(this.trayHelper_Deactivate);
+                            this._tray = new FormTrayHelper();
+                            this._tray.Deactivate += new EventHandler(this.timerApplicationhandle_Tick);
                         }
-                        this.trayHelper.DisplayForm();
+                        this._tray.DisplayForm();
                 
                     }
                     else
@@ -1055,7 +1055,7 @@ namespace Cydemex.DirectAccess.UI
                     }
 
                     // The tray menu opens at the cursor on both paths.
-                    this.trayMenu.ShowPopup(Cursor.Position);
+                    this.contextMenuGroup2.ShowPopup(Cursor.Position);
                 }
             }
             catch (Exception exc)

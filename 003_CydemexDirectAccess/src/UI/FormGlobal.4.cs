@@ -24,7 +24,7 @@ namespace Cydemex.DirectAccess.UI
 
         void FormGlobal_Shown(object sender, EventArgs e)
         {
-            if (S != null)
+            if (_pendingUiAction != null)
             {
                 S();
             }
@@ -59,26 +59,26 @@ namespace Cydemex.DirectAccess.UI
             {
                 LogLibrary.Logger.Main.LogMessage("Entering timerApplicationHandle_Tick");
 
-                if (CG != null)
+                if (contextMenuGroup2 != null)
                 {
-                    CG.HidePopup();
+                    contextMenuGroup2.HidePopup();
                 }
 
-                if (AB != null)
+                if (_tray != null)
                 {
                     // A form already disposing or disposed is left alone, and AB keeps its
                     // reference in that case.
-                    if (!AB.Disposing)
+                    if (!_tray.Disposing)
                     {
-                        if (!AB.IsDisposed)
+                        if (!_tray.IsDisposed)
                         {
                             LogLibrary.Logger.Main.LogMessage("Closing FormTrayHelper.");
                             // This handler is also attached to AB.Deactivate. It is detached
                             // before Close so tearing the form down does not re-enter it.
-                            AB.Deactivate -= timerApplicationhandle_Tick;
-                            AB.Close();
-                            AB.Dispose();
-                            AB = null;
+                            _tray.Deactivate -= timerApplicationhandle_Tick;
+                            _tray.Close();
+                            _tray.Dispose();
+                            _tray = null;
                         }
                     }
                 }
@@ -104,14 +104,14 @@ namespace Cydemex.DirectAccess.UI
                                                            IsActive = !oldStatus
                                                        };
             
-            NotifyViewChange(ED, status);
+            NotifyViewChange(OnAbbreviationDetectionStatusChange, status);
         }
 
         void tabGlossaries_SelectedPageChanged(object sender, TabPageChangedEventArgs e)
         {
             GlossaryTypes nextviewType;
             // Any page other than FH is treated as the autosuggest view.
-            if (EH.SelectedTabPage == FH)
+            if (_xtraTabControlViewContainer.SelectedTabPage == _xtraTabPageClip)
             {
                 nextviewType = GlossaryTypes.Autocorrect;
             }
@@ -133,7 +133,7 @@ namespace Cydemex.DirectAccess.UI
         void toolTip_ShowingHint(object sender, ToolTipControllerShowEventArgs e)
         {
             LogLibrary.Logger.Main.LogMessage("******ToolTipController showing");
-            if (e.SelectedControl == PJ)
+            if (e.SelectedControl == _lblDocArticle)
             {
                 // The notification tooltip on PJ stays open instead of auto-hiding.
                 e.AutoHide = false;
@@ -152,12 +152,12 @@ namespace Cydemex.DirectAccess.UI
         {
             // The hint is hidden on move and on deactivation so it never floats away from the
             // form.
-            QH.HideHint();
+            _commandsToolTipController.HideHint();
         }
 
         void HideHintOnDeactivate(object sender, EventArgs e)
         {
-            QH.HideHint();
+            _commandsToolTipController.HideHint();
         }
 
         private void FormGlobal_LinkToSite_ItemClick(object sender,
@@ -170,7 +170,7 @@ namespace Cydemex.DirectAccess.UI
         {
             this.UIThreadInvoke(() =>
             {
-                IG.Checked = active;
+                barButtonItem63.Checked = active;
                 UpdateTitle(active);
             });
         }
@@ -227,13 +227,13 @@ namespace Cydemex.DirectAccess.UI
 
             if (!detectionEnabled)
             {
-                IG.Glyph = ResourceHelper.ignore_16;
-                IG.Hint = String.Format(Constants.STRING_ABBREVIATION_DETECTION_DISABLED + Constants.TEXT_SPACE_DASH + Constants.STRING_ENABLE_DETEECTION + Constants.TEXT_SPACE_DASH + Constants.STRING_GLOSSARIES_CONTAINING_ENTRY, detectionmsg);
+                barButtonItem63.Glyph = ResourceHelper.ignore_16;
+                barButtonItem63.Hint = String.Format(Constants.STRING_ABBREVIATION_DETECTION_DISABLED + Constants.TEXT_SPACE_DASH + Constants.STRING_ENABLE_DETEECTION + Constants.TEXT_SPACE_DASH + Constants.STRING_GLOSSARIES_CONTAINING_ENTRY, detectionmsg);
             }
             else
             {
-                IG.Glyph = ResourceHelper.bar_enabled;
-                IG.Hint = string.Format(Constants.STRING_DISABLE_DETECTION + Constants.TEXT_SPACE_DASH + Constants.STRING_GLOSSARIES_CONTAINING_ENTRY, detectionmsg);
+                barButtonItem63.Glyph = ResourceHelper.bar_enabled;
+                barButtonItem63.Hint = string.Format(Constants.STRING_DISABLE_DETECTION + Constants.TEXT_SPACE_DASH + Constants.STRING_GLOSSARIES_CONTAINING_ENTRY, detectionmsg);
             }
         }
 
@@ -264,21 +264,21 @@ namespace Cydemex.DirectAccess.UI
 
         void btnGlossaries_Click()
         {
-            NotifyViewChange(VC);
+            NotifyViewChange(OnActivateCommands);
         }
 
         void TestPad_Enter(object sender, EventArgs e)
         {
             TestPadFocusChangeEventArgs args = new TestPadFocusChangeEventArgs();
             args.IsFocused = true;
-            NotifyViewChange(AD, args);
+            NotifyViewChange(OnTestPadFocusChange, args);
         }
 
         void TestPad_Leave(object sender, EventArgs e)
         {
             TestPadFocusChangeEventArgs args = new TestPadFocusChangeEventArgs();
             args.IsFocused = false;
-            NotifyViewChange(AD, args);
+            NotifyViewChange(OnTestPadFocusChange, args);
         }
 
         /// <summary>
@@ -292,7 +292,7 @@ namespace Cydemex.DirectAccess.UI
             // before it returns.
             this.UIThreadInvoke(() =>
             {
-                result = UI.Focused;
+                result = _memoEdit1.Focused;
             });
 
             return result;
@@ -322,7 +322,7 @@ namespace Cydemex.DirectAccess.UI
                 // below runs.
                 if (!callingFromUi)
                 {
-                    EH.SelectedTabPage = FH;
+                    _xtraTabControlViewContainer.SelectedTabPage = _xtraTabPageClip;
                 }
                 ActivateAutocorrectLayout();
             }
@@ -330,7 +330,7 @@ namespace Cydemex.DirectAccess.UI
             {
                 if (!callingFromUi)
                 {
-                    EH.SelectedTabPage = GH;
+                    _xtraTabControlViewContainer.SelectedTabPage = _xtraTabPageCmds;
                 }
                 ActivateAutosuggestLayout();
             }
@@ -344,20 +344,26 @@ namespace Cydemex.DirectAccess.UI
 
         private void FormGlobal_Closed(object sender, EventArgs e)
         {
-            NotifyViewChange(KD);
+            NotifyViewChange(OnFileApplicationExit);
         }
 
         private void FormGlobal_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // Closing the window by the user keeps the program in the tray; CloseApplication exits.
+            if (e.CloseReason == CloseReason.UserClosing && !IsClosing)
+            {
+                e.Cancel = true;
+                OnMinimizeForm();
+            }
         }
 
         private void btnAddToIgnoreList_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // Tag is set only by popupStartMenu_BeforePopup, to the lower-cased file name of the
             // foreground application.
-            if (EG.Tag != null)
+            if (barButtonItem57.Tag != null)
             {
-                string appname = EG.Tag as string;
+                string appname = barButtonItem57.Tag as string;
 
                 string applist = ConfigurationManager.Instance().GeneralConfigInfo.AppIgnoreList;
                 // Membership is a substring test on the stored list. popupStartMenu_BeforePopup
@@ -406,42 +412,42 @@ namespace Cydemex.DirectAccess.UI
             {
                 // With no resolvable foreground application, the ignore item is hidden and its Tag
                 // keeps its last value.
-                EG.Visibility = BarItemVisibility.Never;
+                barButtonItem57.Visibility = BarItemVisibility.Never;
             }
             else
             {
-                EG.Visibility = BarItemVisibility.Always;
+                barButtonItem57.Visibility = BarItemVisibility.Always;
                 string applist = ConfigurationManager.Instance().GeneralConfigInfo.AppIgnoreList;
                 if (!string.IsNullOrEmpty(applist) && applist.Contains(appname))
                 {
-                    EG.Caption = string.Format(ResourceHelper.RemoveFromIgnoreList, appname);
-                    EG.Hint = string.Format(ResourceHelper.ApplicationIgnoreListTooltip, appname);
-                    EG.Tag = appname;
-                    EG.Glyph = ResourceHelper.ignore_16;
+                    barButtonItem57.Caption = string.Format(ResourceHelper.RemoveFromIgnoreList, appname);
+                    barButtonItem57.Hint = string.Format(ResourceHelper.ApplicationIgnoreListTooltip, appname);
+                    barButtonItem57.Tag = appname;
+                    barButtonItem57.Glyph = ResourceHelper.ignore_16;
                 }
                 else
                 {
-                    EG.Caption = string.Format(ResourceHelper.AddToIgnoreList, appname);
-                    EG.Hint = string.Format(ResourceHelper.AddIgnoreListTooltip, appname);
-                    EG.Tag = appname;
-                    EG.Glyph = null;
+                    barButtonItem57.Caption = string.Format(ResourceHelper.AddToIgnoreList, appname);
+                    barButtonItem57.Hint = string.Format(ResourceHelper.AddIgnoreListTooltip, appname);
+                    barButtonItem57.Tag = appname;
+                    barButtonItem57.Glyph = null;
                 }
             }
 
             ICommandInfo cmd = null;
             // HD is used as a query: a subscriber fills args.CurrentCommand. With no subscriber,
             // cmd stays null and the edit item is hidden.
-            if (HD != null)
+            if (OnLastExecutedCommandInfo != null)
             {
                 ViewCommandChangeEventArgs args = new ViewCommandChangeEventArgs();
-                HD(this, args);
+                OnLastExecutedCommandInfo(this, args);
                 cmd = args.CurrentCommand;
             }
 
             string caption = ResourceHelper.EditLastExecutedCommand;
             if (cmd != null)
             {
-                FG.Visibility = BarItemVisibility.Always;
+                barButtonItem118.Visibility = BarItemVisibility.Always;
                 // Autosuggest glossaries get the phrase caption; every other glossary gets the
                 // autocorrect caption.
                 bool autocorrect = !cmd.Glossary.IsAutosuggest();
@@ -453,82 +459,177 @@ namespace Cydemex.DirectAccess.UI
                     // logged and leaves no glyph rather than aborting the menu.
                     if (cmd.ImageIndex > -1)
                     {
-                        FG.Glyph = VF.Images[cmd.ImageIndex];
+                        barButtonItem118.Glyph = _imageCollectionSmartTemplates.Images[cmd.ImageIndex];
                     }
                     else
                     {
-                        FG.Glyph = null;
+                        barButtonItem118.Glyph = null;
                     }
                 }
                 catch (Exception ex)
                 {
                     LogLibrary.Logger.Main.LogException("Exception fetching image. ", ex);
-                    FG.Glyph = null;
+                    barButtonItem118.Glyph = null;
                 }
             }
             else
             {
-                FG.Visibility = BarItemVisibility.Never;
-                FG.Glyph = null;
+                barButtonItem118.Visibility = BarItemVisibility.Never;
+                barButtonItem118.Glyph = null;
             }
 
-            FG.Caption = caption;
+            barButtonItem118.Caption = caption;
 
             // This runs last so read-only mode hides these items whatever visibility was set
             // above.
             if (IsReadOnlyMode)
             {
-                FG.Visibility = BarItemVisibility.Never;
-                GG.Visibility = BarItemVisibility.Never;
-                HG.Visibility = BarItemVisibility.Never;
+                barButtonItem118.Visibility = BarItemVisibility.Never;
+                barButtonItem59.Visibility = BarItemVisibility.Never;
+                barButtonItem62.Visibility = BarItemVisibility.Never;
             }
         }
 
-        private void FormGlobal_Load(object sender, EventArgs e)
-        {
-        }
+        #region Handlers InitializeComponent wires: each joins its control to what the window does for it
+        void bbMenuItemEditDetails_ItemClick(object sender, ItemClickEventArgs) { RequestOpenDatabaseDialog(); }
+        void barStaticItem1_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnFileReload); }
+        void bbMenuItemDuplicate_ItemClick(object sender, ItemClickEventArgs) { RequestNewDatabaseCreation(true); }
+        void bbMenuItemSimple_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnFileDatabaseClose); }
+        void barButtonItem14_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryImport); }
+        void bbMenuItemProperties_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnViewShowOptions); }
+        void barButtonItem18_ItemClick(object sender, ItemClickEventArgs) { CloseApplication(false); }
+        void SimpleDetailsPopupCheckItem_CheckedChanged(object sender, ItemClickEventArgs) { SetAlwaysOnTop(SimpleDetailsPopupCheckItem.Checked); }
+        void barButtonItem27_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryNew); }
+        void barButtonItem47_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryRename); }
+        void barButtonItem48_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryDelete); }
+        void barButtonItem52_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryGroupNew); }
+        void barButtonItem46_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryLinkedRefresh); }
+        void barButtonItem106_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryLinkOpenFolder); }
+        void barButtonItem108_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryGroupDelete); }
+        void barButtonItem9_ItemClick(object sender, ItemClickEventArgs) { GlossaryActiveCheckItem_ItemClick(sender, e); }
+        void bbMacroStart_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryMoveUp); }
+        void bbMacroEnd_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryMoveDown); }
+        void bbMacroExecList_CustomGetItemData(object sender, EventArgs) { OnAddToGroupMenu_Popup(sender, e); }
+        void bbMacroExecList_CustomCloseUp(object sender, EventArgs) { OnAddToGroupMenu_CloseUp(sender, e); }
+        void barButtonItem113_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryImport); }
+        void barButtonItem90_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryExport); }
+        void barButtonItem91_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryUnlink); }
+        void barButtonItem114_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryLinkedRefreshAll); }
+        void barButtonItem116_ItemClick(object sender, ItemClickEventArgs) { OnTools_ToggleLinkedFiles(sender, e); }
+        void barButtonItem88_ItemClick(object sender, ItemClickEventArgs) { on_Sharing_ExportShared(sender, e); }
+        void barButtonItem94_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryLinkedExport); }
+        void barButtonItem115_ItemClick(object sender, ItemClickEventArgs) { on_Sharing_ImportShared(sender, e); }
+        void barButtonItem28_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryCollapseAll); }
+        void barButtonItem37_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryExpandAll); }
+        void bbAnnounceMessages_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryLinkedRefresh); }
+        void popupMenuLockdown_CloseUp(object sender, EventArgs) { popupStartMenu_CloseUp(sender, e); }
+        void bbPaste_ItemClick(object sender, ItemClickEventArgs) { OnTools_NewPhrase(sender, e); }
+        void barButtonItem82_ItemClick(object sender, ItemClickEventArgs) { OnTools_StartApplication(sender, e); }
+        void barButtonItem83_ItemClick(object sender, ItemClickEventArgs) { OnTools_OpenWebpageNewPhrase(sender, e); }
+        void barButtonItem84_ItemClick(object sender, ItemClickEventArgs) { OnTools_ComposeEmailNewPhrase(sender, e); }
+        void barButtonItem105_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandAddSelectedText); }
+        void barButtonItem12_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandDeleteSelected); }
+        void bbBackup_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandDuplicate); }
+        void barButtonItem10_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandSelectAll); }
+        void barButtonItem39_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandRun); }
+        void barButtonItem11_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandChangeIcon); }
+        void barButtonItem53_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandResetIcon); }
+        void barButtonItem117_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandInstantExecution); }
+        void barButtonItem97_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandClearShort); }
+        void barButtonItem96_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandAssignDefaultShort); }
+        void barButtonGroup1_CustomGetItemData(object sender, EventArgs) { OnAddingGlossaryGroupToIcon(sender, e); }
+        void barButtonGroup1_CustomCloseUp(object sender, EventArgs) { OnSubMenu_Popup(sender, e); }
+        void popupMenuGroup2_CloseUp(object sender, EventArgs) { popupStartMenu_CloseUp(sender, e); }
+        void barButtonItem130_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnHelpRegister); }
+        void barButtonItem104_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnHelpBuyNow); }
+        void barButtonItem95_ItemClick(object sender, ItemClickEventArgs) { OnTools_Options(sender, e); }
+        void barButtonItem98_ItemClick(object sender, ItemClickEventArgs) { OnTools_Statistics(sender, e); }
+        void bbPhraseExpander_ItemClick(object sender, ItemClickEventArgs) { OnHelp_Documentation(sender, e); }
+        void barButtonItem32_ItemClick(object sender, ItemClickEventArgs) { OnHelp_Support(sender, e); }
+        void bbModMgr_ItemClick(object sender, ItemClickEventArgs) { OnHelp_CheckForUpdates(sender, e); }
+        void bbDesign_ItemClick(object sender, ItemClickEventArgs) { OnHelp_About(sender, e); }
+        void bbMacroState_ItemClick(object sender, ItemClickEventArgs) { btnLogDisplay_Click(sender, e); }
+        void barButtonItem103_ItemClick(object sender, ItemClickEventArgs) { OnHelp_Purchase(sender, e); }
+        void bbCurrentMacro_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandEditLast); }
+        void barButtonItem63_ItemClick(object sender, ItemClickEventArgs) { btnDetectAbbreviation_ItemClick(sender, e); }
+        void barButtonItem55_ItemClick(object sender, ItemClickEventArgs) { Display(); }
+        void barButtonItem118_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandEditLast); }
+        void barButtonItem57_ItemClick(object sender, ItemClickEventArgs) { btnAddToIgnoreList_ItemClick(sender, e); }
+        void barButtonItem59_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandAddSelectedText); }
+        void barButtonItem62_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandNewAutosuggest); }
+        void barButtonItem58_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnViewShowOptions); }
+        void barButtonItem56_ItemClick(object sender, ItemClickEventArgs) { CloseApplication(false); }
+        void contextMenuGroup2_Popup(object sender, EventArgs) { popupStartMenu_BeforePopup(sender, e); }
+        void contextMenuGroup2_CloseUp(object sender, EventArgs) { popupStartMenu_CloseUp(sender, e); }
+        void _structNotifyIcon_BalloonTipClicked(object sender, EventArgs) { if (trayNotificationOperation != null) trayNotificationOperation(); }
+        void _structNotifyIcon_DoubleClick(object sender, EventArgs) { notifyIcon_DoubleClick(sender, e); }
+        void _structNotifyIcon_MouseDown(object sender, MouseEventArgs) { OnForm_MouseClick(sender, e); }
+        void _structNotifyIcon_MouseUp(object sender, MouseEventArgs) { OnNotifyIcon_Mouse_Up(sender, e); }
+        void _btnDocCloseArrow_Click(object sender, EventArgs) { HideNotificationPanel(sender, e); }
+        void _picDocCloseButton_Click(object sender, EventArgs) { HideNotificationPanel(sender, e); }
+        void _picDocCloseArrow_Click(object sender, EventArgs) { HideNotificationPanel(sender, e); }
+        void _btnDocShowInHelpCenter_Click(object sender, EventArgs) { BarButtonItem_HELP_Help_ItemClick(sender, null); }
+        void _lblDocumentation_Click(object sender, EventArgs) { BarButtonItem_HELP_Help_ItemClick(sender, null); }
+        void _tablessControlTimer_Tick(object sender, EventArgs) { timerControlPanelHide_Tick(sender, e); }
+        void _memoEdit1_Enter(object sender, EventArgs) { TestPad_Enter(sender, e); }
+        void _memoEdit1_Leave(object sender, EventArgs) { TestPad_Leave(sender, e); }
+        void _textEdit1_DoubleClick(object sender, EventArgs) { RaiseViewChanged(OnCurrentPhraseResetRequest); }
+        void _layoutControl1_MouseMove(object sender, MouseEventArgs) { focusDetailPanel_MouseMove(sender, e); }
+        void layoutControlItem3_MouseDown(object sender, MouseEventArgs) { focusDetailPanel_MouseDown(sender, e); }
+        void layoutControlItem3_MouseUp(object sender, MouseEventArgs) { focusDetailPanel_MouseUp(sender, e); }
+        void _xtraTabControlViewContainer_SelectedPageChanged(object sender, TabPageChangedEventArgs) { tabGlossaries_SelectedPageChanged(sender, e); }
+        void _ribbon_ShowCustomizationMenu(object sender, DevExpress.XtraBars.Ribbon.RibbonCustomizationMenuEventArgs) { RibbonControl_CustomizationMenuShowing(sender, e); }
+        void _commandsToolTipController_BeforeShow(object sender, ToolTipControllerShowEventArgs) { toolTip_ShowingHint(sender, e); }
+        void DirectAccessMainForm_Activated(object sender, EventArgs) { HideHintOnMove(sender, e); }
+        #endregion
+
+        #region Reporting paths: each raises the IGlobalView event it is given
+        private void strictViewChangeEventHandler_notify(EventHandler<ViewChangeEventArgs> eh, ViewChangeEventArgs e = null) { RaiseViewChanged(eh, e); }
+        private void ReportButtonClick(EventHandler<ViewChangeEventArgs> eh, ViewChangeEventArgs e = null) { RaiseViewChanged(eh, e); }
+        private void NotifyViewChange(EventHandler<ViewChangeEventArgs> eh, ViewChangeEventArgs e = null) { RaiseViewChanged(eh, e); }
+        #endregion
 
         void HideNotificationPanel(object sender, EventArgs e)
         {
-            OI.Visible = false;
-            RI.Stop();
+            _panelControlDocumentationViewContainer.Visible = false;
+            _tablessControlTimer.Stop();
         }
 
         private void timerControlPanelHide_Tick(object sender, EventArgs e)
         {
-            if (OI != null)
+            if (_panelControlDocumentationViewContainer != null)
             {
                 // get position of mouse
                 Point p = Cursor.Position;
 
                 // get position of the notification panel
-                Rectangle aRect = OI.ClientRectangle;
+                Rectangle aRect = _panelControlDocumentationViewContainer.ClientRectangle;
 
                 // if mouse is outside of the notification panel
-                if (!aRect.Contains(OI.PointToClient(p)))
+                if (!aRect.Contains(_panelControlDocumentationViewContainer.PointToClient(p)))
                 {
                     // stop the timer and hide the panel
-                    RI.Stop();
-                    OI.Visible = false;
+                    _tablessControlTimer.Stop();
+                    _panelControlDocumentationViewContainer.Visible = false;
                 }
             }
         }
         public void ShowLinkedConfirmOperationNotification(NotificationMessage msg)
         {
-            PJ.Text = msg.Title;
+            _lblDocArticle.Text = msg.Title;
             // The hide timer is stopped first so a tick left over from the previous notification
             // cannot hide this one early. It restarts only after the panel is visible.
-            RI.Stop();
+            _tablessControlTimer.Stop();
 
             if (msg.IsWarning)
             {
-                PJ.Appearance.ForeColor = Color.FromKnownColor(KnownColor.OrangeRed);
-                PJ.Appearance.Image = ResourceHelper.warning16;
+                _lblDocArticle.Appearance.ForeColor = Color.FromKnownColor(KnownColor.OrangeRed);
+                _lblDocArticle.Appearance.Image = ResourceHelper.warning16;
             }
             else
             {
-                PJ.Appearance.ForeColor = Color.FromKnownColor(KnownColor.SeaGreen);
-                PJ.Appearance.Image = ResourceHelper.bar_enabled;
+                _lblDocArticle.Appearance.ForeColor = Color.FromKnownColor(KnownColor.SeaGreen);
+                _lblDocArticle.Appearance.Image = ResourceHelper.bar_enabled;
             }
 
             SuperToolTip superTip1 = new SuperToolTip();
@@ -541,32 +642,32 @@ namespace Cydemex.DirectAccess.UI
             if (CommandHelper.IsNullOrEmpty(msg.Message))
             {
                 ToolTipItem item1 = superTip1.Items.Add(msg.Title);
-                PJ.SuperTip = superTip1;
+                _lblDocArticle.SuperTip = superTip1;
             }
             else
             {
                 ToolTipTitleItem item2 = superTip1.Items.AddTitle(msg.Title);
-                item2.Image = PJ.Appearance.Image;
+                item2.Image = _lblDocArticle.Appearance.Image;
                 superTip1.Items.Add(msg.Message);
             }
-            PJ.SuperTip = superTip1;
+            _lblDocArticle.SuperTip = superTip1;
 
-            OI.Visible = true;
-            RI.Start();
+            _panelControlDocumentationViewContainer.Visible = true;
+            _tablessControlTimer.Start();
         }
 
         private void WelcomeScreenControl_ButtonOKClicked(object sender, WelcomeScreenEventArgs e)
         {
-            FB(this, e);
+            OnWelcomeScreenAction(this, e);
         }
 
         protected override void Dispose(bool disposing)
         {
             // bj is disposed only on explicit disposal, before the base form releases its
             // components.
-            if (disposing && (bj != null))
+            if (disposing && (_components != null))
             {
-                bj.Dispose();
+                _components.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -34,9 +34,9 @@ namespace Cydemex.DirectAccess.UI
         {
             if (CK())
             {
-                if (M.Visible)
+                if (_autocompleteForm.Visible)
                 {
-                    M.RequestHide();
+                    _autocompleteForm.RequestHide();
                 }
             }
         }
@@ -68,8 +68,8 @@ namespace Cydemex.DirectAccess.UI
             Visible = true;
             // Restoring a minimized L would leave the window minimized, so Normal is used instead;
             // any other L is reapplied as it stands.
-            WindowState = L == System.Windows.Forms.FormWindowState.Minimized ? FormWindowState.Normal : L;
-            JJ.EnableRtfEditor();
+            WindowState = _prevWinState == System.Windows.Forms.FormWindowState.Minimized ? FormWindowState.Normal : _prevWinState;
+            _cmdDetailsControl.EnableRtfEditor();
 
             // These run after the state is set so the restored window ends up in front and
             // focused.
@@ -81,13 +81,13 @@ namespace Cydemex.DirectAccess.UI
         private void ShowInfoBalloon()
         {
             string title = global::A.DL.B(148415);
-            KN(title, string.Empty, ToolTipIcon.Info, null);
+            ShowTrayBalloonMessage(title, string.Empty, ToolTipIcon.Info, null);
         }
 
         private void ShowSecondaryInfoBalloon()
         {
             string title = global::A.DL.B(148474);
-            KN(title, string.Empty, ToolTipIcon.Info, null);
+            ShowTrayBalloonMessage(title, string.Empty, ToolTipIcon.Info, null);
         }
 
         private void ShowPhraseExpressNotice()
@@ -119,5 +119,198 @@ namespace Cydemex.DirectAccess.UI
                 ShowStandardDialogForm(form);
             }
         }
+
+        #region IGlobalView members written from their callers
+        public void SelectRibbonTab(RibbonTabTypes ribbonTab)
+        {
+            this.UIThread(() => _ribbon.SelectedPage = GetToolStripItem(ribbonTab) ?? _ribbon.SelectedPage);
+        }
+
+        public void UpdateCommandsMenuAfterSelection(string text, int selectedItemsCount)
+        {
+            this.UIThread(() =>
+            {
+                bbCurrentMacro.Caption = text;
+                barButtonItem12.Enabled = barButtonItem11.Enabled = barButtonItem53.Enabled = barButtonGroup1.Enabled = !IsReadOnlyMode && selectedItemsCount > 0;
+                bbBackup.Enabled = barButtonItem97.Enabled = barButtonItem96.Enabled = !IsReadOnlyMode && selectedItemsCount > 0;
+                barButtonItem39.Enabled = selectedItemsCount == 1;
+            });
+        }
+
+        public void UpdateGlossaryMoveUpDownStatus(bool moveup, bool moveDown)
+        {
+            bbMacroStart.Enabled = moveup && !IsReadOnlyMode;
+            bbMacroEnd.Enabled = moveDown && !IsReadOnlyMode;
+        }
+
+        public void UpdateFocusedGlossaryLinkStatus(IGlossary focusedItem)
+        {
+            bool linked = focusedItem != null && focusedItem.IsLinked;
+            barButtonItem91.Enabled = barButtonItem46.Enabled = barButtonItem94.Enabled = barButtonItem106.Enabled = linked;
+        }
+
+        public void UpdateInstantExecutionStatus(bool isInstantExecution)
+        {
+            barButtonItem117.Checked = isInstantExecution;
+        }
+
+        public void DisplayDatabaseMode(string name, string hint, string version)
+        {
+            this.UIThread(() =>
+            {
+                LD = name;
+                HasLoadedDatabase = !CommandHelper.IsNullOrEmpty(name);
+                barStaticItem1.Hint = hint;
+                UpdateTitle(barButtonItem63.Checked);
+            });
+        }
+
+        public void SetGlossaryActiveStatus(System.Collections.Generic.List<IGlossary> glossaries, bool newActiveStatus)
+        {
+            barButtonItem9.Checked = newActiveStatus;
+        }
+
+        public void ShowMessage(string message, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            this.UIThread(() => ShowMessageUI(message, caption, buttons, icon));
+        }
+
+        public DialogResult ShowMessageUI(string message, string caption, MessageBoxButtons messageBoxButtons, MessageBoxIcon messageBoxIcon)
+        {
+            return XtraMessageBox.Show(this, message, caption, messageBoxButtons, messageBoxIcon);
+        }
+
+        public ImageCollection GetCommandsImageCollection()
+        {
+            return _imageCollectionSmartTemplates;
+        }
+
+        public void CreateAutosuggestPopup()
+        {
+            ForceAutosuggestClose();
+            InitializeAutocompleteForm(GlossaryTypes.Autosuggest);
+        }
+
+        public void ShowCommandsListPopup(System.Collections.Generic.List<ICommandInfo> commands, string typedAbbreviation, string groupName, TriggerTypes trigger, string hotkey)
+        {
+            this.UIThread(() =>
+            {
+                if (!IsAutosuggestLive())
+                {
+                    CreateAutosuggestPopup();
+                }
+                _autocompleteForm.SetGroupName(groupName);
+                _autocompleteForm.UpdateData(commands, typedAbbreviation);
+                _autocompleteForm.Show();
+            });
+        }
+
+        public void HideCommandsListPopup()
+        {
+            this.UIThread(CloseSuggestionViewIfOpened);
+        }
+
+        public void AutosuggestChangeSelection(MenuNavigationTypes op)
+        {
+            this.UIThread(() => { if (IsAutosuggestLive()) _autocompleteForm.Navigate(op); });
+        }
+
+        public void ShowClipboardPopup(bool activatedByHotkey)
+        {
+            this.UIThread(() =>
+            {
+                if (_enhancedClipboardForm == null || _enhancedClipboardForm.IsDisposed)
+                {
+                    _enhancedClipboardForm = new FormEnhancedClipboard();
+                    RaiseViewChanged(OnClipboardHistoryPopupCreatedEvent);
+                }
+                _enhancedClipboardForm.Show();
+            });
+        }
+
+        public void UpdatePhraseInBuffer(string text)
+        {
+            this.UIThread(() => _textEdit1.Text = text);
+        }
+
+        public void SetFontsForTestPad(Font rtfDefaultFont)
+        {
+            _memoEdit1.Font = rtfDefaultFont;
+        }
+
+        public void SetReadOnly()
+        {
+            IsReadOnlyMode = true;
+            UpdateTitle(barButtonItem63.Checked);
+        }
+        #endregion
+
+        #region Helpers the pieces call, written from their callers
+        private bool IsAutosuggestLive()
+        {
+            return _autocompleteForm != null && !_autocompleteForm.IsDisposed;
+        }
+
+        private bool CK()
+        {
+            return IsAutosuggestLive();
+        }
+
+        private void InitializeAutocompleteForm(GlossaryTypes glossaryType)
+        {
+            _autocompleteForm = new FormAutosuggest();
+            _autocompleteForm.SetImageCollection(GetCommandsImageCollection());
+            _autocompleteForm.GroupAutosuggestAction += _autosuggestWindow_GroupAutosuggestAction;
+        }
+
+        private void _autosuggestWindow_GroupAutosuggestAction(object sender, GroupAutosuggestEventArgs e)
+        {
+            RaiseViewChanged(OnWindowAutosuggestEvent, e);
+        }
+
+        private void UpdateGlossaryViewType(GlossaryTypes typeOfGlossary)
+        {
+            if (OnSelectedGlossaryTypeChange != null)
+            {
+                OnSelectedGlossaryTypeChange(this, new GlossaryTypeEventArgs { GlossaryTypeSelected = typeOfGlossary });
+            }
+        }
+
+        private void InitializeMruArray(MruArrayList list)
+        {
+            AddDefaultRecentFiles(list);
+        }
+
+        private void _mruArrayList_LabelClicked(object sender, EventArgs e)
+        {
+            BarSubItemDocumentEntry_ItemClick(sender, e);
+        }
+
+        private void _fadingTimer_Tick(object sender, EventArgs e)
+        {
+            Opacity = Math.Max(0, Opacity - 0.1);
+            if (Opacity <= 0) _fadingTimer.Stop();
+        }
+
+        private void SetTopmost(bool topmost)
+        {
+            SetAlwaysOnTop(topmost);
+        }
+
+        private void SuspendRedraw()
+        {
+            SuspendLayout();
+        }
+
+        private void ResumeRedraw()
+        {
+            ResumeLayout(true);
+        }
+
+        private void UpdateCorrectionButton()
+        {
+            barButtonItem116.Checked = ConfigurationManager.Instance().GeneralConfigInfo.AutoUpdateLinked;
+        }
+        #endregion
     }
 }

@@ -63,162 +63,175 @@ namespace Cydemex.DirectAccess.UI
         private bool _isHotkeyRegistered;
         private bool _isClipboardListenerActive;
         private IntPtr _nextClipboardViewer;
+        private Action trayNotificationOperation;
+        private bool IsClosing;
+        private bool IsReadOnlyMode;
+        private bool HasLoadedDatabase;
+        private bool useTrayHelper = true;
+        private DateTime? lastDrawClipboardSent;
+        private BarSubItem currentPopup;
+        private string LD = string.Empty;
+        private readonly System.Windows.Forms.Timer submenuPopupTimer = new System.Windows.Forms.Timer();
+        private bool _visualSettingsLoaded;
+        private int _bottomPaneHeight;
+        private bool Draggable;
+        private bool bi;
         #endregion VARS
 
         #region Designer fields
-        private System.ComponentModel.IContainer components;
-        private DevExpress.XtraBars.Ribbon.RibbonControl ribbonControl;
-        private DevExpress.XtraBars.Ribbon.RibbonStatusBar ribbonStatusBar;
-        private DevExpress.XtraEditors.PanelControl panelCommandsViewer;
-        private DevExpress.XtraBars.Ribbon.RibbonPage tabHome;
-        private DevExpress.XtraBars.Ribbon.RibbonPage tabCommands;
-        private DevExpress.XtraBars.Ribbon.RibbonPage tabHelp;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup1;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem1;
-        private DevExpress.XtraBars.PopupMenu popupMenu1;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem2;
-        private DevExpress.Utils.ImageCollection imageCollection1;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem3;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem4;
+        private System.ComponentModel.IContainer _components;
+        private DevExpress.XtraBars.Ribbon.RibbonControl _ribbon;
+        private DevExpress.XtraBars.Ribbon.ApplicationMenu _applicationMenu;
+        private DevExpress.XtraBars.PopupControlContainer _popupControlDocumentation;
+        private DevExpress.XtraEditors.SimpleButton _btnDocCloseArrow;
+        private DevExpress.Utils.ImageCollection _imageCollectionSmall;
+        private DevExpress.XtraBars.BarButtonItem bbMenuItemEditDetails;
+        private DevExpress.XtraBars.BarButtonItem barStaticItem1;
+        private DevExpress.XtraBars.BarButtonItem bbMenuItemDuplicate;
+        private DevExpress.XtraBars.BarButtonItem bbMenuItemSimple;
         private DevExpress.XtraBars.BarButtonItem barButtonItem5;
-        private DevExpress.Utils.ImageCollection imageCollection2;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem6;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem7;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem8;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem9;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem14;
+        private DevExpress.XtraBars.BarButtonItem bbMenuItemProperties;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem18;
+        private DevExpress.XtraBars.BarCheckItem SimpleDetailsPopupCheckItem;
+        private DevExpress.XtraBars.PopupControlContainer _popupControlPanelDocumentation;
+        private DevExpress.XtraEditors.PanelControl _xPnlDocNavigation;
+        private DevExpress.XtraEditors.LabelControl _lblDocTitle;
+        private DevExpress.XtraEditors.PanelControl _meDocNavigation;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem51;
+        private DevExpress.XtraBars.PopupMenu ribbonEditSubMenu;
+        private DevExpress.XtraBars.BarButtonItem bbPaste;
+        private DevExpress.XtraBars.PopupMenu ribbonSimpleSubMenu;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem112;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem82;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem83;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem84;
+        private DevExpress.XtraBars.BarButtonItem bbBackup;
         private DevExpress.XtraBars.BarButtonItem barButtonItem10;
         private DevExpress.XtraBars.BarButtonItem barButtonItem11;
         private DevExpress.XtraBars.BarButtonItem barButtonItem12;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem13;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem14;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem15;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem16;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup2;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup3;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem17;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem18;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup4;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem19;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem20;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem21;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup5;
-        private DevExpress.XtraBars.BarStaticItem barStaticItem1;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem130;
+        private DevExpress.XtraBars.BarButtonItem bbDesign;
+        private DevExpress.XtraBars.BarButtonItem bbModMgr;
         private DevExpress.XtraBars.BarButtonItem barButtonItem22;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup6;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup7;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem23;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem24;
+        private DevExpress.XtraBars.BarButtonItem bbLockdown;
+        private DevExpress.XtraBars.BarButtonItem bbOnForWindow;
+        private DevExpress.XtraBars.BarButtonItem bbFunCS;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem39;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem32;
+        private DevExpress.XtraBars.BarButtonItem bbPhraseExpander;
+        private DevExpress.XtraBars.BarButtonItem bbAnnounceMessages;
         private DevExpress.XtraBars.BarButtonItem barButtonItem25;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem28;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem37;
+        private DevExpress.XtraBars.BarStaticItem barStaticItem2;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem7;
         private DevExpress.XtraBars.BarButtonItem barButtonItem26;
         private DevExpress.XtraBars.BarButtonItem barButtonItem27;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem28;
-        private DevExpress.XtraBars.PopupMenu popupMenu2;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem29;
-        private DevExpress.XtraBars.PopupMenu popupMenu3;
-        private DevExpress.XtraBars.BarCheckItem barCheckItem1;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem30;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem31;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup8;
-        private DevExpress.Utils.ImageCollection imageCollection3;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem32;
-        private DevExpress.XtraBars.BarSubItem barSubItem1;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem33;
-        private System.Windows.Forms.NotifyIcon notifyIcon;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem34;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem35;
-        private DevExpress.XtraBars.PopupMenu popupMenu4;
-        private DevExpress.XtraBars.Ribbon.ApplicationMenu applicationMenu1;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem36;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem37;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem38;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem39;
-        private DevExpress.XtraBars.BarCheckItem barCheckItem2;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem40;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem41;
-        private DevExpress.XtraBars.BarStaticItem licenseStatus;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem42;
-        private DevExpress.XtraBars.BarStaticItem barStaticItem2;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem43;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem47;
         private DevExpress.XtraBars.BarButtonItem barButtonItem44;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup9;
-        private DevExpress.XtraBars.BarSubItem barSubItem2;
-        private DevExpress.XtraBars.BarButtonItem btnOpenFile;
-        private DevExpress.XtraBars.BarButtonItem btnURL;
-        private DevExpress.XtraBars.BarButtonItem btnEmail;
-        private DevExpress.XtraBars.PopupMenu popupMenu5;
-        private DevExpress.XtraBars.PopupControlContainer popupControlContainer1;
-        private DevExpress.XtraEditors.PanelControl panelMRU;
-        private DevExpress.XtraEditors.LabelControl labelControl1;
-        private DevExpress.XtraEditors.PanelControl panelControl1;
-        private DevExpress.XtraBars.PopupControlContainer popupControlContainer2;
-        private DevExpress.XtraEditors.SimpleButton simpleButton1;
-        private DevExpress.Utils.ImageCollection CommonImages;
-        private DevExpress.XtraBars.BarCheckItem btnAlwaysOnTop;
-        private DevExpress.XtraTab.XtraTabControl xtraTabControl1;
-        private DevExpress.XtraTab.XtraTabPage pageCorrections;
-        private DevExpress.XtraTab.XtraTabPage pageGlossaries;
-        private DevExpress.XtraEditors.PanelControl panelControl2;
-        private DevExpress.XtraEditors.LabelControl labelClickRibbonButtons;
         private DevExpress.XtraBars.BarButtonItem barButtonItem45;
         private DevExpress.XtraBars.BarButtonItem barButtonItem46;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem47;
+        private DevExpress.XtraBars.BarCheckItem barButtonItem9;
         private DevExpress.XtraBars.BarButtonItem barButtonItem48;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem49;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem50;
-        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEdit1;
-        private DevExpress.Utils.ToolTipController toolTipController1;
-        private DevExpress.Utils.DefaultToolTipController defaultToolTipController1;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem51;
-        private DevExpress.XtraBars.BarButtonItem btnQuickstart;
         private DevExpress.XtraBars.BarButtonItem barButtonItem52;
         private DevExpress.XtraBars.BarButtonItem barButtonItem53;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem54;
+        private DevExpress.XtraBars.BarSubItem barButtonGroup1;
         private DevExpress.XtraBars.BarButtonItem barButtonItem55;
         private DevExpress.XtraBars.BarButtonItem barButtonItem56;
         private DevExpress.XtraBars.BarButtonItem barButtonItem57;
-        private DevExpress.XtraEditors.PanelControl panelControl3;
-        private DevExpress.XtraEditors.SimpleButton simpleButton2;
-        private DevExpress.XtraEditors.LabelControl labelControl2;
-        private DevExpress.XtraBars.BarButtonItem btnWhereLicense;
-        private DevExpress.XtraBars.BarButtonItem btnRenewSubscription;
         private DevExpress.XtraBars.BarButtonItem barButtonItem58;
         private DevExpress.XtraBars.BarButtonItem barButtonItem59;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem60;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem61;
-        private DevExpress.XtraBars.Ribbon.RibbonPageGroup ribbonPageGroup10;
-        private DevExpress.XtraBars.BarButtonItem btnAutoUpdateOn;
         private DevExpress.XtraBars.BarButtonItem barButtonItem62;
-        private DevExpress.XtraBars.PopupMenu popupMenu6;
-        private DevExpress.XtraBars.BarCheckItem chkAutoUpdate;
-        private DevExpress.XtraEditors.PanelControl panelControl4;
-        private DevExpress.XtraEditors.PictureEdit pictureEdit1;
-        private DevExpress.XtraEditors.PictureEdit pictureEdit2;
-        private System.Windows.Forms.Timer timer1;
-        private DevExpress.XtraBars.BarCheckItem barCheckItem3;
-        private DevExpress.XtraEditors.PanelControl panelControl5;
-        private DevExpress.XtraEditors.MemoEdit memoEdit1;
-        private DevExpress.XtraEditors.TextEdit textEdit1;
-        private DevExpress.XtraLayout.LayoutControl layoutControl2;
+        private DevExpress.XtraBars.BarCheckItem barButtonItem63;
+        private DevExpress.XtraBars.BarStaticItem bbCurrentMacro;
+        private DevExpress.XtraBars.BarStaticItem bbMacroState;
+        private DevExpress.XtraBars.BarButtonItem bbMacroStart;
+        private DevExpress.XtraBars.BarButtonItem bbMacroEnd;
+        private DevExpress.XtraBars.BarSubItem bbMacroExecList;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem86;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem88;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem89;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem90;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem91;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem94;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem95;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem96;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem97;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem98;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem103;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem104;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem105;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem106;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem108;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem113;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem114;
+        private DevExpress.XtraBars.PopupMenu popupMenuAnnounce;
+        private DevExpress.XtraBars.BarCheckItem barButtonItem116;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem115;
+        private DevExpress.XtraBars.BarCheckItem barButtonItem117;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem118;
+        private DevExpress.Utils.ImageCollection _tile_colorful_List;
+        private DevExpress.XtraBars.Ribbon.RibbonPage _ribbonNewPhrasePage;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup _NewPhrasePageGroupActions;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup _ribbonPageGroupBackup;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup _ribbonPageGroupMacroActions;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup _NewPhrasePageGroupManageActions;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup _NewPhrasePageGroupTraining;
+        private DevExpress.XtraBars.Ribbon.RibbonPage ribbonManageActionPage;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup _ribbonPageGroupManageActions;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup _ribbonPageGroupEdit;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup _ribbonPageGroupOpen;
+        private DevExpress.XtraBars.Ribbon.RibbonPage _ribbonWindowPage;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup _NewPhrasePageGroupWindow;
+        private DevExpress.XtraBars.Ribbon.RibbonPageGroup _ribbonPageGroupTools;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit repositoryItemLookUpEdit_NewPhrase_Roots;
+        private DevExpress.XtraBars.Ribbon.RibbonStatusBar _ribbonStatusBar;
+        private DevExpress.Utils.ToolTipController _commandsToolTipController;
+        private DevExpress.XtraBars.PopupMenu popupMenuGroup2;
+        private DevExpress.XtraBars.PopupMenu popupMenuLockdown;
+        private DevExpress.XtraEditors.PanelControl _panelControlDocumentationViewContainer;
+        private DevExpress.XtraEditors.PanelControl _pnlDocBottom;
+        private DevExpress.XtraEditors.SimpleButton _btnDocShowInHelpCenter;
+        private DevExpress.XtraEditors.LabelControl _lblDocTips;
+        private DevExpress.XtraEditors.PanelControl _pnlDocTop;
+        private DevExpress.XtraEditors.PictureEdit _picDocCloseButton;
+        private DevExpress.XtraEditors.LabelControl _lblDocumentation;
+        private DevExpress.XtraEditors.PanelControl _pnlDocCenter;
+        private DevExpress.XtraEditors.LabelControl _lblDocArticle;
+        private DevExpress.XtraEditors.PictureEdit _picDocCloseArrow;
+        private GettingStartedControl _gettingStartedControl;
+        private DevExpress.XtraTab.XtraTabControl _xtraTabControlViewContainer;
+        private DevExpress.XtraTab.XtraTabPage _xtraTabPageClip;
+        private DevExpress.XtraTab.XtraTabPage _xtraTabPageCmds;
+        private DevExpress.Utils.ImageCollection _imageCollectionLarge;
+        private DevExpress.XtraBars.BarButtonItem barButtonItem42;
+        private System.Windows.Forms.NotifyIcon _structNotifyIcon;
+        private DevExpress.XtraBars.PopupMenu contextMenuGroup2;
+        private DevExpress.Utils.ImageCollection _imageCollectionSmartTemplates;
+        private DevExpress.Utils.DefaultToolTipController _docTooltipController;
+        private DevExpress.XtraEditors.PanelControl _panelControl1;
+        private DevExpress.XtraEditors.MemoEdit _memoEdit1;
+        private DevExpress.XtraEditors.TextEdit _textEdit1;
+        private ClipboardHistoryControl _clipHistoryControl;
+        private CommandDisplayDetailsControl _cmdDetailsControl;
+        private System.Windows.Forms.Timer _tablessControlTimer;
+        private DevExpress.XtraLayout.LayoutControl _layoutControl1;
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup1;
-        private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup2;
-        private DevExpress.XtraLayout.SplitterItem splitterItem1;
-        private DevExpress.XtraLayout.SplitterItem splitterItem2;
-        private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup3;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem1;
-        private ClipboardHistoryControl clipboardHistoryControl;
-        private DevExpress.XtraLayout.TabbedControlGroup tabbedControlGroup1;
-        private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup4;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem2;
-        private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup5;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem3;
-        private CommandDisplayDetailsControl commandDisplayDetailsControl;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem4;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem5;
-        private DevExpress.XtraLayout.SplitterItem splitterItem3;
-        private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup6;
-        private GettingStartedControl LearningTipControl;
-        private DevExpress.XtraEditors.LabelControl labelControl3;
-        private DevExpress.XtraBars.BarButtonItem barButtonItem63;
+        private DevExpress.XtraLayout.LayoutControlGroup _layoutGroupRight;
+        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemDocumentationContainer;
+        private DevExpress.XtraLayout.SplitterItem layoutControlItem3;
+        private DevExpress.XtraLayout.LayoutControlGroup _layoutGroupDocumentation;
+        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItem2;
+        private DevExpress.XtraLayout.LayoutControlGroup _layoutGroupOtherCommands;
+        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemCommands;
+        private DevExpress.XtraLayout.SplitterItem _layoutControlItemAppFinder;
+        private DevExpress.XtraLayout.SplitterItem layoutControlItem4;
+        private DevExpress.XtraLayout.TabbedControlGroup _tabbedControlGroup1;
+        private DevExpress.XtraLayout.LayoutControlGroup _layoutControlTabGroupClip;
+        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemClipHistory;
+        private DevExpress.XtraLayout.LayoutControlGroup _layoutControlTabGroupTemplate;
+        private DevExpress.XtraLayout.LayoutControlItem _layoutControlItemSmartTemplates;
         private DevExpress.LookAndFeel.DefaultLookAndFeel defaultLookAndFeel1;
         #endregion Designer fields
 
@@ -245,13 +258,13 @@ namespace Cydemex.DirectAccess.UI
 
             IList enumChoices = EnumHelper.ToList(typeof(GlossaryMergeTypes));
 
-            this.repositoryItemLookUpEdit1.DataSource = enumChoices;
+            this.repositoryItemLookUpEdit_NewPhrase_Roots.DataSource = enumChoices;
             // DisplayMember and ValueMember are property names looked up by string. They must
             // match the properties of the items that EnumHelper.ToList returns, or the lookup
             // shows empty text.
-            this.repositoryItemLookUpEdit1.DisplayMember = "Description";
-            this.repositoryItemLookUpEdit1.ValueMember = "Value";
-            repositoryItemLookUpEdit1.ShowHeader = false;
+            this.repositoryItemLookUpEdit_NewPhrase_Roots.DisplayMember = "Description";
+            this.repositoryItemLookUpEdit_NewPhrase_Roots.ValueMember = "Value";
+            repositoryItemLookUpEdit_NewPhrase_Roots.ShowHeader = false;
 
             HandleCreated += FormGlobal_HandleCreated;
 
@@ -261,7 +274,7 @@ namespace Cydemex.DirectAccess.UI
             CreateRequiredComponents();
             // The manager gets commandDisplayDetailsControl, which exists only after
             // InitializeComponent.
-            _globalMgr = new GlobalManager(this, commandDisplayDetailsControl);
+            _globalMgr = new GlobalManager(this, _cmdDetailsControl);
 
             // hook the UI handler up to the views for updates that the views need.
             GlossaryControl glossariesView = new GlossaryControl(GlossaryTypes.Autosuggest);
@@ -269,20 +282,20 @@ namespace Cydemex.DirectAccess.UI
 
             // Each glossary control is hosted on its own tab and filled to the tab, so the tab
             // page controls how big it is.
-            pageGlossaries.Controls.Add(glossariesView);
-            pageCorrections.Controls.Add(corrections);
+            _xtraTabPageCmds.Controls.Add(glossariesView);
+            _xtraTabPageClip.Controls.Add(corrections);
             glossariesView.Dock = DockStyle.Fill;
             corrections.Dock = DockStyle.Fill;
 
             // Argument order matters: standard viewer, autocorrect viewer, clipboard history,
             // autosuggest glossary, then autocorrect glossary.
-            _globalMgr.RegisterControls(_commandsViewerStandardControl, _commandsViewerAutocorrectControl, clipboardHistoryControl,
+            _globalMgr.RegisterControls(_commandsViewerStandardControl, _commandsViewerAutocorrectControl, _clipHistoryControl,
                                         glossariesView, corrections);
 
 
             // CommonImages must hold at least two images. Indexes 0 and 1 are read directly and
             // throw if missing.
-            _mruArrayList = new MruArrayList(panelMRU, CommonImages.Images[0], CommonImages.Images[1]);
+            _mruArrayList = new MruArrayList(_meDocNavigation, _imageCollectionSmall.Images[0], _imageCollectionSmall.Images[1]);
             _mruArrayList.LabelClicked += new EventHandler(_mruArrayList_LabelClicked);
             InitializeMruArray(_mruArrayList);
             InitializeAutocompleteForm(GlossaryTypes.Autosuggest);
@@ -292,27 +305,27 @@ namespace Cydemex.DirectAccess.UI
             // like something good happening during the startup period.
             CloseSplashScreen();
             // If no handler is attached, this does nothing.
-            RaiseViewChanged(ViewResourceDismissedChanged);
+            RaiseViewChanged(OnFormCreated);
 
             // The tray icon becomes visible during construction, before the form is first shown.
-            notifyIcon.Visible = true;
+            _structNotifyIcon.Visible = true;
             // Passing -1 for both sizes asks Windows to trim this process's working set, releasing
             // pages touched during startup. The result is not used.
             bool rv2 = Unmanaged.SetProcessWorkingSetSize(Process.GetCurrentProcess().Handle,
                                                         -1, -1);
 
-            btnURL.Hint = Resources.GB.AutomationOpenWebsite;
-            btnOpenFile.Hint = Resources.GB.AutomationRunApplication;
-            btnEmail.Hint = Resources.GB.AutomationComposeEmail;
+            barButtonItem83.Hint = Resources.GB.AutomationOpenWebsite;
+            barButtonItem82.Hint = Resources.GB.AutomationRunApplication;
+            barButtonItem84.Hint = Resources.GB.AutomationComposeEmail;
             // Every change of the highlighted bar link goes through
             // Manager_HighlightedLinkChanged, which decides whether to show a menu tooltip.
-            ribbonControl.Manager.HighlightedLinkChanged += Manager_HighlightedLinkChanged;
-            layoutControl2.AllowCustomizationMenu = false;
+            _ribbon.Manager.HighlightedLinkChanged += Manager_HighlightedLinkChanged;
+            _layoutControl1.AllowCustomizationMenu = false;
 
             // The key manager is started from the constructor only when Start.Autorun is set.
             if (Start.Autorun)
             {
-                commandDisplayDetailsControl.StartKeyManager();
+                _cmdDetailsControl.StartKeyManager();
             }
         }
 
@@ -382,7 +395,7 @@ namespace Cydemex.DirectAccess.UI
             {
                 // The previous tip is hidden before any new one, even when the new item has no
                 // hint at all.
-                toolTipController1.HideHint(); // Close the ToolTip if it's open
+                _commandsToolTipController.HideHint(); // Close the ToolTip if it's open
 
                 // The return after showing a Hint means an item that has both a Hint and a
                 // SuperTip shows only the Hint.
@@ -395,7 +408,7 @@ namespace Cydemex.DirectAccess.UI
                         bi.Hint
                         );
 
-                    toolTipController1.ShowHint(e2);
+                    _commandsToolTipController.ShowHint(e2);
                     return;
                 }
 
@@ -404,7 +417,7 @@ namespace Cydemex.DirectAccess.UI
                     ToolTipControllerShowEventArgs e2 = new ToolTipControllerShowEventArgs();
                     e2.ToolTipType = ToolTipType.SuperTip;
                     e2.SuperTip = bi.SuperTip;
-                    toolTipController1.ShowHint(e2);
+                    _commandsToolTipController.ShowHint(e2);
                 }
             }
         } // Manager_HighlightedLinkChanged
@@ -426,24 +439,24 @@ namespace Cydemex.DirectAccess.UI
             // Places the tip control 10 px below the ribbon, centred on the form's current width.
             // For example, with Width 1000 and a control width of 600, Left is (1000 - 600) / 2 =
             // 200.
-            LearningTipControl.Top = ribbonControl.Height + 10;
-            LearningTipControl.Left = (Width - LearningTipControl.Width)/2;
+            _gettingStartedControl.Top = _ribbon.Height + 10;
+            _gettingStartedControl.Left = (Width - _gettingStartedControl.Width)/2;
 
-            btnQuickstart.Hint = Resources.GB.QuickstartTooltip;
+            barButtonItem26.Hint = Resources.GB.QuickstartTooltip;
 
             // The flag is set before the size, location and licence state below are applied.
             _isLoadComplete = true;
 
             // The label's text must contain a {0} placeholder. Once formatted, the placeholder is
             // gone, so a second pass would leave the text unchanged.
-            string labelSample = String.Format(labelClickRibbonButtons.Text, Cydemex.DirectAccess.UI.Resources.DL.PaletteRibbonPageGroupHotKeysCaption);
-            labelClickRibbonButtons.Text = labelSample;
+            string labelSample = String.Format(_lblDocTips.Text, Cydemex.DirectAccess.UI.Resources.DL.PaletteRibbonPageGroupHotKeysCaption);
+            _lblDocTips.Text = labelSample;
 
             ConfigurationManager configMgr = ConfigurationManager.Instance();
             // Ribbon layout is forced first so that the resizing below works on an initialised
             // ribbon. Every path between SuspendRedraw and ResumeRedraw must reach ResumeRedraw,
             // or the form stays unpainted.
-            ribbonControl.ForceInitialize();
+            _ribbon.ForceInitialize();
             SuspendRedraw();
 
             // If either saved dimension is below MinimumSize, the fixed 1000 x 700 fallback is
@@ -477,7 +490,7 @@ namespace Cydemex.DirectAccess.UI
         // activated when the user first loads the application.        
         SetTopmost(configMgr.GeneralConfigInfo.Topmost);
             // The check button mirrors the saved Topmost setting that was just applied.
-            btnAlwaysOnTop.Checked = configMgr.GeneralConfigInfo.Topmost;
+            SimpleDetailsPopupCheckItem.Checked = configMgr.GeneralConfigInfo.Topmost;
 
             UpdateAvailableUpgradeIcon();
             UpdateCorrectionButton();
@@ -486,20 +499,20 @@ namespace Cydemex.DirectAccess.UI
             // made visible here.
             if (!Start.IsLicensed())
             {
-                btnRenewSubscription.Caption = Resources.GB.BuyPhraseExpanderNOW;
-                btnRenewSubscription.Hint = Resources.GB.BuyPhraseExpanderNOWHint;
-                btnWhereLicense.Visibility = BarItemVisibility.Always;
-                btnWhereLicense.Caption = Resources.GB.BuyPhraseExpanderNOW;
-                btnWhereLicense.Hint = Resources.GB.BuyPhraseExpanderNOWHint;
+                barButtonItem104.Caption = Resources.GB.BuyPhraseExpanderNOW;
+                barButtonItem104.Hint = Resources.GB.BuyPhraseExpanderNOWHint;
+                barButtonItem103.Visibility = BarItemVisibility.Always;
+                barButtonItem103.Caption = Resources.GB.BuyPhraseExpanderNOW;
+                barButtonItem103.Hint = Resources.GB.BuyPhraseExpanderNOWHint;
             }
             else
             {
-                btnRenewSubscription.Hint = Resources.GB.RenewPhraseExpanderProtectionHint;
-                btnRenewSubscription.Caption = Resources.GB.RenewPhraseExpanderProtection;
+                barButtonItem104.Hint = Resources.GB.RenewPhraseExpanderProtectionHint;
+                barButtonItem104.Caption = Resources.GB.RenewPhraseExpanderProtection;
                 // For licensed users, both buttons start hidden and appear only when expiry is
                 // near.
-                btnRenewSubscription.Visibility = BarItemVisibility.Never;
-                btnWhereLicense.Visibility = BarItemVisibility.Never;
+                barButtonItem104.Visibility = BarItemVisibility.Never;
+                barButtonItem103.Visibility = BarItemVisibility.Never;
                 // TotalDays is measured from today's date, not the current time. It is negative
                 // once the expiry date has passed. For example, expiry 30 days away gives 30.
                 double daysRemaining = Start.SubscriptionExpireDate.Subtract(DateTime.Today).TotalDays;
@@ -507,31 +520,31 @@ namespace Cydemex.DirectAccess.UI
                 // buttons and the warning glyph.
                 if (daysRemaining < 60)
                 {
-                    btnRenewSubscription.Visibility = BarItemVisibility.Always;
-                    btnWhereLicense.Caption =
+                    barButtonItem104.Visibility = BarItemVisibility.Always;
+                    barButtonItem103.Caption =
                         Resources.DL.renew_phragen_protection;
-                    btnWhereLicense.Hint = Resources.GB.RenewPhraseExpanderProtectionHint;
-                    btnWhereLicense.Visibility = BarItemVisibility.Always;
-                    licenseStatus.Glyph = Resources.GB.warning16;
-                    licenseStatus.Hint = Resources.GB.UpgradeProtectionAboutToExpire;
+                    barButtonItem103.Hint = Resources.GB.RenewPhraseExpanderProtectionHint;
+                    barButtonItem103.Visibility = BarItemVisibility.Always;
+                    barStaticItem2.Glyph = Resources.GB.warning16;
+                    barStaticItem2.Hint = Resources.GB.UpgradeProtectionAboutToExpire;
                     // The expiry day itself counts as expired. The expired hint replaces the
                     // about-to-expire hint set just above.
                     if ( Start.SubscriptionExpireDate <= DateTime.Today )
                     {
-                        licenseStatus.Hint =
+                        barStaticItem2.Hint =
                             Resources.GB.UpgradeProtectionExpiredMainForm;
                     }
                 }
             }
             // The registration name is shown whether or not the product is licensed.
-            licenseStatus.Caption = Start.RegistrationName;
+            barStaticItem2.Caption = Start.RegistrationName;
 
             ResumeRedraw();
 
 
             ToggleNotification(ConfigurationManager.Instance().GeneralConfigInfo.AutoUpdateLinked);
 
-            RaiseViewChanged(MenuBarUpdateAvailable);
+            RaiseViewChanged(OnFormLoaded);
             // Brought to the front after all layout and status changes are done.
             ExtensionMethods.ToTop(this);
             Logger.Main.LogMessage(Resources.DL.FormGlobal__Load_Exiting);
@@ -543,7 +556,7 @@ namespace Cydemex.DirectAccess.UI
         /// <param name="state"></param>
         private void ToggleNotification(bool state)
         {
-            chkAutoUpdate.Checked = state;
+            barButtonItem116.Checked = state;
             int updateAction = 41;
             int dont_Update = 44;
 
@@ -552,11 +565,11 @@ namespace Cydemex.DirectAccess.UI
                 // When updates are on, the button shows image 44 (named dont_Update). When they
                 // are off, it shows image 41 (named updateAction). Both indexes must exist in the
                 // button's image collection.
-                btnAutoUpdateOn.LargeImageIndex = dont_Update;
+                barButtonItem114.LargeImageIndex = dont_Update;
             }
             else
             {
-                btnAutoUpdateOn.LargeImageIndex = updateAction;
+                barButtonItem114.LargeImageIndex = updateAction;
             }
         } // ToggleNotification
 
@@ -580,8 +593,8 @@ namespace Cydemex.DirectAccess.UI
             // in z-order until something reorders or hides them.
             _commandsViewerAutocorrectControl = new CommandsViewerAutocorrectControl();
             _commandsViewerStandardControl = new CommandsViewerStandardControl();
-            AddControlToContainer(_commandsViewerStandardControl, panelCommandsViewer);
-            AddControlToContainer(_commandsViewerAutocorrectControl, panelCommandsViewer);
+            AddControlToContainer(_commandsViewerStandardControl, _panelControl1);
+            AddControlToContainer(_commandsViewerAutocorrectControl, _panelControl1);
         } // CreateRequiredComponents
 
         /// <summary>
@@ -644,13 +657,13 @@ namespace Cydemex.DirectAccess.UI
             switch (alignment)
             {
                 case RibbonTabTypes.Glossaries:
-                    sri = tabHome;
+                    sri = _ribbonNewPhrasePage;
                     break;
                 case RibbonTabTypes.Commands:
-                    sri = tabCommands;
+                    sri = ribbonManageActionPage;
                     break;
                 case RibbonTabTypes.Help:
-                    sri = tabHelp;
+                    sri = _ribbonWindowPage;
                     break;
                 default:
                     break;
