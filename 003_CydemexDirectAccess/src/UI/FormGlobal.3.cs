@@ -571,6 +571,7 @@ namespace Cydemex.DirectAccess.UI
         {
             this.UIThread(delegate()
             {
+                this.Visible = true;
                 if (this.WindowState == FormWindowState.Minimized)
                 {
                     this.WindowState = FormWindowState.Normal;

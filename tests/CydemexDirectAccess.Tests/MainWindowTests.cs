@@ -1,0 +1,76 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using Cydemex.DirectAccess;
+using Cydemex.DirectAccess.Configuration;
+using Cydemex.DirectAccess.UI;
+using Cydemex.DirectAccess.UI.Events;
+using Xunit;
+
+namespace CydemexDirectAccess.Tests
+{
+    /// <summary>
+    /// The main window, started behind the licence check as RealMain does after ValidateLicense:
+    /// the check holds no licence here, so the window is created by the test after it.
+    /// </summary>
+    public class MainWindowTests
+    {
+        private static T Field<T>(FormGlobal form, string name)
+        {
+            return (T)typeof(FormGlobal).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        private static FormGlobal OpenBehindTheCheck()
+        {
+            using (var phraseMan = new PhraseManager())
+            {
+                Assert.False(phraseMan.IsLicensed());
+            }
+            Assert.True(ConfigurationManager.Instance().LoadConfigData());
+            var form = new FormGlobal();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        [Fact]
+        public void WindowOpensWithItsRibbonPagesAndTrayIcon()
+        {
+            using (var form = OpenBehindTheCheck())
+            {
+                Assert.Equal(3, Field<DevExpress.XtraBars.Ribbon.RibbonControl>(form, "_ribbon").Pages.Count);
+                Assert.True(Field<NotifyIcon>(form, "_structNotifyIcon").Visible);
+                form.CloseApplication(false);
+            }
+        }
+
+        [Fact]
+        public void RibbonButtonRaisesItsEvent()
+        {
+            using (var form = OpenBehindTheCheck())
+            {
+                int raised = 0;
+                form.OnGlossaryNew += (s, e) => raised++;
+                Field<DevExpress.XtraBars.BarButtonItem>(form, "barButtonItem27").PerformClick();
+                Assert.Equal(1, raised);
+                form.CloseApplication(false);
+            }
+        }
+
+        [Fact]
+        public void ClosingHidesToTheTrayAndTheTrayRestores()
+        {
+            using (var form = OpenBehindTheCheck())
+            {
+                form.Close();
+                Application.DoEvents();
+                Assert.False(form.Visible);
+                Assert.True(Field<NotifyIcon>(form, "_structNotifyIcon").Visible);
+                form.Display();
+                Application.DoEvents();
+                Assert.True(form.Visible);
+                form.CloseApplication(false);
+            }
+        }
+    }
+}
