@@ -149,10 +149,10 @@ namespace Cydemex.DirectAccess.UI
 
             // These four come from abbreviation detection rather than from the window, but their
             // lifetime is tied to the view wiring here.
-            _abbreviationManager.CommandTriggered += _abbreviationManager_CommandTriggered;
-            _abbreviationManager.AutocorrectTriggered += _abbreviationManager_AutocorrectTriggered;
-            _abbreviationManager.SpecialHotkeyTriggered += _abbreviationManager_SpecialHotkeyTriggered;
-            _abbreviationManager.PhraseChanged += _abbreviationManager_PhraseChanged;
+            m_AbbreviationManager.CommandTriggered += _abbreviationManager_CommandTriggered;
+            m_AbbreviationManager.AutocorrectTriggered += _abbreviationManager_AutocorrectTriggered;
+            m_AbbreviationManager.SpecialHotkeyTriggered += _abbreviationManager_SpecialHotkeyTriggered;
+            m_AbbreviationManager.PhraseChanged += _abbreviationManager_PhraseChanged;
 
 
             _clipboardControl.OnSaveRequest += _clipboardControl_OnSaveRequest;
@@ -229,10 +229,10 @@ namespace Cydemex.DirectAccess.UI
             _view.OnSelectedGlossaryTypeChange -= _view_OnSelectedGlossaryTypeChanged;
             _view.OnActivateCommands -= _view_OnActivateCommands;
 
-            _abbreviationManager.CommandTriggered -= _abbreviationManager_CommandTriggered;
-            _abbreviationManager.AutocorrectTriggered -= _abbreviationManager_AutocorrectTriggered;
-            _abbreviationManager.SpecialHotkeyTriggered -= _abbreviationManager_SpecialHotkeyTriggered;
-            _abbreviationManager.PhraseChanged -= _abbreviationManager_PhraseChanged;
+            m_AbbreviationManager.CommandTriggered -= _abbreviationManager_CommandTriggered;
+            m_AbbreviationManager.AutocorrectTriggered -= _abbreviationManager_AutocorrectTriggered;
+            m_AbbreviationManager.SpecialHotkeyTriggered -= _abbreviationManager_SpecialHotkeyTriggered;
+            m_AbbreviationManager.PhraseChanged -= _abbreviationManager_PhraseChanged;
 
             _clipboardControl.OnSaveRequest -= _clipboardControl_OnSaveRequest;
             _clipboardControl.AutosuggestFromClipboardSnippet -= _clipboardControl_AutosuggestFromClipboardSnippet;
@@ -293,7 +293,7 @@ namespace Cydemex.DirectAccess.UI
 
             // The entry is stored before either view is told, so both views can read it when
             // notified.
-            _dataFacade.AddClipboardItem(e.Snippets[0]);
+            m_DataFacade.AddClipboardItem(e.Snippets[0]);
             _clipboardControl.ClipboardEntryAdded();
             // The floating clipboard window exists only while shown, so it is notified only when
             // present.
@@ -332,14 +332,14 @@ namespace Cydemex.DirectAccess.UI
         {
             LogLibrary.Logger.Main.LogMessage(global::A.DL.B(155396));
 
-            var fileName = _configManager.DataFacade.Filename;
+            var fileName = O.DataFacade.Filename;
             // When a database is open, the title shows the file name without extension, for
             // example "Work.db" shows as "Work". The full path and the opened database version are
             // shown beside it, and the autosuggest layout is selected.
             if (!Cydemex.DirectAccess.Helpers.CommandHelper.IsNullOrEmpty(fileName))
             {
                 _view.DisplayDatabaseMode(System.IO.Path.GetFileNameWithoutExtension(fileName), fileName,
-                                          _configManager.DataFacade.OpenedDBVersion);
+                                          O.DataFacade.OpenedDBVersion);
                 _view.ActivateAutosuggestLayout();
             }
             else
@@ -356,17 +356,17 @@ namespace Cydemex.DirectAccess.UI
             _layoutLoaded = true;
 
             // Each phrase grid restores its own saved layout from the general config.
-            _commandsControl.RestoreGridLayout(_configManager.GeneralConfigInfo.AutosuggestLayout);
-            _autocorrectControl.RestoreGridLayout(_configManager.GeneralConfigInfo.AutocorrectLayout);
+            _CommandsViewer.RestoreGridLayout(O.GeneralConfigInfo.AutosuggestLayout);
+            _autocorrectControl.RestoreGridLayout(O.GeneralConfigInfo.AutocorrectLayout);
             // Set only after both grid layouts have been restored, separately from the glossary
             // flag above.
             _layoutLoaded1 = true;
 
             // One setting drives the parent column on both grids. The group column starts hidden
             // on the autosuggest grid.
-            _commandsControl.ShowParentColumn = _configManager.GeneralConfigInfo.ShowCommandParent;
-            _autocorrectControl.ShowParentColumn = _configManager.GeneralConfigInfo.ShowCommandParent;
-            _commandsControl.ShowGroupColumn(false);
+            _CommandsViewer.ShowParentColumn = O.GeneralConfigInfo.ShowCommandParent;
+            _autocorrectControl.ShowParentColumn = O.GeneralConfigInfo.ShowCommandParent;
+            _CommandsViewer.ShowGroupColumn(false);
 
 			// Done last, once every layout is in place.
 			_glossaryControl.UpdateSelection();
@@ -430,7 +430,7 @@ namespace Cydemex.DirectAccess.UI
             // file. This requires a loaded _dataFacade, because its Filename is read directly.
             LogLibrary.Logger.Main.LogMessage(global::A.DL.B(155525));
 
-            LoadDataFacade(_dataFacade.Filename, false);
+            LoadDataFacade(m_DataFacade.Filename, false);
         }
     }
 }

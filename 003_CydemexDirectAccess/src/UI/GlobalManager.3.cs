@@ -169,7 +169,7 @@ namespace Cydemex.DirectAccess.UI
 
 			// The database is packed only on a normal exit, never while Windows is shutting down
 			// or logging off.
-			_dataLayer.PackDatabase = !e.IsWindowsShutdown;
+			m_DataFacade.PackDatabase = !e.IsWindowsShutdown;
 			
 			if (e.IsWindowsShutdown)
 			{
@@ -213,11 +213,11 @@ namespace Cydemex.DirectAccess.UI
 
 			List<ICommandInfo> commands = _CommandsViewer.GetSelectedItems();
 
-			List<ICommandInfo> targetCommands = _commandController.DuplicateCommands(commands);
+			List<ICommandInfo> targetCommands = m_factory.DuplicateCommands(commands);
 
 			_CommandsViewer.StartUpdate();
 
-			_commandController.AddCommandsToGlossary(_SelectedGlossary, targetCommands);
+			m_factory.AddCommandsToGlossary(_SelectedGlossary, targetCommands);
 
 			// Progress is shown only for more than 10 source phrases, so 10 shows none and 11
 			// shows it.
@@ -521,7 +521,7 @@ namespace Cydemex.DirectAccess.UI
 		private void GlossaryNavigator_GlossaryMoveRequested(object sender, GlossaryMoveEventArgs e)
 		{
 			// The target is looked up by id, and the source is the glossary currently selected.
-			DataLayer.Glossary targetGlossaryRoot = _dataLayer.GetGlossaryById(e.DestinationGlossaryId) as DataLayer.Glossary;
+			DataLayer.Glossary targetGlossaryRoot = m_DataFacade.GetGlossaryById(e.DestinationGlossaryId) as DataLayer.Glossary;
 
 			List<ICommandInfo> selectedCommands = _CommandsViewer.GetSelectedItems();
 
@@ -692,7 +692,7 @@ namespace Cydemex.DirectAccess.UI
 				_aphrenceImportAssisant = new WizardImportManager(form as IFormWizardImport);
 
 				// Only top-level glossaries are offered as import destinations.
-				List<IGlossary> destinations = _dataLayer.GetGlossaries().ToList().Where(x => x.Parent == null).Cast<IGlossary>().ToList();
+				List<IGlossary> destinations = m_DataFacade.GetGlossaries().ToList().Where(x => x.Parent == null).Cast<IGlossary>().ToList();
 
 				_aphrenceImportAssisant.SetupImportForm(textContent, _imageResources.CommandsPictures, destinations);
 
@@ -770,7 +770,7 @@ namespace Cydemex.DirectAccess.UI
 							glossaryToSaveTo = singleImportData.TargetGlossary;
 						}
 
-						_dataLayer.DeleteGlossaries(new List<IGlossary> { singleImportData.CurrentGlossary });
+						m_DataFacade.DeleteGlossaries(new List<IGlossary> { singleImportData.CurrentGlossary });
 					}
 					else
 					{

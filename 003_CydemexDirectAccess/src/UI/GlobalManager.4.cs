@@ -130,13 +130,13 @@ namespace Cydemex.DirectAccess.UI
                 DeleteGlossaryCommands(glossaryOrigin);
             }
 
-            var glossaryList = BC.MergeGlossaries(glossaryOrigin, glossaryTarget, mergeType);
+            var glossaryList = m_factory.MergeGlossaries(glossaryOrigin, glossaryTarget, mergeType);
             return glossaryList;
         }
 
         private void HandleGlossaryMoveClicked(object sender, GlossaryMoveEventArgs e)
         {
-            var glossaryDestination = L.GetGlossaryById(e.DestinationGlossaryId) as Cydemex.DirectAccess.DataLayer.Glossary;
+            var glossaryDestination = m_DataFacade.GetGlossaryById(e.DestinationGlossaryId) as Cydemex.DirectAccess.DataLayer.Glossary;
             var glossariesToMove = YB.SelectedGlossaries();
 
             // With nothing selected, nothing is moved and the focus stays where it is.
@@ -176,7 +176,7 @@ namespace Cydemex.DirectAccess.UI
 
                 // Updates statuses
                 //
-                (J as Form).UIThreadInvoke(J.ShowLinkedSynchronizingNotification);
+                (_view as Form).UIThreadInvoke(_view.ShowLinkedSynchronizingNotification);
                 var someChange = false;
 
                 var glossariesWithOriginalStatus = glossariesToCheckLinked ?? glossariesToCheckLinked.ToList();
@@ -232,7 +232,7 @@ namespace Cydemex.DirectAccess.UI
                     }
                 }
 
-                (J as Form).UIThreadInvoke(J.HideLinkedSynchronizingNotification);
+                (_view as Form).UIThreadInvoke(_view.HideLinkedSynchronizingNotification);
 
                 // Statuses set above remain on the objects even when auto update is off. Nothing
                 // here saves them.
@@ -253,7 +253,7 @@ namespace Cydemex.DirectAccess.UI
                 {
                     LogLibrary.Logger.Main.LogMessage(string.Format("{0} out of sync glossaries...Starting auto-update", outOfSyncGlossariesLinkedToUpdate.Count()));
 
-                    (J as Form).UIThreadInvoke(() =>
+                    (_view as Form).UIThreadInvoke(() =>
                     {
                         // The rich glossaries and the linked Text glossaries are passed
                         // separately. The result becomes the list to refresh, and the Text list is
@@ -314,7 +314,7 @@ namespace Cydemex.DirectAccess.UI
                 linkedNotification.Message = msgFilesIgnored;
                 linkedNotification.Title = "No glossaries to update.";
 
-                J.ShowLinkedConfirmOperationNotification(linkedNotification);
+                _view.ShowLinkedConfirmOperationNotification(linkedNotification);
             }
             else
             {
@@ -505,7 +505,7 @@ namespace Cydemex.DirectAccess.UI
                         linkedNotification.Message = updatedMessage;
                         linkedNotification.Title = titleMessage;
 
-                        J.ShowLinkedConfirmOperationNotification(linkedNotification);
+                        _view.ShowLinkedConfirmOperationNotification(linkedNotification);
 
                         NB = updatedMessage;
                     }
@@ -539,11 +539,11 @@ namespace Cydemex.DirectAccess.UI
                     var message = String.Format("Linked glossary: '{0}' file path: '{1}' ready.",
                                                 glossaryToSave.GlossaryName, glossaryToSave.LinkedFilename);
 
-                    J.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = false, Title = message });
+                    _view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = false, Title = message });
                 }
                 else
                 {
-                    J.ShowMessage(glossaryNameMessage, String.Format("Cannot create glossary: '{0}'.", glossaryToSave.GlossaryName),
+                    _view.ShowMessage(glossaryNameMessage, String.Format("Cannot create glossary: '{0}'.", glossaryToSave.GlossaryName),
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
 
@@ -552,7 +552,7 @@ namespace Cydemex.DirectAccess.UI
             }
             catch (Exception ex)
             {
-                J.ShowMessage(glossaryNameMessage, String.Format("Cannot create glossary: '{0}'.", glossaryToSave.GlossaryName),
+                _view.ShowMessage(glossaryNameMessage, String.Format("Cannot create glossary: '{0}'.", glossaryToSave.GlossaryName),
                        MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
                 LogLibrary.Logger.Main.LogException(String.Format("Glossary: '{0}' Path: '{1}'", glossaryToSave.GlossaryName, glossaryToSave.LinkedFilename), ex);
@@ -602,7 +602,7 @@ namespace Cydemex.DirectAccess.UI
 
                             // Create a temp glossary from the document's Glossary
                             //
-                            var glossaryInDb = L.NewGlossary();
+                            var glossaryInDb = m_DataFacade.NewGlossary();
                             // The temp glossary is recorded before Save and Merge, so the finally
                             // block deletes it even if either of them throws.
                             glossaryToDelete = glossaryInDb;
@@ -615,7 +615,7 @@ namespace Cydemex.DirectAccess.UI
                             // Hotkey column in the file is dropped.
                             foreach (CsvDataFormat record in result)
                             {
-                                var command = L.NewCommand();
+                                var command = m_DataFacade.NewCommand();
                                 command.Short = record.Short;
                                 command.DescriptionText = record.DescriptionText;
 
@@ -636,7 +636,7 @@ namespace Cydemex.DirectAccess.UI
                             reporter.MaxValue = 0;
                             reporter.RegisterProcess(convertProcess);
 
-                            progressForm.ShowCenteredDialog(J as Form, true);
+                            progressForm.ShowCenteredDialog(_view as Form, true);
                         }
 
                         // The status is written whenever the file existed, even when the
@@ -658,7 +658,7 @@ namespace Cydemex.DirectAccess.UI
                 //
                 if (glossaryToDelete != null)
                 {
-                    L.DeleteGlossaries(glossaryToDelete);
+                    m_DataFacade.DeleteGlossaries(glossaryToDelete);
                 }
 
                 if (glossaryToDelete != null)

@@ -73,7 +73,7 @@ namespace Cydemex.DirectAccess.UI
                     {
                         string questionMessageFormat = LocalizableMessages.GlobalManager_ConfirmLinkFileOverwriteFormat;
 
-                        if (this.view.ShowMessageUI(
+                        if (this._view.ShowMessageUI(
                             string.Format(questionMessageFormat, selectedGlossary.LinkedFilename, selectedGlossary.GlossaryName),
                             LocalizableMessages.Question,
                             MessageBoxButtons.YesNo,
@@ -93,12 +93,12 @@ namespace Cydemex.DirectAccess.UI
                         UpdateLinkedGlossaryStatus(selectedGlossary, selectedGlossary.LinkedFilename);
                         // Display a confirmation
                         string confirmMessage = String.Format(LocalizableMessages.GlobalManager_ConfirmClipImportSuccessFormat, selectedGlossary.GlossaryName, selectedGlossary.LinkedFilename);
-                        view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = false, Title = confirmMessage });
+                        _view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = false, Title = confirmMessage });
                     }
                 }
                 else
                 {
-                    view.ShowMessage(importMsg, LocalizableMessages.ErrorMsg_NoFilename_Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    _view.ShowMessage(importMsg, LocalizableMessages.ErrorMsg_NoFilename_Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
             catch (ExportOperationAbortException ea_ex)
@@ -110,7 +110,7 @@ namespace Cydemex.DirectAccess.UI
             {
                 // A failed write shows the same message as the missing-filename case and also logs
                 // the exception.
-                view.ShowMessage(importMsg, LocalizableMessages.ErrorMsg_NoFilename_Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                _view.ShowMessage(importMsg, LocalizableMessages.ErrorMsg_NoFilename_Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 Logger.Main.LogException(LocalizableMessages.GlobalManager_FailExportToGlossaryLinkedFile, ea_ex);
             }
         }
@@ -184,7 +184,7 @@ namespace Cydemex.DirectAccess.UI
             // Standard edition stops here with the upgrade dialog, before the selection is read.
             if (Start.IsStandardEditionCached())
             {
-                FileSystemHelper.ShowUpgradeToProDialog(view as Form, LocalizableMessages.Feature_Not_In_License);
+                FileSystemHelper.ShowUpgradeToProDialog(_view as Form, LocalizableMessages.Feature_Not_In_License);
                 return;
             }
             
@@ -225,12 +225,12 @@ namespace Cydemex.DirectAccess.UI
 
                 string msgForUser = string.Format(LocalizableMessages.GlobalManager_ClipboardExportSuccessFormat, filenameText, fileToExport);
                 // The success notification appears only if the export returned without throwing.
-                view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = false, Title = msgForUser });
+                _view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = false, Title = msgForUser });
             }
             catch (Exception ex)
             {
                 Logger.Main.LogException(string.Format(LocalizableMessages.GlobalManager_FailExportClipBoardToFileFormat, filenameText, fileToExport), ex);
-                DialogResult result = view.ShowMessageUI(string.Format(LocalizableMessages.GlobalManager_ExportClipToFileFormat, filenameText, fileToExport),
+                DialogResult result = _view.ShowMessageUI(string.Format(LocalizableMessages.GlobalManager_ExportClipToFileFormat, filenameText, fileToExport),
                                         LocalizableMessages.ErrorMsg_Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
@@ -247,7 +247,7 @@ namespace Cydemex.DirectAccess.UI
             // Standard edition stops here with the upgrade dialog, before any file is chosen.
             if (Start.IsStandardEditionCached())
             {
-                FileSystemHelper.ShowUpgradeToProDialog(view as Form, LocalizableMessages.Feature_Not_In_License);
+                FileSystemHelper.ShowUpgradeToProDialog(_view as Form, LocalizableMessages.Feature_Not_In_License);
                 return;
             }
 
@@ -274,7 +274,7 @@ namespace Cydemex.DirectAccess.UI
                 {
                     string confirmMessage = String.Format(LocalizableMessages.GlobalManager_ConfirmImportExportSuccessFormat, glossaryName, file);
 
-                    view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = false, Title = confirmMessage });
+                    _view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = false, Title = confirmMessage });
                 }
                 else
                 {
@@ -286,7 +286,7 @@ namespace Cydemex.DirectAccess.UI
             catch (Exception ex)
             {
                 Logger.Main.LogException(String.Format(LocalizableMessages.GlobalManager_LinkedGlossaryLoadFailedFormat, file), ex);
-                view.ShowMessageUI(importMsg, LocalizableMessages.Title_ErrorLoadingGlossary, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                _view.ShowMessageUI(importMsg, LocalizableMessages.Title_ErrorLoadingGlossary, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -318,7 +318,7 @@ namespace Cydemex.DirectAccess.UI
             catch (Exception ex)
             {
                 Logger.Main.LogException(LocalizableMessages.GlobalManager_FailOpenLinkedFile, ex);
-                DialogResult result = view.ShowMessageUI(LocalizableMessages.GlobalManager_ErrorOpeningLinkedFile,
+                DialogResult result = _view.ShowMessageUI(LocalizableMessages.GlobalManager_ErrorOpeningLinkedFile,
                                         LocalizableMessages.GlobalManager_ErrorOpeningLinkedFileTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
@@ -367,7 +367,7 @@ namespace Cydemex.DirectAccess.UI
                         // the grid that holds that type.
                         if ((int)_currentGlossaryGridControl.SelectedGlossaryType != glossary.GlossaryType)
                         {
-                            view.ChangeGlossaryView((GlossaryTypes)glossary.GlossaryType, false);
+                            _view.ChangeGlossaryView((GlossaryTypes)glossary.GlossaryType, false);
                         }
 
                         // Always activate: If coming from a share and then local import is made, 
@@ -463,7 +463,7 @@ namespace Cydemex.DirectAccess.UI
                     // The extraction registered above runs while the progress dialog is shown. Its
                     // result is read from ProcessReturnValue only after the dialog closes, and the
                     // dialog result itself is not checked.
-                    DialogResult diagResult = progressDialog.ShowCenteredDialog(view as Form, true);
+                    DialogResult diagResult = progressDialog.ShowCenteredDialog(_view as Form, true);
                     IReportProgress reportProgress = report as IReportProgress;
 
                     glossaries = reportProgress.ProcessReturnValue as List<IGlossary>;
@@ -496,7 +496,7 @@ namespace Cydemex.DirectAccess.UI
             {
                 // Any failure, including one inside the extraction, shows the same generic
                 // message.
-                this.view.ShowMessage(LocalizableMessages.WelcomeWizard_IntroductionGlossaryNotImported, LocalizableMessages.Title_ErrorLoadingGlossary, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                this._view.ShowMessage(LocalizableMessages.WelcomeWizard_IntroductionGlossaryNotImported, LocalizableMessages.Title_ErrorLoadingGlossary, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 Logger.Main.LogException(LocalizableMessages.WelcomeWizard_IntroductionGlossaryNotImportedException, ex);
             }
             finally
@@ -519,9 +519,9 @@ namespace Cydemex.DirectAccess.UI
         /// <param name="ea">The <see cref="ViewChangeEventArgs"/> instance containing the event data.</param>
         private void OpenStatistics_Handler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
-            using (Form statsForm = this.view.GetForm(ApplicationForm.Statistics))
+            using (Form statsForm = this._view.GetForm(ApplicationForm.Statistics))
             {
-                DialogResult result = this.view.ShowStandardDialogForm(statsForm);
+                DialogResult result = this._view.ShowStandardDialogForm(statsForm);
             }
         }
 
@@ -532,9 +532,9 @@ namespace Cydemex.DirectAccess.UI
         /// <param name="ea">The <see cref="ViewChangeEventArgs"/> instance containing the event data.</param>
         private void OpenOptions_Handler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
-            using (Form optionsForm = this.view.GetForm(ApplicationForm.Options))
+            using (Form optionsForm = this._view.GetForm(ApplicationForm.Options))
             {
-                DialogResult result = this.view.ShowStandardDialogForm(optionsForm);
+                DialogResult result = this._view.ShowStandardDialogForm(optionsForm);
                 // Options are applied only when the dialog closes with OK; Cancel discards them.
                 if (result == DialogResult.OK)
                 {
@@ -552,65 +552,65 @@ namespace Cydemex.DirectAccess.UI
 
             // Remove hotkey for keystroke detection (if previously set)
             // This includes the possibility that the keystroke detection hotkey List.option to be changed
-            configuration.UnregisterHotkeyForKeystrokeDetection(view.WindowHandle);
+            O.UnregisterHotkeyForKeystrokeDetection(_view.WindowHandle);
             // Re-enable the hotkey for keystroke detection (if necessary)
-            SystemHotkey hotkey = configuration.GetSystemHotkey(HotkeyTypes.KeystrokeDetection);
+            SystemHotkey hotkey = O.GetSystemHotkey(HotkeyTypes.KeystrokeDetection);
             // A value of 0 means no hotkey is set. The old registration was removed above, so a
             // changed or disabled key never leaves the previous one active.
             if (hotkey.IsActive && hotkey.CurrentValue != 0)
             {
                 try
                 {
-                    configuration.RegisterHotkeyForKeystrokeDetection(view.WindowHandle, hotkey.CurrentValue);
+                    O.RegisterHotkeyForKeystrokeDetection(_view.WindowHandle, hotkey.CurrentValue);
                 }
                 catch (InvalidOperationException aex)
                 {
                     Logger.Main.LogException(LocalizableMessages.GlobalManager_HotKeyAlreadyUsed, aex);
-                    string hotkeyDescr = configuration.GetHotkeyDescription(configuration.GeneralConfigInfo.HotkeyKeystrokeDetection, null);
+                    string hotkeyDescr = O.GetHotkeyDescription(O.GeneralConfigInfo.HotkeyKeystrokeDetection, null);
 
-                    this.view.ShowMessage(String.Format(LocalizableMessages.GlobalManager_HotKeyAlreadyUsedFormat, hotkeyDescr),
+                    this._view.ShowMessage(String.Format(LocalizableMessages.GlobalManager_HotKeyAlreadyUsedFormat, hotkeyDescr),
                                     LocalizableMessages.GlobalManager_HotKeyAlreadyUsedTitle,
                                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
                     // Resetting to 0 before SaveConfigData below makes the conflict persist as "no
                     // hotkey" rather than as a key that failed to register.
-                    configuration.GeneralConfigInfo.HotkeyKeystrokeDetection = 0;
+                    O.GeneralConfigInfo.HotkeyKeystrokeDetection = 0;
                 }
             }
 
-            this.view.SaveMostRecentFiles();
+            this._view.SaveMostRecentFiles();
             // The recent files and the configuration are saved before the dependent components
             // re-read their settings below.
-            this.configuration.SaveConfigData();
+            this.O.SaveConfigData();
 
             string hotkeyDescription = string.Empty;
             // With quick paste disabled, the description stays empty and the displayed hotkey is
             // cleared.
-            if (configuration.GeneralConfigInfo.HotkeyQuickPasteEnabled)
+            if (O.GeneralConfigInfo.HotkeyQuickPasteEnabled)
             {
-                hotkeyDescription = configuration.GetHotkeyDescription(configuration.GeneralConfigInfo.HotkeyQuickPaste,
+                hotkeyDescription = O.GetHotkeyDescription(O.GeneralConfigInfo.HotkeyQuickPaste,
                     LocalizableMessages.HotKeysTab_QuickPasteHotkey);
             }
             _clipHistoryViewer.DisplayedHotkey(hotkeyDescription);
 
-            this.abbreviationManager.UpdateStatusFromSettings();
+            this.m_AbbreviationManager.UpdateStatusFromSettings();
             this.commandFactory.UpdateStatusFromSettings();
 
             #region Update global status and UI
-            this.view.UpdateStatusFromSettings();
+            this._view.UpdateStatusFromSettings();
             #endregion Update global status and UI
 
             #region Refresh UI for affected controls
             // Force close: To recreate with new appearance
-            this.view.ForceAutosuggestClose();
+            this._view.ForceAutosuggestClose();
             // The autosuggest window is closed above and given its new appearance before it is
             // recreated, so the recreated window uses the new settings.
-            FormAutosuggest.CurrentAppearance = configuration.GetSuggestionsFormAppearance();
+            FormAutosuggest.CurrentAppearance = O.GetSuggestionsFormAppearance();
             // Schedule new display as lazy initialization
-            view.CreateAutosuggestPopup();
+            _view.CreateAutosuggestPopup();
             // If there are not open daacopy files, this will not have any relevance.
-            _commandDetails.SetDefaultFont(configuration.GeneralConfigInfo.RtfDefaultFont);
-            view.SetFontsForTestPad(configuration.GeneralConfigInfo.RtfDefaultFont);
+            _commandDetailsControl.SetDefaultFont(O.GeneralConfigInfo.RtfDefaultFont);
+            _view.SetFontsForTestPad(O.GeneralConfigInfo.RtfDefaultFont);
 
             #endregion Refresh UI...
 
@@ -620,7 +620,7 @@ namespace Cydemex.DirectAccess.UI
             // and in the document application.
             if (abbreviationManagerInitialized && IsDocumentApplication())
             {
-                if (configuration.GeneralConfigInfo.EnableClipboardHistory)
+                if (O.GeneralConfigInfo.EnableClipboardHistory)
                 {
                     InitializeClipHistory();
                 }
@@ -671,12 +671,12 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         private void OpenCheckForUpdates()
         {
-            using (Form checkForUpdateForm = this.view.GetForm(ApplicationForm.CheckForUpdates))
+            using (Form checkForUpdateForm = this._view.GetForm(ApplicationForm.CheckForUpdates))
             {
-                DialogResult result = this.view.ShowStandardDialogForm(checkForUpdateForm);
+                DialogResult result = this._view.ShowStandardDialogForm(checkForUpdateForm);
             }
             // The upgrade icon is refreshed after the dialog closes, whatever its result.
-            this.view.UpdateAvailableUpgradeIcon();
+            this._view.UpdateAvailableUpgradeIcon();
         }
 
         /// <summary>
@@ -703,9 +703,9 @@ namespace Cydemex.DirectAccess.UI
                 formToOpen = ApplicationForm.About;
             else
                 formToOpen = ApplicationForm.Registration;
-            using (Form aboutForm = this.view.GetForm(formToOpen))
+            using (Form aboutForm = this._view.GetForm(formToOpen))
             {
-                this.view.ShowStandardDialogForm(aboutForm);
+                this._view.ShowStandardDialogForm(aboutForm);
             }
 
         }
@@ -717,9 +717,9 @@ namespace Cydemex.DirectAccess.UI
         /// <param name="ea">The <see cref="ViewChangeEventArgs"/> instance containing the event data.</param>
         private void OpenRegisterLicense_Handler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
-            using (Form registerForm = this.view.GetForm(ApplicationForm.RegisterLicense))
+            using (Form registerForm = this._view.GetForm(ApplicationForm.RegisterLicense))
             {
-                DialogResult result = this.view.ShowStandardDialogForm(registerForm);
+                DialogResult result = this._view.ShowStandardDialogForm(registerForm);
             }
         }
 
@@ -750,12 +750,12 @@ namespace Cydemex.DirectAccess.UI
             TestPadFocusChangeEventArgs testPadEvent = ea as TestPadFocusChangeEventArgs;
             if (testPadEvent != null)
             {
-                if (this.abbreviationManager != null)
+                if (this.m_AbbreviationManager != null)
                 {
-                    this.abbreviationManager.TestPadFocused = testPadEvent.IsFocused;
+                    this.m_AbbreviationManager.TestPadFocused = testPadEvent.IsFocused;
                     // The current phrase is reset on every focus change, so keys typed before the
                     // switch do not carry over into the new phrase.
-                    this.abbreviationManager.ResetCurrentPhrase();
+                    this.m_AbbreviationManager.ResetCurrentPhrase();
                 }
             }
         }
@@ -861,7 +861,7 @@ namespace Cydemex.DirectAccess.UI
                 {
                     case GroupWindowEventTypes.ActivatedWindow:
                         Logger.Main.LogMessage("ActivatedWindow event fired...");
-                        abbreviationManager.ResetCurrentPhrase();
+                        m_AbbreviationManager.ResetCurrentPhrase();
                         break;
                     case GroupWindowEventTypes.CommandExecute:
                         Logger.Main.LogMessage("ExecuteCommmand event fired...");
@@ -869,7 +869,7 @@ namespace Cydemex.DirectAccess.UI
                         break;
                     case GroupWindowEventTypes.CommandEdit:
                         Logger.Main.LogMessage("EditCommand event fired...");
-                        view.Display();
+                        _view.Display();
                         HandleEditCommand(eventArgs.Command, true, false, null);
                         break;
                     case GroupWindowEventTypes.CommandDelete:
@@ -879,7 +879,7 @@ namespace Cydemex.DirectAccess.UI
                         break;
                     case GroupWindowEventTypes.DataDisplayed:
                         Logger.Main.LogMessage("DataDisplayed event fired...");
-                        abbreviationManager.AutosuggestWindowHandle = eventArgs.WindowHandle;
+                        m_AbbreviationManager.AutosuggestWindowHandle = eventArgs.WindowHandle;
                         // The last focused row is remembered while the popup is visible; Hidden
                         // below clears it.
                         lastFocusedCommandInGroup = eventArgs;
@@ -891,12 +891,12 @@ namespace Cydemex.DirectAccess.UI
                     case GroupWindowEventTypes.Hidden:
                         Logger.Main.LogMessage("Hidden event fired...");
                         lastFocusedCommandInGroup = null;
-                        abbreviationManager.AutosuggestWindowHandle = IntPtr.Zero;
+                        m_AbbreviationManager.AutosuggestWindowHandle = IntPtr.Zero;
                         break;
                 }
 
                 // The window rectangle is updated for every event type, including Hidden.
-                abbreviationManager.AutosuggestWindowRect = new Rectangle(eventArgs.WindowPosition, eventArgs.WindowSize);
+                m_AbbreviationManager.AutosuggestWindowRect = new Rectangle(eventArgs.WindowPosition, eventArgs.WindowSize);
             }
         }
 
@@ -980,7 +980,7 @@ namespace Cydemex.DirectAccess.UI
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.PopupEventArgs"/> instance containing the event data.</param>
         private void GlossariesPopupEvent(object sender, Cydemex.DirectAccess.UI.Events.PopupEventArgs ea)
         {
-            this.view.ShowGlossariesPopupMenu(ea.MousePosition, ea.IsMultiselection);
+            this._view.ShowGlossariesPopupMenu(ea.MousePosition, ea.IsMultiselection);
         }
         /// <summary>
         /// Handles deactivation of all glossaries
@@ -1018,7 +1018,7 @@ namespace Cydemex.DirectAccess.UI
                 CollapseGlossaries(glossaries);
 
             SaveConfigurationChanges();
-            view.SetGlossaryActiveStatus(glossaries, isActive);
+            _view.SetGlossaryActiveStatus(glossaries, isActive);
         }
 
         /// <summary>
@@ -1044,7 +1044,7 @@ namespace Cydemex.DirectAccess.UI
         /// <param name="ea">The <see cref="EventArgs"/> instance containing the event data.</param>
         private void NewCommand_FocusEvent(object sender, EventArgs ea)
         {
-            view.SelectRibbonTab(RibbonTabTypes.Glossaries);
+            _view.SelectRibbonTab(RibbonTabTypes.Glossaries);
         }
 
         /// <summary>
@@ -1075,14 +1075,14 @@ namespace Cydemex.DirectAccess.UI
                     isGroup = glossary.IsGroup;
 
                     _searchNamesControl.Visible = true;
-                    _commandsControl.Visible = true;
+                    _CommandsViewer.Visible = true;
 
                     // GlossaryType 1 uses the autocorrect layout; any other type uses the
                     // autosuggest layout.
                     if (glossary.GlossaryType == 1)
-                        view.ActivateAutocorrectLayout();
+                        _view.ActivateAutocorrectLayout();
                     else
-                        view.ActivateAutosuggestLayout();
+                        _view.ActivateAutosuggestLayout();
 
                     if (glossaryEvent.SelectedItemsCount == 1)
                     {
@@ -1099,17 +1099,17 @@ namespace Cydemex.DirectAccess.UI
                 else
                 {
                     _searchNamesControl.Visible = false;
-                    _commandsControl.Visible = false;
+                    _CommandsViewer.Visible = false;
 
-                    _commandDetails.DisplayData(null);
+                    _commandDetailsControl.DisplayData(null);
                 }
             }
             else
             {
                 _searchNamesControl.Visible = false;
-                _commandsControl.Visible = false;
+                _CommandsViewer.Visible = false;
 
-                _commandDetails.DisplayData(null);
+                _commandDetailsControl.DisplayData(null);
             }
 
             UpdateEditGlossaryIcons();
@@ -1119,7 +1119,7 @@ namespace Cydemex.DirectAccess.UI
             
             SaveConfigurationChanges();
             
-            view.UpdateGlossariesMenuAfterSelection(glossary,
+            _view.UpdateGlossariesMenuAfterSelection(glossary,
                                                     glossaryEvent.SelectedItemsCount,
                                                     glossaryEvent.NumItems,
                                                     isGroup,
@@ -1134,7 +1134,7 @@ namespace Cydemex.DirectAccess.UI
         {
             bool moveDown = _currentGlossaryGridControl.GetMoveDownStatus();
             bool moveUp = _currentGlossaryGridControl.GetMoveUpStatus();
-            view.UpdateGlossaryMoveUpDownStatus(moveUp, moveDown);
+            _view.UpdateGlossaryMoveUpDownStatus(moveUp, moveDown);
         }
 
         /// <summary>
@@ -1167,7 +1167,7 @@ namespace Cydemex.DirectAccess.UI
                 {
                     commands.AddRange(glossary.CommandsInGroup.ToList());
                 }
-                else if (configuration.GeneralConfigInfo.ShowGroupsInGlossary)
+                else if (O.GeneralConfigInfo.ShowGroupsInGlossary)
                 {
                     commands.AddRange(glossary.Commands.ToList());
                 }

@@ -64,23 +64,23 @@ namespace Cydemex.DirectAccess.UI
             // The viewer is swapped only when it changes. The old one is unsubscribed and detached
             // before the new one is subscribed, so events from a viewer no longer shown stop
             // reaching these handlers. Repeated calls for the same viewer never subscribe twice.
-            if (viewer != TB)
+            if (viewer != _CommandsViewer)
             {
-                if (TB != null)
+                if (_CommandsViewer != null)
                 {
-                    UnsubscribeViewerEvents(TB);
-                    TB.DetachDatasource();
+                    UnsubscribeViewerEvents(_CommandsViewer);
+                    _CommandsViewer.DetachDatasource();
                 }
-                TB = viewer;
-                SubscribeViewerEvents(TB);
+                _CommandsViewer = viewer;
+                SubscribeViewerEvents(_CommandsViewer);
             }
 
             if (clearFilter)
             {
                 // The filter box is cleared before the new data is attached.
-                TB.ClearFilterBox();
+                _CommandsViewer.ClearFilterBox();
             }
-            TB.AttachToDatasource(commands, glossary.IsGroup);
+            _CommandsViewer.AttachToDatasource(commands, glossary.IsGroup);
         }
 
         private void RefreshCommandsViewer()
@@ -131,7 +131,7 @@ namespace Cydemex.DirectAccess.UI
 
         private void OnEvent_ViewerPopupMenu(object sender, PopupEventArgs e)
         {
-            J.ShowCommandsPopupMenu(e.MousePosition, e.IsMultiselection);
+            _view.ShowCommandsPopupMenu(e.MousePosition, e.IsMultiselection);
         }
 
         private void OnEvent_ViewerOpenEditorRequested(object sender, EventArgs e)
@@ -156,7 +156,7 @@ namespace Cydemex.DirectAccess.UI
                 // Filters are cleared before creating phrases, so an active filter cannot hide the
                 // new ones.
                 FilesDragDropEventArgs filesArgs = e as FilesDragDropEventArgs;
-                TB.ClearFilters();
+                _CommandsViewer.ClearFilters();
                 CreatePhrasesFromFiles(EC, filesArgs.FilesList, true);
                 return;
             }
@@ -164,7 +164,7 @@ namespace Cydemex.DirectAccess.UI
             if (e is TextDragDropEventArgs)
             {
                 TextDragDropEventArgs textArgs = e as TextDragDropEventArgs;
-                TB.ClearFilters();
+                _CommandsViewer.ClearFilters();
                 string plainText = textArgs.PlainText;
                 string richText = textArgs.RichText;
                 string phraseText;
@@ -199,22 +199,22 @@ namespace Cydemex.DirectAccess.UI
             {
                 instantConfirmation = e.FocusedItem.InstantConfirmation;
             }
-            J.UpdateInstantExecutionStatus(instantConfirmation);
-            J.UpdateCommandsMenuAfterSelection(statusText, e.SelectedItems.Count);
+            _view.UpdateInstantExecutionStatus(instantConfirmation);
+            _view.UpdateCommandsMenuAfterSelection(statusText, e.SelectedItems.Count);
 
             // The details panel shows a command only for a single selection in the standard
             // viewer. Any other viewer always clears it.
-            if (TB is CommandsViewerStandardControl)
+            if (_CommandsViewer is CommandsViewerStandardControl)
             {
-                N.DisplayData(e.SelectedItems.Count == 1 ? e.FocusedItem : null);
+                _commandDetailsControl.DisplayData(e.SelectedItems.Count == 1 ? e.FocusedItem : null);
                 return;
             }
-            N.DisplayData(null);
+            _commandDetailsControl.DisplayData(null);
         }
 
         private void OnEvent_ViewerFocused(object sender, EventArgs e)
         {
-            J.SelectRibbonTab(RibbonTabTypes.Commands);
+            _view.SelectRibbonTab(RibbonTabTypes.Commands);
         }
 
         private void OnEvent_ShowGroupsInGlossaryChanged(object sender, ShowGroupInGlossaryEventArgs e)
@@ -230,21 +230,21 @@ namespace Cydemex.DirectAccess.UI
 
         private void OnEvent_CommandDetailsSaved(object sender, EventArgs e)
         {
-            ICommandInfo selection = N.GetSelection();
+            ICommandInfo selection = _commandDetailsControl.GetSelection();
             if (selection != null)
             {
-                TB.RefreshData();
+                _CommandsViewer.RefreshData();
             }
 
-            if (TB != null)
+            if (_CommandsViewer != null)
             {
                 bool instantConfirmation = false;
-                ICommandInfo focusedItem = TB.GetFocusedtem();
+                ICommandInfo focusedItem = _CommandsViewer.GetFocusedtem();
                 if (focusedItem != null)
                 {
                     instantConfirmation = focusedItem.InstantConfirmation;
                 }
-                J.UpdateInstantExecutionStatus(instantConfirmation);
+                _view.UpdateInstantExecutionStatus(instantConfirmation);
             }
             ResetStatusBarText(false, "Phrase saved", string.Empty);
         }
@@ -260,14 +260,14 @@ namespace Cydemex.DirectAccess.UI
             // -1 stands for no command, so nothing is opened.
             if (commandId != -1)
             {
-                ICommandInfo command = L.GetCommandById(commandId);
+                ICommandInfo command = m_DataFacade.GetCommandById(commandId);
                 EditCommand(command, false, false, null);
             }
         }
 
         private void OnEvent_ShowFullScreenChanged(object sender, ShowFullScreenEventArgs e)
         {
-            J.SetFullScreenEditor(e.ShowFullScreen);
+            _view.SetFullScreenEditor(e.ShowFullScreen);
         }
 
         private void OnEvent_IconChangeRequested(object sender, IconChangeEventArgs e)
@@ -351,11 +351,11 @@ namespace Cydemex.DirectAccess.UI
         {
             AC.SetReadOnly();
             ZB.SetReadOnly();
-            N.SetReadOnly();
+            _commandDetailsControl.SetReadOnly();
             SB.SetReadOnly();
             RB.SetReadOnly();
-            J.SetReadOnly();
-            S.IsReadOnly = true;
+            _view.SetReadOnly();
+            m_AbbreviationManager.IsReadOnly = true;
         }
 
         // abbreviation hook returned with action. 
@@ -439,7 +439,7 @@ namespace Cydemex.DirectAccess.UI
                         if (e.Continuations != null)
                         {
                             acceptedResults.AddRange(
-                                e.Continuations.Select(res => BC.CreateFakeCommand(res,CommandOriginTypes.Expression)));
+                                e.Continuations.Select(res => m_factory.CreateFakeCommand(res,CommandOriginTypes.Expression)));
                         }
                       
 
@@ -468,7 +468,7 @@ namespace Cydemex.DirectAccess.UI
 
                         if (e.Continuations != null)
                         {
-                            acceptedResults.AddRange(e.Continuations.Select(res => BC.CreateFakeCommand(res, CommandOriginTypes.Expression)));
+                            acceptedResults.AddRange(e.Continuations.Select(res => m_factory.CreateFakeCommand(res, CommandOriginTypes.Expression)));
                         }
 
 
@@ -510,13 +510,13 @@ namespace Cydemex.DirectAccess.UI
 
             if (O.GeneralConfigInfo.ShowExecutionConfirmation)
             {
-                J.ShowAutocorrectExecutionConfirm(e.Message, e.Command != null);
+                _view.ShowAutocorrectExecutionConfirm(e.Message, e.Command != null);
             }
         }
 
         private void OnEvent_SpecialHotkeyClicked(object sender, SpecialHotkeyEventArgs e)
         {
-            (J as Form).UIThread(() =>
+            (_view as Form).UIThread(() =>
                                  {
                                      if (O.IntegrationConfigInfo.IsDMHotkeyEnabled)
                                      {
@@ -536,8 +536,8 @@ namespace Cydemex.DirectAccess.UI
                                                      // quick launch is skipped.
                                                      if (txtFromDM != null)
                                                      {
-                                                         J.QuickLaunchPhraseExpander();
-                                                         N.SetText(txtFromDM);
+                                                         _view.QuickLaunchPhraseExpander();
+                                                         _commandDetailsControl.SetText(txtFromDM);
                                                      }
                                                  }
                                              }
@@ -552,13 +552,13 @@ namespace Cydemex.DirectAccess.UI
 
             // Glossaries are filtered by type and optionally by enabled state, then ordered by
             // ascending Priority.
-            queryResult = L.GetGlossaries().Where(a => a.GlossaryType == (int) type);
+            queryResult = m_DataFacade.GetGlossaries().Where(a => a.GlossaryType == (int) type);
             if (onlyEnabled)
             {
                 queryResult = queryResult.Where(currentGlossary => currentGlossary.IsEnabled);
             }
 
-            var list = L.ConvertToBindingList(queryResult.OrderBy(a => a.Priority));
+            var list = m_DataFacade.ConvertToBindingList(queryResult.OrderBy(a => a.Priority));
             return list;
         }
 
@@ -567,7 +567,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         private DataLayer.UowWrappingBindingList<ClipboardDatum> GetClipboardItemsList()
         {
-            var cbList = L.GetClipboardItemsList();
+            var cbList = m_DataFacade.GetClipboardItemsList();
 
             return cbList;
         }
@@ -661,7 +661,7 @@ namespace Cydemex.DirectAccess.UI
             // autocorrect EC is refused.
             if (EC == null || EC.GlossaryType == (int) GlossaryTypes.Autocorrect)
             {
-                J.ShowMessageUI("No Autosuggest glossary is enabled", "Autotype from clipboard history", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                _view.ShowMessageUI("No Autosuggest glossary is enabled", "Autotype from clipboard history", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
              
@@ -682,7 +682,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         private void OnEvent_ShowPhraListPopup_Clicked(object sender, EventArgs e)
         {
-            J.ShowClipboardPopup(false);
+            _view.ShowClipboardPopup(false);
 
         }
 
@@ -692,7 +692,7 @@ namespace Cydemex.DirectAccess.UI
         private void OnEvent_ExecutePhraseFromClipboardHistory(object sender, ClipboardDataEventArgs e)
         {
             // Only the first snippet is executed, so Snippets must hold at least one entry.
-            ICommandInfo fakeCommand = BC.CreateFakeCommand(e.Snippets[0], CommandOriginTypes.Clipboard, null);
+            ICommandInfo fakeCommand = m_factory.CreateFakeCommand(e.Snippets[0], CommandOriginTypes.Clipboard, null);
             // A fresh status replaces DC with no typed abbreviation and no target window, unlike
             // the triggered path, which records the foreground window.
             DC = new AbbreviationStatus();
@@ -884,7 +884,7 @@ namespace Cydemex.DirectAccess.UI
                             // inserted.
                             if (macroDialog.AvailableInProOnly)
                             {
-                                FileSystemHelper.ShowUpgradeToProDialog(J as Form, "This feature is not supported in Standard Edition, please upgrade to PRO version");
+                                FileSystemHelper.ShowUpgradeToProDialog(_view as Form, "This feature is not supported in Standard Edition, please upgrade to PRO version");
                                 executed = false;
                             }
                         }
@@ -897,7 +897,7 @@ namespace Cydemex.DirectAccess.UI
                                 this.macroDialog_OnOnSelectPhraseInEditMode;
                             macroDialog.SelectedManualInputInPhrase = e.SelectManualInputInList;
                             macroDialog.ManualInputsInPhrase = e.ManualInputMacrosList;
-                            DialogResult dialogResult = J.ShowStandardDialogForm(macroDialog as Form);
+                            DialogResult dialogResult = _view.ShowStandardDialogForm(macroDialog as Form);
                             if (dialogResult != DialogResult.OK)
                             {
                                 executed = false;
@@ -922,7 +922,7 @@ namespace Cydemex.DirectAccess.UI
                 if (requestSwitchMacro)
                 {
                     // request macro swith in opeded dialog.
-                    N.SelectManualInput(requestedMacroId);
+                    _commandDetailsControl.SelectManualInput(requestedMacroId);
                 }
             }
             }

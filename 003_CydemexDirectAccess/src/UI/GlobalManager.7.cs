@@ -101,7 +101,7 @@ namespace Cydemex.DirectAccess.UI
 			else
 				confirmMessage = isSelectedGlossaryGroup ? GUIStrings.DeleteGroupsConfirm : GUIStrings.DeleteGlossariesConfirm;
 
-			var answer = m_iview.ShowMessageUI(confirmMessage,
+			var answer = _view.ShowMessageUI(confirmMessage,
 			                                   GUIStrings.ConfirmDelete,
 			                                   MessageBoxButtons.YesNo,
 			                                   MessageBoxIcon.Warning);
@@ -304,7 +304,7 @@ namespace Cydemex.DirectAccess.UI
 
 		private void moveCommandToGlossary(IGlossary associatedGlossary, IGlossary destGlossary, List<ICommandInfo> commands)
 		{
-			var currentIndexFocusedCommand = m_ctrlCmd.GetFirstSelectedRowIndex();
+			var currentIndexFocusedCommand = _CommandsViewer.GetFirstSelectedRowIndex();
 			IGlossary sourceGlossary = null;
 			IGlossary sourceGroup = null;
 			IGlossary destGroup = null;
@@ -315,7 +315,7 @@ namespace Cydemex.DirectAccess.UI
 			if (sourceGlossary == null || destGroupGlossary == null)
 			{
 				Logger.Main.LogError("cant access parent glossaries from the clicked on glossary");
-				var creationResult = m_iview.ShowMessageUI(GUIStrings.InternalError, 
+				var creationResult = _view.ShowMessageUI(GUIStrings.InternalError, 
 				                                   GUIStrings.FailedAccess,
 				                                   MessageBoxButtons.OK,
 				                                   MessageBoxIcon.Warning);
@@ -339,7 +339,7 @@ namespace Cydemex.DirectAccess.UI
 					migrationNotAllowed = true;
 				}
 				var infoMessage = String.Format(GUIStrings.TypesMigrationPopup, sourceTypeLabel, targetTypeLabel, additionalInfo);
-				var answer = m_iview.ShowMessageUI(infoMessage,
+				var answer = _view.ShowMessageUI(infoMessage,
 				                                   GUIStrings.MigratingPhrases,
 				                                   MessageBoxButtons.YesNo,
 				                                   MessageBoxIcon.Question);
@@ -386,7 +386,7 @@ namespace Cydemex.DirectAccess.UI
 					destGroup.CommandsInGroup.Add(command);
 			}
 			showMessageOnUI(false, GUIStrings.MobeToGlossary, string.Empty);
-			m_ctrlCmd.SetFocusedRowIndex(currentIndexFocusedCommand);
+			_CommandsViewer.SetFocusedRowIndex(currentIndexFocusedCommand);
 			RefreshCommandsViewer();
 		}
 
@@ -454,7 +454,7 @@ namespace Cydemex.DirectAccess.UI
 		{
 			if (m_ctrlGL.SelectedGlossaryType != GlossaryTypes.Autosuggest)
 			{
-				m_iview.ChangeGlossaryView(GlossaryTypes.Autosuggest, false);
+				_view.ChangeGlossaryView(GlossaryTypes.Autosuggest, false);
 			}
 			
 			if (m_intendedGlossaryToPlaceNewCaommand == null)
@@ -462,7 +462,7 @@ namespace Cydemex.DirectAccess.UI
 
 			if (m_intendedGlossaryToPlaceNewCaommand == null)
 			{
-				m_iview.ShowMessage(GUIStrings.MessageSelectGlossaryFirst, GUIStrings.NoGlossarySelected, 
+				_view.ShowMessage(GUIStrings.MessageSelectGlossaryFirst, GUIStrings.NoGlossarySelected, 
 				                                   MessageBoxButtons.OK,
 				                                   MessageBoxIcon.Warning);
 			}
@@ -470,7 +470,7 @@ namespace Cydemex.DirectAccess.UI
 
 		private void deleteCommands(List<ICommandInfo> commands)
 		{
-			var ctrlCommand = m_ctrlCmd;
+			var ctrlCommand = _CommandsViewer;
 			ctrlCommand.StartUpdate();
 			try
 			{
@@ -488,7 +488,7 @@ namespace Cydemex.DirectAccess.UI
 				// Every command must be ITriggerable, or Cast throws. Undo state is updated before
 				// the data layer deletes the rows.
 				var triggers = commands.Cast<ITriggerable>().ToList();
-				triggers.ForEach(m_config.UpdateUndo);
+				triggers.ForEach(O.UpdateUndo);
 
 				m_book.DeleteCommands(commands);
 			}
@@ -502,11 +502,11 @@ namespace Cydemex.DirectAccess.UI
 
 		private void deleteSelectedCommand(Boolean forceDeleteWithoutConfirm = false)
 		{
-			var selectedCommands = m_ctrlCmd.GetSelectedItems();
+			var selectedCommands = _CommandsViewer.GetSelectedItems();
 			var deleteConfirmed = true;
 			// Confirmation is asked only when the setting is on and the caller did not force
 			// deletion.
-			if(m_config.GeneralConfigInfo.ConfirmCommandDelete)
+			if(O.GeneralConfigInfo.ConfirmCommandDelete)
 			{
 				if(!forceDeleteWithoutConfirm)
 				{
@@ -518,7 +518,7 @@ namespace Cydemex.DirectAccess.UI
 					else
 						confirmMessage = GUIStrings.DeleteTheSelectedCommands;
 
-					var answer = m_iview.ShowMessageUI(confirmMessage,
+					var answer = _view.ShowMessageUI(confirmMessage,
 					                                   GUIStrings.ConfirmDelete,
 					                                   MessageBoxButtons.YesNo,
 					                                   MessageBoxIcon.Question);
@@ -532,7 +532,7 @@ namespace Cydemex.DirectAccess.UI
 
 			// The index is captured before deletion and restored after the refresh, so focus stays
 			// near where the removed rows were.
-			var currentIndexFocused =  m_ctrlCmd.GetFirstSelectedRowIndex();
+			var currentIndexFocused =  _CommandsViewer.GetFirstSelectedRowIndex();
 
             var commandsToDelete = selectedCommands.Count > LOTSCOUNT;
 			deleteCommands(selectedCommands);
@@ -541,7 +541,7 @@ namespace Cydemex.DirectAccess.UI
 
 			RefreshCommandsViewer();
 
-			m_ctrlCmd.SetFocusedRowIndex(currentIndexFocused);
+			_CommandsViewer.SetFocusedRowIndex(currentIndexFocused);
 		}
 
 		private List<ICommandInfo> addFiles(IGlossary destGLossary, List<String> fileList, Boolean refreshChanages = true)
@@ -638,7 +638,7 @@ namespace Cydemex.DirectAccess.UI
 				newCommand.Hint = hint;
 				newCommand.Expansion = wrapedMacroFile;
 
-				if (m_config.GeneralConfigInfo.AutoassignShort)
+				if (O.GeneralConfigInfo.AutoassignShort)
 					newCommand.Short = Command.GetDefaultShort(hint);
 
 				newCommand.ImageIndex = 2;
@@ -713,7 +713,7 @@ namespace Cydemex.DirectAccess.UI
 
             // now lets assign command shortcut based on token expansion
 
-            if (m_config.GeneralConfigInfo.AutoassignShort)
+            if (O.GeneralConfigInfo.AutoassignShort)
                 newCommand.Short = Command.GetDefaultShort(hint);
 
             if(!silentChange)
@@ -762,7 +762,7 @@ namespace Cydemex.DirectAccess.UI
 			if (m_intendedGlossaryToPlaceNewCaommand == null)
 				return;
 
-			m_iview.Display();
+			_view.Display();
 
             // have some valid text on parameters?
 			String newContent;
@@ -790,11 +790,11 @@ namespace Cydemex.DirectAccess.UI
 			// LeaveAsRichText.
 			if (!CommandHelper.IsNullOrEmpty(richText))
 			{
-				if(m_config.GeneralConfigInfo.ActionAddingPhraseInRichText == 0)
+				if(O.GeneralConfigInfo.ActionAddingPhraseInRichText == 0)
 				{
 					using(var frmClipboardFormatConfirm = new FormClipboardFormatConfirm())
 					{
-						var ans = m_iview.ShowStandardDialogForm(frmClipboardFormatConfirm);
+						var ans = _view.ShowStandardDialogForm(frmClipboardFormatConfirm);
 						if (ans == DialogResult.OK)
 						{
 							useRich = frmClipboardFormatConfirm.UseRich;
@@ -808,7 +808,7 @@ namespace Cydemex.DirectAccess.UI
 				}
 				else
 				{
-					useRich = m_config.GeneralConfigInfo.ActionAddingPhraseInRichText == ActionOnRichTextPaste.LeaveAsRichText;
+					useRich = O.GeneralConfigInfo.ActionAddingPhraseInRichText == ActionOnRichTextPaste.LeaveAsRichText;
 				}
 			}
 

@@ -43,17 +43,17 @@ namespace Cydemex.DirectAccess.UI
                 {
                     if (activateForm)
                     {
-                        J.Display();
+                        _view.Display();
                     }
 
                     // The previous selection is captured before SelectCommand changes it. It is
                     // only kept when the selection really changes to another command.
                     ICommandInfo prevCommand = null;
-                    if (this.TB is CommandsViewerStandardControl)
+                    if (this._CommandsViewer is CommandsViewerStandardControl)
                     {
-                        if (cmdInfo.Id != this.N.GetSelection().Id)
+                        if (cmdInfo.Id != this._commandDetailsControl.GetSelection().Id)
                         {
-                            prevCommand = this.N.GetSelection();
+                            prevCommand = this._commandDetailsControl.GetSelection();
                         }
                     }
 
@@ -67,7 +67,7 @@ namespace Cydemex.DirectAccess.UI
                     var glossaryType = (GlossaryTypes)cmdInfo.Glossary.GlossaryType;
                     //Change the glossary on session
 
-                    J.ChangeGlossaryView(glossaryType, false);
+                    _view.ChangeGlossaryView(glossaryType, false);
 
                     // The group is preferred, so the tree focuses the deepest node that holds the
                     // command.
@@ -77,9 +77,9 @@ namespace Cydemex.DirectAccess.UI
                     this.YB.SetFocusedItem(glossaryToFocus);
 
                     //SelectAndFocusitem
-                    this.TB.SelectCommand(cmdInfo);
+                    this._CommandsViewer.SelectCommand(cmdInfo);
 
-                    if (this.TB is CommandsViewerStandardControl)
+                    if (this._CommandsViewer is CommandsViewerStandardControl)
                     {
 
                         ShowCommandDetailsUI();
@@ -87,23 +87,23 @@ namespace Cydemex.DirectAccess.UI
                         // The previous command is cleared first and restored only when manual
                         // input or the macro editor was opened. A plain selection ends with no
                         // previous command.
-                        this.N.SetPreviousCommand(null); 
+                        this._commandDetailsControl.SetPreviousCommand(null); 
                         bool previousCommandSet = false;
 
                         if (!string.IsNullOrEmpty(manualInputContent))
                         {
-                            this.N.SelectManualInput(manualInputContent);
+                            this._commandDetailsControl.SelectManualInput(manualInputContent);
                             previousCommandSet = true;
                         }
                         else if (switchToCommand)
                         {
-                            this.N.ActivateMacroEditorForFirstMacro();
+                            this._commandDetailsControl.ActivateMacroEditorForFirstMacro();
                             previousCommandSet = true;
                         }
 
                         if (previousCommandSet)
                         {
-                            this.N.SetPreviousCommand(prevCommand);
+                            this._commandDetailsControl.SetPreviousCommand(prevCommand);
                         }
 
                     }
@@ -126,17 +126,17 @@ namespace Cydemex.DirectAccess.UI
                 // is used.
                 if (showForm)
                 {
-                    J.ShowTrayBalloonMessage(mainMessage, Resources.CouldNotFindAnApplicationToAdd, ToolTipIcon.Error);
+                    _view.ShowTrayBalloonMessage(mainMessage, Resources.CouldNotFindAnApplicationToAdd, ToolTipIcon.Error);
                     return;
                 }
                 else
                 {
-                    J.ShowMessage(Resources.CouldNotFindAnApplicationToAdd, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    _view.ShowMessage(Resources.CouldNotFindAnApplicationToAdd, "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
             }
 
-            J.Display();
+            _view.Display();
             CommitPendingChanges();
             if (EC == null)
             {
@@ -152,7 +152,7 @@ namespace Cydemex.DirectAccess.UI
             {
                 if (showForm)
                 {
-                    J.ShowTrayBalloonMessage(mainMessage, string.Format(subMessage, commandsAdded[0].Hint), ToolTipIcon.Info);
+                    _view.ShowTrayBalloonMessage(mainMessage, string.Format(subMessage, commandsAdded[0].Hint), ToolTipIcon.Info);
                 }
             }
         }
@@ -160,13 +160,13 @@ namespace Cydemex.DirectAccess.UI
         private void SelectCommands(List<ICommandInfo> commands)
         {
             RefreshCommandsViewer();
-            this.TB.SelectCommands(commands);
+            this._CommandsViewer.SelectCommands(commands);
         }
 
         private void SelectCommand(ICommandInfo command)
         {
             RefreshCommandsViewer();
-            this.TB.SelectCommand(command);
+            this._CommandsViewer.SelectCommand(command);
         }
 
         /// <summary>
@@ -219,12 +219,12 @@ namespace Cydemex.DirectAccess.UI
 
         private int AddIcon(Bitmap image)
         {
-            return J.StoreIcon(R, image);
+            return _view.StoreIcon(R, image);
         }
 
         private int AddIcon(string filename, Icon icon)
         {
-            return J.StoreIconWithFilename(R, filename, icon);
+            return _view.StoreIconWithFilename(R, filename, icon);
         }
 
         /// <summary>
@@ -268,8 +268,8 @@ namespace Cydemex.DirectAccess.UI
             O.GeneralConfigInfo.KeyboardMonitoring = enable;
             AbbreviationManager.LastHookRefresh = DateTime.Now;
 
-            J.SetDetectAbbreviationStatus(enable);
-            S.SetMonitorKeyboard(enable);
+            _view.SetDetectAbbreviationStatus(enable);
+            m_AbbreviationManager.SetMonitorKeyboard(enable);
 
             RefreshDisableNotificationWindow();
 
@@ -285,7 +285,7 @@ namespace Cydemex.DirectAccess.UI
             // enabled.
             if (!keyboardMonitoring)
             {
-                J.SetDisabledPanelVisibleState(true);
+                _view.SetDisabledPanelVisibleState(true);
                 return;
             }
 
@@ -295,11 +295,11 @@ namespace Cydemex.DirectAccess.UI
 
             if (selectedEnabledGlossaries == 0)
             {
-                J.SetDisabledPanelVisibleState(false);
+                _view.SetDisabledPanelVisibleState(false);
             }
             else
             {
-                J.SetDisabledPanelVisibleState(true);
+                _view.SetDisabledPanelVisibleState(true);
             }
         }
 
@@ -317,7 +317,7 @@ namespace Cydemex.DirectAccess.UI
             }
             else
             {
-                return L.GetCommandById(this.AB);
+                return m_DataFacade.GetCommandById(this.AB);
             }
         }
 
@@ -347,8 +347,8 @@ namespace Cydemex.DirectAccess.UI
                         IReportProgress _m_progress = progress;
                         _m_progress.MaxValue = 0;
 
-                        _m_progress.RegisterProcess(L.SaveChanges);
-                        var result=progress.ShowCenteredDialog(J as Form, true);
+                        _m_progress.RegisterProcess(m_DataFacade.SaveChanges);
+                        var result=progress.ShowCenteredDialog(_view as Form, true);
                     }
                 }
                 else
@@ -356,7 +356,7 @@ namespace Cydemex.DirectAccess.UI
                     // The W check applies only to the save without a progress form.
                     if (!W)
                     {
-                        L.SaveChanges();
+                        m_DataFacade.SaveChanges();
                     }
 
                 }
@@ -364,7 +364,7 @@ namespace Cydemex.DirectAccess.UI
             catch(UserMessageException exUserMessage)
             {
                 string errMessage = string.Format("Cannot update database because the following error.{0}{0}{1}", Environment.NewLine, exUserMessage.UserMessage);
-                J.ShowMessage(errMessage, "Update Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                _view.ShowMessage(errMessage, "Update Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -379,17 +379,17 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         private void CreateCommand(PhraseCreationTypes phraseCreationType)
         {
-            this.N.CommitPendingChanges();
+            this._commandDetailsControl.CommitPendingChanges();
             // The filter is cleared before the EC check, so it is cleared even when no command is
             // created.
-            this.TB.ClearFilters(); //Clear the filter for the command being added, so the user can see it
+            this._CommandsViewer.ClearFilters(); //Clear the filter for the command being added, so the user can see it
 
             if (EC == null)
             {
                 return;
             }
 
-            ICommandInfo cmdInfo = this.BC.CreateCommand(EC);
+            ICommandInfo cmdInfo = this.m_factory.CreateCommand(EC);
 
             if (cmdInfo != null)
             {
@@ -407,25 +407,25 @@ namespace Cydemex.DirectAccess.UI
             }
 
             //Begin on Edit Mode
-            this.TB.StartEditing();
+            this._CommandsViewer.StartEditing();
 
             //Create a phrase macro if passed
             if (createEditPhrase && phraseCreationType !=PhraseCreationTypes.None)
             {
-                this.N.ShowMacroDialog(phraseCreationType);
+                this._commandDetailsControl.ShowMacroDialog(phraseCreationType);
             }
         }
 
         public bool ShowHotkeySelectWindow(int currentHotkey, out int newhotkey)
         {
                         
-            using (Form frm = this.J.GetForm(ApplicationForm.ChooseHotkey))
+            using (Form frm = this._view.GetForm(ApplicationForm.ChooseHotkey))
             {
                 FormHotkey frmHotkeys = frm as FormHotkey;
 
                 frmHotkeys.HotkeyKeycode = currentHotkey;
                 frmHotkeys.Operation = HotkeyTypes.CommandHotkey;
-                DialogResult result = this.J.ShowStandardDialogForm(frmHotkeys);
+                DialogResult result = this._view.ShowStandardDialogForm(frmHotkeys);
                 if (result == DialogResult.OK)
                 {
                     newhotkey = frmHotkeys.HotkeyKeycode;
@@ -440,12 +440,12 @@ namespace Cydemex.DirectAccess.UI
 
         private void ShowCommandDetailsUI()
         {
-            this.J.FocusCommandDetails();
+            this._view.FocusCommandDetails();
 
             //The focus is set to the edit control because it focused first on tab.
-            if (this.TB is CommandsViewerStandardControl)
+            if (this._CommandsViewer is CommandsViewerStandardControl)
             {
-                this.N.FocusEditor();
+                this._commandDetailsControl.FocusEditor();
             }
         }
 
@@ -455,9 +455,9 @@ namespace Cydemex.DirectAccess.UI
             {
                 if (!O.GeneralConfigInfo.HideReadOnlyWarning)
                 {
-                    using (Form frm = J.GetForm(ApplicationForm.ReadOnlyActive))
+                    using (Form frm = _view.GetForm(ApplicationForm.ReadOnlyActive))
                     {
-                        DialogResult result = J.ShowStandardDialogForm(frm);
+                        DialogResult result = _view.ShowStandardDialogForm(frm);
                         FormReadOnlyMode frmRoMode = frm as FormReadOnlyMode;
                         // DontShow is persisted even when the dialog was closed some other way.
                         if (frmRoMode.DontShow)
@@ -481,9 +481,9 @@ namespace Cydemex.DirectAccess.UI
                 if (processlist.Any(p => p.ProcessName.ToLower().Contains(Cydemex.DirectAccess.Helpers.FileSystemHelper.PhraseexpressProcessName.ToLower())))
                 {
                     LG.Logger.Main.LogMessage("Found! Showing alert...");
-                    using (Form frm = J.GetForm(ApplicationForm.PhraseExpressActive))
+                    using (Form frm = _view.GetForm(ApplicationForm.PhraseExpressActive))
                     {
-                        J.ShowStandardDialogForm(frm);
+                        _view.ShowStandardDialogForm(frm);
                         FormPhraseExpressActive frmExpress = frm as FormPhraseExpressActive;
                         if (frmExpress.DontShow)
                         {
@@ -701,7 +701,7 @@ namespace Cydemex.DirectAccess.UI
             LG.Logger.Main.EnterMethod("SubscribeToCommunication");
 
             IC = new CopyData();
-            IC.AssignHandle(this.J.WindowHandle);
+            IC.AssignHandle(this._view.WindowHandle);
 
             // instruct them to use the channel.
             IC.Channels.Add("PExpChannel");
@@ -744,7 +744,7 @@ namespace Cydemex.DirectAccess.UI
                 LG.Logger.Main.LogMessage("Received notification to show. Channel: " + e.ChannelName);
                 // The form is displayed for a message on any channel. Only PExpChannel messages
                 // are then handed to ShowItemFromCommandLine.
-                this.J.Display();
+                this._view.Display();
 
                 if (e.ChannelName.Equals("PExpChannel")) //The channel is PExp, others should be ignored.
                 {
@@ -799,7 +799,7 @@ namespace Cydemex.DirectAccess.UI
             {
                 if (Start.IsStandardEditionCached())
                 {
-                    this.J.ShowMessage("This feature is available in the Premium version of PhraseExpander. Please upgrade in the help menu to use this and additional features.", "PhraseExpander Premium Required",
+                    this._view.ShowMessage("This feature is available in the Premium version of PhraseExpander. Please upgrade in the help menu to use this and additional features.", "PhraseExpander Premium Required",
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
                 else
@@ -812,7 +812,7 @@ namespace Cydemex.DirectAccess.UI
             if (filenameSpecified)
             {
                 if (activateWindow)
-                    this.J.Display();
+                    this._view.Display();
 
                 string filename = parameters.Filename;
 
@@ -839,11 +839,11 @@ namespace Cydemex.DirectAccess.UI
 
                         if (!added)
                         {
-                            J.ShowTrayBalloonMessage("Add to Command Library", "Could not add file to the Command Library", ToolTipIcon.Error);
+                            _view.ShowTrayBalloonMessage("Add to Command Library", "Could not add file to the Command Library", ToolTipIcon.Error);
                         }
                         else
                         {
-                            J.ShowTrayBalloonMessage("Add to Command Library", string.Format(@"{0} added to the Command Library", filename), ToolTipIcon.Info);
+                            _view.ShowTrayBalloonMessage("Add to Command Library", string.Format(@"{0} added to the Command Library", filename), ToolTipIcon.Info);
                         }
                     }
                 }
@@ -855,7 +855,7 @@ namespace Cydemex.DirectAccess.UI
                         // set while the start page is hidden.
                         if (System.IO.File.Exists(filename) && (filename.ToLower().EndsWith("ple") || filename.ToLower().EndsWith("pcl")))
                         {
-                            this.J.Display();
+                            this._view.Display();
 
                             if (!IsStartPageVisible())
                             {
@@ -878,7 +878,7 @@ namespace Cydemex.DirectAccess.UI
                                 feedmetobetter = true;
                                 if (!parameters.FromAnotherInstance)
                                 {
-                                    this.J.Display();
+                                    this._view.Display();
                                 }
 
                                 bool import = true;
@@ -890,7 +890,7 @@ namespace Cydemex.DirectAccess.UI
                                     bool  uiVisible = this.IsUIVisible();
                                     if (uiVisible)
                                     {
-                                        var result=this.J.ShowMessageUI(string.Format(@"Do you want to import the database {0}?", filename), "Import Database", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                                        var result=this._view.ShowMessageUI(string.Format(@"Do you want to import the database {0}?", filename), "Import Database", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                                         if (result != DialogResult.Yes)
                                         {
                                             import = false;
@@ -904,13 +904,13 @@ namespace Cydemex.DirectAccess.UI
 
                                 if (import)
                                 {
-                                    this.J.CloseSplashScreen();
+                                    this._view.CloseSplashScreen();
                                     // PackDatabase is turned off around
                                     // DisableSoftwareRelationships and turned back on before the
                                     // import.
-                                    this.L.PackDatabase = false;
+                                    this.m_DataFacade.PackDatabase = false;
                                     this.DisableSoftwareRelationships();
-                                    this.L.PackDatabase = true;
+                                    this.m_DataFacade.PackDatabase = true;
                                     this.UpdateCurrentPasteMethod(filename, false);
                                 }
                             }
@@ -929,8 +929,8 @@ namespace Cydemex.DirectAccess.UI
         #region Command Execution
         private void InsertCommandOnCurrentApp(ICommandInfo command = null)
         {
-            this.N.CommitPendingChanges();
-            var cmd = command ?? this.TB.GetFocusedtem();
+            this._commandDetailsControl.CommitPendingChanges();
+            var cmd = command ?? this._CommandsViewer.GetFocusedtem();
             // A fresh AbbreviationStatus keeps a typed abbreviation or window left by an earlier
             // keystroke trigger from reaching this UI-triggered execution.
             this.DC = new AbbreviationStatus();
@@ -958,14 +958,14 @@ namespace Cydemex.DirectAccess.UI
             // registration counter unchanged.
             if (ThreadIsRunning())
             {
-                this.J.ShowTrayBalloonMessage("Phrase Expander is executing a Phrase", "Command not executed, please try again in a second", ToolTipIcon.Error);
+                this._view.ShowTrayBalloonMessage("Phrase Expander is executing a Phrase", "Command not executed, please try again in a second", ToolTipIcon.Error);
                 return;
             }
 
             //Not to caculcate each time
-            bool autosuggestIsWhatFocused = this.S.IsAutosuggestWindowFocused(IntPtr.Zero);
+            bool autosuggestIsWhatFocused = this.m_AbbreviationManager.IsAutosuggestWindowFocused(IntPtr.Zero);
 
-            this.J.HideCommandsListPopup();
+            this._view.HideCommandsListPopup();
 
             if (command == null)
             {
@@ -1126,7 +1126,7 @@ namespace Cydemex.DirectAccess.UI
                     TargetWindowsName = targetWindowText,
                     AllowEdit = false,
                 };
-                J.ShowClipboardHistoryPasteConfirm(data);
+                _view.ShowClipboardHistoryPasteConfirm(data);
 
                 LG.Logger.Main.LogMessage(String.Format("Executing clipboard history item: {0}",command.Expansion));
             }
@@ -1148,17 +1148,17 @@ namespace Cydemex.DirectAccess.UI
                         };
 
                         
-                        J.ShowCommandExecutionConfirm(data);
+                        _view.ShowCommandExecutionConfirm(data);
                         LG.Logger.Main.LogMessage(String.Format("Executing {0} from {1}, typed abbreviation: {2}",command.DisplayedHint,trigger,DC.TypedAbbreviation));
                     }
                     else if (command.CommandOrigin == CommandOriginTypes.PhraseContinuation)
                     {
-                        J.ShowPhraseContinuationConfirm();
+                        _view.ShowPhraseContinuationConfirm();
                         LG.Logger.Main.LogMessage("Phrase Continuation Executing");
                     }
                     else if (command.CommandOrigin == CommandOriginTypes.CalculateExpression)
                     {
-                        J.ShowCalcExpressionConfirm();
+                        _view.ShowCalcExpressionConfirm();
                         LG.Logger.Main.LogMessage("Calculate Expression Executing");
                     }
 
@@ -1209,7 +1209,7 @@ namespace Cydemex.DirectAccess.UI
             string selectedText = string.Empty;
             try
             {
-                System.Windows.Forms.Form form = this.J as System.Windows.Forms.Form;
+                System.Windows.Forms.Form form = this._view as System.Windows.Forms.Form;
 
                 // The clipboard is read through the main form's UI-thread invoke, not on the
                 // calling thread.
