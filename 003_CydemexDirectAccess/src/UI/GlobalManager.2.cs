@@ -10,7 +10,7 @@ namespace Cydemex.DirectAccess.UI
         private void RegisterEventsForDetailsView()
         {
             RegisterGlossaryControlEvents(_autocorrectGlossaryControl);
-            RegisterGlossaryControlEvents(_snippetGlossaryControl);
+            RegisterGlossaryControlEvents(m_GlossaryAutosuggestControl);
             _commandDetailsControl.OnSaveRequest += _editControl_OnSaveRequest;
             _commandDetailsControl.UpdateIconReference += _editControl_OnIconChangeRequested;
             _commandDetailsControl.CalculateDefaultAutomaticHint += _editControl_CalculateDefaultAutomaticHint;
@@ -48,7 +48,7 @@ namespace Cydemex.DirectAccess.UI
         private void DeregisterEventsForDetailsView()
         {
             DeregisterGlossaryControlEvents(_autocorrectGlossaryControl);
-            DeregisterGlossaryControlEvents(_snippetGlossaryControl);
+            DeregisterGlossaryControlEvents(m_GlossaryAutosuggestControl);
 
             _commandDetailsControl.OnSaveRequest -= _editControl_OnSaveRequest;
             _commandDetailsControl.UpdateIconReference -= _editControl_OnIconChangeRequested;
@@ -350,26 +350,26 @@ namespace Cydemex.DirectAccess.UI
 
             // Both glossary panes get the same _initialised flag, so they restore in the same
             // mode.
-            _snippetGlossaryControl.LoadLayout(_initialised);
+            m_GlossaryAutosuggestControl.LoadLayout(_initialised);
             _autocorrectGlossaryControl.LoadLayout(_initialised);
             // Set only after both glossary layouts have been restored.
             _layoutLoaded = true;
 
             // Each phrase grid restores its own saved layout from the general config.
-            _CommandsViewer.RestoreGridLayout(O.GeneralConfigInfo.AutosuggestLayout);
-            _autocorrectControl.RestoreGridLayout(O.GeneralConfigInfo.AutocorrectLayout);
+            _commandsControl.RestoreGridLayout(O.GeneralConfigInfo.AutosuggestLayout);
+            m_CommandAutocorrectViewer.RestoreGridLayout(O.GeneralConfigInfo.AutocorrectLayout);
             // Set only after both grid layouts have been restored, separately from the glossary
             // flag above.
             _layoutLoaded1 = true;
 
             // One setting drives the parent column on both grids. The group column starts hidden
             // on the autosuggest grid.
-            _CommandsViewer.ShowParentColumn = O.GeneralConfigInfo.ShowCommandParent;
-            _autocorrectControl.ShowParentColumn = O.GeneralConfigInfo.ShowCommandParent;
-            _CommandsViewer.ShowGroupColumn(false);
+            _commandsControl.ShowParentColumn = O.GeneralConfigInfo.ShowCommandParent;
+            m_CommandAutocorrectViewer.ShowParentColumn = O.GeneralConfigInfo.ShowCommandParent;
+            _commandsControl.ShowGroupColumn(false);
 
 			// Done last, once every layout is in place.
-			_glossaryControl.UpdateSelection();
+			_glossaryExplorer.UpdateSelection();
 
             LogLibrary.Logger.Main.LogMessage(global::A.DL.B(155449));
 

@@ -100,17 +100,17 @@ namespace Cydemex.DirectAccess.UI
 					// a lock error is raised before any layout is saved.
 					Repository.CommitPendingChanges();
 
-					if (_glossaryContainer.GeneralConfigInfo.ClearClipHistoryOnExit)
+					if (O.GeneralConfigInfo.ClearClipHistoryOnExit)
 					{
 						_clipboardHistoryManager.RemoveAll();
 					}
 
 					// Records whether a document was open at exit.
-					_glossaryContainer.GeneralConfigInfo.HasOpenDocument = true;
+					O.GeneralConfigInfo.HasOpenDocument = true;
 				}
 				else
 				{
-					_glossaryContainer.GeneralConfigInfo.HasOpenDocument = false;
+					O.GeneralConfigInfo.HasOpenDocument = false;
 				}
 
 				// The shared sort layouts and the per-configuration grid layouts are saved under
@@ -123,8 +123,8 @@ namespace Cydemex.DirectAccess.UI
 
 				if (_autosuggestAutocorrectLayoutsChanged_SaveIndividualLayout)
 				{
-                    _glossaryContainer.GeneralConfigInfo.AutosuggestLayout = _CommandsViewerAutosuggest.GetGridLayout();
-                    _glossaryContainer.GeneralConfigInfo.AutocorrectLayout = _commandsViewerAutocorrect.GetGridLayout();
+                    O.GeneralConfigInfo.AutosuggestLayout = _commandsControl.GetGridLayout();
+                    O.GeneralConfigInfo.AutocorrectLayout = m_CommandAutocorrectViewer.GetGridLayout();
 				}
 
 				_commandFormEditManualInput.OpenManualInputForEdit -= CommandFormEditManualInput_OpenManualInputForEdit;

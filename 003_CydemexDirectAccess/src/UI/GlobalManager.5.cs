@@ -123,13 +123,13 @@ namespace Cydemex.DirectAccess.UI
         private void Unlink_Glossary(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             // Verify one item is selected
-            IGlossary selectedGlossary = _currentGlossaryGridControl.GetFocusedtem();
+            IGlossary selectedGlossary = _glossaryExplorer.GetFocusedtem();
             // The focused item is only a guard. With nothing focused, nothing is unlinked even if
             // rows are selected, and the loop below works on the whole selection.
             if (selectedGlossary == null)
                 return;
 
-            List<IGlossary> selectedGlossaries = this._currentGlossaryGridControl.SelectedGlossaries();
+            List<IGlossary> selectedGlossaries = this._glossaryExplorer.SelectedGlossaries();
             foreach (IGlossary gloss in selectedGlossaries)
             {
                 // A selected group resolves to its parent, so the owning glossary is unlinked. A
@@ -143,7 +143,7 @@ namespace Cydemex.DirectAccess.UI
                 glossary.LinkMergeMode = null;
             }
 
-            this._currentGlossaryGridControl.UpdateSelection();
+            this._glossaryExplorer.UpdateSelection();
 
             // Refresh the UI
             LoadLinkedGlossariesInfo(false, LocalizableMessages.GlobalManager_LinksRemoved, "");
@@ -188,7 +188,7 @@ namespace Cydemex.DirectAccess.UI
                 return;
             }
             
-            IGlossary selGlossary = _currentGlossaryGridControl.GetFocusedtem();
+            IGlossary selGlossary = _glossaryExplorer.GetFocusedtem();
             selGlossary = GetSelectedGlossary(selGlossary);
             
             if (selGlossary == null)
@@ -297,7 +297,7 @@ namespace Cydemex.DirectAccess.UI
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs"/> instance containing the event data.</param>
         private void OpenLinkedFile_Handler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
-            IGlossary selGlossary = _currentGlossaryGridControl.GetFocusedtem();
+            IGlossary selGlossary = _glossaryExplorer.GetFocusedtem();
             selGlossary = GetSelectedGlossary(selGlossary);
 
             if (selGlossary == null)
@@ -365,7 +365,7 @@ namespace Cydemex.DirectAccess.UI
 
                         // The view switches to the glossary's type first, so the import lands in
                         // the grid that holds that type.
-                        if ((int)_currentGlossaryGridControl.SelectedGlossaryType != glossary.GlossaryType)
+                        if ((int)_glossaryExplorer.SelectedGlossaryType != glossary.GlossaryType)
                         {
                             _view.ChangeGlossaryView((GlossaryTypes)glossary.GlossaryType, false);
                         }
@@ -411,8 +411,8 @@ namespace Cydemex.DirectAccess.UI
                 if (glossary != null)
                 {
                     ResumeGlossaryGridChangeNotifications();
-                    this._currentGlossaryGridControl.SetFocusedItem(glossary);
-                    this._currentGlossaryGridControl.ExpandGlossary(glossary);
+                    this._glossaryExplorer.SetFocusedItem(glossary);
+                    this._glossaryExplorer.ExpandGlossary(glossary);
                 }
             }
         }
@@ -423,8 +423,8 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         private void SuspendGlossaryGridChangeNotifications()
         {
-            _autocorrectGlossariesControl.SuspendNotifications();
-            _glossariesControl.SuspendNotifications();
+            _autocorrectGlossaryControl.SuspendNotifications();
+            m_GlossaryAutosuggestControl.SuspendNotifications();
         }
 
         /// <summary>
@@ -432,8 +432,8 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         private void ResumeGlossaryGridChangeNotifications()
         {
-            _autocorrectGlossariesControl.ResumeNotifications();
-            _glossariesControl.ResumeNotifications();
+            _autocorrectGlossaryControl.ResumeNotifications();
+            m_GlossaryAutosuggestControl.ResumeNotifications();
         }
         #endregion GlossaryGridNotification Manipulation
         #endregion ImportClipToGlossary
@@ -506,7 +506,7 @@ namespace Cydemex.DirectAccess.UI
 
                 if (glossary != null)
                 {
-                    _currentGlossaryGridControl.ExpandGlossary(glossary);
+                    _glossaryExplorer.ExpandGlossary(glossary);
                 }
             }
         }
@@ -808,11 +808,11 @@ namespace Cydemex.DirectAccess.UI
             {
                 // Autocorrect selects the autocorrect grid; every other type selects the regular
                 // glossary grid.
-                this._currentGlossaryGridControl = eventGlossaryType == GlossaryTypes.Autocorrect ? _autocorrectGlossariesControl : _glossariesControl;
+                this._glossaryExplorer = eventGlossaryType == GlossaryTypes.Autocorrect ? _autocorrectGlossaryControl : m_GlossaryAutosuggestControl;
                 // The aware list is reloaded from the newly current grid, so later lookups use
                 // that grid's glossaries.
-                this.glossariesAwareList = this._currentGlossaryGridControl.GetGlossaries();
-                this._currentGlossaryGridControl.UpdateSelection();
+                this.glossariesAwareList = this._glossaryExplorer.GetGlossaries();
+                this._glossaryExplorer.UpdateSelection();
             }
         }
 
@@ -826,7 +826,7 @@ namespace Cydemex.DirectAccess.UI
         {
             // Only enabled rows are considered. If the first of them is a group, only that group's
             // parent is activated and every other selected row is left out.
-            List<IGlossary> allowedSelectedItems = _currentGlossaryGridControl.SelectedGlossaries().Where(x => x.IsEnabled).ToList();
+            List<IGlossary> allowedSelectedItems = _glossaryExplorer.SelectedGlossaries().Where(x => x.IsEnabled).ToList();
             List<IGlossary> itemsToSave = allowedSelectedItems;
             if (allowedSelectedItems.Count>0)
                 if (allowedSelectedItems[0].IsGroup)
@@ -1093,7 +1093,7 @@ namespace Cydemex.DirectAccess.UI
                         BindMultiSelectedCommandsForGlossaries(glossaryEvent.SelectedItems, !glossaryEvent.HasSelectedAllGlossaries);
                         // In a multiselection the group flag comes from the first selected row,
                         // not from the focused one.
-                        isGroup = _currentGlossaryGridControl.SelectedGlossaries()[0].IsGroup;
+                        isGroup = _glossaryExplorer.SelectedGlossaries()[0].IsGroup;
                     }
                 }
                 else
@@ -1132,8 +1132,8 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         private void UpdateEditGlossaryIcons()
         {
-            bool moveDown = _currentGlossaryGridControl.GetMoveDownStatus();
-            bool moveUp = _currentGlossaryGridControl.GetMoveUpStatus();
+            bool moveDown = _glossaryExplorer.GetMoveDownStatus();
+            bool moveUp = _glossaryExplorer.GetMoveUpStatus();
             _view.UpdateGlossaryMoveUpDownStatus(moveUp, moveDown);
         }
 

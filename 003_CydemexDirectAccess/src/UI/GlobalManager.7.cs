@@ -62,7 +62,7 @@ namespace Cydemex.DirectAccess.UI
 
 				deleteCommands(commands);
 
-				var ctrlGlossary = glossaryToDelete.IsAutosuggest() ? m_ctrlStd : m_ctrlAuto;
+				var ctrlGlossary = glossaryToDelete.IsAutosuggest() ? m_GlossaryAutosuggestControl : _autocorrectGlossaryControl;
 				try
 				{
 					ctrlGlossary.SuspendNotifications();
@@ -82,7 +82,7 @@ namespace Cydemex.DirectAccess.UI
 		private void deleteSelectedGlossaries()
 		{
 			var deleteConfirmed = true;
-			var selectedGlossaries = m_ctrlGL.SelectedGlossaries();
+			var selectedGlossaries = _glossaryExplorer.SelectedGlossaries();
 
 			if(selectedGlossaries == null || selectedGlossaries.Count == 0)
 				return;
@@ -115,7 +115,7 @@ namespace Cydemex.DirectAccess.UI
 			var commands = new List<ICommandInfo>();
 			var lGlossariesToDelete = new List<IGlossary>();
 
-			var ctrlGlossary = m_ctrlGL;
+			var ctrlGlossary = _glossaryExplorer;
 			ctrlGlossary.SuspendNotifications();
 			try
 			{
@@ -150,7 +150,7 @@ namespace Cydemex.DirectAccess.UI
 
 				// request glossaries to be removed from the data layer
 
-				m_ctrlGL.DeleteGlossaries(lGlossariesToDelete.Select(glossary => glossary.GlossaryId).ToList());
+				_glossaryExplorer.DeleteGlossaries(lGlossariesToDelete.Select(glossary => glossary.GlossaryId).ToList());
 			}
 			finally
 			{
@@ -166,7 +166,7 @@ namespace Cydemex.DirectAccess.UI
 			var glossaryType = (GlossaryTypes)destGlossary.GlossaryType;
 
 			// refresh model, only if glossary types don't match
-			if (m_ctrlGL.SelectedGlossaryType == (GlossaryTypes)destGlossary.GlossaryType)
+			if (_glossaryExplorer.SelectedGlossaryType == (GlossaryTypes)destGlossary.GlossaryType)
 				glossaries = m_glossaries;
 			else
 			{
@@ -174,9 +174,9 @@ namespace Cydemex.DirectAccess.UI
 				// type, so the added items land in a bound list.
 				glossaries = GetGlossariesByType(glossaryType, false);
 				if (glossaryType == GlossaryTypes.Autocorrect)
-					m_ctrlAuto.AttachToDatasource(glossaries);
+					_autocorrectGlossaryControl.AttachToDatasource(glossaries);
 				else
-					m_ctrlStd.AttachToDatasource(glossaries);
+					m_GlossaryAutosuggestControl.AttachToDatasource(glossaries);
 			}
 
 			// New priority is one above the current maximum. For example, priorities 1, 4 and 2
@@ -215,7 +215,7 @@ namespace Cydemex.DirectAccess.UI
 			// refresh model, only if glossary types don't match
 			UowWrappingBindingList<DataLayer.Glossary> glossaries;
 			
-			if (m_ctrlGL.SelectedGlossaryType == (GlossaryTypes)destGlossary.GlossaryType)
+			if (_glossaryExplorer.SelectedGlossaryType == (GlossaryTypes)destGlossary.GlossaryType)
 				glossaries = m_glossaries;
 			else
 				glossaries = GetGlossariesByType(glossaryType, false);
@@ -234,7 +234,7 @@ namespace Cydemex.DirectAccess.UI
 			UowWrappingBindingList<DataLayer.Glossary> glossaries;
 
 			// refresh model, only if different glossary types
-			if (m_ctrlGL.SelectedGlossaryType == glossaryType)
+			if (_glossaryExplorer.SelectedGlossaryType == glossaryType)
 				glossaries = m_glossaries;
 			else
 				glossaries = GetGlossariesByType(glossaryType, false);
@@ -253,8 +253,8 @@ namespace Cydemex.DirectAccess.UI
 
 			// Focus is set only when the visible list is of this type. The new item would not be
 			// in the visible list otherwise.
-			if(m_ctrlGL.SelectedGlossaryType == glossaryType)
-				m_ctrlGL.SetFocusedItem(glossary);
+			if(_glossaryExplorer.SelectedGlossaryType == glossaryType)
+				_glossaryExplorer.SetFocusedItem(glossary);
 
 			// A connection is created only for an enabled glossary.
 			if (glossary.IsEnabled)
@@ -268,12 +268,12 @@ namespace Cydemex.DirectAccess.UI
 
 		private void renameGlossary()
 		{
-			m_ctrlGL.Rename();
+			_glossaryExplorer.Rename();
 		}
 
 		private IGlossary createGlossaryGroup(GlossaryTypes glossaryType, String groupName, Boolean enableRename)
 		{
-			UowWrappingBindingList<DataLayer.Glossary> workingList = m_ctrlGL.SelectedGlossaryType == glossaryType ? m_glossaries : GetGlossariesByType(glossaryType, false);
+			UowWrappingBindingList<DataLayer.Glossary> workingList = _glossaryExplorer.SelectedGlossaryType == glossaryType ? m_glossaries : GetGlossariesByType(glossaryType, false);
 
 			// A new group is always placed under a top-level glossary. If the intended target is
 			// itself a group, its Parent is used instead. This member must be non-null here,
@@ -292,7 +292,7 @@ namespace Cydemex.DirectAccess.UI
 			workingList.Add(group as DataLayer.Glossary);
 
 			if (group != null)
-				m_ctrlGL.SetFocusedItem(group);
+				_glossaryExplorer.SetFocusedItem(group);
 
 			showMessageOnUI(false, GUIStrings.CreaqtedGroup, string.Empty);
 
@@ -452,13 +452,13 @@ namespace Cydemex.DirectAccess.UI
 		/// </summary>
 		private void connectGlossaryToAutosuggest()
 		{
-			if (m_ctrlGL.SelectedGlossaryType != GlossaryTypes.Autosuggest)
+			if (_glossaryExplorer.SelectedGlossaryType != GlossaryTypes.Autosuggest)
 			{
 				_view.ChangeGlossaryView(GlossaryTypes.Autosuggest, false);
 			}
 			
 			if (m_intendedGlossaryToPlaceNewCaommand == null)
-				m_intendedGlossaryToPlaceNewCaommand = m_ctrlGL.GetFocusedtem();
+				m_intendedGlossaryToPlaceNewCaommand = _glossaryExplorer.GetFocusedtem();
 
 			if (m_intendedGlossaryToPlaceNewCaommand == null)
 			{
