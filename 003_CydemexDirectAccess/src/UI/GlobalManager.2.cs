@@ -297,9 +297,9 @@ namespace Cydemex.DirectAccess.UI
             _clipboardControl.ClipboardEntryAdded();
             // The floating clipboard window exists only while shown, so it is notified only when
             // present.
-            if (_floatingClipboardControl != null)
+            if (WB != null)
             {
-                _floatingClipboardControl.ClipboardEntryAdded();
+                WB.ClipboardEntryAdded();
             }
 
             // Refreshes selection-dependent state after the history has changed.

@@ -102,7 +102,7 @@ namespace Cydemex.DirectAccess.UI
 
 					if (O.GeneralConfigInfo.ClearClipHistoryOnExit)
 					{
-						_clipboardHistoryManager.RemoveAll();
+						_clipboardControl.RemoveAll();
 					}
 
 					// Records whether a document was open at exit.
@@ -206,7 +206,7 @@ namespace Cydemex.DirectAccess.UI
 		{
 			// For autosuggest glossaries, pending changes are committed before the selection is
 			// read and duplicated.
-			if (_SelectedGlossary.GlossaryType == (int)GlossaryTypes.Autosuggest)
+			if (EC.GlossaryType == (int)GlossaryTypes.Autosuggest)
 			{
 				Repository.CommitPendingChanges();
 			}
@@ -217,7 +217,7 @@ namespace Cydemex.DirectAccess.UI
 
 			_CommandsViewer.StartUpdate();
 
-			m_factory.AddCommandsToGlossary(_SelectedGlossary, targetCommands);
+			m_factory.AddCommandsToGlossary(EC, targetCommands);
 
 			// Progress is shown only for more than 10 source phrases, so 10 shows none and 11
 			// shows it.
@@ -525,7 +525,7 @@ namespace Cydemex.DirectAccess.UI
 
 			List<ICommandInfo> selectedCommands = _CommandsViewer.GetSelectedItems();
 
-			DataLayer.Glossary sourceGlossaryRoot = _SelectedGlossary as DataLayer.Glossary;
+			DataLayer.Glossary sourceGlossaryRoot = EC as DataLayer.Glossary;
 
 			DoCopyMoveGlossaryCommands(sourceGlossaryRoot, targetGlossaryRoot, selectedCommands);
 		}
@@ -542,13 +542,13 @@ namespace Cydemex.DirectAccess.UI
 			e.Glossaries.AddRange(glossaries);
 
 			// the glossaries provided should not contain the same glossary, if its in edit mode
-			if (e.ExcludeCurrentTopGlossary && _SelectedGlossary != null)
+			if (e.ExcludeCurrentTopGlossary && EC != null)
 			{
-				if (_SelectedGlossary.IsGroup)
+				if (EC.IsGroup)
 				{
-					if (_SelectedGlossary.Parent != null)
+					if (EC.Parent != null)
 					{
-						e.Glossaries.Remove(_SelectedGlossary.Parent);
+						e.Glossaries.Remove(EC.Parent);
 					}
 				}
 			}
@@ -953,7 +953,7 @@ namespace Cydemex.DirectAccess.UI
 			GlossaryConverter converter = new GlossaryConverter();
 
 			// The glossary type comes from the current glossary, not from the list passed in.
-			GlossaryTypes glossaryType = (GlossaryTypes)_SelectedGlossary.GlossaryType;
+			GlossaryTypes glossaryType = (GlossaryTypes)EC.GlossaryType;
 
 			char[] invalidFilenameChars = System.IO.Path.GetInvalidFileNameChars();
 

@@ -113,12 +113,12 @@ namespace Cydemex.DirectAccess.UI
 
         private void HandleGlossaryCollapseAllClicked(object sender, ViewChangeEventArgs e)
         {
-            YB.ExpandCollapseAll(true);
+            _glossaryExplorer.ExpandCollapseAll(true);
         }
 
         private void HandleGlossaryExpandAllClicked(object sender, ViewChangeEventArgs e)
         {
-            YB.ExpandCollapseAll(false);
+            _glossaryExplorer.ExpandCollapseAll(false);
         }
         private List<IGlossary> MergeGlossaries(IGlossary glossaryOrigin, IGlossary glossaryTarget, GlossaryMergeTypes mergeType)
         {
@@ -137,20 +137,20 @@ namespace Cydemex.DirectAccess.UI
         private void HandleGlossaryMoveClicked(object sender, GlossaryMoveEventArgs e)
         {
             var glossaryDestination = m_DataFacade.GetGlossaryById(e.DestinationGlossaryId) as Cydemex.DirectAccess.DataLayer.Glossary;
-            var glossariesToMove = YB.SelectedGlossaries();
+            var glossariesToMove = _glossaryExplorer.SelectedGlossaries();
 
             // With nothing selected, nothing is moved and the focus stays where it is.
             if (glossariesToMove.Count > 0)
             {
                 MoveGroupToGlossary(glossaryDestination, glossariesToMove);
 
-                YB.SetFocusedItem(glossariesToMove[0]);
+                _glossaryExplorer.SetFocusedItem(glossariesToMove[0]);
             }
         }
 
         private void HandleGlossaryViewPropertyChanged(object sender, ViewChangeEventArgs e)
         {
-            var glossariesToChange = YB.SelectedGlossaries();
+            var glossariesToChange = _glossaryExplorer.SelectedGlossaries();
             var eventArgs = e as GlossaryActiveStatusChangeEventArgs;
 
             // Every selected glossary gets the same Active value from the event before saving.
@@ -167,9 +167,9 @@ namespace Cydemex.DirectAccess.UI
         {
             try
             {
-                if (M == null) return;
+                if (m_glossaries == null) return;
 
-                var glossariesToCheckLinked = M.Where(glossary => glossary.IsLinked && 
+                var glossariesToCheckLinked = m_glossaries.Where(glossary => glossary.IsLinked && 
                                                                   (glossary.GlossaryType == GlossaryTypes.Text || glossary.GlossaryType == GlossaryTypes.FillInRich)).ToList();
 
                 if (!glossariesToCheckLinked.Any()) return;
@@ -282,8 +282,8 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         private void HandleCheckForLinkedUpdatesClicked(object sender, ViewChangeEventArgs e)
         {
-            var glossariesLocal = AC.GetGlossaries();
-            var glossariesLinked = ZB.GetGlossaries();
+            var glossariesLocal = _autocorrectGlossaryControl.GetGlossaries();
+            var glossariesLinked = m_GlossaryAutosuggestControl.GetGlossaries();
 
             var listLocal = glossariesLocal.Where(a => a.IsLinked == false &&
                  (a.GlossaryType == GlossaryTypes.Text || a.GlossaryType == GlossaryTypes.FillInRich))
@@ -532,7 +532,7 @@ namespace Cydemex.DirectAccess.UI
 
                 var refreshed = UpdateLinkedGlossaryGroup(glossaryToSave);
 
-                YB.SetFocusedItem(glossaryToSave);
+                _glossaryExplorer.SetFocusedItem(glossaryToSave);
 
                 if (refreshed)
                 {

@@ -51,7 +51,7 @@ namespace Cydemex.DirectAccess.UI
         private void Import_Clip(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             // A selected group resolves to its parent glossary; nothing selected returns early.
-            IGlossary selectedGlossary = GetSelectedGlossary(this.selectedGlossary);
+            IGlossary selectedGlossary = GetSelectedGlossary(EC);
 
             if (selectedGlossary == null)
                 return;
@@ -591,7 +591,7 @@ namespace Cydemex.DirectAccess.UI
                 hotkeyDescription = O.GetHotkeyDescription(O.GeneralConfigInfo.HotkeyQuickPaste,
                     LocalizableMessages.HotKeysTab_QuickPasteHotkey);
             }
-            _clipHistoryViewer.DisplayedHotkey(hotkeyDescription);
+            _clipboardControl.DisplayedHotkey(hotkeyDescription);
 
             this.m_AbbreviationManager.UpdateStatusFromSettings();
             this.commandFactory.UpdateStatusFromSettings();
@@ -935,7 +935,7 @@ namespace Cydemex.DirectAccess.UI
                     ICommandInfo commandForEditing = SaveTextCommand(eventArgs.TargetGlossary, retrievedPhrase, typeOfCommand, false, false);
                     // The details editor opens only when the drop target is the glossary currently
                     // shown.
-                    if (eventArgs.TargetGlossary == selectedGlossary)
+                    if (eventArgs.TargetGlossary == EC)
                     {
                         TriggerCommandDetailsEdit(commandForEditing);
                     }
@@ -966,7 +966,7 @@ namespace Cydemex.DirectAccess.UI
                 List<ICommandInfo> draggedCommands = CreateTextCommandsForFiles(eventArgs.TargetGlossary, eventArgs.FilesList, false);
                 // The dropped commands are handled asynchronously only when the target is the
                 // glossary currently shown.
-                if (eventArgs.TargetGlossary == selectedGlossary)
+                if (eventArgs.TargetGlossary == EC)
                 {
                     asyncHandleFilesDragDrop(draggedCommands);
                 }
@@ -1064,7 +1064,7 @@ namespace Cydemex.DirectAccess.UI
             if (glossaryEvent.SelectedItemsCount > 0)
                 glossary = glossaryEvent.FocusedItem;
 
-            selectedGlossary = glossary;
+            EC = glossary;
 
             bool isGroup = false;
 

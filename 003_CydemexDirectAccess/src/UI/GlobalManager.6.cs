@@ -87,9 +87,9 @@ namespace Cydemex.DirectAccess.UI
         {
             if (EC != null)
             {
-                if (YB != null)
+                if (_glossaryExplorer != null)
                 {
-                    List<IGlossary> selectedGlossaries = YB.SelectedGlossaries();
+                    List<IGlossary> selectedGlossaries = _glossaryExplorer.SelectedGlossaries();
                     if (selectedGlossaries == null || selectedGlossaries.Count == 0)
                     {
                         return;
@@ -111,14 +111,14 @@ namespace Cydemex.DirectAccess.UI
         {
             // RB is the default, so any glossary type other than Autocorrect, including values not
             // listed here, goes to RB.
-            ICommandsViewerControl viewer = RB;
+            ICommandsViewerControl viewer = _commandsControl;
             switch ((GlossaryTypes) glossary.GlossaryType)
             {
                 case GlossaryTypes.Autosuggest:
-                    viewer = RB;
+                    viewer = _commandsControl;
                     break;
                 case GlossaryTypes.Autocorrect:
-                    viewer = SB;
+                    viewer = m_CommandAutocorrectViewer;
                     break;
             }
             return viewer;
@@ -225,7 +225,7 @@ namespace Cydemex.DirectAccess.UI
 
         private void OnEvent_SelectAllGlossaries(object sender, EventArgs e)
         {
-            YB.SelectAllGlossaries();
+            _glossaryExplorer.SelectAllGlossaries();
         }
 
         private void OnEvent_CommandDetailsSaved(object sender, EventArgs e)
@@ -349,11 +349,11 @@ namespace Cydemex.DirectAccess.UI
 
         private void SetViewAsReadOnly()
         {
-            AC.SetReadOnly();
-            ZB.SetReadOnly();
+            _autocorrectGlossaryControl.SetReadOnly();
+            m_GlossaryAutosuggestControl.SetReadOnly();
             _commandDetailsControl.SetReadOnly();
-            SB.SetReadOnly();
-            RB.SetReadOnly();
+            m_CommandAutocorrectViewer.SetReadOnly();
+            _commandsControl.SetReadOnly();
             _view.SetReadOnly();
             m_AbbreviationManager.IsReadOnly = true;
         }
@@ -807,7 +807,7 @@ namespace Cydemex.DirectAccess.UI
                                       O.DataFacade.AddClipboardItem(clipboardText);
 
                                         // update lists contained content here.
-                                        VB.ClipboardEntryAdded();
+                                        _clipboardControl.ClipboardEntryAdded();
                                         // The popup list is refreshed only while the popup is
                                         // open.
                                         if (WB != null)
@@ -846,7 +846,7 @@ namespace Cydemex.DirectAccess.UI
             }
 
             // find macro in the collection
-            IMacro castedmacro = U.GetAssociatedMacro(e.MacroName);
+            IMacro castedmacro = m_MacroFactory.GetAssociatedMacro(e.MacroName);
             bool executed = true;
 
             // preinitialize context: with defaults, or with previous value.
@@ -948,8 +948,8 @@ namespace Cydemex.DirectAccess.UI
             DataLayer.UowWrappingBindingList<DataLayer.Glossary> autocorrectSource = GetGlossariesList(GlossaryTypes.Autocorrect, false);
             DataLayer.UowWrappingBindingList<DataLayer.Glossary> autosuggestSource = GetGlossariesList(GlossaryTypes.Autosuggest, false);
 
-            AC.AttachToDatasource(autocorrectSource);
-            ZB.AttachToDatasource(autosuggestSource);
+            _autocorrectGlossaryControl.AttachToDatasource(autocorrectSource);
+            m_GlossaryAutosuggestControl.AttachToDatasource(autosuggestSource);
 
             DisplayCommandsForGlossary(GlossaryTypes.Autosuggest);
         }

@@ -590,7 +590,7 @@ namespace Cydemex.DirectAccess.UI
 						if (!String.IsNullOrEmpty(link.Path))
 						{
 							expansion = link.Path;
-							var macroFileLink = m_macroFactory.GetAssociatedMacro(GUIStrings.MacroNameFile);
+							var macroFileLink = m_MacroFactory.GetAssociatedMacro(GUIStrings.MacroNameFile);
 							var wrapperMacroFileLink = macroFileLink.AddMacroWrapperTag(filePath);
 							hint = GetDefaultHint(wrapperMacroFileLink);
 							arguments = link.Arguments;
@@ -622,7 +622,7 @@ namespace Cydemex.DirectAccess.UI
 
 				var newCommand = m_factory.CreateCommand(targetGlossary);
 
-				var macro = m_macroFactory.GetAssociatedMacro(GUIStrings.MacroNameFile);
+				var macro = m_MacroFactory.GetAssociatedMacro(GUIStrings.MacroNameFile);
 
 				var macroContext = new MacroContext(expansion);
 				macroContext.SetParameterValue("Arguments", arguments);
@@ -685,7 +685,7 @@ namespace Cydemex.DirectAccess.UI
 				// wrapper. PhraseFormat is not assigned in this branch.
 				if (CommandHelper.HasUrlPrefix(newContent))
 				{
-					var macro = m_macroFactory.GetAssociatedMacro(GUIStrings.MacroNameUrl);
+					var macro = m_MacroFactory.GetAssociatedMacro(GUIStrings.MacroNameUrl);
 					var urlWrapperMacro = macro.AddMacroWrapperTag(newContent);
 
 					newCommand.Expansion = urlWrapperMacro;

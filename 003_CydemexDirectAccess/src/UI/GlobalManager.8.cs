@@ -663,7 +663,7 @@ namespace Cydemex.DirectAccess.UI
                 return result;
             }
 
-            SelectedMacroInfo foundMacro = V.ExpressionAtPosition(expansion, staringPosition: 1);
+            SelectedMacroInfo foundMacro = m_ScannerEngine.ExpressionAtPosition(expansion, staringPosition: 1);
             if (foundMacro.MacroPresent)
             {
                 if (foundMacro.StartPosition == 0)
@@ -673,7 +673,7 @@ namespace Cydemex.DirectAccess.UI
                     // when the macro is none of the three types below.
                     if (foundMacro.Length == expansion.Trim().Length) //Macro on his own
                     {
-                        IMacro assocMacro = U.GetAssociatedMacro(foundMacro.Name);
+                        IMacro assocMacro = m_MacroFactory.GetAssociatedMacro(foundMacro.Name);
 
                         if (assocMacro is OpenWebsiteMacro)
                         {
@@ -1054,12 +1054,12 @@ namespace Cydemex.DirectAccess.UI
                 {
                     if (command.Expansion.Length > 3)
                     {
-                        SelectedMacroInfo foundMacro = V.ExpressionAtPosition(command.Expansion, staringPosition: 1);
+                        SelectedMacroInfo foundMacro = m_ScannerEngine.ExpressionAtPosition(command.Expansion, staringPosition: 1);
                         if (foundMacro.MacroPresent)
                         {
                             if (foundMacro.StartPosition == 0)
                             {
-                                IMacro macro = this.U.GetAssociatedMacro(foundMacro.Name);
+                                IMacro macro = this.m_MacroFactory.GetAssociatedMacro(foundMacro.Name);
                                 if (macro.DoNotFocus)
                                 {
                                     focusWindow = false;
