@@ -432,5 +432,154 @@ namespace Cydemex.DirectAccess.UI
 
             LoadDataFacade(m_DataFacade.Filename, false);
         }
+
+        #region Events joined to the pieces' logic
+
+        private void _view_OnGlossaryDelete(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs e) { deleteSelectedGlossaries(); }
+
+        private void _view_OnGlossaryGroupDelete(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs e) { deleteSelectedGlossaries(); }
+
+        private void _glossaryControl_OnGlossaryDelete(object sender, System.EventArgs e) { deleteSelectedGlossaries(); }
+
+        private void _view_OnGlossaryLinkedRefresh(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs e) { UpdateLinkedGlossaryGroup(GetSelectedGlossary(_glossaryExplorer.GetFocusedtem())); }
+
+        private void _view_OnCommandRun(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs e) { InsertCommandOnCurrentApp(); }
+
+        private void _view_OnCommandAddCurrentApplication(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs e) { _AddSelectedText(false, string.Empty, string.Empty); }
+
+        private void _view_OnCommandAddSelectedText(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs e) { addPhraseClipboard(false); }
+
+        private void _view_OnCurrentPhraseResetRequest(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs e) { m_AbbreviationManager.ResetCurrentPhrase(); }
+
+        private void _view_OnLastExecutedCommandDetailsRequested(object sender, Cydemex.DirectAccess.UI.Events.ViewCommandChangeEventArgs e) { e.CurrentCommand = GetLastExecutedCommand(); }
+
+        private void _glossaryControl_OnSaveRequest(object sender, System.EventArgs e) { SaveChanges(false, "Glossaries changed", string.Empty); }
+
+        #endregion
+
+        #region Helpers the pieces call
+
+        /// <summary>
+        /// The open database, for the callers that ask whether one is open.
+        /// </summary>
+        private bool IsAnyDatabaseOpened()
+        {
+            return m_DataFacade.IsOpen;
+        }
+
+        private bool HasOpenDocument()
+        {
+            return IsAnyDatabaseOpened();
+        }
+
+        /// <summary>
+        /// Opens an existing database file (menu, recent files, welcome screen, reload, start).
+        /// </summary>
+        private void LoadDataFacade(string fileName, bool isInitialData)
+        {
+            OpenDatabase(fileName, isInitialData);
+            O.GeneralConfigInfo.HasOpenDocument = IsAnyDatabaseOpened();
+        }
+
+        private bool TryOpenDatabase(string fileName)
+        {
+            LoadDataFacade(fileName, false);
+            return IsAnyDatabaseOpened();
+        }
+
+        /// <summary>
+        /// Creates the database file and opens it; NewDBOpened tells whether that worked.
+        /// </summary>
+        private void LoadNewDataFacade(string fileName)
+        {
+            CreateAndOpenDb(fileName);
+            O.GeneralConfigInfo.HasOpenDocument = IsAnyDatabaseOpened();
+        }
+
+        private bool NewDBOpened()
+        {
+            return IsAnyDatabaseOpened();
+        }
+
+        /// <summary>
+        /// Saves what is pending and closes the database; the window stays open.
+        /// </summary>
+        private void UnloadDataFacade()
+        {
+            if (IsAnyDatabaseOpened())
+            {
+                m_DataFacade.SaveChanges();
+            }
+            IndicateNoDatabaseIsOpen();
+            O.GeneralConfigInfo.HasOpenDocument = false;
+        }
+
+        private IGlossary CreateNewGlossary(GlossaryTypes glossaryType, string glossaryName, bool enableRename)
+        {
+            return createGlossary(glossaryType, glossaryName, enableRename);
+        }
+
+        private IGlossary CreateGlossary(GlossaryTypes glossaryType, string glossaryName, bool enableRename)
+        {
+            return createGlossary(glossaryType, glossaryName, enableRename);
+        }
+
+        /// <summary>
+        /// A new glossary of the type shown; unless silent, it enters rename mode.
+        /// </summary>
+        private IGlossary CreateGlossary(bool silent)
+        {
+            return createGlossary(_glossaryExplorer.SelectedGlossaryType, string.Empty, !silent);
+        }
+
+        private IGlossary CreateGroup(GlossaryTypes glossaryType, string groupName, bool enableRename)
+        {
+            return createGlossaryGroup(glossaryType, groupName, enableRename);
+        }
+
+        private DataLayer.UowWrappingBindingList<DataLayer.Glossary> GetGlossariesByType(GlossaryTypes glossaryType, bool onlyEnabled)
+        {
+            return GetGlossariesList(glossaryType, onlyEnabled);
+        }
+
+        private DataLayer.UowWrappingBindingList<DataLayer.Glossary> GetGlossaries(GlossaryTypes glossaryType, bool onlyEnabled)
+        {
+            return GetGlossariesList(glossaryType, onlyEnabled);
+        }
+
+        private ICommandInfo GetLastExecutedCommand()
+        {
+            return GetLastCommandExecutedByApp();
+        }
+
+        private void EditCommand(ICommandInfo command, bool activateForm, bool switchToCommand, string manualInputContent)
+        {
+            ShowItemContent(command, activateForm, switchToCommand, manualInputContent);
+        }
+
+        /// <summary>
+        /// Body of the execution thread started by ExecuteCommand: expands the command of the
+        /// context into the target window. The context is disposed when done.
+        /// </summary>
+        private void ExecuteCommandInThread(object state)
+        {
+            var context = state as CommandExecutionContext;
+            if (context == null) return;
+            try
+            {
+                var command = context.CommandToExecute;
+                m_ExecEngine.Execute(command.Expansion, context, command.PhraseFormat);
+            }
+            catch (System.Exception ex)
+            {
+                LogLibrary.Logger.Main.LogException("ExecuteCommandInThread", ex);
+            }
+            finally
+            {
+                context.Dispose();
+            }
+        }
+
+        #endregion
     }
 }

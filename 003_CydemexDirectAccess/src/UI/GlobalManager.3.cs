@@ -33,7 +33,7 @@ namespace Cydemex.DirectAccess.UI
 	{
 	#region Application
 
-		void Welcome_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnWelcomeScreenAction(object sender, ViewChangeEventArgs e)
 		{
 			// e must be a WelcomeScreenEventArgs, or args is null.
 			WelcomeScreenEventArgs args = e as WelcomeScreenEventArgs;
@@ -187,7 +187,7 @@ namespace Cydemex.DirectAccess.UI
 	#region Commands
 		#region Select
 
-		void SelectAll_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandSelectAll(object sender, ViewChangeEventArgs e)
 		{
 			ICommandDispatcher commandSelectAll = new CommandDispatcher(new TargetNoParam(_CommandsViewer.SelectAll));
 
@@ -202,7 +202,7 @@ namespace Cydemex.DirectAccess.UI
 		/// User presses F8 key or chooses "Create duplicates" in context menu 
 		/// while in grid to create one or several command duplicates
 		/// </summary>
-		void _view_CommandDuplicateRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandDuplicate(object sender, ViewChangeEventArgs e)
 		{
 			// For autosuggest glossaries, pending changes are committed before the selection is
 			// read and duplicated.
@@ -234,7 +234,7 @@ namespace Cydemex.DirectAccess.UI
 
 	#region Delete
 
-		void ButtonDelete_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandDeleteSelected(object sender, ViewChangeEventArgs e)
 		{
 			RequestDeleteCommandsFromGlossary(false);
 		}
@@ -248,7 +248,7 @@ namespace Cydemex.DirectAccess.UI
 
 	#region IconPicker
 
-		void IconPickCommand_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandChangeIcon(object sender, ViewChangeEventArgs e)
 		{
 			System.Drawing.Icon pickedIcon = _view.OpenIconPicker();
 
@@ -286,7 +286,7 @@ namespace Cydemex.DirectAccess.UI
 
 	#region Expansion type
 
-		void RemoveCommandIcons_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandResetIcon(object sender, ViewChangeEventArgs e)
 		{
 			try
 			{
@@ -336,7 +336,7 @@ namespace Cydemex.DirectAccess.UI
 		#region Other
 		#region Last executed command
 
-		void LastExecutedCommandInfo_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandEditLast(object sender, ViewChangeEventArgs e)
 		{
 			ICommandInfo lastCommand = GetLastExecutedCommand();
 
@@ -353,7 +353,7 @@ namespace Cydemex.DirectAccess.UI
 
 		#region Instant confirmation
 
-		void ToggleInstantConfirmation_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandInstantExecution(object sender, ViewChangeEventArgs e)
 		{
 			if (_CommandsViewer == null)
 			{
@@ -403,7 +403,7 @@ namespace Cydemex.DirectAccess.UI
 
 		#region Create Shortcut
 
-		void RemoveShortcuts_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandClearShort(object sender, ViewChangeEventArgs e)
 		{
 			List<ICommandInfo> selectedCommands = _CommandsViewer.GetSelectedItems();
 
@@ -431,7 +431,7 @@ namespace Cydemex.DirectAccess.UI
 			ShowProgressUILongOperationTask(showProgressUI, "Removing shortcuts", "Updating phrases");
 		}
 
-		void CreateDefaultShortcuts_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandAssignDefaultShort(object sender, ViewChangeEventArgs e)
 		{
 			List<ICommandInfo> selectedCommands = _CommandsViewer.GetSelectedItems();
 
@@ -491,7 +491,7 @@ namespace Cydemex.DirectAccess.UI
 		#endregion Show content
 		#region command's instant move up/down
 
-		void CommandMoveDown_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnGlossaryMoveDown(object sender, ViewChangeEventArgs e)
 		{
 			ICommandDispatcher commandDown = new CommandDispatcher(new TargetNoParam(_glossaryExplorer.MoveDown));
 			
@@ -501,7 +501,7 @@ namespace Cydemex.DirectAccess.UI
 			OnCommandPriorityChanged();
 		}
 
-		void CommandMoveUp_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnGlossaryMoveUp(object sender, ViewChangeEventArgs e)
 		{
 			ICommandDispatcher commandUp = new CommandDispatcher(new TargetNoParam(_glossaryExplorer.MoveUp));
 			
@@ -518,7 +518,7 @@ namespace Cydemex.DirectAccess.UI
 	#region Glossaries
 		#region Glossary Copy, Move
 
-		private void GlossaryNavigator_GlossaryMoveRequested(object sender, GlossaryMoveEventArgs e)
+		private void _view_OnCommandMoveToGlossary(object sender, GlossaryMoveEventArgs e)
 		{
 			// The target is looked up by id, and the source is the glossary currently selected.
 			DataLayer.Glossary targetGlossaryRoot = m_DataFacade.GetGlossaryById(e.DestinationGlossaryId) as DataLayer.Glossary;
@@ -530,7 +530,7 @@ namespace Cydemex.DirectAccess.UI
 			DoCopyMoveGlossaryCommands(sourceGlossaryRoot, targetGlossaryRoot, selectedCommands);
 		}
 
-		private void GlossaryNavigator_CopyMoveGlossariesRequested(object sender, GlossariesEventArgs e)
+		private void _view_OnGlossaryListRequest(object sender, GlossariesEventArgs e)
 		{
 			List<DataLayer.Glossary> glossaries = GetGlossaries(_glossaryExplorer.SelectedGlossaryType, false).ToList();
 
@@ -569,7 +569,7 @@ namespace Cydemex.DirectAccess.UI
 		#endregion Glossary Copy, Move
 		#region Rename
 
-		void GlossaryRename_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnGlossaryRename(object sender, ViewChangeEventArgs e)
 		{
 			ICommandDispatcher commandRename = new CommandDispatcher(new TargetNoParam(_glossaryExplorer.Rename));
 
@@ -607,7 +607,7 @@ namespace Cydemex.DirectAccess.UI
 			}
 		}
 
-		void C_NewPhraseAC_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandNewAutocorrect(object sender, ViewChangeEventArgs e)
 		{
 			if (HasOpenDocument() && _glossaryExplorer != null)
 			{
@@ -622,7 +622,7 @@ namespace Cydemex.DirectAccess.UI
 			}
 		}
 
-		void NewQuickGroup_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandMultiphraseCreation(object sender, ViewChangeEventArgs e)
 		{
 			Form form = _view.GetForm(ApplicationForm.QuickPhraseImport);
 
@@ -643,19 +643,19 @@ namespace Cydemex.DirectAccess.UI
 		/// <summary>
 		/// user selects "new group menu"
 		/// </summary>
-		void NewGlossary_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnGlossaryNew(object sender, ViewChangeEventArgs e)
 		{
 			CreateGlossary(false);
 		}
 
-		void NewGroup_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnGlossaryGroupNew(object sender, ViewChangeEventArgs e)
 		{
 			GlossaryTypes glossaryType = _glossaryExplorer.SelectedGlossaryType;
 
 			IGlossary group = CreateGroup(glossaryType, string.Empty, true);
 		}
 
-		void NewCommand_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandNewAutosuggest(object sender, ViewChangeEventArgs e)
 		{
 			CreateCommand(false, string.Empty, string.Empty);
 		}
@@ -663,7 +663,7 @@ namespace Cydemex.DirectAccess.UI
 		/// <summary>
 		/// used when importing commands via the command import assistant
 		/// </summary>
-		void NewPhrase_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnGlossaryImport(object sender, ViewChangeEventArgs e)
 		{
 			CreatePhrase(null);
 		}
@@ -826,7 +826,7 @@ namespace Cydemex.DirectAccess.UI
 		/// <summary>
 		/// Export as simple plain text
 		/// </summary>
-		void ExportSimpleTextGlossary_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnGlossaryExport(object sender, ViewChangeEventArgs e)
 		{
 			ExportSimpleTextGlossary();
 		}

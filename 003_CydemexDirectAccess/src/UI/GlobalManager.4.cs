@@ -111,12 +111,12 @@ namespace Cydemex.DirectAccess.UI
             engine.WriteFile(path, dataFormatList);
         }
 
-        private void HandleGlossaryCollapseAllClicked(object sender, ViewChangeEventArgs e)
+        private void _view_OnGlossaryCollapseAll(object sender, ViewChangeEventArgs e)
         {
             _glossaryExplorer.ExpandCollapseAll(true);
         }
 
-        private void HandleGlossaryExpandAllClicked(object sender, ViewChangeEventArgs e)
+        private void _view_OnGlossaryExpandAll(object sender, ViewChangeEventArgs e)
         {
             _glossaryExplorer.ExpandCollapseAll(false);
         }
@@ -134,7 +134,7 @@ namespace Cydemex.DirectAccess.UI
             return glossaryList;
         }
 
-        private void HandleGlossaryMoveClicked(object sender, GlossaryMoveEventArgs e)
+        private void _view_OnGlossaryGroupMoveTo(object sender, GlossaryMoveEventArgs e)
         {
             var glossaryDestination = m_DataFacade.GetGlossaryById(e.DestinationGlossaryId) as Cydemex.DirectAccess.DataLayer.Glossary;
             var glossariesToMove = _glossaryExplorer.SelectedGlossaries();
@@ -148,7 +148,7 @@ namespace Cydemex.DirectAccess.UI
             }
         }
 
-        private void HandleGlossaryViewPropertyChanged(object sender, ViewChangeEventArgs e)
+        private void _view_OnGlossaryChangeActive(object sender, ViewChangeEventArgs e)
         {
             var glossariesToChange = _glossaryExplorer.SelectedGlossaries();
             var eventArgs = e as GlossaryActiveStatusChangeEventArgs;
@@ -280,7 +280,7 @@ namespace Cydemex.DirectAccess.UI
         /// Non-linked local glossaries are taken from AC and linked ones from ZB. Any glossary with
         /// a filename gets refreshed, and the linked ones are also listed as opened.
         /// </summary>
-        private void HandleCheckForLinkedUpdatesClicked(object sender, ViewChangeEventArgs e)
+        private void _view_OnGlossaryLinkedRefreshAll(object sender, ViewChangeEventArgs e)
         {
             var glossariesLocal = _autocorrectGlossaryControl.GetGlossaries();
             var glossariesLinked = m_GlossaryAutosuggestControl.GetGlossaries();
@@ -517,7 +517,7 @@ namespace Cydemex.DirectAccess.UI
             }
         }
 
-        private void HandleCreateLinkedGlossaryClicked(object sender, ViewChangeEventArgs e)
+        private void _view_OnGlossaryLinkShare(object sender, ViewChangeEventArgs e)
         {
             var glossaryToSave = CreateLinkedOrSharedGlossaryObject(EC);
 

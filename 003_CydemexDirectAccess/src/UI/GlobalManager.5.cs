@@ -48,7 +48,7 @@ namespace Cydemex.DirectAccess.UI
         #region Abstract Methods
 
         #region ImportCurrentClipToGlossary
-        private void Import_Clip(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnGlossaryLinkedExport(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             // A selected group resolves to its parent glossary; nothing selected returns early.
             IGlossary selectedGlossary = GetSelectedGlossary(EC);
@@ -120,7 +120,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void Unlink_Glossary(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnGlossaryUnlink(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             // Verify one item is selected
             IGlossary selectedGlossary = _glossaryExplorer.GetFocusedtem();
@@ -242,7 +242,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void NewImportHandler_Clip(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnGlossaryLinkConnect(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             // Standard edition stops here with the upgrade dialog, before any file is chosen.
             if (Start.IsStandardEditionCached())
@@ -295,7 +295,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void OpenLinkedFile_Handler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnGlossaryLinkOpenFolder(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             IGlossary selGlossary = _glossaryExplorer.GetFocusedtem();
             selGlossary = GetSelectedGlossary(selGlossary);
@@ -517,7 +517,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender of this event.</param>
         /// <param name="ea">The <see cref="ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void OpenStatistics_Handler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnViewShowStatistics(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             using (Form statsForm = this._view.GetForm(ApplicationForm.Statistics))
             {
@@ -530,7 +530,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void OpenOptions_Handler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnViewShowOptions(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             using (Form optionsForm = this._view.GetForm(ApplicationForm.Options))
             {
@@ -636,7 +636,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender of this event.</param>
         /// <param name="ea">The <see cref="ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void GotoHomepageHandler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnHelpGotoHomepage(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             FileSystemHelper.PrepareInternalLink(FileSystemHelper.GetLocalizableResource(LocalizableResources.Homepage));
         }
@@ -648,7 +648,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void UpgradeSoftwareHandler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnHelpBuyNow(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             // Licensed users go to the upgrade page; everyone else goes to the purchase page.
             if (Start.IsLicensedCached)
@@ -661,7 +661,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void OpenCheckForUpdates_Handler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnHelpCheckForUpdates(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             OpenCheckForUpdates();
         }
@@ -684,7 +684,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void OpenRequestSupport_Handler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnHelpCustomerSupport(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             FileSystemHelper.SendSupportEmail(FileSystemHelper.GetLocalizableResource(LocalizableResources.RequestSupport));
         }
@@ -694,7 +694,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender of this event.</param>
         /// <param name="ea">The <see cref="ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void OpenAboutForm_Handler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnHelpAbout(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             ApplicationForm formToOpen;
             bool licensed = Start.IsLicensedCached;
@@ -715,7 +715,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender of this event.</param>
         /// <param name="ea">The <see cref="ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void OpenRegisterLicense_Handler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnHelpRegister(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             using (Form registerForm = this._view.GetForm(ApplicationForm.RegisterLicense))
             {
@@ -728,7 +728,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="DetectAbbreviationChangeEventArgs"/> instance containing the event data.</param>
-        private void AbbreviationDetectionHandler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnAbbreviationDetectionStatusChange(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             DetectAbbreviationChangeEventArgs detectAbbreviationEventArgs = ea as DetectAbbreviationChangeEventArgs;
 
@@ -745,7 +745,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="TestPadFocusChangeEventArgs"/> instance containing the event data.</param>
-        private void FocusTestpadHandler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnTestPadFocusChange(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             TestPadFocusChangeEventArgs testPadEvent = ea as TestPadFocusChangeEventArgs;
             if (testPadEvent != null)
@@ -793,7 +793,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender of the event to handle.</param>
         /// <param name="ea">The <see cref="GlossaryTypeEventArgs"/> instance containing the event data.</param>
-        private void GlossaryTypes_SelectionChanged(object sender, GlossaryTypeEventArgs ea)
+        private void _view_OnSelectedGlossaryTypeChanged(object sender, GlossaryTypeEventArgs ea)
         {
             SelectGlossaryType(ea.GlossaryTypeSelected);
         }
@@ -822,7 +822,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void Glossaries_SelectionChanged(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnActivateCommands(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             // Only enabled rows are considered. If the first of them is a group, only that group's
             // parent is activated and every other selected row is left out.
@@ -850,7 +850,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void GroupAutosuggestEvent(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnAutosuggestDetectionStatusChange(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             GroupAutosuggestEventArgs eventArgs = ea as GroupAutosuggestEventArgs;
 
@@ -906,7 +906,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.AbstractDragDropEventArgs"/> instance containing the event data.</param>
-        private void Commands_DragDrop(object sender, Cydemex.DirectAccess.UI.Events.AbstractDragDropEventArgs ea)
+        private void _glossaryControl_OnGlossaryDragAndDrop(object sender, Cydemex.DirectAccess.UI.Events.AbstractDragDropEventArgs ea)
         {
             if (ea is CommandsDragDropEventArgs)
             {
@@ -978,7 +978,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.PopupEventArgs"/> instance containing the event data.</param>
-        private void GlossariesPopupEvent(object sender, Cydemex.DirectAccess.UI.Events.PopupEventArgs ea)
+        private void _glossaryControl_OnShowPopupRequest(object sender, Cydemex.DirectAccess.UI.Events.PopupEventArgs ea)
         {
             this._view.ShowGlossariesPopupMenu(ea.MousePosition, ea.IsMultiselection);
         }
@@ -998,7 +998,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="GlossaryActiveStatusEventArgs"/> instance containing the event data.</param>
-        private void GlossaryActiveStatusChanged(object sender, GlossaryActiveStatusEventArgs ea)
+        private void _glossaryControl_OnGlossaryActiveStatusChanged(object sender, GlossaryActiveStatusEventArgs ea)
         {
             UpdateGlossariesActiveStatus(ea.Glossaries, ea.NewActiveStatus);
         }
@@ -1026,7 +1026,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="ShowHotkeyEventArgs"/> instance containing the event data.</param>
-        private void FocusAbbreviation(object sender, ShowHotkeyEventArgs ea)
+        private void ShowHotkeyForm(object sender, ShowHotkeyEventArgs ea)
         {
             ShowHotkeyEventArgs hotkeyEventArgs = ea;
 
@@ -1042,7 +1042,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="EventArgs"/> instance containing the event data.</param>
-        private void NewCommand_FocusEvent(object sender, EventArgs ea)
+        private void _glossaryControl_OnGlossaryFocusedPane(object sender, EventArgs ea)
         {
             _view.SelectRibbonTab(RibbonTabTypes.Glossaries);
         }
@@ -1053,7 +1053,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.GlossaryEventArgs"/> instance containing the event data.</param>
-        private void Glossaries_FocusedSelectionRowChanged(object sender, GlossaryEventArgs ea)
+        private void _glossaryControl_OnSelectedGlossaryChange(object sender, GlossaryEventArgs ea)
         {
             GlossaryEventArgs glossaryEvent = ea;
 

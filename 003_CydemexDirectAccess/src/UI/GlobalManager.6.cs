@@ -68,11 +68,11 @@ namespace Cydemex.DirectAccess.UI
             {
                 if (_CommandsViewer != null)
                 {
-                    UnsubscribeViewerEvents(_CommandsViewer);
+                    DeregisterCommandsControlEvents(_CommandsViewer);
                     _CommandsViewer.DetachDatasource();
                 }
                 _CommandsViewer = viewer;
-                SubscribeViewerEvents(_CommandsViewer);
+                RegisterCommandsControlEvents(_CommandsViewer);
             }
 
             if (clearFilter)
@@ -124,32 +124,32 @@ namespace Cydemex.DirectAccess.UI
             return viewer;
         }
 
-        private void OnEvent_ViewerDeleteRequested(object sender, EventArgs e)
+        private void _commandsControl_OnCommandDelete(object sender, EventArgs e)
         {
             DeleteSelectedCommands(false);
         }
 
-        private void OnEvent_ViewerPopupMenu(object sender, PopupEventArgs e)
+        private void _commandsControl_OnShowPopupRequest(object sender, PopupEventArgs e)
         {
             _view.ShowCommandsPopupMenu(e.MousePosition, e.IsMultiselection);
         }
 
-        private void OnEvent_ViewerOpenEditorRequested(object sender, EventArgs e)
+        private void _commandsControl_OnCommandEdit(object sender, EventArgs e)
         {
             OpenCommandEditor(null);
         }
 
-        private void OnEvent_ViewerActivateRequested(object sender, EventArgs e)
+        private void _commandsControl_OnCommandExecute(object sender, EventArgs e)
         {
             ActivateSelectedCommands();
         }
 
-        private void OnEvent_NewPhraseRequested(object sender, EventArgs e)
+        private void _commandsControl_OnCommandCreate(object sender, EventArgs e)
         {
             CreateNewPhrase(PhraseCreationTypes.Standard);
         }
 
-        private void OnEvent_ViewerDragDrop(object sender, AbstractDragDropEventArgs e)
+        private void _commandsControl_DragAndDrop(object sender, AbstractDragDropEventArgs e)
         {
             if (e is FilesDragDropEventArgs)
             {
@@ -177,12 +177,12 @@ namespace Cydemex.DirectAccess.UI
             }
         }
 
-        private void OnEvent_ViewerRefreshed(object sender, EventArgs e)
+        private void _commandsControl_OnSaveRequest(object sender, EventArgs e)
         {
             ResetStatusBarText(false, "Phrases list updated", string.Empty);
         }
 
-        private void OnEvent_ViewerSelectionChanged(object sender, SelectionEventArgs e)
+        private void _commandsControl_OnSelectionChange(object sender, SelectionEventArgs e)
         {
             // For example, ItemsCount 5 with 2 selected gives "5 <word>, 2 selected", with "
             // (filtered)" added when a filter is active. The word is plural for any count but 1,
@@ -212,23 +212,23 @@ namespace Cydemex.DirectAccess.UI
             _commandDetailsControl.DisplayData(null);
         }
 
-        private void OnEvent_ViewerFocused(object sender, EventArgs e)
+        private void _commandsControl_OnCommandsListFocusedPane(object sender, EventArgs e)
         {
             _view.SelectRibbonTab(RibbonTabTypes.Commands);
         }
 
-        private void OnEvent_ShowGroupsInGlossaryChanged(object sender, ShowGroupInGlossaryEventArgs e)
+        private void control_OnShowGroupInGlossaryChanged(object sender, ShowGroupInGlossaryEventArgs e)
         {
             ConfigurationManager.Instance().GeneralConfigInfo.ShowGroupsInGlossary = e.ShowGroups;
             RefreshCommandsViewer();
         }
 
-        private void OnEvent_SelectAllGlossaries(object sender, EventArgs e)
+        private void control_OnSelectAllGlossaries(object sender, EventArgs e)
         {
             _glossaryExplorer.SelectAllGlossaries();
         }
 
-        private void OnEvent_CommandDetailsSaved(object sender, EventArgs e)
+        private void _editControl_OnSaveRequest(object sender, EventArgs e)
         {
             ICommandInfo selection = _commandDetailsControl.GetSelection();
             if (selection != null)
@@ -249,12 +249,12 @@ namespace Cydemex.DirectAccess.UI
             ResetStatusBarText(false, "Phrase saved", string.Empty);
         }
 
-        private void OnEvent_OpenCommandRequested(object sender, SingleCommandDataEventArgs e)
+        private void _detailsControl_OnRunRequest(object sender, SingleCommandDataEventArgs e)
         {
             OpenCommandEditor(e.Command);
         }
 
-        private void OnEvent_EditCommandById(object sender, SingleCommandIdEventArgs e)
+        private void _detailsControl_OnSelectPhrase(object sender, SingleCommandIdEventArgs e)
         {
             int commandId = e.CommandId;
             // -1 stands for no command, so nothing is opened.
@@ -265,12 +265,12 @@ namespace Cydemex.DirectAccess.UI
             }
         }
 
-        private void OnEvent_ShowFullScreenChanged(object sender, ShowFullScreenEventArgs e)
+        private void _detailsControl_OnShowFullScreen(object sender, ShowFullScreenEventArgs e)
         {
             _view.SetFullScreenEditor(e.ShowFullScreen);
         }
 
-        private void OnEvent_IconChangeRequested(object sender, IconChangeEventArgs e)
+        private void _editControl_OnIconChangeRequested(object sender, IconChangeEventArgs e)
         {
             UpdateIconForExpansion(e);
         }
@@ -295,20 +295,20 @@ namespace Cydemex.DirectAccess.UI
             }
         }
 
-        private void OnEvent_CommandDetailsEntered(object sender, EventArgs e)
+        private void OnEditHintControlEnter(object sender, EventArgs e)
         {
         }
 
-        private void OnEvent_CommandDetailsLeft(object sender, EventArgs e)
+        private void OnEditHintControlLeave(object sender, EventArgs e)
         {
         }
 
-        private void OnEvent_InsertMacro(object sender, InsertMacroEventArgs e)
+        private void _editControl_EditInsertMacroAction(object sender, InsertMacroEventArgs e)
         {
             ExecuteMacroText(e);
         }
 
-        private void OnEvent_DefaultHintRequested(object sender, DefaultHintEventArgs e)
+        private void _editControl_CalculateDefaultAutomaticHint(object sender, DefaultHintEventArgs e)
         {
             string expansion = e.Expansion;
             e.DefaultHint = string.Empty;
@@ -359,7 +359,7 @@ namespace Cydemex.DirectAccess.UI
         }
 
         // abbreviation hook returned with action. 
-        private void OnEvent_AbbreviationTriggered(object sender, TriggeredActionEventArgs e)
+        private void _abbreviationManager_CommandTriggered(object sender, TriggeredActionEventArgs e)
         {
             // DC is created once and reused. The foreground window is captured on every trigger,
             // before any action, so later execution has the window that was active when the
@@ -499,7 +499,7 @@ namespace Cydemex.DirectAccess.UI
             }
         }
 
-        private void OnEvent_AutocorrectCommandExecuted(object sender, AutocorrectExecutedEventArgs e)
+        private void _abbreviationManager_AutocorrectTriggered(object sender, AutocorrectExecutedEventArgs e)
         {
             if (e.Command != null)
             {
@@ -514,7 +514,7 @@ namespace Cydemex.DirectAccess.UI
             }
         }
 
-        private void OnEvent_SpecialHotkeyClicked(object sender, SpecialHotkeyEventArgs e)
+        private void _abbreviationManager_SpecialHotkeyTriggered(object sender, SpecialHotkeyEventArgs e)
         {
             (_view as Form).UIThread(() =>
                                  {
@@ -619,7 +619,7 @@ namespace Cydemex.DirectAccess.UI
         /// <summary>
         /// Calls when the clipboard popup window is opened or closed
         /// </summary>
-        private void OnEvent_ClipboardPopupForm(object sender, ViewChangeEventArgs e)
+        private void OnClipboardHistoryPopupCreatedEvent(object sender, ViewChangeEventArgs e)
         {
             if (e is ClipboardPopupFormEventArgs)
             {
@@ -632,10 +632,10 @@ namespace Cydemex.DirectAccess.UI
                     
                     WB = r.ClipControl;
                     WB.ExecuteClipboardSnippet +=
-                        OnEvent_ExecutePhraseFromClipboardHistory;
-                WB.AutosuggestFromClipboardSnippet += OnEvent_AutosuggestPhraseFromClipboardHistory;
-                    WB.OnAddClipboardHistoryItem += GlobalClipHistory_OnAddClipboardHistoryItem;
-                    WB.OnSaveRequest += ListGlobalClipHistory_OnSaveRequest;
+                        _clipboardControl_ExecuteClipboardSnippet;
+                WB.AutosuggestFromClipboardSnippet += _clipboardControl_AutosuggestFromClipboardSnippet;
+                    WB.OnAddClipboardHistoryItem += _clipboardControl_OnAddClipboardHistoryItem;
+                    WB.OnSaveRequest += _clipboardControl_OnSaveRequest;
                 }
                 else
                     if (r.Operation==ClipboardPopupFormEventArgs.OperationTypes.WindowClosed)
@@ -643,10 +643,10 @@ namespace Cydemex.DirectAccess.UI
                     // Closing expects an earlier open, because WB must be set. Clearing WB
                     // afterwards stops clipboard updates from reaching the closed popup.
                     WB.ExecuteClipboardSnippet -=
-                        OnEvent_ExecutePhraseFromClipboardHistory;
-                    WB.AutosuggestFromClipboardSnippet -= OnEvent_AutosuggestPhraseFromClipboardHistory;
-                    WB.OnSaveRequest -= ListGlobalClipHistory_OnSaveRequest;
-                    WB.OnAddClipboardHistoryItem -= GlobalClipHistory_OnAddClipboardHistoryItem;
+                        _clipboardControl_ExecuteClipboardSnippet;
+                    WB.AutosuggestFromClipboardSnippet -= _clipboardControl_AutosuggestFromClipboardSnippet;
+                    WB.OnSaveRequest -= _clipboardControl_OnSaveRequest;
+                    WB.OnAddClipboardHistoryItem -= _clipboardControl_OnAddClipboardHistoryItem;
                     WB = null;
                 }
             }
@@ -655,7 +655,7 @@ namespace Cydemex.DirectAccess.UI
         /// <summary>
         /// Initialize autosuggest control with snippet form clipboard history.
         /// </summary>
-        private void OnEvent_AutosuggestPhraseFromClipboardHistory(object sender, ClipboardDataEventArgs e)
+        private void _clipboardControl_AutosuggestFromClipboardSnippet(object sender, ClipboardDataEventArgs e)
         {
             // Snippets can only become phrases in an autosuggest glossary, so a missing EC or an
             // autocorrect EC is refused.
@@ -680,7 +680,7 @@ namespace Cydemex.DirectAccess.UI
         /// <summary>
         /// Swap current clipboard history popup with list autocorrect popup.
         /// </summary>
-        private void OnEvent_ShowPhraListPopup_Clicked(object sender, EventArgs e)
+        private void _clipboardControl_ShowFloatingWindow(object sender, EventArgs e)
         {
             _view.ShowClipboardPopup(false);
 
@@ -689,7 +689,7 @@ namespace Cydemex.DirectAccess.UI
         /// <summary>
         /// Calls event which executes a snippet
         /// </summary>
-        private void OnEvent_ExecutePhraseFromClipboardHistory(object sender, ClipboardDataEventArgs e)
+        private void _clipboardControl_ExecuteClipboardSnippet(object sender, ClipboardDataEventArgs e)
         {
             // Only the first snippet is executed, so Snippets must hold at least one entry.
             ICommandInfo fakeCommand = m_factory.CreateFakeCommand(e.Snippets[0], CommandOriginTypes.Clipboard, null);
@@ -704,7 +704,7 @@ namespace Cydemex.DirectAccess.UI
         /// <summary>
         /// Handles a save request of the clipboard history
         /// </summary>
-        private void ListGlobalClipHistory_OnSaveRequest(object sender, EventArgs e)
+        private void _clipboardControl_OnSaveRequest(object sender, EventArgs e)
         {
             ResetStatusBarText(false, "Clipboard history saved", string.Empty);
         }
