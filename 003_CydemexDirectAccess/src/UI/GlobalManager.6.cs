@@ -129,7 +129,7 @@ namespace Cydemex.DirectAccess.UI
             DeleteSelectedCommands(false);
         }
 
-        private void _commandsControl_OnShowPopupRequest(object sender, PopupEventArgs e)
+        private void _commandsControl_OnShowPopupRequest(object sender, Cydemex.DirectAccess.UI.Events.PopupEventArgs e)
         {
             _view.ShowCommandsPopupMenu(e.MousePosition, e.IsMultiselection);
         }
@@ -794,12 +794,12 @@ namespace Cydemex.DirectAccess.UI
                                         // carrying the same text returns here, so one copy adds
                                         // one history entry even when the message arrives more
                                         // than once.
-                                        if (GC == clipboardText)
+                                        if (m_LastClipboardText == clipboardText)
                                         {
                                             Logger.Main.LogMessage("Received clipboard changed event, already processed");
                                             return;
                                         }
-                                        GC = clipboardText; 
+                                        m_LastClipboardText = clipboardText; 
 
                                         Logger.Main.LogMessage("Received clipboard changed event, length: " + clipboardText.Length);
                                       // The store is updated before either list is told about the
