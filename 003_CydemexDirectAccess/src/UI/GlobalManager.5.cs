@@ -48,10 +48,10 @@ namespace Cydemex.DirectAccess.UI
         #region Abstract Methods
 
         #region ImportCurrentClipToGlossary
-        private void Import_Clip(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnGlossaryLinkedExport(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             // A selected group resolves to its parent glossary; nothing selected returns early.
-            IGlossary selectedGlossary = GetSelectedGlossary(this.selectedGlossary);
+            IGlossary selectedGlossary = GetSelectedGlossary(EC);
 
             if (selectedGlossary == null)
                 return;
@@ -73,7 +73,7 @@ namespace Cydemex.DirectAccess.UI
                     {
                         string questionMessageFormat = LocalizableMessages.GlobalManager_ConfirmLinkFileOverwriteFormat;
 
-                        if (this.view.ShowMessageUI(
+                        if (this._view.ShowMessageUI(
                             string.Format(questionMessageFormat, selectedGlossary.LinkedFilename, selectedGlossary.GlossaryName),
                             LocalizableMessages.Question,
                             MessageBoxButtons.YesNo,
@@ -93,12 +93,12 @@ namespace Cydemex.DirectAccess.UI
                         UpdateLinkedGlossaryStatus(selectedGlossary, selectedGlossary.LinkedFilename);
                         // Display a confirmation
                         string confirmMessage = String.Format(LocalizableMessages.GlobalManager_ConfirmClipImportSuccessFormat, selectedGlossary.GlossaryName, selectedGlossary.LinkedFilename);
-                        view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = false, Title = confirmMessage });
+                        _view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = false, Title = confirmMessage });
                     }
                 }
                 else
                 {
-                    view.ShowMessage(importMsg, LocalizableMessages.ErrorMsg_NoFilename_Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    _view.ShowMessage(importMsg, LocalizableMessages.ErrorMsg_NoFilename_Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
             catch (ExportOperationAbortException ea_ex)
@@ -110,7 +110,7 @@ namespace Cydemex.DirectAccess.UI
             {
                 // A failed write shows the same message as the missing-filename case and also logs
                 // the exception.
-                view.ShowMessage(importMsg, LocalizableMessages.ErrorMsg_NoFilename_Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                _view.ShowMessage(importMsg, LocalizableMessages.ErrorMsg_NoFilename_Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 Logger.Main.LogException(LocalizableMessages.GlobalManager_FailExportToGlossaryLinkedFile, ea_ex);
             }
         }
@@ -120,16 +120,16 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void Unlink_Glossary(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnGlossaryUnlink(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             // Verify one item is selected
-            IGlossary selectedGlossary = _currentGlossaryGridControl.GetFocusedtem();
+            IGlossary selectedGlossary = _glossaryExplorer.GetFocusedtem();
             // The focused item is only a guard. With nothing focused, nothing is unlinked even if
             // rows are selected, and the loop below works on the whole selection.
             if (selectedGlossary == null)
                 return;
 
-            List<IGlossary> selectedGlossaries = this._currentGlossaryGridControl.SelectedGlossaries();
+            List<IGlossary> selectedGlossaries = this._glossaryExplorer.SelectedGlossaries();
             foreach (IGlossary gloss in selectedGlossaries)
             {
                 // A selected group resolves to its parent, so the owning glossary is unlinked. A
@@ -143,7 +143,7 @@ namespace Cydemex.DirectAccess.UI
                 glossary.LinkMergeMode = null;
             }
 
-            this._currentGlossaryGridControl.UpdateSelection();
+            this._glossaryExplorer.UpdateSelection();
 
             // Refresh the UI
             LoadLinkedGlossariesInfo(false, LocalizableMessages.GlobalManager_LinksRemoved, "");
@@ -184,11 +184,11 @@ namespace Cydemex.DirectAccess.UI
             // Standard edition stops here with the upgrade dialog, before the selection is read.
             if (Start.IsStandardEditionCached())
             {
-                FileSystemHelper.ShowUpgradeToProDialog(view as Form, LocalizableMessages.Feature_Not_In_License);
+                FileSystemHelper.ShowUpgradeToProDialog(_view as Form, LocalizableMessages.Feature_Not_In_License);
                 return;
             }
             
-            IGlossary selGlossary = _currentGlossaryGridControl.GetFocusedtem();
+            IGlossary selGlossary = _glossaryExplorer.GetFocusedtem();
             selGlossary = GetSelectedGlossary(selGlossary);
             
             if (selGlossary == null)
@@ -225,12 +225,12 @@ namespace Cydemex.DirectAccess.UI
 
                 string msgForUser = string.Format(LocalizableMessages.GlobalManager_ClipboardExportSuccessFormat, filenameText, fileToExport);
                 // The success notification appears only if the export returned without throwing.
-                view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = false, Title = msgForUser });
+                _view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = false, Title = msgForUser });
             }
             catch (Exception ex)
             {
                 Logger.Main.LogException(string.Format(LocalizableMessages.GlobalManager_FailExportClipBoardToFileFormat, filenameText, fileToExport), ex);
-                DialogResult result = view.ShowMessageUI(string.Format(LocalizableMessages.GlobalManager_ExportClipToFileFormat, filenameText, fileToExport),
+                DialogResult result = _view.ShowMessageUI(string.Format(LocalizableMessages.GlobalManager_ExportClipToFileFormat, filenameText, fileToExport),
                                         LocalizableMessages.ErrorMsg_Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
@@ -242,12 +242,12 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void NewImportHandler_Clip(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnGlossaryLinkConnect(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             // Standard edition stops here with the upgrade dialog, before any file is chosen.
             if (Start.IsStandardEditionCached())
             {
-                FileSystemHelper.ShowUpgradeToProDialog(view as Form, LocalizableMessages.Feature_Not_In_License);
+                FileSystemHelper.ShowUpgradeToProDialog(_view as Form, LocalizableMessages.Feature_Not_In_License);
                 return;
             }
 
@@ -274,7 +274,7 @@ namespace Cydemex.DirectAccess.UI
                 {
                     string confirmMessage = String.Format(LocalizableMessages.GlobalManager_ConfirmImportExportSuccessFormat, glossaryName, file);
 
-                    view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = false, Title = confirmMessage });
+                    _view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = false, Title = confirmMessage });
                 }
                 else
                 {
@@ -286,7 +286,7 @@ namespace Cydemex.DirectAccess.UI
             catch (Exception ex)
             {
                 Logger.Main.LogException(String.Format(LocalizableMessages.GlobalManager_LinkedGlossaryLoadFailedFormat, file), ex);
-                view.ShowMessageUI(importMsg, LocalizableMessages.Title_ErrorLoadingGlossary, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                _view.ShowMessageUI(importMsg, LocalizableMessages.Title_ErrorLoadingGlossary, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -295,9 +295,9 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void OpenLinkedFile_Handler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnGlossaryLinkOpenFolder(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
-            IGlossary selGlossary = _currentGlossaryGridControl.GetFocusedtem();
+            IGlossary selGlossary = _glossaryExplorer.GetFocusedtem();
             selGlossary = GetSelectedGlossary(selGlossary);
 
             if (selGlossary == null)
@@ -318,7 +318,7 @@ namespace Cydemex.DirectAccess.UI
             catch (Exception ex)
             {
                 Logger.Main.LogException(LocalizableMessages.GlobalManager_FailOpenLinkedFile, ex);
-                DialogResult result = view.ShowMessageUI(LocalizableMessages.GlobalManager_ErrorOpeningLinkedFile,
+                DialogResult result = _view.ShowMessageUI(LocalizableMessages.GlobalManager_ErrorOpeningLinkedFile,
                                         LocalizableMessages.GlobalManager_ErrorOpeningLinkedFileTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
@@ -365,9 +365,9 @@ namespace Cydemex.DirectAccess.UI
 
                         // The view switches to the glossary's type first, so the import lands in
                         // the grid that holds that type.
-                        if ((int)_currentGlossaryGridControl.SelectedGlossaryType != glossary.GlossaryType)
+                        if ((int)_glossaryExplorer.SelectedGlossaryType != glossary.GlossaryType)
                         {
-                            view.ChangeGlossaryView((GlossaryTypes)glossary.GlossaryType, false);
+                            _view.ChangeGlossaryView((GlossaryTypes)glossary.GlossaryType, false);
                         }
 
                         // Always activate: If coming from a share and then local import is made, 
@@ -411,8 +411,8 @@ namespace Cydemex.DirectAccess.UI
                 if (glossary != null)
                 {
                     ResumeGlossaryGridChangeNotifications();
-                    this._currentGlossaryGridControl.SetFocusedItem(glossary);
-                    this._currentGlossaryGridControl.ExpandGlossary(glossary);
+                    this._glossaryExplorer.SetFocusedItem(glossary);
+                    this._glossaryExplorer.ExpandGlossary(glossary);
                 }
             }
         }
@@ -423,8 +423,8 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         private void SuspendGlossaryGridChangeNotifications()
         {
-            _autocorrectGlossariesControl.SuspendNotifications();
-            _glossariesControl.SuspendNotifications();
+            _autocorrectGlossaryControl.SuspendNotifications();
+            m_GlossaryAutosuggestControl.SuspendNotifications();
         }
 
         /// <summary>
@@ -432,8 +432,8 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         private void ResumeGlossaryGridChangeNotifications()
         {
-            _autocorrectGlossariesControl.ResumeNotifications();
-            _glossariesControl.ResumeNotifications();
+            _autocorrectGlossaryControl.ResumeNotifications();
+            m_GlossaryAutosuggestControl.ResumeNotifications();
         }
         #endregion GlossaryGridNotification Manipulation
         #endregion ImportClipToGlossary
@@ -463,7 +463,7 @@ namespace Cydemex.DirectAccess.UI
                     // The extraction registered above runs while the progress dialog is shown. Its
                     // result is read from ProcessReturnValue only after the dialog closes, and the
                     // dialog result itself is not checked.
-                    DialogResult diagResult = progressDialog.ShowCenteredDialog(view as Form, true);
+                    DialogResult diagResult = progressDialog.ShowCenteredDialog(_view as Form, true);
                     IReportProgress reportProgress = report as IReportProgress;
 
                     glossaries = reportProgress.ProcessReturnValue as List<IGlossary>;
@@ -496,7 +496,7 @@ namespace Cydemex.DirectAccess.UI
             {
                 // Any failure, including one inside the extraction, shows the same generic
                 // message.
-                this.view.ShowMessage(LocalizableMessages.WelcomeWizard_IntroductionGlossaryNotImported, LocalizableMessages.Title_ErrorLoadingGlossary, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                this._view.ShowMessage(LocalizableMessages.WelcomeWizard_IntroductionGlossaryNotImported, LocalizableMessages.Title_ErrorLoadingGlossary, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 Logger.Main.LogException(LocalizableMessages.WelcomeWizard_IntroductionGlossaryNotImportedException, ex);
             }
             finally
@@ -506,7 +506,7 @@ namespace Cydemex.DirectAccess.UI
 
                 if (glossary != null)
                 {
-                    _currentGlossaryGridControl.ExpandGlossary(glossary);
+                    _glossaryExplorer.ExpandGlossary(glossary);
                 }
             }
         }
@@ -517,11 +517,11 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender of this event.</param>
         /// <param name="ea">The <see cref="ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void OpenStatistics_Handler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnViewShowStatistics(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
-            using (Form statsForm = this.view.GetForm(ApplicationForm.Statistics))
+            using (Form statsForm = this._view.GetForm(ApplicationForm.Statistics))
             {
-                DialogResult result = this.view.ShowStandardDialogForm(statsForm);
+                DialogResult result = this._view.ShowStandardDialogForm(statsForm);
             }
         }
 
@@ -530,11 +530,11 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void OpenOptions_Handler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnViewShowOptions(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
-            using (Form optionsForm = this.view.GetForm(ApplicationForm.Options))
+            using (Form optionsForm = this._view.GetForm(ApplicationForm.Options))
             {
-                DialogResult result = this.view.ShowStandardDialogForm(optionsForm);
+                DialogResult result = this._view.ShowStandardDialogForm(optionsForm);
                 // Options are applied only when the dialog closes with OK; Cancel discards them.
                 if (result == DialogResult.OK)
                 {
@@ -552,65 +552,65 @@ namespace Cydemex.DirectAccess.UI
 
             // Remove hotkey for keystroke detection (if previously set)
             // This includes the possibility that the keystroke detection hotkey List.option to be changed
-            configuration.UnregisterHotkeyForKeystrokeDetection(view.WindowHandle);
+            O.UnregisterHotkeyForKeystrokeDetection(_view.WindowHandle);
             // Re-enable the hotkey for keystroke detection (if necessary)
-            SystemHotkey hotkey = configuration.GetSystemHotkey(HotkeyTypes.KeystrokeDetection);
+            SystemHotkey hotkey = O.GetSystemHotkey(HotkeyTypes.KeystrokeDetection);
             // A value of 0 means no hotkey is set. The old registration was removed above, so a
             // changed or disabled key never leaves the previous one active.
             if (hotkey.IsActive && hotkey.CurrentValue != 0)
             {
                 try
                 {
-                    configuration.RegisterHotkeyForKeystrokeDetection(view.WindowHandle, hotkey.CurrentValue);
+                    O.RegisterHotkeyForKeystrokeDetection(_view.WindowHandle, hotkey.CurrentValue);
                 }
                 catch (InvalidOperationException aex)
                 {
                     Logger.Main.LogException(LocalizableMessages.GlobalManager_HotKeyAlreadyUsed, aex);
-                    string hotkeyDescr = configuration.GetHotkeyDescription(configuration.GeneralConfigInfo.HotkeyKeystrokeDetection, null);
+                    string hotkeyDescr = O.GetHotkeyDescription(O.GeneralConfigInfo.HotkeyKeystrokeDetection, null);
 
-                    this.view.ShowMessage(String.Format(LocalizableMessages.GlobalManager_HotKeyAlreadyUsedFormat, hotkeyDescr),
+                    this._view.ShowMessage(String.Format(LocalizableMessages.GlobalManager_HotKeyAlreadyUsedFormat, hotkeyDescr),
                                     LocalizableMessages.GlobalManager_HotKeyAlreadyUsedTitle,
                                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
                     // Resetting to 0 before SaveConfigData below makes the conflict persist as "no
                     // hotkey" rather than as a key that failed to register.
-                    configuration.GeneralConfigInfo.HotkeyKeystrokeDetection = 0;
+                    O.GeneralConfigInfo.HotkeyKeystrokeDetection = 0;
                 }
             }
 
-            this.view.SaveMostRecentFiles();
+            this._view.SaveMostRecentFiles();
             // The recent files and the configuration are saved before the dependent components
             // re-read their settings below.
-            this.configuration.SaveConfigData();
+            this.O.SaveConfigData();
 
             string hotkeyDescription = string.Empty;
             // With quick paste disabled, the description stays empty and the displayed hotkey is
             // cleared.
-            if (configuration.GeneralConfigInfo.HotkeyQuickPasteEnabled)
+            if (O.GeneralConfigInfo.HotkeyQuickPasteEnabled)
             {
-                hotkeyDescription = configuration.GetHotkeyDescription(configuration.GeneralConfigInfo.HotkeyQuickPaste,
+                hotkeyDescription = O.GetHotkeyDescription(O.GeneralConfigInfo.HotkeyQuickPaste,
                     LocalizableMessages.HotKeysTab_QuickPasteHotkey);
             }
-            _clipHistoryViewer.DisplayedHotkey(hotkeyDescription);
+            _clipboardControl.DisplayedHotkey(hotkeyDescription);
 
-            this.abbreviationManager.UpdateStatusFromSettings();
+            this.m_AbbreviationManager.UpdateStatusFromSettings();
             this.commandFactory.UpdateStatusFromSettings();
 
             #region Update global status and UI
-            this.view.UpdateStatusFromSettings();
+            this._view.UpdateStatusFromSettings();
             #endregion Update global status and UI
 
             #region Refresh UI for affected controls
             // Force close: To recreate with new appearance
-            this.view.ForceAutosuggestClose();
+            this._view.ForceAutosuggestClose();
             // The autosuggest window is closed above and given its new appearance before it is
             // recreated, so the recreated window uses the new settings.
-            FormAutosuggest.CurrentAppearance = configuration.GetSuggestionsFormAppearance();
+            FormAutosuggest.CurrentAppearance = O.GetSuggestionsFormAppearance();
             // Schedule new display as lazy initialization
-            view.CreateAutosuggestPopup();
+            _view.CreateAutosuggestPopup();
             // If there are not open daacopy files, this will not have any relevance.
-            _commandDetails.SetDefaultFont(configuration.GeneralConfigInfo.RtfDefaultFont);
-            view.SetFontsForTestPad(configuration.GeneralConfigInfo.RtfDefaultFont);
+            _commandDetailsControl.SetDefaultFont(O.GeneralConfigInfo.RtfDefaultFont);
+            _view.SetFontsForTestPad(O.GeneralConfigInfo.RtfDefaultFont);
 
             #endregion Refresh UI...
 
@@ -620,7 +620,7 @@ namespace Cydemex.DirectAccess.UI
             // and in the document application.
             if (abbreviationManagerInitialized && IsDocumentApplication())
             {
-                if (configuration.GeneralConfigInfo.EnableClipboardHistory)
+                if (O.GeneralConfigInfo.EnableClipboardHistory)
                 {
                     InitializeClipHistory();
                 }
@@ -636,7 +636,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender of this event.</param>
         /// <param name="ea">The <see cref="ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void GotoHomepageHandler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnHelpGotoHomepage(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             FileSystemHelper.PrepareInternalLink(FileSystemHelper.GetLocalizableResource(LocalizableResources.Homepage));
         }
@@ -648,7 +648,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void UpgradeSoftwareHandler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnHelpBuyNow(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             // Licensed users go to the upgrade page; everyone else goes to the purchase page.
             if (Start.IsLicensedCached)
@@ -661,7 +661,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void OpenCheckForUpdates_Handler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnHelpCheckForUpdates(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             OpenCheckForUpdates();
         }
@@ -671,12 +671,12 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         private void OpenCheckForUpdates()
         {
-            using (Form checkForUpdateForm = this.view.GetForm(ApplicationForm.CheckForUpdates))
+            using (Form checkForUpdateForm = this._view.GetForm(ApplicationForm.CheckForUpdates))
             {
-                DialogResult result = this.view.ShowStandardDialogForm(checkForUpdateForm);
+                DialogResult result = this._view.ShowStandardDialogForm(checkForUpdateForm);
             }
             // The upgrade icon is refreshed after the dialog closes, whatever its result.
-            this.view.UpdateAvailableUpgradeIcon();
+            this._view.UpdateAvailableUpgradeIcon();
         }
 
         /// <summary>
@@ -684,7 +684,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void OpenRequestSupport_Handler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnHelpCustomerSupport(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             FileSystemHelper.SendSupportEmail(FileSystemHelper.GetLocalizableResource(LocalizableResources.RequestSupport));
         }
@@ -694,7 +694,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender of this event.</param>
         /// <param name="ea">The <see cref="ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void OpenAboutForm_Handler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnHelpAbout(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             ApplicationForm formToOpen;
             bool licensed = Start.IsLicensedCached;
@@ -703,9 +703,9 @@ namespace Cydemex.DirectAccess.UI
                 formToOpen = ApplicationForm.About;
             else
                 formToOpen = ApplicationForm.Registration;
-            using (Form aboutForm = this.view.GetForm(formToOpen))
+            using (Form aboutForm = this._view.GetForm(formToOpen))
             {
-                this.view.ShowStandardDialogForm(aboutForm);
+                this._view.ShowStandardDialogForm(aboutForm);
             }
 
         }
@@ -715,11 +715,11 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender of this event.</param>
         /// <param name="ea">The <see cref="ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void OpenRegisterLicense_Handler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnHelpRegister(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
-            using (Form registerForm = this.view.GetForm(ApplicationForm.RegisterLicense))
+            using (Form registerForm = this._view.GetForm(ApplicationForm.RegisterLicense))
             {
-                DialogResult result = this.view.ShowStandardDialogForm(registerForm);
+                DialogResult result = this._view.ShowStandardDialogForm(registerForm);
             }
         }
 
@@ -728,7 +728,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="DetectAbbreviationChangeEventArgs"/> instance containing the event data.</param>
-        private void AbbreviationDetectionHandler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnAbbreviationDetectionStatusChange(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             DetectAbbreviationChangeEventArgs detectAbbreviationEventArgs = ea as DetectAbbreviationChangeEventArgs;
 
@@ -745,17 +745,17 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="TestPadFocusChangeEventArgs"/> instance containing the event data.</param>
-        private void FocusTestpadHandler(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnTestPadFocusChange(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             TestPadFocusChangeEventArgs testPadEvent = ea as TestPadFocusChangeEventArgs;
             if (testPadEvent != null)
             {
-                if (this.abbreviationManager != null)
+                if (this.m_AbbreviationManager != null)
                 {
-                    this.abbreviationManager.TestPadFocused = testPadEvent.IsFocused;
+                    this.m_AbbreviationManager.TestPadFocused = testPadEvent.IsFocused;
                     // The current phrase is reset on every focus change, so keys typed before the
                     // switch do not carry over into the new phrase.
-                    this.abbreviationManager.ResetCurrentPhrase();
+                    this.m_AbbreviationManager.ResetCurrentPhrase();
                 }
             }
         }
@@ -793,7 +793,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender of the event to handle.</param>
         /// <param name="ea">The <see cref="GlossaryTypeEventArgs"/> instance containing the event data.</param>
-        private void GlossaryTypes_SelectionChanged(object sender, GlossaryTypeEventArgs ea)
+        private void _view_OnSelectedGlossaryTypeChanged(object sender, GlossaryTypeEventArgs ea)
         {
             SelectGlossaryType(ea.GlossaryTypeSelected);
         }
@@ -808,11 +808,11 @@ namespace Cydemex.DirectAccess.UI
             {
                 // Autocorrect selects the autocorrect grid; every other type selects the regular
                 // glossary grid.
-                this._currentGlossaryGridControl = eventGlossaryType == GlossaryTypes.Autocorrect ? _autocorrectGlossariesControl : _glossariesControl;
+                this._glossaryExplorer = eventGlossaryType == GlossaryTypes.Autocorrect ? _autocorrectGlossaryControl : m_GlossaryAutosuggestControl;
                 // The aware list is reloaded from the newly current grid, so later lookups use
                 // that grid's glossaries.
-                this.glossariesAwareList = this._currentGlossaryGridControl.GetGlossaries();
-                this._currentGlossaryGridControl.UpdateSelection();
+                this.glossariesAwareList = this._glossaryExplorer.GetGlossaries();
+                this._glossaryExplorer.UpdateSelection();
             }
         }
 
@@ -822,11 +822,11 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void Glossaries_SelectionChanged(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnActivateCommands(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             // Only enabled rows are considered. If the first of them is a group, only that group's
             // parent is activated and every other selected row is left out.
-            List<IGlossary> allowedSelectedItems = _currentGlossaryGridControl.SelectedGlossaries().Where(x => x.IsEnabled).ToList();
+            List<IGlossary> allowedSelectedItems = _glossaryExplorer.SelectedGlossaries().Where(x => x.IsEnabled).ToList();
             List<IGlossary> itemsToSave = allowedSelectedItems;
             if (allowedSelectedItems.Count>0)
                 if (allowedSelectedItems[0].IsGroup)
@@ -850,7 +850,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs"/> instance containing the event data.</param>
-        private void GroupAutosuggestEvent(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
+        private void _view_OnAutosuggestDetectionStatusChange(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             GroupAutosuggestEventArgs eventArgs = ea as GroupAutosuggestEventArgs;
 
@@ -861,7 +861,7 @@ namespace Cydemex.DirectAccess.UI
                 {
                     case GroupWindowEventTypes.ActivatedWindow:
                         Logger.Main.LogMessage("ActivatedWindow event fired...");
-                        abbreviationManager.ResetCurrentPhrase();
+                        m_AbbreviationManager.ResetCurrentPhrase();
                         break;
                     case GroupWindowEventTypes.CommandExecute:
                         Logger.Main.LogMessage("ExecuteCommmand event fired...");
@@ -869,7 +869,7 @@ namespace Cydemex.DirectAccess.UI
                         break;
                     case GroupWindowEventTypes.CommandEdit:
                         Logger.Main.LogMessage("EditCommand event fired...");
-                        view.Display();
+                        _view.Display();
                         HandleEditCommand(eventArgs.Command, true, false, null);
                         break;
                     case GroupWindowEventTypes.CommandDelete:
@@ -879,7 +879,7 @@ namespace Cydemex.DirectAccess.UI
                         break;
                     case GroupWindowEventTypes.DataDisplayed:
                         Logger.Main.LogMessage("DataDisplayed event fired...");
-                        abbreviationManager.AutosuggestWindowHandle = eventArgs.WindowHandle;
+                        m_AbbreviationManager.AutosuggestWindowHandle = eventArgs.WindowHandle;
                         // The last focused row is remembered while the popup is visible; Hidden
                         // below clears it.
                         lastFocusedCommandInGroup = eventArgs;
@@ -891,12 +891,12 @@ namespace Cydemex.DirectAccess.UI
                     case GroupWindowEventTypes.Hidden:
                         Logger.Main.LogMessage("Hidden event fired...");
                         lastFocusedCommandInGroup = null;
-                        abbreviationManager.AutosuggestWindowHandle = IntPtr.Zero;
+                        m_AbbreviationManager.AutosuggestWindowHandle = IntPtr.Zero;
                         break;
                 }
 
                 // The window rectangle is updated for every event type, including Hidden.
-                abbreviationManager.AutosuggestWindowRect = new Rectangle(eventArgs.WindowPosition, eventArgs.WindowSize);
+                m_AbbreviationManager.AutosuggestWindowRect = new Rectangle(eventArgs.WindowPosition, eventArgs.WindowSize);
             }
         }
 
@@ -906,7 +906,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.AbstractDragDropEventArgs"/> instance containing the event data.</param>
-        private void Commands_DragDrop(object sender, Cydemex.DirectAccess.UI.Events.AbstractDragDropEventArgs ea)
+        private void _glossaryControl_OnGlossaryDragAndDrop(object sender, Cydemex.DirectAccess.UI.Events.AbstractDragDropEventArgs ea)
         {
             if (ea is CommandsDragDropEventArgs)
             {
@@ -935,7 +935,7 @@ namespace Cydemex.DirectAccess.UI
                     ICommandInfo commandForEditing = SaveTextCommand(eventArgs.TargetGlossary, retrievedPhrase, typeOfCommand, false, false);
                     // The details editor opens only when the drop target is the glossary currently
                     // shown.
-                    if (eventArgs.TargetGlossary == selectedGlossary)
+                    if (eventArgs.TargetGlossary == EC)
                     {
                         TriggerCommandDetailsEdit(commandForEditing);
                     }
@@ -966,7 +966,7 @@ namespace Cydemex.DirectAccess.UI
                 List<ICommandInfo> draggedCommands = CreateTextCommandsForFiles(eventArgs.TargetGlossary, eventArgs.FilesList, false);
                 // The dropped commands are handled asynchronously only when the target is the
                 // glossary currently shown.
-                if (eventArgs.TargetGlossary == selectedGlossary)
+                if (eventArgs.TargetGlossary == EC)
                 {
                     asyncHandleFilesDragDrop(draggedCommands);
                 }
@@ -978,9 +978,9 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.PopupEventArgs"/> instance containing the event data.</param>
-        private void GlossariesPopupEvent(object sender, Cydemex.DirectAccess.UI.Events.PopupEventArgs ea)
+        private void _glossaryControl_OnShowPopupRequest(object sender, Cydemex.DirectAccess.UI.Events.PopupEventArgs ea)
         {
-            this.view.ShowGlossariesPopupMenu(ea.MousePosition, ea.IsMultiselection);
+            this._view.ShowGlossariesPopupMenu(ea.MousePosition, ea.IsMultiselection);
         }
         /// <summary>
         /// Handles deactivation of all glossaries
@@ -998,7 +998,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="GlossaryActiveStatusEventArgs"/> instance containing the event data.</param>
-        private void GlossaryActiveStatusChanged(object sender, GlossaryActiveStatusEventArgs ea)
+        private void _glossaryControl_OnGlossaryActiveStatusChanged(object sender, GlossaryActiveStatusEventArgs ea)
         {
             UpdateGlossariesActiveStatus(ea.Glossaries, ea.NewActiveStatus);
         }
@@ -1018,7 +1018,7 @@ namespace Cydemex.DirectAccess.UI
                 CollapseGlossaries(glossaries);
 
             SaveConfigurationChanges();
-            view.SetGlossaryActiveStatus(glossaries, isActive);
+            _view.SetGlossaryActiveStatus(glossaries, isActive);
         }
 
         /// <summary>
@@ -1026,7 +1026,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="ShowHotkeyEventArgs"/> instance containing the event data.</param>
-        private void FocusAbbreviation(object sender, ShowHotkeyEventArgs ea)
+        private void ShowHotkeyForm(object sender, ShowHotkeyEventArgs ea)
         {
             ShowHotkeyEventArgs hotkeyEventArgs = ea;
 
@@ -1042,9 +1042,9 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="EventArgs"/> instance containing the event data.</param>
-        private void NewCommand_FocusEvent(object sender, EventArgs ea)
+        private void _glossaryControl_OnGlossaryFocusedPane(object sender, EventArgs ea)
         {
-            view.SelectRibbonTab(RibbonTabTypes.Glossaries);
+            _view.SelectRibbonTab(RibbonTabTypes.Glossaries);
         }
 
         /// <summary>
@@ -1053,7 +1053,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="sender">The sender.</param>
         /// <param name="ea">The <see cref="Cydemex.DirectAccess.UI.Events.GlossaryEventArgs"/> instance containing the event data.</param>
-        private void Glossaries_FocusedSelectionRowChanged(object sender, GlossaryEventArgs ea)
+        private void _glossaryControl_OnSelectedGlossaryChange(object sender, GlossaryEventArgs ea)
         {
             GlossaryEventArgs glossaryEvent = ea;
 
@@ -1064,7 +1064,7 @@ namespace Cydemex.DirectAccess.UI
             if (glossaryEvent.SelectedItemsCount > 0)
                 glossary = glossaryEvent.FocusedItem;
 
-            selectedGlossary = glossary;
+            EC = glossary;
 
             bool isGroup = false;
 
@@ -1075,14 +1075,14 @@ namespace Cydemex.DirectAccess.UI
                     isGroup = glossary.IsGroup;
 
                     _searchNamesControl.Visible = true;
-                    _commandsControl.Visible = true;
+                    _CommandsViewer.Visible = true;
 
                     // GlossaryType 1 uses the autocorrect layout; any other type uses the
                     // autosuggest layout.
                     if (glossary.GlossaryType == 1)
-                        view.ActivateAutocorrectLayout();
+                        _view.ActivateAutocorrectLayout();
                     else
-                        view.ActivateAutosuggestLayout();
+                        _view.ActivateAutosuggestLayout();
 
                     if (glossaryEvent.SelectedItemsCount == 1)
                     {
@@ -1093,23 +1093,23 @@ namespace Cydemex.DirectAccess.UI
                         BindMultiSelectedCommandsForGlossaries(glossaryEvent.SelectedItems, !glossaryEvent.HasSelectedAllGlossaries);
                         // In a multiselection the group flag comes from the first selected row,
                         // not from the focused one.
-                        isGroup = _currentGlossaryGridControl.SelectedGlossaries()[0].IsGroup;
+                        isGroup = _glossaryExplorer.SelectedGlossaries()[0].IsGroup;
                     }
                 }
                 else
                 {
                     _searchNamesControl.Visible = false;
-                    _commandsControl.Visible = false;
+                    _CommandsViewer.Visible = false;
 
-                    _commandDetails.DisplayData(null);
+                    _commandDetailsControl.DisplayData(null);
                 }
             }
             else
             {
                 _searchNamesControl.Visible = false;
-                _commandsControl.Visible = false;
+                _CommandsViewer.Visible = false;
 
-                _commandDetails.DisplayData(null);
+                _commandDetailsControl.DisplayData(null);
             }
 
             UpdateEditGlossaryIcons();
@@ -1119,7 +1119,7 @@ namespace Cydemex.DirectAccess.UI
             
             SaveConfigurationChanges();
             
-            view.UpdateGlossariesMenuAfterSelection(glossary,
+            _view.UpdateGlossariesMenuAfterSelection(glossary,
                                                     glossaryEvent.SelectedItemsCount,
                                                     glossaryEvent.NumItems,
                                                     isGroup,
@@ -1132,9 +1132,9 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         private void UpdateEditGlossaryIcons()
         {
-            bool moveDown = _currentGlossaryGridControl.GetMoveDownStatus();
-            bool moveUp = _currentGlossaryGridControl.GetMoveUpStatus();
-            view.UpdateGlossaryMoveUpDownStatus(moveUp, moveDown);
+            bool moveDown = _glossaryExplorer.GetMoveDownStatus();
+            bool moveUp = _glossaryExplorer.GetMoveUpStatus();
+            _view.UpdateGlossaryMoveUpDownStatus(moveUp, moveDown);
         }
 
         /// <summary>
@@ -1167,7 +1167,7 @@ namespace Cydemex.DirectAccess.UI
                 {
                     commands.AddRange(glossary.CommandsInGroup.ToList());
                 }
-                else if (configuration.GeneralConfigInfo.ShowGroupsInGlossary)
+                else if (O.GeneralConfigInfo.ShowGroupsInGlossary)
                 {
                     commands.AddRange(glossary.Commands.ToList());
                 }

@@ -64,32 +64,32 @@ namespace Cydemex.DirectAccess.UI
             // The viewer is swapped only when it changes. The old one is unsubscribed and detached
             // before the new one is subscribed, so events from a viewer no longer shown stop
             // reaching these handlers. Repeated calls for the same viewer never subscribe twice.
-            if (viewer != TB)
+            if (viewer != _CommandsViewer)
             {
-                if (TB != null)
+                if (_CommandsViewer != null)
                 {
-                    UnsubscribeViewerEvents(TB);
-                    TB.DetachDatasource();
+                    DeregisterCommandsControlEvents(_CommandsViewer);
+                    _CommandsViewer.DetachDatasource();
                 }
-                TB = viewer;
-                SubscribeViewerEvents(TB);
+                _CommandsViewer = viewer;
+                RegisterCommandsControlEvents(_CommandsViewer);
             }
 
             if (clearFilter)
             {
                 // The filter box is cleared before the new data is attached.
-                TB.ClearFilterBox();
+                _CommandsViewer.ClearFilterBox();
             }
-            TB.AttachToDatasource(commands, glossary.IsGroup);
+            _CommandsViewer.AttachToDatasource(commands, glossary.IsGroup);
         }
 
         private void RefreshCommandsViewer()
         {
             if (EC != null)
             {
-                if (YB != null)
+                if (_glossaryExplorer != null)
                 {
-                    List<IGlossary> selectedGlossaries = YB.SelectedGlossaries();
+                    List<IGlossary> selectedGlossaries = _glossaryExplorer.SelectedGlossaries();
                     if (selectedGlossaries == null || selectedGlossaries.Count == 0)
                     {
                         return;
@@ -111,52 +111,52 @@ namespace Cydemex.DirectAccess.UI
         {
             // RB is the default, so any glossary type other than Autocorrect, including values not
             // listed here, goes to RB.
-            ICommandsViewerControl viewer = RB;
+            ICommandsViewerControl viewer = _commandsControl;
             switch ((GlossaryTypes) glossary.GlossaryType)
             {
                 case GlossaryTypes.Autosuggest:
-                    viewer = RB;
+                    viewer = _commandsControl;
                     break;
                 case GlossaryTypes.Autocorrect:
-                    viewer = SB;
+                    viewer = m_CommandAutocorrectViewer;
                     break;
             }
             return viewer;
         }
 
-        private void OnEvent_ViewerDeleteRequested(object sender, EventArgs e)
+        private void _commandsControl_OnCommandDelete(object sender, EventArgs e)
         {
             DeleteSelectedCommands(false);
         }
 
-        private void OnEvent_ViewerPopupMenu(object sender, PopupEventArgs e)
+        private void _commandsControl_OnShowPopupRequest(object sender, Cydemex.DirectAccess.UI.Events.PopupEventArgs e)
         {
-            J.ShowCommandsPopupMenu(e.MousePosition, e.IsMultiselection);
+            _view.ShowCommandsPopupMenu(e.MousePosition, e.IsMultiselection);
         }
 
-        private void OnEvent_ViewerOpenEditorRequested(object sender, EventArgs e)
+        private void _commandsControl_OnCommandEdit(object sender, EventArgs e)
         {
             OpenCommandEditor(null);
         }
 
-        private void OnEvent_ViewerActivateRequested(object sender, EventArgs e)
+        private void _commandsControl_OnCommandExecute(object sender, EventArgs e)
         {
             ActivateSelectedCommands();
         }
 
-        private void OnEvent_NewPhraseRequested(object sender, EventArgs e)
+        private void _commandsControl_OnCommandCreate(object sender, EventArgs e)
         {
             CreateNewPhrase(PhraseCreationTypes.Standard);
         }
 
-        private void OnEvent_ViewerDragDrop(object sender, AbstractDragDropEventArgs e)
+        private void _commandsControl_DragAndDrop(object sender, AbstractDragDropEventArgs e)
         {
             if (e is FilesDragDropEventArgs)
             {
                 // Filters are cleared before creating phrases, so an active filter cannot hide the
                 // new ones.
                 FilesDragDropEventArgs filesArgs = e as FilesDragDropEventArgs;
-                TB.ClearFilters();
+                _CommandsViewer.ClearFilters();
                 CreatePhrasesFromFiles(EC, filesArgs.FilesList, true);
                 return;
             }
@@ -164,7 +164,7 @@ namespace Cydemex.DirectAccess.UI
             if (e is TextDragDropEventArgs)
             {
                 TextDragDropEventArgs textArgs = e as TextDragDropEventArgs;
-                TB.ClearFilters();
+                _CommandsViewer.ClearFilters();
                 string plainText = textArgs.PlainText;
                 string richText = textArgs.RichText;
                 string phraseText;
@@ -177,12 +177,12 @@ namespace Cydemex.DirectAccess.UI
             }
         }
 
-        private void OnEvent_ViewerRefreshed(object sender, EventArgs e)
+        private void _commandsControl_OnSaveRequest(object sender, EventArgs e)
         {
             ResetStatusBarText(false, "Phrases list updated", string.Empty);
         }
 
-        private void OnEvent_ViewerSelectionChanged(object sender, SelectionEventArgs e)
+        private void _commandsControl_OnSelectionChange(object sender, SelectionEventArgs e)
         {
             // For example, ItemsCount 5 with 2 selected gives "5 <word>, 2 selected", with "
             // (filtered)" added when a filter is active. The word is plural for any count but 1,
@@ -199,78 +199,78 @@ namespace Cydemex.DirectAccess.UI
             {
                 instantConfirmation = e.FocusedItem.InstantConfirmation;
             }
-            J.UpdateInstantExecutionStatus(instantConfirmation);
-            J.UpdateCommandsMenuAfterSelection(statusText, e.SelectedItems.Count);
+            _view.UpdateInstantExecutionStatus(instantConfirmation);
+            _view.UpdateCommandsMenuAfterSelection(statusText, e.SelectedItems.Count);
 
             // The details panel shows a command only for a single selection in the standard
             // viewer. Any other viewer always clears it.
-            if (TB is CommandsViewerStandardControl)
+            if (_CommandsViewer is CommandsViewerStandardControl)
             {
-                N.DisplayData(e.SelectedItems.Count == 1 ? e.FocusedItem : null);
+                _commandDetailsControl.DisplayData(e.SelectedItems.Count == 1 ? e.FocusedItem : null);
                 return;
             }
-            N.DisplayData(null);
+            _commandDetailsControl.DisplayData(null);
         }
 
-        private void OnEvent_ViewerFocused(object sender, EventArgs e)
+        private void _commandsControl_OnCommandsListFocusedPane(object sender, EventArgs e)
         {
-            J.SelectRibbonTab(RibbonTabTypes.Commands);
+            _view.SelectRibbonTab(RibbonTabTypes.Commands);
         }
 
-        private void OnEvent_ShowGroupsInGlossaryChanged(object sender, ShowGroupInGlossaryEventArgs e)
+        private void control_OnShowGroupInGlossaryChanged(object sender, ShowGroupInGlossaryEventArgs e)
         {
             ConfigurationManager.Instance().GeneralConfigInfo.ShowGroupsInGlossary = e.ShowGroups;
             RefreshCommandsViewer();
         }
 
-        private void OnEvent_SelectAllGlossaries(object sender, EventArgs e)
+        private void control_OnSelectAllGlossaries(object sender, EventArgs e)
         {
-            YB.SelectAllGlossaries();
+            _glossaryExplorer.SelectAllGlossaries();
         }
 
-        private void OnEvent_CommandDetailsSaved(object sender, EventArgs e)
+        private void _editControl_OnSaveRequest(object sender, EventArgs e)
         {
-            ICommandInfo selection = N.GetSelection();
+            ICommandInfo selection = _commandDetailsControl.GetSelection();
             if (selection != null)
             {
-                TB.RefreshData();
+                _CommandsViewer.RefreshData();
             }
 
-            if (TB != null)
+            if (_CommandsViewer != null)
             {
                 bool instantConfirmation = false;
-                ICommandInfo focusedItem = TB.GetFocusedtem();
+                ICommandInfo focusedItem = _CommandsViewer.GetFocusedtem();
                 if (focusedItem != null)
                 {
                     instantConfirmation = focusedItem.InstantConfirmation;
                 }
-                J.UpdateInstantExecutionStatus(instantConfirmation);
+                _view.UpdateInstantExecutionStatus(instantConfirmation);
             }
             ResetStatusBarText(false, "Phrase saved", string.Empty);
         }
 
-        private void OnEvent_OpenCommandRequested(object sender, SingleCommandDataEventArgs e)
+        private void _detailsControl_OnRunRequest(object sender, SingleCommandDataEventArgs e)
         {
             OpenCommandEditor(e.Command);
         }
 
-        private void OnEvent_EditCommandById(object sender, SingleCommandIdEventArgs e)
+        private void _detailsControl_OnSelectPhrase(object sender, SingleCommandIdEventArgs e)
         {
             int commandId = e.CommandId;
             // -1 stands for no command, so nothing is opened.
             if (commandId != -1)
             {
-                ICommandInfo command = L.GetCommandById(commandId);
+                ICommandInfo command = m_DataFacade.GetCommandById(commandId);
                 EditCommand(command, false, false, null);
             }
         }
 
-        private void OnEvent_ShowFullScreenChanged(object sender, ShowFullScreenEventArgs e)
+        private void _detailsControl_OnShowFullScreen(object sender, ShowFullScreenEventArgs e)
         {
-            J.SetFullScreenEditor(e.ShowFullScreen);
+            _view.SetFullScreenEditor(e.ShowFullScreen);
         }
 
-        private void OnEvent_IconChangeRequested(object sender, IconChangeEventArgs e)
+        private void _editControl_OnIconChangeRequested(object sender, IconChangeEventArgs e)
         {
             UpdateIconForExpansion(e);
         }
@@ -295,20 +295,20 @@ namespace Cydemex.DirectAccess.UI
             }
         }
 
-        private void OnEvent_CommandDetailsEntered(object sender, EventArgs e)
+        private void OnEditHintControlEnter(object sender, EventArgs e)
         {
         }
 
-        private void OnEvent_CommandDetailsLeft(object sender, EventArgs e)
+        private void OnEditHintControlLeave(object sender, EventArgs e)
         {
         }
 
-        private void OnEvent_InsertMacro(object sender, InsertMacroEventArgs e)
+        private void _editControl_EditInsertMacroAction(object sender, InsertMacroEventArgs e)
         {
             ExecuteMacroText(e);
         }
 
-        private void OnEvent_DefaultHintRequested(object sender, DefaultHintEventArgs e)
+        private void _editControl_CalculateDefaultAutomaticHint(object sender, DefaultHintEventArgs e)
         {
             string expansion = e.Expansion;
             e.DefaultHint = string.Empty;
@@ -349,17 +349,17 @@ namespace Cydemex.DirectAccess.UI
 
         private void SetViewAsReadOnly()
         {
-            AC.SetReadOnly();
-            ZB.SetReadOnly();
-            N.SetReadOnly();
-            SB.SetReadOnly();
-            RB.SetReadOnly();
-            J.SetReadOnly();
-            S.IsReadOnly = true;
+            _autocorrectGlossaryControl.SetReadOnly();
+            m_GlossaryAutosuggestControl.SetReadOnly();
+            _commandDetailsControl.SetReadOnly();
+            m_CommandAutocorrectViewer.SetReadOnly();
+            _commandsControl.SetReadOnly();
+            _view.SetReadOnly();
+            m_AbbreviationManager.IsReadOnly = true;
         }
 
         // abbreviation hook returned with action. 
-        private void OnEvent_AbbreviationTriggered(object sender, TriggeredActionEventArgs e)
+        private void _abbreviationManager_CommandTriggered(object sender, TriggeredActionEventArgs e)
         {
             // DC is created once and reused. The foreground window is captured on every trigger,
             // before any action, so later execution has the window that was active when the
@@ -439,7 +439,7 @@ namespace Cydemex.DirectAccess.UI
                         if (e.Continuations != null)
                         {
                             acceptedResults.AddRange(
-                                e.Continuations.Select(res => BC.CreateFakeCommand(res,CommandOriginTypes.Expression)));
+                                e.Continuations.Select(res => m_factory.CreateFakeCommand(res,CommandOriginTypes.Expression)));
                         }
                       
 
@@ -468,7 +468,7 @@ namespace Cydemex.DirectAccess.UI
 
                         if (e.Continuations != null)
                         {
-                            acceptedResults.AddRange(e.Continuations.Select(res => BC.CreateFakeCommand(res, CommandOriginTypes.Expression)));
+                            acceptedResults.AddRange(e.Continuations.Select(res => m_factory.CreateFakeCommand(res, CommandOriginTypes.Expression)));
                         }
 
 
@@ -499,7 +499,7 @@ namespace Cydemex.DirectAccess.UI
             }
         }
 
-        private void OnEvent_AutocorrectCommandExecuted(object sender, AutocorrectExecutedEventArgs e)
+        private void _abbreviationManager_AutocorrectTriggered(object sender, AutocorrectExecutedEventArgs e)
         {
             if (e.Command != null)
             {
@@ -510,13 +510,13 @@ namespace Cydemex.DirectAccess.UI
 
             if (O.GeneralConfigInfo.ShowExecutionConfirmation)
             {
-                J.ShowAutocorrectExecutionConfirm(e.Message, e.Command != null);
+                _view.ShowAutocorrectExecutionConfirm(e.Message, e.Command != null);
             }
         }
 
-        private void OnEvent_SpecialHotkeyClicked(object sender, SpecialHotkeyEventArgs e)
+        private void _abbreviationManager_SpecialHotkeyTriggered(object sender, SpecialHotkeyEventArgs e)
         {
-            (J as Form).UIThread(() =>
+            (_view as Form).UIThread(() =>
                                  {
                                      if (O.IntegrationConfigInfo.IsDMHotkeyEnabled)
                                      {
@@ -536,8 +536,8 @@ namespace Cydemex.DirectAccess.UI
                                                      // quick launch is skipped.
                                                      if (txtFromDM != null)
                                                      {
-                                                         J.QuickLaunchPhraseExpander();
-                                                         N.SetText(txtFromDM);
+                                                         _view.QuickLaunchPhraseExpander();
+                                                         _commandDetailsControl.SetText(txtFromDM);
                                                      }
                                                  }
                                              }
@@ -552,13 +552,13 @@ namespace Cydemex.DirectAccess.UI
 
             // Glossaries are filtered by type and optionally by enabled state, then ordered by
             // ascending Priority.
-            queryResult = L.GetGlossaries().Where(a => a.GlossaryType == (int) type);
+            queryResult = m_DataFacade.GetGlossaries().Where(a => a.GlossaryType == (int) type);
             if (onlyEnabled)
             {
                 queryResult = queryResult.Where(currentGlossary => currentGlossary.IsEnabled);
             }
 
-            var list = L.ConvertToBindingList(queryResult.OrderBy(a => a.Priority));
+            var list = m_DataFacade.ConvertToBindingList(queryResult.OrderBy(a => a.Priority));
             return list;
         }
 
@@ -567,7 +567,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         private DataLayer.UowWrappingBindingList<ClipboardDatum> GetClipboardItemsList()
         {
-            var cbList = L.GetClipboardItemsList();
+            var cbList = m_DataFacade.GetClipboardItemsList();
 
             return cbList;
         }
@@ -619,7 +619,7 @@ namespace Cydemex.DirectAccess.UI
         /// <summary>
         /// Calls when the clipboard popup window is opened or closed
         /// </summary>
-        private void OnEvent_ClipboardPopupForm(object sender, ViewChangeEventArgs e)
+        private void OnClipboardHistoryPopupCreatedEvent(object sender, ViewChangeEventArgs e)
         {
             if (e is ClipboardPopupFormEventArgs)
             {
@@ -632,10 +632,10 @@ namespace Cydemex.DirectAccess.UI
                     
                     WB = r.ClipControl;
                     WB.ExecuteClipboardSnippet +=
-                        OnEvent_ExecutePhraseFromClipboardHistory;
-                WB.AutosuggestFromClipboardSnippet += OnEvent_AutosuggestPhraseFromClipboardHistory;
-                    WB.OnAddClipboardHistoryItem += GlobalClipHistory_OnAddClipboardHistoryItem;
-                    WB.OnSaveRequest += ListGlobalClipHistory_OnSaveRequest;
+                        _clipboardControl_ExecuteClipboardSnippet;
+                WB.AutosuggestFromClipboardSnippet += _clipboardControl_AutosuggestFromClipboardSnippet;
+                    WB.OnAddClipboardHistoryItem += _clipboardControl_OnAddClipboardHistoryItem;
+                    WB.OnSaveRequest += _clipboardControl_OnSaveRequest;
                 }
                 else
                     if (r.Operation==ClipboardPopupFormEventArgs.OperationTypes.WindowClosed)
@@ -643,10 +643,10 @@ namespace Cydemex.DirectAccess.UI
                     // Closing expects an earlier open, because WB must be set. Clearing WB
                     // afterwards stops clipboard updates from reaching the closed popup.
                     WB.ExecuteClipboardSnippet -=
-                        OnEvent_ExecutePhraseFromClipboardHistory;
-                    WB.AutosuggestFromClipboardSnippet -= OnEvent_AutosuggestPhraseFromClipboardHistory;
-                    WB.OnSaveRequest -= ListGlobalClipHistory_OnSaveRequest;
-                    WB.OnAddClipboardHistoryItem -= GlobalClipHistory_OnAddClipboardHistoryItem;
+                        _clipboardControl_ExecuteClipboardSnippet;
+                    WB.AutosuggestFromClipboardSnippet -= _clipboardControl_AutosuggestFromClipboardSnippet;
+                    WB.OnSaveRequest -= _clipboardControl_OnSaveRequest;
+                    WB.OnAddClipboardHistoryItem -= _clipboardControl_OnAddClipboardHistoryItem;
                     WB = null;
                 }
             }
@@ -655,13 +655,13 @@ namespace Cydemex.DirectAccess.UI
         /// <summary>
         /// Initialize autosuggest control with snippet form clipboard history.
         /// </summary>
-        private void OnEvent_AutosuggestPhraseFromClipboardHistory(object sender, ClipboardDataEventArgs e)
+        private void _clipboardControl_AutosuggestFromClipboardSnippet(object sender, ClipboardDataEventArgs e)
         {
             // Snippets can only become phrases in an autosuggest glossary, so a missing EC or an
             // autocorrect EC is refused.
             if (EC == null || EC.GlossaryType == (int) GlossaryTypes.Autocorrect)
             {
-                J.ShowMessageUI("No Autosuggest glossary is enabled", "Autotype from clipboard history", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                _view.ShowMessageUI("No Autosuggest glossary is enabled", "Autotype from clipboard history", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
              
@@ -680,19 +680,19 @@ namespace Cydemex.DirectAccess.UI
         /// <summary>
         /// Swap current clipboard history popup with list autocorrect popup.
         /// </summary>
-        private void OnEvent_ShowPhraListPopup_Clicked(object sender, EventArgs e)
+        private void _clipboardControl_ShowFloatingWindow(object sender, EventArgs e)
         {
-            J.ShowClipboardPopup(false);
+            _view.ShowClipboardPopup(false);
 
         }
 
         /// <summary>
         /// Calls event which executes a snippet
         /// </summary>
-        private void OnEvent_ExecutePhraseFromClipboardHistory(object sender, ClipboardDataEventArgs e)
+        private void _clipboardControl_ExecuteClipboardSnippet(object sender, ClipboardDataEventArgs e)
         {
             // Only the first snippet is executed, so Snippets must hold at least one entry.
-            ICommandInfo fakeCommand = BC.CreateFakeCommand(e.Snippets[0], CommandOriginTypes.Clipboard, null);
+            ICommandInfo fakeCommand = m_factory.CreateFakeCommand(e.Snippets[0], CommandOriginTypes.Clipboard, null);
             // A fresh status replaces DC with no typed abbreviation and no target window, unlike
             // the triggered path, which records the foreground window.
             DC = new AbbreviationStatus();
@@ -704,7 +704,7 @@ namespace Cydemex.DirectAccess.UI
         /// <summary>
         /// Handles a save request of the clipboard history
         /// </summary>
-        private void ListGlobalClipHistory_OnSaveRequest(object sender, EventArgs e)
+        private void _clipboardControl_OnSaveRequest(object sender, EventArgs e)
         {
             ResetStatusBarText(false, "Clipboard history saved", string.Empty);
         }
@@ -794,12 +794,12 @@ namespace Cydemex.DirectAccess.UI
                                         // carrying the same text returns here, so one copy adds
                                         // one history entry even when the message arrives more
                                         // than once.
-                                        if (GC == clipboardText)
+                                        if (m_LastClipboardText == clipboardText)
                                         {
                                             Logger.Main.LogMessage("Received clipboard changed event, already processed");
                                             return;
                                         }
-                                        GC = clipboardText; 
+                                        m_LastClipboardText = clipboardText; 
 
                                         Logger.Main.LogMessage("Received clipboard changed event, length: " + clipboardText.Length);
                                       // The store is updated before either list is told about the
@@ -807,7 +807,7 @@ namespace Cydemex.DirectAccess.UI
                                       O.DataFacade.AddClipboardItem(clipboardText);
 
                                         // update lists contained content here.
-                                        VB.ClipboardEntryAdded();
+                                        _clipboardControl.ClipboardEntryAdded();
                                         // The popup list is refreshed only while the popup is
                                         // open.
                                         if (WB != null)
@@ -846,7 +846,7 @@ namespace Cydemex.DirectAccess.UI
             }
 
             // find macro in the collection
-            IMacro castedmacro = U.GetAssociatedMacro(e.MacroName);
+            IMacro castedmacro = m_MacroFactory.GetAssociatedMacro(e.MacroName);
             bool executed = true;
 
             // preinitialize context: with defaults, or with previous value.
@@ -884,7 +884,7 @@ namespace Cydemex.DirectAccess.UI
                             // inserted.
                             if (macroDialog.AvailableInProOnly)
                             {
-                                FileSystemHelper.ShowUpgradeToProDialog(J as Form, "This feature is not supported in Standard Edition, please upgrade to PRO version");
+                                FileSystemHelper.ShowUpgradeToProDialog(_view as Form, "This feature is not supported in Standard Edition, please upgrade to PRO version");
                                 executed = false;
                             }
                         }
@@ -897,7 +897,7 @@ namespace Cydemex.DirectAccess.UI
                                 this.macroDialog_OnOnSelectPhraseInEditMode;
                             macroDialog.SelectedManualInputInPhrase = e.SelectManualInputInList;
                             macroDialog.ManualInputsInPhrase = e.ManualInputMacrosList;
-                            DialogResult dialogResult = J.ShowStandardDialogForm(macroDialog as Form);
+                            DialogResult dialogResult = _view.ShowStandardDialogForm(macroDialog as Form);
                             if (dialogResult != DialogResult.OK)
                             {
                                 executed = false;
@@ -922,7 +922,7 @@ namespace Cydemex.DirectAccess.UI
                 if (requestSwitchMacro)
                 {
                     // request macro swith in opeded dialog.
-                    N.SelectManualInput(requestedMacroId);
+                    _commandDetailsControl.SelectManualInput(requestedMacroId);
                 }
             }
             }
@@ -948,8 +948,8 @@ namespace Cydemex.DirectAccess.UI
             DataLayer.UowWrappingBindingList<DataLayer.Glossary> autocorrectSource = GetGlossariesList(GlossaryTypes.Autocorrect, false);
             DataLayer.UowWrappingBindingList<DataLayer.Glossary> autosuggestSource = GetGlossariesList(GlossaryTypes.Autosuggest, false);
 
-            AC.AttachToDatasource(autocorrectSource);
-            ZB.AttachToDatasource(autosuggestSource);
+            _autocorrectGlossaryControl.AttachToDatasource(autocorrectSource);
+            m_GlossaryAutosuggestControl.AttachToDatasource(autosuggestSource);
 
             DisplayCommandsForGlossary(GlossaryTypes.Autosuggest);
         }

@@ -62,7 +62,7 @@ namespace Cydemex.DirectAccess.UI
 
 				deleteCommands(commands);
 
-				var ctrlGlossary = glossaryToDelete.IsAutosuggest() ? m_ctrlStd : m_ctrlAuto;
+				var ctrlGlossary = glossaryToDelete.IsAutosuggest() ? m_GlossaryAutosuggestControl : _autocorrectGlossaryControl;
 				try
 				{
 					ctrlGlossary.SuspendNotifications();
@@ -82,7 +82,7 @@ namespace Cydemex.DirectAccess.UI
 		private void deleteSelectedGlossaries()
 		{
 			var deleteConfirmed = true;
-			var selectedGlossaries = m_ctrlGL.SelectedGlossaries();
+			var selectedGlossaries = _glossaryExplorer.SelectedGlossaries();
 
 			if(selectedGlossaries == null || selectedGlossaries.Count == 0)
 				return;
@@ -101,7 +101,7 @@ namespace Cydemex.DirectAccess.UI
 			else
 				confirmMessage = isSelectedGlossaryGroup ? GUIStrings.DeleteGroupsConfirm : GUIStrings.DeleteGlossariesConfirm;
 
-			var answer = m_iview.ShowMessageUI(confirmMessage,
+			var answer = _view.ShowMessageUI(confirmMessage,
 			                                   GUIStrings.ConfirmDelete,
 			                                   MessageBoxButtons.YesNo,
 			                                   MessageBoxIcon.Warning);
@@ -115,7 +115,7 @@ namespace Cydemex.DirectAccess.UI
 			var commands = new List<ICommandInfo>();
 			var lGlossariesToDelete = new List<IGlossary>();
 
-			var ctrlGlossary = m_ctrlGL;
+			var ctrlGlossary = _glossaryExplorer;
 			ctrlGlossary.SuspendNotifications();
 			try
 			{
@@ -150,7 +150,7 @@ namespace Cydemex.DirectAccess.UI
 
 				// request glossaries to be removed from the data layer
 
-				m_ctrlGL.DeleteGlossaries(lGlossariesToDelete.Select(glossary => glossary.GlossaryId).ToList());
+				_glossaryExplorer.DeleteGlossaries(lGlossariesToDelete.Select(glossary => glossary.GlossaryId).ToList());
 			}
 			finally
 			{
@@ -166,7 +166,7 @@ namespace Cydemex.DirectAccess.UI
 			var glossaryType = (GlossaryTypes)destGlossary.GlossaryType;
 
 			// refresh model, only if glossary types don't match
-			if (m_ctrlGL.SelectedGlossaryType == (GlossaryTypes)destGlossary.GlossaryType)
+			if (_glossaryExplorer.SelectedGlossaryType == (GlossaryTypes)destGlossary.GlossaryType)
 				glossaries = m_glossaries;
 			else
 			{
@@ -174,9 +174,9 @@ namespace Cydemex.DirectAccess.UI
 				// type, so the added items land in a bound list.
 				glossaries = GetGlossariesByType(glossaryType, false);
 				if (glossaryType == GlossaryTypes.Autocorrect)
-					m_ctrlAuto.AttachToDatasource(glossaries);
+					_autocorrectGlossaryControl.AttachToDatasource(glossaries);
 				else
-					m_ctrlStd.AttachToDatasource(glossaries);
+					m_GlossaryAutosuggestControl.AttachToDatasource(glossaries);
 			}
 
 			// New priority is one above the current maximum. For example, priorities 1, 4 and 2
@@ -215,7 +215,7 @@ namespace Cydemex.DirectAccess.UI
 			// refresh model, only if glossary types don't match
 			UowWrappingBindingList<DataLayer.Glossary> glossaries;
 			
-			if (m_ctrlGL.SelectedGlossaryType == (GlossaryTypes)destGlossary.GlossaryType)
+			if (_glossaryExplorer.SelectedGlossaryType == (GlossaryTypes)destGlossary.GlossaryType)
 				glossaries = m_glossaries;
 			else
 				glossaries = GetGlossariesByType(glossaryType, false);
@@ -234,7 +234,7 @@ namespace Cydemex.DirectAccess.UI
 			UowWrappingBindingList<DataLayer.Glossary> glossaries;
 
 			// refresh model, only if different glossary types
-			if (m_ctrlGL.SelectedGlossaryType == glossaryType)
+			if (_glossaryExplorer.SelectedGlossaryType == glossaryType)
 				glossaries = m_glossaries;
 			else
 				glossaries = GetGlossariesByType(glossaryType, false);
@@ -253,8 +253,8 @@ namespace Cydemex.DirectAccess.UI
 
 			// Focus is set only when the visible list is of this type. The new item would not be
 			// in the visible list otherwise.
-			if(m_ctrlGL.SelectedGlossaryType == glossaryType)
-				m_ctrlGL.SetFocusedItem(glossary);
+			if(_glossaryExplorer.SelectedGlossaryType == glossaryType)
+				_glossaryExplorer.SetFocusedItem(glossary);
 
 			// A connection is created only for an enabled glossary.
 			if (glossary.IsEnabled)
@@ -268,12 +268,12 @@ namespace Cydemex.DirectAccess.UI
 
 		private void renameGlossary()
 		{
-			m_ctrlGL.Rename();
+			_glossaryExplorer.Rename();
 		}
 
 		private IGlossary createGlossaryGroup(GlossaryTypes glossaryType, String groupName, Boolean enableRename)
 		{
-			UowWrappingBindingList<DataLayer.Glossary> workingList = m_ctrlGL.SelectedGlossaryType == glossaryType ? m_glossaries : GetGlossariesByType(glossaryType, false);
+			UowWrappingBindingList<DataLayer.Glossary> workingList = _glossaryExplorer.SelectedGlossaryType == glossaryType ? m_glossaries : GetGlossariesByType(glossaryType, false);
 
 			// A new group is always placed under a top-level glossary. If the intended target is
 			// itself a group, its Parent is used instead. This member must be non-null here,
@@ -292,7 +292,7 @@ namespace Cydemex.DirectAccess.UI
 			workingList.Add(group as DataLayer.Glossary);
 
 			if (group != null)
-				m_ctrlGL.SetFocusedItem(group);
+				_glossaryExplorer.SetFocusedItem(group);
 
 			showMessageOnUI(false, GUIStrings.CreaqtedGroup, string.Empty);
 
@@ -304,7 +304,7 @@ namespace Cydemex.DirectAccess.UI
 
 		private void moveCommandToGlossary(IGlossary associatedGlossary, IGlossary destGlossary, List<ICommandInfo> commands)
 		{
-			var currentIndexFocusedCommand = m_ctrlCmd.GetFirstSelectedRowIndex();
+			var currentIndexFocusedCommand = _CommandsViewer.GetFirstSelectedRowIndex();
 			IGlossary sourceGlossary = null;
 			IGlossary sourceGroup = null;
 			IGlossary destGroup = null;
@@ -315,7 +315,7 @@ namespace Cydemex.DirectAccess.UI
 			if (sourceGlossary == null || destGroupGlossary == null)
 			{
 				Logger.Main.LogError("cant access parent glossaries from the clicked on glossary");
-				var creationResult = m_iview.ShowMessageUI(GUIStrings.InternalError, 
+				var creationResult = _view.ShowMessageUI(GUIStrings.InternalError, 
 				                                   GUIStrings.FailedAccess,
 				                                   MessageBoxButtons.OK,
 				                                   MessageBoxIcon.Warning);
@@ -339,7 +339,7 @@ namespace Cydemex.DirectAccess.UI
 					migrationNotAllowed = true;
 				}
 				var infoMessage = String.Format(GUIStrings.TypesMigrationPopup, sourceTypeLabel, targetTypeLabel, additionalInfo);
-				var answer = m_iview.ShowMessageUI(infoMessage,
+				var answer = _view.ShowMessageUI(infoMessage,
 				                                   GUIStrings.MigratingPhrases,
 				                                   MessageBoxButtons.YesNo,
 				                                   MessageBoxIcon.Question);
@@ -386,7 +386,7 @@ namespace Cydemex.DirectAccess.UI
 					destGroup.CommandsInGroup.Add(command);
 			}
 			showMessageOnUI(false, GUIStrings.MobeToGlossary, string.Empty);
-			m_ctrlCmd.SetFocusedRowIndex(currentIndexFocusedCommand);
+			_CommandsViewer.SetFocusedRowIndex(currentIndexFocusedCommand);
 			RefreshCommandsViewer();
 		}
 
@@ -452,17 +452,17 @@ namespace Cydemex.DirectAccess.UI
 		/// </summary>
 		private void connectGlossaryToAutosuggest()
 		{
-			if (m_ctrlGL.SelectedGlossaryType != GlossaryTypes.Autosuggest)
+			if (_glossaryExplorer.SelectedGlossaryType != GlossaryTypes.Autosuggest)
 			{
-				m_iview.ChangeGlossaryView(GlossaryTypes.Autosuggest, false);
+				_view.ChangeGlossaryView(GlossaryTypes.Autosuggest, false);
 			}
 			
 			if (m_intendedGlossaryToPlaceNewCaommand == null)
-				m_intendedGlossaryToPlaceNewCaommand = m_ctrlGL.GetFocusedtem();
+				m_intendedGlossaryToPlaceNewCaommand = _glossaryExplorer.GetFocusedtem();
 
 			if (m_intendedGlossaryToPlaceNewCaommand == null)
 			{
-				m_iview.ShowMessage(GUIStrings.MessageSelectGlossaryFirst, GUIStrings.NoGlossarySelected, 
+				_view.ShowMessage(GUIStrings.MessageSelectGlossaryFirst, GUIStrings.NoGlossarySelected, 
 				                                   MessageBoxButtons.OK,
 				                                   MessageBoxIcon.Warning);
 			}
@@ -470,7 +470,7 @@ namespace Cydemex.DirectAccess.UI
 
 		private void deleteCommands(List<ICommandInfo> commands)
 		{
-			var ctrlCommand = m_ctrlCmd;
+			var ctrlCommand = _CommandsViewer;
 			ctrlCommand.StartUpdate();
 			try
 			{
@@ -488,7 +488,7 @@ namespace Cydemex.DirectAccess.UI
 				// Every command must be ITriggerable, or Cast throws. Undo state is updated before
 				// the data layer deletes the rows.
 				var triggers = commands.Cast<ITriggerable>().ToList();
-				triggers.ForEach(m_config.UpdateUndo);
+				triggers.ForEach(O.UpdateUndo);
 
 				m_book.DeleteCommands(commands);
 			}
@@ -502,11 +502,11 @@ namespace Cydemex.DirectAccess.UI
 
 		private void deleteSelectedCommand(Boolean forceDeleteWithoutConfirm = false)
 		{
-			var selectedCommands = m_ctrlCmd.GetSelectedItems();
+			var selectedCommands = _CommandsViewer.GetSelectedItems();
 			var deleteConfirmed = true;
 			// Confirmation is asked only when the setting is on and the caller did not force
 			// deletion.
-			if(m_config.GeneralConfigInfo.ConfirmCommandDelete)
+			if(O.GeneralConfigInfo.ConfirmCommandDelete)
 			{
 				if(!forceDeleteWithoutConfirm)
 				{
@@ -518,7 +518,7 @@ namespace Cydemex.DirectAccess.UI
 					else
 						confirmMessage = GUIStrings.DeleteTheSelectedCommands;
 
-					var answer = m_iview.ShowMessageUI(confirmMessage,
+					var answer = _view.ShowMessageUI(confirmMessage,
 					                                   GUIStrings.ConfirmDelete,
 					                                   MessageBoxButtons.YesNo,
 					                                   MessageBoxIcon.Question);
@@ -532,7 +532,7 @@ namespace Cydemex.DirectAccess.UI
 
 			// The index is captured before deletion and restored after the refresh, so focus stays
 			// near where the removed rows were.
-			var currentIndexFocused =  m_ctrlCmd.GetFirstSelectedRowIndex();
+			var currentIndexFocused =  _CommandsViewer.GetFirstSelectedRowIndex();
 
             var commandsToDelete = selectedCommands.Count > LOTSCOUNT;
 			deleteCommands(selectedCommands);
@@ -541,7 +541,7 @@ namespace Cydemex.DirectAccess.UI
 
 			RefreshCommandsViewer();
 
-			m_ctrlCmd.SetFocusedRowIndex(currentIndexFocused);
+			_CommandsViewer.SetFocusedRowIndex(currentIndexFocused);
 		}
 
 		private List<ICommandInfo> addFiles(IGlossary destGLossary, List<String> fileList, Boolean refreshChanages = true)
@@ -590,7 +590,7 @@ namespace Cydemex.DirectAccess.UI
 						if (!String.IsNullOrEmpty(link.Path))
 						{
 							expansion = link.Path;
-							var macroFileLink = m_macroFactory.GetAssociatedMacro(GUIStrings.MacroNameFile);
+							var macroFileLink = m_MacroFactory.GetAssociatedMacro(GUIStrings.MacroNameFile);
 							var wrapperMacroFileLink = macroFileLink.AddMacroWrapperTag(filePath);
 							hint = GetDefaultHint(wrapperMacroFileLink);
 							arguments = link.Arguments;
@@ -622,7 +622,7 @@ namespace Cydemex.DirectAccess.UI
 
 				var newCommand = m_factory.CreateCommand(targetGlossary);
 
-				var macro = m_macroFactory.GetAssociatedMacro(GUIStrings.MacroNameFile);
+				var macro = m_MacroFactory.GetAssociatedMacro(GUIStrings.MacroNameFile);
 
 				var macroContext = new MacroContext(expansion);
 				macroContext.SetParameterValue("Arguments", arguments);
@@ -638,7 +638,7 @@ namespace Cydemex.DirectAccess.UI
 				newCommand.Hint = hint;
 				newCommand.Expansion = wrapedMacroFile;
 
-				if (m_config.GeneralConfigInfo.AutoassignShort)
+				if (O.GeneralConfigInfo.AutoassignShort)
 					newCommand.Short = Command.GetDefaultShort(hint);
 
 				newCommand.ImageIndex = 2;
@@ -685,7 +685,7 @@ namespace Cydemex.DirectAccess.UI
 				// wrapper. PhraseFormat is not assigned in this branch.
 				if (CommandHelper.HasUrlPrefix(newContent))
 				{
-					var macro = m_macroFactory.GetAssociatedMacro(GUIStrings.MacroNameUrl);
+					var macro = m_MacroFactory.GetAssociatedMacro(GUIStrings.MacroNameUrl);
 					var urlWrapperMacro = macro.AddMacroWrapperTag(newContent);
 
 					newCommand.Expansion = urlWrapperMacro;
@@ -713,7 +713,7 @@ namespace Cydemex.DirectAccess.UI
 
             // now lets assign command shortcut based on token expansion
 
-            if (m_config.GeneralConfigInfo.AutoassignShort)
+            if (O.GeneralConfigInfo.AutoassignShort)
                 newCommand.Short = Command.GetDefaultShort(hint);
 
             if(!silentChange)
@@ -762,7 +762,7 @@ namespace Cydemex.DirectAccess.UI
 			if (m_intendedGlossaryToPlaceNewCaommand == null)
 				return;
 
-			m_iview.Display();
+			_view.Display();
 
             // have some valid text on parameters?
 			String newContent;
@@ -790,11 +790,11 @@ namespace Cydemex.DirectAccess.UI
 			// LeaveAsRichText.
 			if (!CommandHelper.IsNullOrEmpty(richText))
 			{
-				if(m_config.GeneralConfigInfo.ActionAddingPhraseInRichText == 0)
+				if(O.GeneralConfigInfo.ActionAddingPhraseInRichText == 0)
 				{
 					using(var frmClipboardFormatConfirm = new FormClipboardFormatConfirm())
 					{
-						var ans = m_iview.ShowStandardDialogForm(frmClipboardFormatConfirm);
+						var ans = _view.ShowStandardDialogForm(frmClipboardFormatConfirm);
 						if (ans == DialogResult.OK)
 						{
 							useRich = frmClipboardFormatConfirm.UseRich;
@@ -808,7 +808,7 @@ namespace Cydemex.DirectAccess.UI
 				}
 				else
 				{
-					useRich = m_config.GeneralConfigInfo.ActionAddingPhraseInRichText == ActionOnRichTextPaste.LeaveAsRichText;
+					useRich = O.GeneralConfigInfo.ActionAddingPhraseInRichText == ActionOnRichTextPaste.LeaveAsRichText;
 				}
 			}
 
