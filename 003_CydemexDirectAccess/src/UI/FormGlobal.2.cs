@@ -26,6 +26,7 @@ namespace Cydemex.DirectAccess.UI
   using Cydemex.DirectAccess.DataLayer;
   using Cydemex.DirectAccess.Execution.Macro;
   using Cydemex.DirectAccess.Helpers;
+  using Constants = Cydemex.DirectAccess.Constants;
 
   using DevExpress.XtraBars.Ribbon;
   using DevExpress.XtraRichEdit;

@@ -28,10 +28,8 @@ namespace Cydemex.DirectAccess.UI
     using Cydemex.DirectAccess.Configuration;
 	using Cydemex.DirectAccess.Configuration.Stats;
 	using Cydemex.DirectAccess.Helpers;
-	using Cydemex.DirectAccess.ServiceContracts;
 	using Cydemex.DirectAccess.UI.Events;
     using Cydemex.DirectAccess.UI.Forms;
-	using Cydemex.DirectAccess.UI.ViewHelpers;
 
     #endregion
   

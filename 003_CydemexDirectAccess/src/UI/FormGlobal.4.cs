@@ -491,96 +491,96 @@ namespace Cydemex.DirectAccess.UI
         }
 
         #region Handlers InitializeComponent wires: each joins its control to what the window does for it
-        void bbMenuItemEditDetails_ItemClick(object sender, ItemClickEventArgs) { RequestOpenDatabaseDialog(); }
-        void barStaticItem1_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnFileReload); }
-        void bbMenuItemDuplicate_ItemClick(object sender, ItemClickEventArgs) { RequestNewDatabaseCreation(true); }
-        void bbMenuItemSimple_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnFileDatabaseClose); }
-        void barButtonItem14_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryImport); }
-        void bbMenuItemProperties_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnViewShowOptions); }
-        void barButtonItem18_ItemClick(object sender, ItemClickEventArgs) { CloseApplication(false); }
-        void SimpleDetailsPopupCheckItem_CheckedChanged(object sender, ItemClickEventArgs) { SetAlwaysOnTop(SimpleDetailsPopupCheckItem.Checked); }
-        void barButtonItem27_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryNew); }
-        void barButtonItem47_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryRename); }
-        void barButtonItem48_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryDelete); }
-        void barButtonItem52_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryGroupNew); }
-        void barButtonItem46_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryLinkedRefresh); }
-        void barButtonItem106_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryLinkOpenFolder); }
-        void barButtonItem108_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryGroupDelete); }
-        void barButtonItem9_ItemClick(object sender, ItemClickEventArgs) { GlossaryActiveCheckItem_ItemClick(sender, e); }
-        void bbMacroStart_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryMoveUp); }
-        void bbMacroEnd_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryMoveDown); }
-        void bbMacroExecList_CustomGetItemData(object sender, EventArgs) { OnAddToGroupMenu_Popup(sender, e); }
-        void bbMacroExecList_CustomCloseUp(object sender, EventArgs) { OnAddToGroupMenu_CloseUp(sender, e); }
-        void barButtonItem113_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryImport); }
-        void barButtonItem90_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryExport); }
-        void barButtonItem91_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryUnlink); }
-        void barButtonItem114_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryLinkedRefreshAll); }
-        void barButtonItem116_ItemClick(object sender, ItemClickEventArgs) { OnTools_ToggleLinkedFiles(sender, e); }
-        void barButtonItem88_ItemClick(object sender, ItemClickEventArgs) { on_Sharing_ExportShared(sender, e); }
-        void barButtonItem94_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryLinkedExport); }
-        void barButtonItem115_ItemClick(object sender, ItemClickEventArgs) { on_Sharing_ImportShared(sender, e); }
-        void barButtonItem28_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryCollapseAll); }
-        void barButtonItem37_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryExpandAll); }
-        void bbAnnounceMessages_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnGlossaryLinkedRefresh); }
-        void popupMenuLockdown_CloseUp(object sender, EventArgs) { popupStartMenu_CloseUp(sender, e); }
-        void bbPaste_ItemClick(object sender, ItemClickEventArgs) { OnTools_NewPhrase(sender, e); }
-        void barButtonItem82_ItemClick(object sender, ItemClickEventArgs) { OnTools_StartApplication(sender, e); }
-        void barButtonItem83_ItemClick(object sender, ItemClickEventArgs) { OnTools_OpenWebpageNewPhrase(sender, e); }
-        void barButtonItem84_ItemClick(object sender, ItemClickEventArgs) { OnTools_ComposeEmailNewPhrase(sender, e); }
-        void barButtonItem105_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandAddSelectedText); }
-        void barButtonItem12_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandDeleteSelected); }
-        void bbBackup_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandDuplicate); }
-        void barButtonItem10_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandSelectAll); }
-        void barButtonItem39_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandRun); }
-        void barButtonItem11_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandChangeIcon); }
-        void barButtonItem53_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandResetIcon); }
-        void barButtonItem117_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandInstantExecution); }
-        void barButtonItem97_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandClearShort); }
-        void barButtonItem96_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandAssignDefaultShort); }
-        void barButtonGroup1_CustomGetItemData(object sender, EventArgs) { OnAddingGlossaryGroupToIcon(sender, e); }
-        void barButtonGroup1_CustomCloseUp(object sender, EventArgs) { OnSubMenu_Popup(sender, e); }
-        void popupMenuGroup2_CloseUp(object sender, EventArgs) { popupStartMenu_CloseUp(sender, e); }
-        void barButtonItem130_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnHelpRegister); }
-        void barButtonItem104_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnHelpBuyNow); }
-        void barButtonItem95_ItemClick(object sender, ItemClickEventArgs) { OnTools_Options(sender, e); }
-        void barButtonItem98_ItemClick(object sender, ItemClickEventArgs) { OnTools_Statistics(sender, e); }
-        void bbPhraseExpander_ItemClick(object sender, ItemClickEventArgs) { OnHelp_Documentation(sender, e); }
-        void barButtonItem32_ItemClick(object sender, ItemClickEventArgs) { OnHelp_Support(sender, e); }
-        void bbModMgr_ItemClick(object sender, ItemClickEventArgs) { OnHelp_CheckForUpdates(sender, e); }
-        void bbDesign_ItemClick(object sender, ItemClickEventArgs) { OnHelp_About(sender, e); }
-        void bbMacroState_ItemClick(object sender, ItemClickEventArgs) { btnLogDisplay_Click(sender, e); }
-        void barButtonItem103_ItemClick(object sender, ItemClickEventArgs) { OnHelp_Purchase(sender, e); }
-        void bbCurrentMacro_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandEditLast); }
-        void barButtonItem63_ItemClick(object sender, ItemClickEventArgs) { btnDetectAbbreviation_ItemClick(sender, e); }
-        void barButtonItem55_ItemClick(object sender, ItemClickEventArgs) { Display(); }
-        void barButtonItem118_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandEditLast); }
-        void barButtonItem57_ItemClick(object sender, ItemClickEventArgs) { btnAddToIgnoreList_ItemClick(sender, e); }
-        void barButtonItem59_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandAddSelectedText); }
-        void barButtonItem62_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnCommandNewAutosuggest); }
-        void barButtonItem58_ItemClick(object sender, ItemClickEventArgs) { RaiseViewChanged(OnViewShowOptions); }
-        void barButtonItem56_ItemClick(object sender, ItemClickEventArgs) { CloseApplication(false); }
-        void contextMenuGroup2_Popup(object sender, EventArgs) { popupStartMenu_BeforePopup(sender, e); }
-        void contextMenuGroup2_CloseUp(object sender, EventArgs) { popupStartMenu_CloseUp(sender, e); }
-        void _structNotifyIcon_BalloonTipClicked(object sender, EventArgs) { if (trayNotificationOperation != null) trayNotificationOperation(); }
-        void _structNotifyIcon_DoubleClick(object sender, EventArgs) { notifyIcon_DoubleClick(sender, e); }
-        void _structNotifyIcon_MouseDown(object sender, MouseEventArgs) { OnForm_MouseClick(sender, e); }
-        void _structNotifyIcon_MouseUp(object sender, MouseEventArgs) { OnNotifyIcon_Mouse_Up(sender, e); }
-        void _btnDocCloseArrow_Click(object sender, EventArgs) { HideNotificationPanel(sender, e); }
-        void _picDocCloseButton_Click(object sender, EventArgs) { HideNotificationPanel(sender, e); }
-        void _picDocCloseArrow_Click(object sender, EventArgs) { HideNotificationPanel(sender, e); }
-        void _btnDocShowInHelpCenter_Click(object sender, EventArgs) { BarButtonItem_HELP_Help_ItemClick(sender, null); }
-        void _lblDocumentation_Click(object sender, EventArgs) { BarButtonItem_HELP_Help_ItemClick(sender, null); }
-        void _tablessControlTimer_Tick(object sender, EventArgs) { timerControlPanelHide_Tick(sender, e); }
-        void _memoEdit1_Enter(object sender, EventArgs) { TestPad_Enter(sender, e); }
-        void _memoEdit1_Leave(object sender, EventArgs) { TestPad_Leave(sender, e); }
-        void _textEdit1_DoubleClick(object sender, EventArgs) { RaiseViewChanged(OnCurrentPhraseResetRequest); }
-        void _layoutControl1_MouseMove(object sender, MouseEventArgs) { focusDetailPanel_MouseMove(sender, e); }
-        void layoutControlItem3_MouseDown(object sender, MouseEventArgs) { focusDetailPanel_MouseDown(sender, e); }
-        void layoutControlItem3_MouseUp(object sender, MouseEventArgs) { focusDetailPanel_MouseUp(sender, e); }
-        void _xtraTabControlViewContainer_SelectedPageChanged(object sender, TabPageChangedEventArgs) { tabGlossaries_SelectedPageChanged(sender, e); }
-        void _ribbon_ShowCustomizationMenu(object sender, DevExpress.XtraBars.Ribbon.RibbonCustomizationMenuEventArgs) { RibbonControl_CustomizationMenuShowing(sender, e); }
-        void _commandsToolTipController_BeforeShow(object sender, ToolTipControllerShowEventArgs) { toolTip_ShowingHint(sender, e); }
-        void DirectAccessMainForm_Activated(object sender, EventArgs) { HideHintOnMove(sender, e); }
+        void bbMenuItemEditDetails_ItemClick(object sender, ItemClickEventArgs e) { RequestOpenDatabaseDialog(); }
+        void barStaticItem1_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnFileReload); }
+        void bbMenuItemDuplicate_ItemClick(object sender, ItemClickEventArgs e) { RequestNewDatabaseCreation(true); }
+        void bbMenuItemSimple_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnFileDatabaseClose); }
+        void barButtonItem14_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnGlossaryImport); }
+        void bbMenuItemProperties_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnViewShowOptions); }
+        void barButtonItem18_ItemClick(object sender, ItemClickEventArgs e) { CloseApplication(false); }
+        void SimpleDetailsPopupCheckItem_CheckedChanged(object sender, ItemClickEventArgs e) { SetAlwaysOnTop(SimpleDetailsPopupCheckItem.Checked); }
+        void barButtonItem27_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnGlossaryNew); }
+        void barButtonItem47_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnGlossaryRename); }
+        void barButtonItem48_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnGlossaryDelete); }
+        void barButtonItem52_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnGlossaryGroupNew); }
+        void barButtonItem46_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnGlossaryLinkedRefresh); }
+        void barButtonItem106_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnGlossaryLinkOpenFolder); }
+        void barButtonItem108_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnGlossaryGroupDelete); }
+        void barButtonItem9_ItemClick(object sender, ItemClickEventArgs e) { GlossaryActiveCheckItem_ItemClick(sender, e); }
+        void bbMacroStart_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnGlossaryMoveUp); }
+        void bbMacroEnd_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnGlossaryMoveDown); }
+        void bbMacroExecList_CustomGetItemData(object sender, EventArgs e) { OnAddToGroupMenu_Popup(sender, e); }
+        void bbMacroExecList_CustomCloseUp(object sender, EventArgs e) { OnAddToGroupMenu_CloseUp(sender, e); }
+        void barButtonItem113_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnGlossaryImport); }
+        void barButtonItem90_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnGlossaryExport); }
+        void barButtonItem91_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnGlossaryUnlink); }
+        void barButtonItem114_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnGlossaryLinkedRefreshAll); }
+        void barButtonItem116_ItemClick(object sender, ItemClickEventArgs e) { OnTools_ToggleLinkedFiles(sender, e); }
+        void barButtonItem88_ItemClick(object sender, ItemClickEventArgs e) { on_Sharing_ExportShared(sender, e); }
+        void barButtonItem94_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnGlossaryLinkedExport); }
+        void barButtonItem115_ItemClick(object sender, ItemClickEventArgs e) { on_Sharing_ImportShared(sender, e); }
+        void barButtonItem28_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnGlossaryCollapseAll); }
+        void barButtonItem37_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnGlossaryExpandAll); }
+        void bbAnnounceMessages_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnGlossaryLinkedRefresh); }
+        void popupMenuLockdown_CloseUp(object sender, EventArgs e) { popupStartMenu_CloseUp(sender, e); }
+        void bbPaste_ItemClick(object sender, ItemClickEventArgs e) { OnTools_NewPhrase(sender, e); }
+        void barButtonItem82_ItemClick(object sender, ItemClickEventArgs e) { OnTools_StartApplication(sender, e); }
+        void barButtonItem83_ItemClick(object sender, ItemClickEventArgs e) { OnTools_OpenWebpageNewPhrase(sender, e); }
+        void barButtonItem84_ItemClick(object sender, ItemClickEventArgs e) { OnTools_ComposeEmailNewPhrase(sender, e); }
+        void barButtonItem105_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnCommandAddSelectedText); }
+        void barButtonItem12_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnCommandDeleteSelected); }
+        void bbBackup_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnCommandDuplicate); }
+        void barButtonItem10_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnCommandSelectAll); }
+        void barButtonItem39_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnCommandRun); }
+        void barButtonItem11_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnCommandChangeIcon); }
+        void barButtonItem53_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnCommandResetIcon); }
+        void barButtonItem117_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnCommandInstantExecution); }
+        void barButtonItem97_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnCommandClearShort); }
+        void barButtonItem96_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnCommandAssignDefaultShort); }
+        void barButtonGroup1_CustomGetItemData(object sender, EventArgs e) { OnAddingGlossaryGroupToIcon(sender, e); }
+        void barButtonGroup1_CustomCloseUp(object sender, EventArgs e) { OnSubMenu_Popup(sender, e); }
+        void popupMenuGroup2_CloseUp(object sender, EventArgs e) { popupStartMenu_CloseUp(sender, e); }
+        void barButtonItem130_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnHelpRegister); }
+        void barButtonItem104_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnHelpBuyNow); }
+        void barButtonItem95_ItemClick(object sender, ItemClickEventArgs e) { OnTools_Options(sender, e); }
+        void barButtonItem98_ItemClick(object sender, ItemClickEventArgs e) { OnTools_Statistics(sender, e); }
+        void bbPhraseExpander_ItemClick(object sender, ItemClickEventArgs e) { OnHelp_Documentation(sender, e); }
+        void barButtonItem32_ItemClick(object sender, ItemClickEventArgs e) { OnHelp_Support(sender, e); }
+        void bbModMgr_ItemClick(object sender, ItemClickEventArgs e) { OnHelp_CheckForUpdates(sender, e); }
+        void bbDesign_ItemClick(object sender, ItemClickEventArgs e) { OnHelp_About(sender, e); }
+        void bbMacroState_ItemClick(object sender, ItemClickEventArgs e) { btnLogDisplay_Click(sender, e); }
+        void barButtonItem103_ItemClick(object sender, ItemClickEventArgs e) { OnHelp_Purchase(sender, e); }
+        void bbCurrentMacro_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnCommandEditLast); }
+        void barButtonItem63_ItemClick(object sender, ItemClickEventArgs e) { btnDetectAbbreviation_ItemClick(sender, e); }
+        void barButtonItem55_ItemClick(object sender, ItemClickEventArgs e) { Display(); }
+        void barButtonItem118_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnCommandEditLast); }
+        void barButtonItem57_ItemClick(object sender, ItemClickEventArgs e) { btnAddToIgnoreList_ItemClick(sender, e); }
+        void barButtonItem59_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnCommandAddSelectedText); }
+        void barButtonItem62_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnCommandNewAutosuggest); }
+        void barButtonItem58_ItemClick(object sender, ItemClickEventArgs e) { RaiseViewChanged(OnViewShowOptions); }
+        void barButtonItem56_ItemClick(object sender, ItemClickEventArgs e) { CloseApplication(false); }
+        void contextMenuGroup2_Popup(object sender, EventArgs e) { popupStartMenu_BeforePopup(sender, e); }
+        void contextMenuGroup2_CloseUp(object sender, EventArgs e) { popupStartMenu_CloseUp(sender, e); }
+        void _structNotifyIcon_BalloonTipClicked(object sender, EventArgs e) { if (trayNotificationOperation != null) trayNotificationOperation(); }
+        void _structNotifyIcon_DoubleClick(object sender, EventArgs e) { notifyIcon_DoubleClick(sender, e); }
+        void _structNotifyIcon_MouseDown(object sender, MouseEventArgs e) { OnForm_MouseClick(sender, e); }
+        void _structNotifyIcon_MouseUp(object sender, MouseEventArgs e) { OnNotifyIcon_Mouse_Up(sender, e); }
+        void _btnDocCloseArrow_Click(object sender, EventArgs e) { HideNotificationPanel(sender, e); }
+        void _picDocCloseButton_Click(object sender, EventArgs e) { HideNotificationPanel(sender, e); }
+        void _picDocCloseArrow_Click(object sender, EventArgs e) { HideNotificationPanel(sender, e); }
+        void _btnDocShowInHelpCenter_Click(object sender, EventArgs e) { BarButtonItem_HELP_Help_ItemClick(sender, null); }
+        void _lblDocumentation_Click(object sender, EventArgs e) { BarButtonItem_HELP_Help_ItemClick(sender, null); }
+        void _tablessControlTimer_Tick(object sender, EventArgs e) { timerControlPanelHide_Tick(sender, e); }
+        void _memoEdit1_Enter(object sender, EventArgs e) { TestPad_Enter(sender, e); }
+        void _memoEdit1_Leave(object sender, EventArgs e) { TestPad_Leave(sender, e); }
+        void _textEdit1_DoubleClick(object sender, EventArgs e) { RaiseViewChanged(OnCurrentPhraseResetRequest); }
+        void _layoutControl1_MouseMove(object sender, MouseEventArgs e) { focusDetailPanel_MouseMove(sender, e); }
+        void layoutControlItem3_MouseDown(object sender, MouseEventArgs e) { focusDetailPanel_MouseDown(sender, e); }
+        void layoutControlItem3_MouseUp(object sender, MouseEventArgs e) { focusDetailPanel_MouseUp(sender, e); }
+        void _xtraTabControlViewContainer_SelectedPageChanged(object sender, TabPageChangedEventArgs e) { tabGlossaries_SelectedPageChanged(sender, e); }
+        void _ribbon_ShowCustomizationMenu(object sender, DevExpress.XtraBars.Ribbon.RibbonCustomizationMenuEventArgs e) { RibbonControl_CustomizationMenuShowing(sender, e); }
+        void _commandsToolTipController_BeforeShow(object sender, ToolTipControllerShowEventArgs e) { toolTip_ShowingHint(sender, e); }
+        void DirectAccessMainForm_Activated(object sender, EventArgs e) { HideHintOnMove(sender, e); }
         #endregion
 
         #region Reporting paths: each raises the IGlobalView event it is given

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraBars.Ribbon;
 using Cydemex.DirectAccess.DataLayer;
-using Cydemex.DirectAccess.Engine;
 
 using Cydemex.DirectAccess.UI.Forms;
 using Cydemex.DirectAccess.UI.CommandDetails;
@@ -14,9 +13,6 @@ using Cydemex.DirectAccess.UI.ClipHistory;
 using Cydemex.DirectAccess.UI.Events;
 using Cydemex.DirectAccess.Helpers;
 using Cydemex.DirectAccess.Configuration;
-using Cydemex.DirectAccess.UI.Macros;
-using Cydemex.DirectAccess.UI.PreferenceMenus;
-using Cydemex.DirectAccess.FileManager;
 
 namespace Cydemex.DirectAccess.UI
 {

@@ -11,6 +11,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using Cydemex.DirectAccess.Configuration;
 using Cydemex.DirectAccess.Helpers;
+using Cydemex.DirectAccess.DataLayer;
 using Cydemex.DirectAccess.UI.CommandDetails;
 using Cydemex.DirectAccess.UI.ClipHistory;
 using Cydemex.DirectAccess.UI.Forms;

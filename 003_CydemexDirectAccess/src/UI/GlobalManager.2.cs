@@ -1,3 +1,4 @@
+using Cydemex.DirectAccess.DataLayer;
 namespace Cydemex.DirectAccess.UI
 {
     public partial class GlobalManager

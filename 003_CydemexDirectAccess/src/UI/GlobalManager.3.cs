@@ -7,14 +7,9 @@ using Cydemex.DirectAccess.CommandPattern;
 using Cydemex.DirectAccess.Forms;
 using Cydemex.DirectAccess.Converters;
 using Cydemex.DirectAccess.Execution.Macro;
-using Cydemex.DirectAccess.Threading;
-using Cydemex.DirectAccess.UI.Macro;
 using Cydemex.DirectAccess.Converters.XmlGlossary;
-using Cydemex.DirectAccess.ExceptionHandling;
 using Cydemex.DirectAccess;
-using Cydemex.DirectAccess.Records;
 using Cydemex.DirectAccess.DataLayer;
-using Cydemex.DirectAccess.UserSupportEngine;
 using Cydemex.DirectAccess.Exceptions;
 using Cydemex.DirectAccess.UI;
 using Cydemex.DirectAccess.UI.Forms;
@@ -965,7 +960,7 @@ namespace Cydemex.DirectAccess.UI
 
 			if (!args.ExportAsCsv)
 			{
-				if (args.ElementTypeToExport == ElementsToExportTypes.Commands)
+				if (args.ElementTypeToExport == ExportTypes.Commands)
 				{
 					if (CheckOverwriteFile(checkOverwrite))
 					{

@@ -16,8 +16,6 @@ using Cydemex.DirectAccess.Helpers;
 using Cydemex.DirectAccess.UI.Events;
 using Cydemex.DirectAccess.UI.Forms;
 using Cydemex.DirectAccess.UI.Glossary;
-using Cydemex.DirectAccess.UI.Commands;
-using Cydemex.DirectAccess.Helpers.Enums;
 using System.IO;
 using LogLibrary;
 
@@ -42,7 +40,7 @@ namespace Cydemex.DirectAccess.UI
             separator = separator.Replace(Constants.TAG_CR, "\r");
 
             var dataFormatList = new List<CsvDataFormat>();
-            if (EC.GlossaryType == GlossaryTypes.FillInRich) 
+            if (EC.GlossaryType == (int)GlossaryTypes.FillInRich) 
             {
                 // FillInRich exports have no hotkey column title.
                 dataFormatList.Add(new CsvDataFormat { DescriptionText = "Text of documents (no formatting)", Short = "Shortcut", Hotkey = "" });
@@ -170,7 +168,7 @@ namespace Cydemex.DirectAccess.UI
                 if (m_glossaries == null) return;
 
                 var glossariesToCheckLinked = m_glossaries.Where(glossary => glossary.IsLinked && 
-                                                                  (glossary.GlossaryType == GlossaryTypes.Text || glossary.GlossaryType == GlossaryTypes.FillInRich)).ToList();
+                                                                  (glossary.GlossaryType == (int)GlossaryTypes.Text || glossary.GlossaryType == (int)GlossaryTypes.FillInRich)).ToList();
 
                 if (!glossariesToCheckLinked.Any()) return;
 
@@ -241,11 +239,11 @@ namespace Cydemex.DirectAccess.UI
                 // Refreshes changes
                 //
                 var outOfSyncGlossariesLinkedToUpdate = glossariesWithOriginalStatus.Where(a => a.LinkedStatus == LinkedGlossaryStatusTypes.OutOfSync &&
-                                                                                                (a.GlossaryType == GlossaryTypes.Text || a.GlossaryType == GlossaryTypes.Template))
+                                                                                                (a.GlossaryType == (int)GlossaryTypes.Text || a.GlossaryType == (int)GlossaryTypes.Template))
                                                     .ToList<IGlossary>();
 
                 var outOfSyncGlossariesRichToUpdate = glossariesWithOriginalStatus.Where(a => a.LinkedStatus == LinkedGlossaryStatusTypes.OutOfSync &&
-                                                                                              a.GlossaryType == GlossaryTypes.FillInRich)
+                                                                                              a.GlossaryType == (int)GlossaryTypes.FillInRich)
                                                     .ToList<IGlossary>();
 
 
@@ -286,11 +284,11 @@ namespace Cydemex.DirectAccess.UI
             var glossariesLinked = m_GlossaryAutosuggestControl.GetGlossaries();
 
             var listLocal = glossariesLocal.Where(a => a.IsLinked == false &&
-                 (a.GlossaryType == GlossaryTypes.Text || a.GlossaryType == GlossaryTypes.FillInRich))
+                 (a.GlossaryType == (int)GlossaryTypes.Text || a.GlossaryType == (int)GlossaryTypes.FillInRich))
                              .ToList();
 
             var listUpdateLocal = glossariesLinked.Where(a => a.IsLinked &&
-                (a.GlossaryType == GlossaryTypes.Text || a.GlossaryType == GlossaryTypes.FillInRich))
+                (a.GlossaryType == (int)GlossaryTypes.Text || a.GlossaryType == (int)GlossaryTypes.FillInRich))
                                    .ToList();
 
             var glossariesToTest = listLocal

@@ -11,13 +11,11 @@ using Cydemex.DirectAccess.Abbreviation.Events;
 using Cydemex.DirectAccess.Configuration;
 using Cydemex.DirectAccess.DataLayer;
 using Gurock.SmartInspect;
-using Cydemex.DirectAccess.DialogForms.ManualEdit;
 using Cydemex.DirectAccess.Execution;
 using Cydemex.DirectAccess.Execution.Macro;
 using Cydemex.DirectAccess.Execution.Macro.Dialog;
 
 using Cydemex.DirectAccess.Helpers;
-using Cydemex.DirectAccess.Managers;
 using Cydemex.DirectAccess.UI.ClipHistory;
 using Cydemex.DirectAccess.UI.CommandDetails;
 using Cydemex.DirectAccess.UI.CommandViewer;

@@ -12,13 +12,10 @@ namespace Cydemex.DirectAccess.UI
 	using Cydemex.DirectAccess.DataLayer;
 	using Cydemex.DirectAccess.Execution;
 	using Cydemex.DirectAccess.Execution.Macro;
-	using Cydemex.DirectAccess.Execution.Script;
 	using Cydemex.DirectAccess.Helpers;
 	using Cydemex.DirectAccess.UI.Forms;
 	using Cydemex.DirectAccess.UI.Glossary;
-	using Cydemex.DirectAccess.Template;
 	using Cydemex.DirectAccess.UI.CommandViewer;
-	using Cydemex.DirectAccess.UI.Plugins.Core;
 
 	using LogLibrary;
 
