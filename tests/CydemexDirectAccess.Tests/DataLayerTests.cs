@@ -176,5 +176,52 @@ namespace CydemexDirectAccess.Tests
             Assert.Equal(2, facade.GetGlossaries().Single(g => g.GlossaryName == "Mail").Commands.Count);
             facade.CloseDB();
         }
+    
+
+        private static Glossary GlossaryWith(GlossaryTypes type, string name, params string[] phrases)
+        {
+            var glossary = new Glossary(type) { GlossaryName = name };
+            for (int i = 0; i < phrases.Length; i += 2)
+                AddPhrase(glossary, null, phrases[i], phrases[i + 1]);
+            return glossary;
+        }
+
+        [Fact]
+        public void MergeMatchesPhrasesByTextAndGroupsByName()
+        {
+            foreach (var merge in new[] { GlossaryMergeTypes.KeepNew, GlossaryMergeTypes.Overwrite })
+            {
+                var destination = GlossaryWith(GlossaryTypes.Autosuggest, "Mail", "hi", "Hello there");
+                var sign = new Glossary(GlossaryTypes.Autosuggest) { GlossaryName = "Sign", Short = "sg" };
+                destination.Groups.Add(sign);
+                var imported = GlossaryWith(GlossaryTypes.Autosuggest, "Import", "hello", "Hello there");
+                var importedSign = new Glossary(GlossaryTypes.Autosuggest) { GlossaryName = "Sign", Short = "s2" };
+                var importedNew = new Glossary(GlossaryTypes.Autosuggest) { GlossaryName = "New" };
+                imported.Groups.Add(importedSign);
+                imported.Groups.Add(importedNew);
+                AddPhrase(imported, importedSign, "br", "Best regards");
+
+                var notYetDefined = CommandFactory.Instance().MergeGlossaries(destination, imported, merge);
+
+                Assert.Same(importedNew, Assert.Single(notYetDefined));
+                Assert.Equal(merge == GlossaryMergeTypes.Overwrite ? "hello" : "hi",
+                    destination.Commands.Single(c => c.Expansion == "Hello there").Short);
+                Assert.Equal(merge == GlossaryMergeTypes.Overwrite ? "s2" : "sg", sign.Short);
+                var moved = destination.Commands.Single(c => c.Short == "br");
+                Assert.Same(sign, moved.Group);
+                Assert.Contains(moved, sign.CommandsInGroup);
+            }
+        }
+
+        [Fact]
+        public void MergeIntoTextReplacerMatchesPhrasesByAbbreviation()
+        {
+            var destination = GlossaryWith(GlossaryTypes.TextReplacer, "Typos", "teh", "the");
+            var imported = GlossaryWith(GlossaryTypes.TextReplacer, "Import", "teh", "then", "adn", "and");
+
+            CommandFactory.Instance().MergeGlossaries(destination, imported, GlossaryMergeTypes.Overwrite);
+
+            Assert.Equal(new[] { "adn:and", "teh:then" }, destination.Commands.Select(c => c.Short + ":" + c.Expansion).OrderBy(s => s));
+        }
     }
 }
