@@ -514,7 +514,7 @@ namespace Cydemex.DirectAccess.UI.Forms
             try
             {
                 sentFail = false;
-                wsClient = new CydemexWSSoapClient(new BasicHttpBinding (), new EndpointAddress("http://crashreports.example/ReportService/Service.asmx"));
+                wsClient = new CydemexWSSoapClient(new BasicHttpBinding (), new EndpointAddress(System.Configuration.ConfigurationManager.AppSettings["CrashReportServiceUrl"]));
                 string report = this.sExtraMessage + System.Environment.NewLine + sReport;
                 var bodyReport = new SendCrashReportRequestBody()
                 {
