@@ -5,10 +5,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.Utils;
 using Cydemex.DirectAccess.Helpers;
-using Cydemex.DirectAccess.Repository;
-using Cydemex.DirectAccess.Utilities;
-using Cydemex.DirectAccess.Logging;
-using Cydemex.DirectAccess.Application;
 
 namespace Cydemex.DirectAccess.UI.Forms
 {
