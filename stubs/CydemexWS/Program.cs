@@ -9,9 +9,17 @@
 // SendUsageInfo, SendStatsInfo and AddStatisticsRead store what they receive, one file per call,
 // in <folder>/<operation>/. The folder defaults to the working directory. The program prints its
 // address and serves until its input ends or a line is entered.
+//
+// Beside the contract, http://127.0.0.1:<port>/Upload.asmx takes plain SOAP calls of any other
+// operation with string parameters (the licence library's usage report upload, A.DH.SG): it
+// stores the parameters in <folder>/<operation>/ (a Base64 parameter decoded) and answers with
+// the size in bytes of the first parameter, so the caller can check that all of it arrived.
 using System;
 using System.IO;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.Text;
+using System.Xml;
 using Cydemex.DirectAccess.CydemexService;
 
 namespace CydemexWS
@@ -28,11 +36,13 @@ namespace CydemexWS
             }
             string folder = Path.GetFullPath(args.Length > 1 ? args[1] : Directory.GetCurrentDirectory());
             Directory.CreateDirectory(folder);
-            Uri address = new Uri("http://127.0.0.1:" + port + "/CydemexWS.asmx");
+            Uri baseAddress = new Uri("http://127.0.0.1:" + port + "/");
+            Uri address = new Uri(baseAddress, "CydemexWS.asmx");
             CydemexWSService.Folder = folder;
-            using (ServiceHost host = new ServiceHost(typeof(CydemexWSService), address))
+            using (ServiceHost host = new ServiceHost(typeof(CydemexWSService), baseAddress))
             {
-                host.AddServiceEndpoint(typeof(CydemexWSSoap), new BasicHttpBinding(), "");
+                host.AddServiceEndpoint(typeof(CydemexWSSoap), new BasicHttpBinding(), "CydemexWS.asmx");
+                host.AddServiceEndpoint(typeof(IUpload), new BasicHttpBinding(), "Upload.asmx");
                 host.Open();
                 Console.WriteLine("CydemexWS serving " + address + " from " + folder);
                 Console.Out.Flush();
@@ -43,9 +53,18 @@ namespace CydemexWS
         }
     }
 
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
-    public class CydemexWSService : CydemexWSSoap
+    /// <summary>Any operation outside the contract, as a plain SOAP message.</summary>
+    [ServiceContract(Namespace = CydemexWSService.Namespace)]
+    public interface IUpload
     {
+        [OperationContract(Action = "*", ReplyAction = "*")]
+        Message Invoke(Message request);
+    }
+
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
+    public class CydemexWSService : CydemexWSSoap, IUpload
+    {
+        public const string Namespace = "http://www.vendor.example/WebServices/";
         public const string StatusFile = "ApplicationStatus.xml";
         public static string Folder;
         private static readonly object sync = new object();
@@ -116,6 +135,43 @@ namespace CydemexWS
             var b = request.Body;
             Store("SendStatsInfo", b.appname, b.username, b.data);
             return new SendStatsInfoResponse(new SendStatsInfoResponseBody(true));
+        }
+
+        public Message Invoke(Message request)
+        {
+            XmlDocument body = new XmlDocument();
+            using (XmlDictionaryReader reader = request.GetReaderAtBodyContents())
+            {
+                body.Load(reader);
+            }
+            XmlElement operation = body.DocumentElement;
+            StringBuilder content = new StringBuilder();
+            long firstSize = -1;
+            foreach (XmlNode parameter in operation.ChildNodes)
+            {
+                if (!(parameter is XmlElement))
+                    continue;
+                byte[] bytes;
+                string text = parameter.InnerText;
+                try
+                {
+                    bytes = Convert.FromBase64String(text);
+                    text = Encoding.UTF8.GetString(bytes);
+                }
+                catch (FormatException)
+                {
+                    bytes = Encoding.UTF8.GetBytes(text);
+                }
+                if (firstSize < 0)
+                    firstSize = bytes.Length;
+                content.Append(parameter.LocalName).Append(": ").Append(text).Append('\n');
+            }
+            Store(operation.LocalName, string.Empty, string.Empty, content.ToString());
+            XmlDocument reply = new XmlDocument();
+            XmlElement response = reply.CreateElement(operation.LocalName + "Response", Namespace);
+            reply.AppendChild(response);
+            response.AppendChild(reply.CreateElement(operation.LocalName + "Result", Namespace)).InnerText = Math.Max(firstSize, 0).ToString();
+            return Message.CreateMessage(request.Version, request.Headers.Action + "Response", new XmlNodeReader(reply.DocumentElement));
         }
 
         // The asynchronous halves of the contract complete at once with the synchronous answer.

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
@@ -17,6 +18,7 @@ namespace CydemexDirectAccess.Tests
         private readonly Process process;
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "cydemexws-" + Guid.NewGuid().ToString("N"));
         public readonly string Address;
+        public readonly string UploadAddress;
 
         public WebServer()
         {
@@ -26,6 +28,7 @@ namespace CydemexDirectAccess.Tests
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             Address = "http://127.0.0.1:" + port + "/CydemexWS.asmx";
+            UploadAddress = "http://127.0.0.1:" + port + "/Upload.asmx";
             string exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(WebServer).Assembly.CodeBase).LocalPath), "CydemexWS.exe");
             bool mono = Type.GetType("Mono.Runtime") != null;
             ProcessStartInfo start = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + port + " \"" + Folder + "\"")
@@ -108,6 +111,31 @@ namespace CydemexDirectAccess.Tests
             string text = File.ReadAllText(stored[0]);
             Assert.Contains("System.InvalidOperationException: forced" + Environment.NewLine + "second line", text);
             ((ICommunicationObject)client).Close();
+        }
+
+        [Fact]
+        public void UsageReport_SavedLoadedAndSent_KeepsItsEvents()
+        {
+            A.UsageReport report = new A.UsageReport();
+            report.AddInstantEvent("opened");
+            report.BeginEvent("editing").Properties["phrase"] = "p1";
+            report.EndEvent("editing");
+
+            MemoryStream saved = new MemoryStream();
+            Assert.True(report.Save(saved));
+            A.UsageReport loaded = A.UsageReport.Load(new MemoryStream(saved.ToArray()));
+            Assert.Equal(2, loaded.m_Events.Count);
+            A.UsageEvent editing = (A.UsageEvent)loaded.m_Events[1];
+            Assert.Equal("editing", editing.Name);
+            Assert.Equal("p1", editing.Properties["phrase"]);
+            Assert.True(editing.EndTime >= editing.StartTime && editing.EndTime > DateTime.MinValue);
+
+            loaded.Service = new A.DH("licence-code") { VD = server.UploadAddress };
+            Assert.True(loaded.Send());
+            string sent = string.Concat(Directory.GetDirectories(server.Folder).Select(d => string.Concat(Directory.GetFiles(d).Select(File.ReadAllText))));
+            Assert.Contains("\"editing\"", sent);
+            Assert.Contains("\"opened\"", sent);
+            Assert.Contains("licence-code", sent);
         }
     }
 }

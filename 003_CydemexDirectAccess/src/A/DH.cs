@@ -5,7 +5,7 @@ namespace A
 	/// by the signature, in Base64 or, for 64-bit keys, as a key string), and the data once the
 	/// signature has been verified.
 	/// </summary>
-	internal class DH
+	internal partial class DH
 	{
 		private readonly string code;
 		private byte[] data;
