@@ -159,7 +159,8 @@ namespace Cydemex.DirectAccess
         /// </summary>
         internal static class Links
         {
-            internal const string GetApplicationStatus = "http://localhost:8090/CydemexWS.asmx";
+            // The update service's address, from appSettings UpdateServiceUrl.
+            internal static readonly string GetApplicationStatus = System.Configuration.ConfigurationManager.AppSettings["UpdateServiceUrl"];
         }
 
         /// <summary>
