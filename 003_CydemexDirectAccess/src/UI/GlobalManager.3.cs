@@ -33,7 +33,7 @@ namespace Cydemex.DirectAccess.UI
 	{
 	#region Application
 
-		void Welcome_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnWelcomeScreenAction(object sender, ViewChangeEventArgs e)
 		{
 			// e must be a WelcomeScreenEventArgs, or args is null.
 			WelcomeScreenEventArgs args = e as WelcomeScreenEventArgs;
@@ -100,17 +100,17 @@ namespace Cydemex.DirectAccess.UI
 					// a lock error is raised before any layout is saved.
 					Repository.CommitPendingChanges();
 
-					if (_glossaryContainer.GeneralConfigInfo.ClearClipHistoryOnExit)
+					if (O.GeneralConfigInfo.ClearClipHistoryOnExit)
 					{
-						_clipboardHistoryManager.RemoveAll();
+						_clipboardControl.RemoveAll();
 					}
 
 					// Records whether a document was open at exit.
-					_glossaryContainer.GeneralConfigInfo.HasOpenDocument = true;
+					O.GeneralConfigInfo.HasOpenDocument = true;
 				}
 				else
 				{
-					_glossaryContainer.GeneralConfigInfo.HasOpenDocument = false;
+					O.GeneralConfigInfo.HasOpenDocument = false;
 				}
 
 				// The shared sort layouts and the per-configuration grid layouts are saved under
@@ -123,8 +123,8 @@ namespace Cydemex.DirectAccess.UI
 
 				if (_autosuggestAutocorrectLayoutsChanged_SaveIndividualLayout)
 				{
-                    _glossaryContainer.GeneralConfigInfo.AutosuggestLayout = _CommandsViewerAutosuggest.GetGridLayout();
-                    _glossaryContainer.GeneralConfigInfo.AutocorrectLayout = _commandsViewerAutocorrect.GetGridLayout();
+                    O.GeneralConfigInfo.AutosuggestLayout = _commandsControl.GetGridLayout();
+                    O.GeneralConfigInfo.AutocorrectLayout = m_CommandAutocorrectViewer.GetGridLayout();
 				}
 
 				_commandFormEditManualInput.OpenManualInputForEdit -= CommandFormEditManualInput_OpenManualInputForEdit;
@@ -169,7 +169,7 @@ namespace Cydemex.DirectAccess.UI
 
 			// The database is packed only on a normal exit, never while Windows is shutting down
 			// or logging off.
-			_dataLayer.PackDatabase = !e.IsWindowsShutdown;
+			m_DataFacade.PackDatabase = !e.IsWindowsShutdown;
 			
 			if (e.IsWindowsShutdown)
 			{
@@ -187,7 +187,7 @@ namespace Cydemex.DirectAccess.UI
 	#region Commands
 		#region Select
 
-		void SelectAll_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandSelectAll(object sender, ViewChangeEventArgs e)
 		{
 			ICommandDispatcher commandSelectAll = new CommandDispatcher(new TargetNoParam(_CommandsViewer.SelectAll));
 
@@ -202,22 +202,22 @@ namespace Cydemex.DirectAccess.UI
 		/// User presses F8 key or chooses "Create duplicates" in context menu 
 		/// while in grid to create one or several command duplicates
 		/// </summary>
-		void _view_CommandDuplicateRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandDuplicate(object sender, ViewChangeEventArgs e)
 		{
 			// For autosuggest glossaries, pending changes are committed before the selection is
 			// read and duplicated.
-			if (_SelectedGlossary.GlossaryType == (int)GlossaryTypes.Autosuggest)
+			if (EC.GlossaryType == (int)GlossaryTypes.Autosuggest)
 			{
 				Repository.CommitPendingChanges();
 			}
 
 			List<ICommandInfo> commands = _CommandsViewer.GetSelectedItems();
 
-			List<ICommandInfo> targetCommands = _commandController.DuplicateCommands(commands);
+			List<ICommandInfo> targetCommands = m_factory.DuplicateCommands(commands);
 
 			_CommandsViewer.StartUpdate();
 
-			_commandController.AddCommandsToGlossary(_SelectedGlossary, targetCommands);
+			m_factory.AddCommandsToGlossary(EC, targetCommands);
 
 			// Progress is shown only for more than 10 source phrases, so 10 shows none and 11
 			// shows it.
@@ -234,7 +234,7 @@ namespace Cydemex.DirectAccess.UI
 
 	#region Delete
 
-		void ButtonDelete_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandDeleteSelected(object sender, ViewChangeEventArgs e)
 		{
 			RequestDeleteCommandsFromGlossary(false);
 		}
@@ -248,7 +248,7 @@ namespace Cydemex.DirectAccess.UI
 
 	#region IconPicker
 
-		void IconPickCommand_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandChangeIcon(object sender, ViewChangeEventArgs e)
 		{
 			System.Drawing.Icon pickedIcon = _view.OpenIconPicker();
 
@@ -286,7 +286,7 @@ namespace Cydemex.DirectAccess.UI
 
 	#region Expansion type
 
-		void RemoveCommandIcons_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandResetIcon(object sender, ViewChangeEventArgs e)
 		{
 			try
 			{
@@ -336,7 +336,7 @@ namespace Cydemex.DirectAccess.UI
 		#region Other
 		#region Last executed command
 
-		void LastExecutedCommandInfo_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandEditLast(object sender, ViewChangeEventArgs e)
 		{
 			ICommandInfo lastCommand = GetLastExecutedCommand();
 
@@ -353,7 +353,7 @@ namespace Cydemex.DirectAccess.UI
 
 		#region Instant confirmation
 
-		void ToggleInstantConfirmation_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandInstantExecution(object sender, ViewChangeEventArgs e)
 		{
 			if (_CommandsViewer == null)
 			{
@@ -403,7 +403,7 @@ namespace Cydemex.DirectAccess.UI
 
 		#region Create Shortcut
 
-		void RemoveShortcuts_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandClearShort(object sender, ViewChangeEventArgs e)
 		{
 			List<ICommandInfo> selectedCommands = _CommandsViewer.GetSelectedItems();
 
@@ -431,7 +431,7 @@ namespace Cydemex.DirectAccess.UI
 			ShowProgressUILongOperationTask(showProgressUI, "Removing shortcuts", "Updating phrases");
 		}
 
-		void CreateDefaultShortcuts_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandAssignDefaultShort(object sender, ViewChangeEventArgs e)
 		{
 			List<ICommandInfo> selectedCommands = _CommandsViewer.GetSelectedItems();
 
@@ -491,7 +491,7 @@ namespace Cydemex.DirectAccess.UI
 		#endregion Show content
 		#region command's instant move up/down
 
-		void CommandMoveDown_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnGlossaryMoveDown(object sender, ViewChangeEventArgs e)
 		{
 			ICommandDispatcher commandDown = new CommandDispatcher(new TargetNoParam(_glossaryExplorer.MoveDown));
 			
@@ -501,7 +501,7 @@ namespace Cydemex.DirectAccess.UI
 			OnCommandPriorityChanged();
 		}
 
-		void CommandMoveUp_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnGlossaryMoveUp(object sender, ViewChangeEventArgs e)
 		{
 			ICommandDispatcher commandUp = new CommandDispatcher(new TargetNoParam(_glossaryExplorer.MoveUp));
 			
@@ -518,19 +518,19 @@ namespace Cydemex.DirectAccess.UI
 	#region Glossaries
 		#region Glossary Copy, Move
 
-		private void GlossaryNavigator_GlossaryMoveRequested(object sender, GlossaryMoveEventArgs e)
+		private void _view_OnCommandMoveToGlossary(object sender, GlossaryMoveEventArgs e)
 		{
 			// The target is looked up by id, and the source is the glossary currently selected.
-			DataLayer.Glossary targetGlossaryRoot = _dataLayer.GetGlossaryById(e.DestinationGlossaryId) as DataLayer.Glossary;
+			DataLayer.Glossary targetGlossaryRoot = m_DataFacade.GetGlossaryById(e.DestinationGlossaryId) as DataLayer.Glossary;
 
 			List<ICommandInfo> selectedCommands = _CommandsViewer.GetSelectedItems();
 
-			DataLayer.Glossary sourceGlossaryRoot = _SelectedGlossary as DataLayer.Glossary;
+			DataLayer.Glossary sourceGlossaryRoot = EC as DataLayer.Glossary;
 
 			DoCopyMoveGlossaryCommands(sourceGlossaryRoot, targetGlossaryRoot, selectedCommands);
 		}
 
-		private void GlossaryNavigator_CopyMoveGlossariesRequested(object sender, GlossariesEventArgs e)
+		private void _view_OnGlossaryListRequest(object sender, GlossariesEventArgs e)
 		{
 			List<DataLayer.Glossary> glossaries = GetGlossaries(_glossaryExplorer.SelectedGlossaryType, false).ToList();
 
@@ -542,13 +542,13 @@ namespace Cydemex.DirectAccess.UI
 			e.Glossaries.AddRange(glossaries);
 
 			// the glossaries provided should not contain the same glossary, if its in edit mode
-			if (e.ExcludeCurrentTopGlossary && _SelectedGlossary != null)
+			if (e.ExcludeCurrentTopGlossary && EC != null)
 			{
-				if (_SelectedGlossary.IsGroup)
+				if (EC.IsGroup)
 				{
-					if (_SelectedGlossary.Parent != null)
+					if (EC.Parent != null)
 					{
-						e.Glossaries.Remove(_SelectedGlossary.Parent);
+						e.Glossaries.Remove(EC.Parent);
 					}
 				}
 			}
@@ -569,7 +569,7 @@ namespace Cydemex.DirectAccess.UI
 		#endregion Glossary Copy, Move
 		#region Rename
 
-		void GlossaryRename_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnGlossaryRename(object sender, ViewChangeEventArgs e)
 		{
 			ICommandDispatcher commandRename = new CommandDispatcher(new TargetNoParam(_glossaryExplorer.Rename));
 
@@ -607,7 +607,7 @@ namespace Cydemex.DirectAccess.UI
 			}
 		}
 
-		void C_NewPhraseAC_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandNewAutocorrect(object sender, ViewChangeEventArgs e)
 		{
 			if (HasOpenDocument() && _glossaryExplorer != null)
 			{
@@ -622,7 +622,7 @@ namespace Cydemex.DirectAccess.UI
 			}
 		}
 
-		void NewQuickGroup_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandMultiphraseCreation(object sender, ViewChangeEventArgs e)
 		{
 			Form form = _view.GetForm(ApplicationForm.QuickPhraseImport);
 
@@ -643,19 +643,19 @@ namespace Cydemex.DirectAccess.UI
 		/// <summary>
 		/// user selects "new group menu"
 		/// </summary>
-		void NewGlossary_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnGlossaryNew(object sender, ViewChangeEventArgs e)
 		{
 			CreateGlossary(false);
 		}
 
-		void NewGroup_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnGlossaryGroupNew(object sender, ViewChangeEventArgs e)
 		{
 			GlossaryTypes glossaryType = _glossaryExplorer.SelectedGlossaryType;
 
 			IGlossary group = CreateGroup(glossaryType, string.Empty, true);
 		}
 
-		void NewCommand_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnCommandNewAutosuggest(object sender, ViewChangeEventArgs e)
 		{
 			CreateCommand(false, string.Empty, string.Empty);
 		}
@@ -663,7 +663,7 @@ namespace Cydemex.DirectAccess.UI
 		/// <summary>
 		/// used when importing commands via the command import assistant
 		/// </summary>
-		void NewPhrase_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnGlossaryImport(object sender, ViewChangeEventArgs e)
 		{
 			CreatePhrase(null);
 		}
@@ -692,7 +692,7 @@ namespace Cydemex.DirectAccess.UI
 				_aphrenceImportAssisant = new WizardImportManager(form as IFormWizardImport);
 
 				// Only top-level glossaries are offered as import destinations.
-				List<IGlossary> destinations = _dataLayer.GetGlossaries().ToList().Where(x => x.Parent == null).Cast<IGlossary>().ToList();
+				List<IGlossary> destinations = m_DataFacade.GetGlossaries().ToList().Where(x => x.Parent == null).Cast<IGlossary>().ToList();
 
 				_aphrenceImportAssisant.SetupImportForm(textContent, _imageResources.CommandsPictures, destinations);
 
@@ -770,7 +770,7 @@ namespace Cydemex.DirectAccess.UI
 							glossaryToSaveTo = singleImportData.TargetGlossary;
 						}
 
-						_dataLayer.DeleteGlossaries(new List<IGlossary> { singleImportData.CurrentGlossary });
+						m_DataFacade.DeleteGlossaries(new List<IGlossary> { singleImportData.CurrentGlossary });
 					}
 					else
 					{
@@ -826,7 +826,7 @@ namespace Cydemex.DirectAccess.UI
 		/// <summary>
 		/// Export as simple plain text
 		/// </summary>
-		void ExportSimpleTextGlossary_ActionRequested(object sender, ViewChangeEventArgs e)
+		void _view_OnGlossaryExport(object sender, ViewChangeEventArgs e)
 		{
 			ExportSimpleTextGlossary();
 		}
@@ -953,7 +953,7 @@ namespace Cydemex.DirectAccess.UI
 			GlossaryConverter converter = new GlossaryConverter();
 
 			// The glossary type comes from the current glossary, not from the list passed in.
-			GlossaryTypes glossaryType = (GlossaryTypes)_SelectedGlossary.GlossaryType;
+			GlossaryTypes glossaryType = (GlossaryTypes)EC.GlossaryType;
 
 			char[] invalidFilenameChars = System.IO.Path.GetInvalidFileNameChars();
 

@@ -1,0 +1,144 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.InteropServices;
+using Cydemex.DirectAccess.Converters;
+using Cydemex.DirectAccess.DataLayer;
+using Cydemex.DirectAccess.UI;
+using Cydemex.DirectAccess.UI.Events;
+using Cydemex.DirectAccess.UI.Forms;
+using DevExpress.XtraWizard;
+using Xunit;
+using Word = Microsoft.Office.Interop.Word;
+
+namespace CydemexDirectAccess.Tests
+{
+    public class ImportTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "imp-" + Guid.NewGuid().ToString("N"));
+
+        public ImportTests()
+        {
+            Directory.CreateDirectory(_dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_dir, true);
+        }
+
+        private string WriteFile(string name, params string[] lines)
+        {
+            var path = Path.Combine(_dir, name);
+            File.WriteAllText(path, string.Join(Environment.NewLine, lines));
+            return path;
+        }
+
+        /// <summary>Runs the converter as the import wizard does and returns the phrases of the
+        /// one glossary it makes, as abbreviation/text pairs.</summary>
+        private static List<(string Short, string Text)> Import(AbstractConverter converter, string file)
+        {
+            converter.Filename = file;
+            List<IGlossary> glossaries = converter.ExtractData(null);
+            Assert.Single(glossaries);
+            return glossaries[0].Commands.Select(c => (c.Short, c.Expansion)).ToList();
+        }
+
+        [Fact]
+        public void AbbreviationExpansionFileGivesItsPhrasesAndHints()
+        {
+            var file = WriteFile("list.txt", "btw=by the way", "[Greeting]hi=Hello there", "on my way");
+            var converter = new AbbExpansionConverter { Filename = file };
+
+            var glossary = converter.ExtractData(null).Single();
+
+            Assert.Equal("list.txt", glossary.GlossaryName);
+            Assert.Equal(new[] { ("btw", "by the way"), ("hi", "Hello there"), ("omw", "on my way") },
+                         glossary.Commands.Select(c => (c.Short, c.Expansion)));
+            Assert.Equal("Greeting", glossary.Commands[1].Hint);
+        }
+
+        [Fact]
+        public void InstantTextFileGivesItsTabSeparatedPhrases()
+        {
+            var file = WriteFile("it.txt", "[Instant Text]", "ty\tthank you", "brb\tbe right back", "x\tno");
+
+            Assert.Equal(new[] { ("ty", "thank you"), ("brb", "be right back") }, Import(new InstantTextConverter(), file));
+        }
+
+        [Fact]
+        public void WordAutocorrectGivesThePlainEntriesAsAutocorrectPhrases()
+        {
+            var word = new Word.Application();
+            word.AutoCorrect.Entries.Add("teh", "the");
+            word.AutoCorrect.Entries.Add("adn", "and");
+            word.AutoCorrect.Entries.AddRichText("logo", "{\\rtf1 logo}");
+
+            var glossary = new WordAutocorrectConverter().ExtractData(null).Single();
+
+            Assert.Equal((int)GlossaryTypes.Autocorrect, glossary.GlossaryType);
+            Assert.Equal(new[] { ("teh", "the"), ("adn", "and") }, glossary.Commands.Select(c => (c.Short, c.Expansion)));
+        }
+
+        [Fact]
+        public void WordTemplateGivesItsAutotextEntriesAndAMissingTemplateFails()
+        {
+            var template = WriteFile("Letters.dotm", "");
+            var word = new Word.Application();
+            var entries = ((Word.Template)word.Documents.Add(template, null, null, null).AttachedTemplate).BuildingBlockEntries;
+            entries.Add("addr", "Main Street 1");
+            entries.Add("sig", "John Smith");
+
+            var converter = new WordAutotextConverter { Filename = template };
+            var glossary = converter.ExtractData(null).Single();
+
+            Assert.Equal("Letters_dAx", glossary.GlossaryName);
+            Assert.Equal(new[] { ("addr", "Main Street 1"), ("sig", "John Smith") }, glossary.Commands.Select(c => (c.Short, c.Expansion)));
+            converter.Filename = Path.Combine(_dir, "missing.dotm");
+            Assert.Throws<COMException>(() => converter.ExtractData(null));
+        }
+        [Fact]
+        public void WizardImportsAnAbbreviationFileIntoANewGlossaryNamedInTheWizard()
+        {
+            var file = WriteFile("phrases.txt", "btw=by the way", "omw=on my way");
+            using (var form = new FormWizardImport())
+            {
+                var manager = new WizardImportManager(form);
+                CommandImportDataEventArgs imported = null;
+                manager.ImportCommands += (s, e) => imported = e;
+                manager.SetupImportForm(file, null, new List<IGlossary>());
+                var controls = AllControls(form).ToList();
+                controls.OfType<DevExpress.XtraEditors.ListBoxControl>().Single().SelectedItem =
+                    Importer(controls, typeof(AbbExpansionConverter));
+                controls.Single(c => c.Name == "txtNewGlossaryName").Text = "Travel";
+                var wizard = controls.OfType<WizardControl>().Single();
+
+                wizard.GoNext();
+
+                var data = Assert.Single(imported.GlossariesToImport);
+                Assert.Null(data.TargetGlossary);
+                Assert.Equal(file, data.SourceFilename);
+                Assert.Equal("Travel", data.CurrentGlossary.GlossaryName);
+                Assert.Equal(new[] { ("btw", "by the way"), ("omw", "on my way") },
+                             data.CurrentGlossary.Commands.Select(c => (c.Short, c.Expansion)));
+            }
+        }
+
+        private static object Importer(List<System.Windows.Forms.Control> controls, Type type)
+        {
+            var list = controls.OfType<DevExpress.XtraEditors.ListBoxControl>().Single();
+            return list.Items.Cast<object>().Single(i => i.GetType() == type);
+        }
+
+        private static IEnumerable<System.Windows.Forms.Control> AllControls(System.Windows.Forms.Control parent)
+        {
+            foreach (System.Windows.Forms.Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (var child in AllControls(c))
+                    yield return child;
+            }
+        }
+    }
+}
