@@ -31,8 +31,11 @@ namespace DevExpress.XtraBars.Ribbon
     public class RibbonForm : DevExpress.XtraEditors.XtraForm
     {
         public RibbonForm() { }
-        /// <summary>The first ribbon control among the form's controls.</summary>
-        public RibbonControl Ribbon { get { return Controls.OfType<RibbonControl>().FirstOrDefault(); } }
+        RibbonControl ribbon;
+        /// <summary>The ribbon set by the designer, else the first ribbon control among the form's controls.</summary>
+        public RibbonControl Ribbon { get { return ribbon ?? Controls.OfType<RibbonControl>().FirstOrDefault(); } set { ribbon = value; } }
+        /// <summary>The status bar set by the designer.</summary>
+        public RibbonStatusBar StatusBar { get; set; }
     }
 
     /// <summary>The bar manager behind a ribbon: its items and highlight events.</summary>

@@ -372,11 +372,11 @@ namespace Cydemex.DirectAccess.UI
 
     public bool SuspendRibbonUpdate { get; set; }
 
-    public void CloseApplication(bool windowsShutdown)
+    public bool CloseApplication(bool windowsShutdown)
     {
       // Re-entrancy guard: a second close request while one is in progress does nothing.
       if (IsClosing)
-        return;
+        return false;
 
       // Timers are stopped first so none fire while the shutdown steps below run.
       GlobalManager.StopAllTimers = true;
@@ -414,12 +414,14 @@ namespace Cydemex.DirectAccess.UI
         // calls into this form.
         BoundManager.Manager.HighlightedLinkChanged -= tree_HighlightedLinkChanged;
         Application.Exit();
+        return false;
       }
       else
       {
         // A cancelled close clears the flag so a later close request is not ignored by the guard
         // at the top.
         IsClosing = false;
+        return true;
       }
     }
 
@@ -450,8 +452,8 @@ namespace Cydemex.DirectAccess.UI
         focusDetailPanel.Expanded = !manager.GeneralConfigInfo.BottomPaneHidden;
 
         // grids and columns
-        AutosuggestGrid.RestoreGridLayout(manager.GeneralConfigInfo.AutosuggestLayout);
-        AutocorrectGrid.RestoreGridLayout(manager.GeneralConfigInfo.AutocorrectLayout);
+        _commandsViewerStandardControl.RestoreGridLayout(manager.GeneralConfigInfo.AutosuggestLayout);
+        _commandsViewerAutocorrectControl.RestoreGridLayout(manager.GeneralConfigInfo.AutocorrectLayout);
       }
       catch (Exception e)
       {
@@ -503,8 +505,8 @@ namespace Cydemex.DirectAccess.UI
 
         manager.GeneralConfigInfo.BottomPaneHidden = ! focusDetailPanel.Expanded;
 
-        manager.GeneralConfigInfo.AutosuggestLayout = AutosuggestGrid.GetGridLayout();
-        manager.GeneralConfigInfo.AutocorrectLayout = AutocorrectGrid.GetGridLayout();
+        manager.GeneralConfigInfo.AutosuggestLayout = _commandsViewerStandardControl.GetGridLayout();
+        manager.GeneralConfigInfo.AutocorrectLayout = _commandsViewerAutocorrectControl.GetGridLayout();
       }
     }
 
@@ -753,7 +755,7 @@ namespace Cydemex.DirectAccess.UI
       SetAutostart(BarButtonItem_USER_Autostart.Checked);
 
       // update logging indicator
-      bbMacroState.Visible = Start.LoggingEnabled;
+      bbMacroState.Visibility = Start.LoggingEnabled ? BarItemVisibility.Always : BarItemVisibility.Never;
 
       SetTriggeredShortcut();
     }

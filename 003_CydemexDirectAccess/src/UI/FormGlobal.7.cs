@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
@@ -8,6 +9,7 @@ using Microsoft.Win32;
 using Cydemex.DirectAccess.Configuration;
 using Cydemex.DirectAccess.DataLayer;
 using Cydemex.DirectAccess.UI.ClipHistory;
+using Cydemex.LogLibrary;
 
 namespace Cydemex.DirectAccess.UI
 {
@@ -46,6 +48,115 @@ namespace Cydemex.DirectAccess.UI
 
         private void tree_HighlightedLinkChanged(object sender, HighlightedLinkChangedEventArgs e)
         {
+        }
+
+        /// <summary>The system-menu minimize command; Windows uses the low four bits, so a click on the
+        /// title bar's button arrives as the alternate value.</summary>
+        private const int MinimizeCommandId = 0xF020, AlternateMinimizeCommandId = 0xF022;
+
+        private readonly PanelControl AI = new PanelControl();
+        private ViewEvent _viewState = ViewEvent.ViewCanceled;
+        private StatusCodes _lastViewStatus = StatusCodes.Success;
+
+        /// <summary>The upgrade-available indicator.</summary>
+        private PictureEdit HH { get { return UpgradeIcon; } }
+
+        /// <summary>The window reports to itself: it raises the IGlobalView events.</summary>
+        private FormGlobal presenter { get { return this; } }
+
+        /// <summary>The log file's text as the log window shows it.</summary>
+        private string W
+        {
+            get
+            {
+                string file = Path.Combine(ConfigurationManager.GetAndCreateBaseSettingsPath(),
+                    string.Format(global::Cydemex.DirectAccess.Constants.LOGBASEPATH, global::Cydemex.DirectAccess.Constants.TEXTB));
+                if (!File.Exists(file)) return string.Empty;
+                using (var reader = new StreamReader(new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                    return reader.ReadToEnd();
+            }
+        }
+
+        /// <summary>True while a confirmation the window showed is open.</summary>
+        public bool IsViewDisplayed { get { return _viewState == ViewEvent.ViewDisplayed; } }
+
+        private void SendViewMessage(ViewEvent viewEvent)
+        {
+            _viewState = viewEvent;
+        }
+
+        private void SendViewCompleteMessage(StatusCodes status)
+        {
+            _lastViewStatus = status;
+        }
+
+        /// <summary>Runs the UI action that waited for the window to be shown, once.</summary>
+        private void S()
+        {
+            Action action = _pendingUiAction;
+            _pendingUiAction = null;
+            action();
+        }
+
+        /// <summary>True while the window is out of sight, where a tray balloon reaches the user.</summary>
+        private bool IN()
+        {
+            return !Visible || WindowState == FormWindowState.Minimized;
+        }
+
+        /// <summary>Shows the notice that another text expander is running.</summary>
+        private void UN()
+        {
+            using (Form form = GetForm(ApplicationForm.PhraseExpressActive))
+            {
+                ShowStandardDialogForm(form);
+            }
+        }
+
+        private void ReportMinimized()
+        {
+            Logger.Main.LogMessage("Main window minimized to the tray");
+        }
+
+        /// <summary>No glossary of interest is kept in the general settings, so the hint names none.</summary>
+        private string GetUserInterestGlossaryFromConfig()
+        {
+            return string.Empty;
+        }
+
+        private void AddRibbonButtonUpgrade()
+        {
+            UpdateUpgradeAvailablePanel();
+        }
+
+        private void AddRibbonButtonStop()
+        {
+            bbCurrentMacro.Visibility = BarItemVisibility.Never;
+        }
+
+        private void NotificationEmailNag()
+        {
+            using (Form form = GetForm(ApplicationForm.Registration))
+            {
+                ShowStandardDialogForm(form);
+            }
+        }
+
+        private void SetUnlimitedButtonEnabledState(bool detectionEnabled)
+        {
+            UpdateTitle(detectionEnabled);
+            UpdateTitleColor(detectionEnabled);
+        }
+
+        private void SetStarEnabledStateFromLinkedFiles(bool autoUpdateLinked)
+        {
+            barButtonItem116.Checked = autoUpdateLinked;
+        }
+
+        /// <summary>Closes the program on another instance's request (the copy-data "Close" message).</summary>
+        public void PerformSafeCleanup()
+        {
+            CloseApplication(true);
         }
 
         private static bool IsWindowLive(object window)

@@ -689,7 +689,7 @@ namespace Cydemex.DirectAccess.UI
 				// Only top-level glossaries are offered as import destinations.
 				List<IGlossary> destinations = m_DataFacade.GetGlossaries().ToList().Where(x => x.Parent == null).Cast<IGlossary>().ToList();
 
-				_aphrenceImportAssisant.SetupImportForm(textContent, _imageResources.CommandsPictures, destinations);
+				_aphrenceImportAssisant.SetupImportForm(textContent, m_ImageManager.CommandsPictures, destinations);
 
 				// Handlers are attached before the modal dialog is shown, because the wizard
 				// raises them while it is open.

@@ -900,9 +900,9 @@ namespace Cydemex.DirectAccess.UI
                 CommandsDragDropEventArgs eventArgs = ea as CommandsDragDropEventArgs;
                 // The row index is saved before copying and restored afterwards, so focus returns
                 // to the same position, not necessarily to the same command.
-                int oldSelectedRowIndex = _myDocumentsControl.GetFirstSelectedRowIndex();
+                int oldSelectedRowIndex = _CommandsViewer.GetFirstSelectedRowIndex();
                 copyCommandsBetweenGlossaries(eventArgs.SourceGlossary, eventArgs.TargetGlossary, eventArgs.SelectedCommands);
-                _myDocumentsControl.SetFocusedRowIndex(oldSelectedRowIndex);
+                _CommandsViewer.SetFocusedRowIndex(oldSelectedRowIndex);
             }
             else if (ea is GroupsDragAndDropEventArgs)
             {

@@ -87,7 +87,7 @@ namespace Cydemex.DirectAccess.UI
         /// Closes the application.
         /// </summary>
         /// <param name="isShutdown">If is shutting down.</param>
-        void CloseApplication(bool isShutdown);
+        bool CloseApplication(bool isShutdown);
 
         void ShowCommandExecutionConfirm(ExecutionConfirmData data);
         void ShowAutocorrectExecutionConfirm(string text, bool allowedit);

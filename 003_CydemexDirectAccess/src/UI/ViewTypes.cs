@@ -70,6 +70,8 @@ namespace Cydemex.DirectAccess.UI
         public bool OnlyTopLevelGlossaries { get; set; }
         public bool ExcludeCurrentTopGlossary { get; set; }
         public List<DataLayer.Glossary> Glossaries { get { return _glossaries; } }
+        /// <summary>Glossaries of the other types, listed after a divider.</summary>
+        public List<DataLayer.Glossary> OtherTypeGlossaries { get; } = new List<DataLayer.Glossary>();
     }
 
     /// <summary>The glossary type the user switched the view to.</summary>
