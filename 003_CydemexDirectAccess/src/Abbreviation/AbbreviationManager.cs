@@ -86,6 +86,30 @@ namespace Cydemex.DirectAccess.Abbreviation
 
         public Rectangle AutosuggestWindowRect { get; set; }
 
+        public bool IsReadOnly { get; set; }
+
+        /// <summary>
+        /// Detection follows the configuration's KeyboardMonitoring (IsDetecting); switching it off
+        /// drops what was typed so far, so it cannot complete an abbreviation once switched on again.
+        /// </summary>
+        public void SetMonitorKeyboard(bool enable)
+        {
+            if (!enable)
+            {
+                ResetCurrentPhrase();
+            }
+        }
+
+        /// <summary>True when the suggestion list is shown and is the given window (IntPtr.Zero: the foreground window).</summary>
+        public bool IsAutosuggestWindowFocused(IntPtr window)
+        {
+            if (window == IntPtr.Zero)
+            {
+                window = WindowAPI.GetForegroundWindow();
+            }
+            return AutosuggestWindowHandle != IntPtr.Zero && window == AutosuggestWindowHandle;
+        }
+
         /// <summary>The word typed so far (after the last delimiter).</summary>
         public string CurrentPhrase
         {

@@ -27,6 +27,13 @@ namespace Cydemex.DirectAccess.Abbreviation
 
         Rectangle AutosuggestWindowRect { get; set; }
 
+        /// <summary>Read-only mode: the program's data is not changed.</summary>
+        bool IsReadOnly { get; set; }
+
+        void SetMonitorKeyboard(bool enable);
+
+        bool IsAutosuggestWindowFocused(IntPtr window);
+
         void RegisterGlossary(IGlossary glossary);
 
         void DeregisterGlossary(IGlossary glossary);

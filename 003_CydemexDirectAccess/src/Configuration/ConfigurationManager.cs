@@ -348,11 +348,17 @@ namespace Cydemex.DirectAccess.Configuration
         /// <summary>
         /// Read-only mode: App.config's ReadOnly key, or the read-only switch on the command line.
         /// </summary>
+        private bool _readOnlyForced;
+
+        /// <summary>Set by the command line's read-only switch or the appSettings ReadOnly; setting it forces the mode on.</summary>
         public bool IsReadOnlyMode
         {
+            set { _readOnlyForced = value; }
             get
             {
                 bool readOnly;
+                if (_readOnlyForced)
+                    return true;
                 if (bool.TryParse(System.Configuration.ConfigurationManager.AppSettings["ReadOnly"], out readOnly) && readOnly)
                     return true;
                 return Environment.GetCommandLineArgs().Skip(1)

@@ -22,6 +22,9 @@ namespace Cydemex.DirectAccess.Helpers
 {
     public partial class FileSystemHelper
     {
+        /// <summary>Process name of the other text expander whose running copy the program warns about.</summary>
+        public static string PhraseexpressProcessName { get { return global::A.DL.B(43144); } }
+
         public FileSystemHelper()
         {
         }

@@ -159,6 +159,25 @@ namespace Cydemex.DirectAccess.UI
             CloseApplication(true);
         }
 
+        public void ShowLinkedSynchronizingNotification()
+        {
+            ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = false, Title = "Refreshing Linked Glossaries" });
+            // It stays until HideLinkedSynchronizingNotification, not for the timer's interval.
+            _tablessControlTimer.Stop();
+        }
+
+        public void HideLinkedSynchronizingNotification()
+        {
+            _tablessControlTimer.Stop();
+            _panelControlDocumentationViewContainer.Visible = false;
+        }
+
+        public void QuickLaunchPhraseExpander()
+        {
+            Display();
+            RaiseViewChanged(OnCommandNew);
+        }
+
         private static bool IsWindowLive(object window)
         {
             Form form = window as Form;

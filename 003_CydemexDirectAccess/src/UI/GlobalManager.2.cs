@@ -1,4 +1,5 @@
 using Cydemex.DirectAccess.DataLayer;
+using Cydemex.DirectAccess.Execution;
 namespace Cydemex.DirectAccess.UI
 {
     public partial class GlobalManager

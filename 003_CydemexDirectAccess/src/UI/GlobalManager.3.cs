@@ -652,7 +652,7 @@ namespace Cydemex.DirectAccess.UI
 
 		void _view_OnCommandNewAutosuggest(object sender, ViewChangeEventArgs e)
 		{
-			CreateCommand(false, string.Empty, string.Empty);
+			CreateCommand(PhraseCreationTypes.None);
 		}
 
 		/// <summary>

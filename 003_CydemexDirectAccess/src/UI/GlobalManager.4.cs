@@ -56,7 +56,7 @@ namespace Cydemex.DirectAccess.UI
             {
                 foreach (var command in commandList.OrderBy(a => a.DescriptionText))
                 {
-                    dataFormatList.Add(new CsvDataFormat { Short = command.Short, DescriptionText = command.DescriptionText, Hotkey = configurationManager.GetHotkeyDescription(command.Hotkey, null) });
+                    dataFormatList.Add(new CsvDataFormat { Short = command.Short, DescriptionText = command.DescriptionText, Hotkey = configurationManager.GetHotkeyDescription(command.Hotkey ?? 0, null) });
                 }
             }
             else
@@ -71,7 +71,7 @@ namespace Cydemex.DirectAccess.UI
                             {
                                 Short = command.Short,
                                 DescriptionText = command.DescriptionText,
-                                Hotkey = configurationManager.GetHotkeyDescription(command.Hotkey, null)
+                                Hotkey = configurationManager.GetHotkeyDescription(command.Hotkey ?? 0, null)
                             });
                         }
                     }
@@ -86,7 +86,7 @@ namespace Cydemex.DirectAccess.UI
                         {
                             Short = commandGroup.Short,
                             DescriptionText = "Text Group: " + commandGroup.GlossaryName,
-                            Hotkey = configurationManager.GetHotkeyDescription(commandGroup.Hotkey, null)
+                            Hotkey = configurationManager.GetHotkeyDescription(commandGroup.Hotkey ?? 0, null)
                         });
 
                         // Commands inside a group keep their CommandsInGroup order and are not
@@ -97,7 +97,7 @@ namespace Cydemex.DirectAccess.UI
                             {
                                 Short = command.Short,
                                 DescriptionText = command.DescriptionText,
-                                Hotkey = configurationManager.GetHotkeyDescription(command.Hotkey, null)
+                                Hotkey = configurationManager.GetHotkeyDescription(command.Hotkey ?? 0, null)
                             });
                         }
                     }

@@ -22,7 +22,6 @@ using Cydemex.DirectAccess.UI.CommandViewer;
 using Cydemex.DirectAccess.UI.Events;
 using Cydemex.DirectAccess.UI.Glossary;
 using Cydemex.LogLibrary;
-using RegistryHelper;
 
 using System.ServiceModel;
 
@@ -874,7 +873,7 @@ namespace Cydemex.DirectAccess.UI
                 {
                     if (macroDialog != null)
                     {
-                        macroDialog.SetImageCollection(R.CommandsPictures);
+                        macroDialog.SetImageCollection(m_ImageManager.CommandsPictures);
                         macroDialog.SetMacroContext(macroContext);
                         if (Start.IsStandardEditionCached())
                         {

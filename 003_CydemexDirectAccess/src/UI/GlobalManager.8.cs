@@ -72,7 +72,7 @@ namespace Cydemex.DirectAccess.UI
                     IGlossary glossaryToFocus = cmdInfo.Group != null ? cmdInfo.Group : cmdInfo.Glossary;
 
                     //Focus Gloassry Tree
-                    this.YB.SetFocusedItem(glossaryToFocus);
+                    _glossaryExplorer.SetFocusedItem(glossaryToFocus);
 
                     //SelectAndFocusitem
                     this._CommandsViewer.SelectCommand(cmdInfo);
@@ -217,12 +217,12 @@ namespace Cydemex.DirectAccess.UI
 
         private int AddIcon(Bitmap image)
         {
-            return _view.StoreIcon(R, image);
+            return _view.StoreIcon(m_ImageManager, image);
         }
 
         private int AddIcon(string filename, Icon icon)
         {
-            return _view.StoreIconWithFilename(R, filename, icon);
+            return _view.StoreIconWithFilename(m_ImageManager, filename, icon);
         }
 
         /// <summary>
@@ -287,7 +287,7 @@ namespace Cydemex.DirectAccess.UI
                 return;
             }
 
-            List<IGlossary> glossaries = this.YB.SelectedGlossaries();
+            List<IGlossary> glossaries = _glossaryExplorer.SelectedGlossaries();
 
             int selectedEnabledGlossaries = glossaries.Where(g => g.Enabled.GetValueOrDefault() == true).Count();
 
@@ -661,7 +661,7 @@ namespace Cydemex.DirectAccess.UI
                 return result;
             }
 
-            SelectedMacroInfo foundMacro = m_ScannerEngine.ExpressionAtPosition(expansion, staringPosition: 1);
+            SelectedMacroInfo foundMacro = m_ScannerEngine.ExpressionAtPosition(expansion, 1);
             if (foundMacro.MacroPresent)
             {
                 if (foundMacro.StartPosition == 0)
@@ -751,7 +751,7 @@ namespace Cydemex.DirectAccess.UI
                     e.DataToTransfer.FromAnotherInstance = true;
                     Start.MainForm.UIThread(() =>
                     {
-                        ShowItemFromCommandLine(e.DataToTransfer);
+                        ShowItemFromCommandLine(e.DataToTransfer, true, out _);
                     });
                 }
             }
@@ -1052,7 +1052,7 @@ namespace Cydemex.DirectAccess.UI
                 {
                     if (command.Expansion.Length > 3)
                     {
-                        SelectedMacroInfo foundMacro = m_ScannerEngine.ExpressionAtPosition(command.Expansion, staringPosition: 1);
+                        SelectedMacroInfo foundMacro = m_ScannerEngine.ExpressionAtPosition(command.Expansion, 1);
                         if (foundMacro.MacroPresent)
                         {
                             if (foundMacro.StartPosition == 0)
@@ -1140,7 +1140,7 @@ namespace Cydemex.DirectAccess.UI
                         {
                             Abbreviation = command.Short,
                             CommandDescription = command.DescriptionText,
-                            Hotkey = O.GetHotkeyDescription(command.Hotkey, HotkeyInternalTypes.CommandHotkeyDescription),
+                            Hotkey = O.GetHotkeyDescription(command.Hotkey ?? 0, HotkeyInternalTypes.CommandHotkeyDescription),
                             TargetWindowsName = targetWindowText,
                             AllowEdit = true
                         };

@@ -1,5 +1,6 @@
 namespace Cydemex.DirectAccess.UI
 {
+    using System;
     using System.Collections.Generic;
     using Cydemex.DirectAccess.DataLayer;
     using Cydemex.DirectAccess.UI.Events;
@@ -20,6 +21,25 @@ namespace Cydemex.DirectAccess.UI
         private bool _layoutLoaded;
         private bool _layoutLoaded1;
         private bool _appClosing;
+
+        /// <summary>Executions since the last trial check (CheckRegistrationKey), and the check's interval.</summary>
+        private int CB;
+        private const int A = 10;
+
+        /// <summary>Set once the trial reminder was shown.</summary>
+        private bool DB;
+
+        /// <summary>Text selected when a group hotkey was pressed, consumed by the next group trigger.</summary>
+        private string FB = string.Empty;
+
+        /// <summary>When the clipboard viewer was last re-registered.</summary>
+        private DateTime KB;
+
+        /// <summary>One line per linked glossary opened: its name and file.</summary>
+        private const string MB = "{0} ({1})";
+
+        /// <summary>True once the copy-data channel of the other instances is subscribed.</summary>
+        private bool JC { get { return IC != null; } }
 
         /// <summary>The glossary or group the next new phrase is created in.</summary>
         private IGlossary m_intendedGlossaryToPlaceNewCaommand;

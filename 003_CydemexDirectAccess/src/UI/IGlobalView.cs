@@ -73,6 +73,14 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         /// <param name="msg">The message.</param>
         void ShowLinkedConfirmOperationNotification(NotificationMessage msg);
+
+        /// <summary>Shows the notification bar while linked glossaries are synchronized, until Hide.</summary>
+        void ShowLinkedSynchronizingNotification();
+
+        void HideLinkedSynchronizingNotification();
+
+        /// <summary>Brings the window up to create a phrase from text another program passed.</summary>
+        void QuickLaunchPhraseExpander();
         void ChangeGlossaryView(GlossaryTypes typeOfGlossary, bool callingFromUi);
 
         void ShowMessage(string message, string caption, MessageBoxButtons buttons, MessageBoxIcon icon);
