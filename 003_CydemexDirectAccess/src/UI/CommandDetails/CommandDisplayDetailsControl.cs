@@ -8,16 +8,9 @@ using DevExpress.XtraRichEdit;
 using DevExpress.XtraBars;
 using DevExpress.XtraRichEdit.API.Native;
 using System.Linq.Expressions;
-using Cydemex.DirectAccess.Reused;
 using DevExpress.XtraBars.Commands;
 using DevExpress.XtraRichEdit.API.Native.Implementation;
 using DevExpress.Utils.Menu;
-using Cydemex.DirectAccess.Misc.Other;
-using Cydemex.DirectAccess.Misc.PhoneticText;
-using Cydemex.DirectAccess.Misc.Phonamatrix;
-using Cydemex.DirectAccess.Misc.Caching;
-using Cydemex.DirectAccess.Misc.Other.Encryption;
-using Cydemex.DirectAccess.Misc.Logging;
 
 namespace Cydemex.DirectAccess.UI.CommandDetails
 {

@@ -39,6 +39,8 @@ namespace Cydemex.DirectAccess.UI.CommandDetails
 
         void InsertText(string textToInsert);
 
+        void SetText(string text);
+
         void CommitPendingChanges();
 
         void SetBarsVisibleStatus(bool visible);
