@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Cydemex.DirectAccess.Configuration;
+using Cydemex.DirectAccess.DataLayer;
 using Cydemex.DirectAccess.UI;
 using LogLibrary;
 using DevExpress.Utils;

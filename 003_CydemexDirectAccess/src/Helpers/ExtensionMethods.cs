@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Mindscape.LightSpeed.Linq;
 using System.Collections;
 using System.Management;
 using DevExpress.XtraRichEdit;
@@ -12,8 +11,6 @@ using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.XtraEditors;
 using DevExpress.Utils.Win;
 using Cydemex.DirectAccess.DataLayer;
-using Cydemex.DirectAccess.Converters.ExportExcel;
-using Cydemex.DirectAccess.Processors;
 using System.ServiceModel;
 using LogLibrary;
 
