@@ -51,10 +51,14 @@ namespace Cydemex.DirectAccess.DataLayer
         MergeOldUpdateDuplicates = 0
     }
 
-    /// <summary>Where a command to execute came from.</summary>
+    /// <summary>
+    /// Where a command to execute came from. The suggestion list names it CommandOrigins and calls
+    /// the user's own phrases UserMaintained.
+    /// </summary>
     public enum CommandOriginTypes
     {
         Command = 0,
+        UserMaintained = Command,
         Clipboard = 1,
         Expression = 2,
         CalculateExpression = 3,

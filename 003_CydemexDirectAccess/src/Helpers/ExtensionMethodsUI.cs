@@ -3,13 +3,11 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using System.Runtime.InteropServices;
-using Mindscape.LightSpeed.Linq;
 using DevExpress.XtraEditors.ViewInfo;
 using Cydemex.DirectAccess.DataLayer;
 using DevExpress.Utils.Win;
 using System.Drawing;
 using LogLibrary;
-using Expander.Popups.Forms;
 
 namespace Cydemex.DirectAccess.Helpers
 {

@@ -10,6 +10,7 @@ using Cydemex.DirectAccess.DataLayer;
 using Cydemex.DirectAccess.Helpers;
 using Cydemex.DirectAccess.UI.Events;
 using LogLibrary;
+using CommandOrigins = Cydemex.DirectAccess.DataLayer.CommandOriginTypes;
 
 namespace Cydemex.DirectAccess.UI
 {
