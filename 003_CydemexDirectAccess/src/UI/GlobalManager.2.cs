@@ -10,7 +10,7 @@ namespace Cydemex.DirectAccess.UI
         private void RegisterEventsForDetailsView()
         {
             RegisterGlossaryControlEvents(_autocorrectGlossaryControl);
-            RegisterGlossaryControlEvents(_snippetGlossaryControl);
+            RegisterGlossaryControlEvents(m_GlossaryAutosuggestControl);
             _commandDetailsControl.OnSaveRequest += _editControl_OnSaveRequest;
             _commandDetailsControl.UpdateIconReference += _editControl_OnIconChangeRequested;
             _commandDetailsControl.CalculateDefaultAutomaticHint += _editControl_CalculateDefaultAutomaticHint;
@@ -48,7 +48,7 @@ namespace Cydemex.DirectAccess.UI
         private void DeregisterEventsForDetailsView()
         {
             DeregisterGlossaryControlEvents(_autocorrectGlossaryControl);
-            DeregisterGlossaryControlEvents(_snippetGlossaryControl);
+            DeregisterGlossaryControlEvents(m_GlossaryAutosuggestControl);
 
             _commandDetailsControl.OnSaveRequest -= _editControl_OnSaveRequest;
             _commandDetailsControl.UpdateIconReference -= _editControl_OnIconChangeRequested;
@@ -149,10 +149,10 @@ namespace Cydemex.DirectAccess.UI
 
             // These four come from abbreviation detection rather than from the window, but their
             // lifetime is tied to the view wiring here.
-            _abbreviationManager.CommandTriggered += _abbreviationManager_CommandTriggered;
-            _abbreviationManager.AutocorrectTriggered += _abbreviationManager_AutocorrectTriggered;
-            _abbreviationManager.SpecialHotkeyTriggered += _abbreviationManager_SpecialHotkeyTriggered;
-            _abbreviationManager.PhraseChanged += _abbreviationManager_PhraseChanged;
+            m_AbbreviationManager.CommandTriggered += _abbreviationManager_CommandTriggered;
+            m_AbbreviationManager.AutocorrectTriggered += _abbreviationManager_AutocorrectTriggered;
+            m_AbbreviationManager.SpecialHotkeyTriggered += _abbreviationManager_SpecialHotkeyTriggered;
+            m_AbbreviationManager.PhraseChanged += _abbreviationManager_PhraseChanged;
 
 
             _clipboardControl.OnSaveRequest += _clipboardControl_OnSaveRequest;
@@ -229,10 +229,10 @@ namespace Cydemex.DirectAccess.UI
             _view.OnSelectedGlossaryTypeChange -= _view_OnSelectedGlossaryTypeChanged;
             _view.OnActivateCommands -= _view_OnActivateCommands;
 
-            _abbreviationManager.CommandTriggered -= _abbreviationManager_CommandTriggered;
-            _abbreviationManager.AutocorrectTriggered -= _abbreviationManager_AutocorrectTriggered;
-            _abbreviationManager.SpecialHotkeyTriggered -= _abbreviationManager_SpecialHotkeyTriggered;
-            _abbreviationManager.PhraseChanged -= _abbreviationManager_PhraseChanged;
+            m_AbbreviationManager.CommandTriggered -= _abbreviationManager_CommandTriggered;
+            m_AbbreviationManager.AutocorrectTriggered -= _abbreviationManager_AutocorrectTriggered;
+            m_AbbreviationManager.SpecialHotkeyTriggered -= _abbreviationManager_SpecialHotkeyTriggered;
+            m_AbbreviationManager.PhraseChanged -= _abbreviationManager_PhraseChanged;
 
             _clipboardControl.OnSaveRequest -= _clipboardControl_OnSaveRequest;
             _clipboardControl.AutosuggestFromClipboardSnippet -= _clipboardControl_AutosuggestFromClipboardSnippet;
@@ -293,13 +293,13 @@ namespace Cydemex.DirectAccess.UI
 
             // The entry is stored before either view is told, so both views can read it when
             // notified.
-            _dataFacade.AddClipboardItem(e.Snippets[0]);
+            m_DataFacade.AddClipboardItem(e.Snippets[0]);
             _clipboardControl.ClipboardEntryAdded();
             // The floating clipboard window exists only while shown, so it is notified only when
             // present.
-            if (_floatingClipboardControl != null)
+            if (WB != null)
             {
-                _floatingClipboardControl.ClipboardEntryAdded();
+                WB.ClipboardEntryAdded();
             }
 
             // Refreshes selection-dependent state after the history has changed.
@@ -332,14 +332,14 @@ namespace Cydemex.DirectAccess.UI
         {
             LogLibrary.Logger.Main.LogMessage(global::A.DL.B(155396));
 
-            var fileName = _configManager.DataFacade.Filename;
+            var fileName = O.DataFacade.Filename;
             // When a database is open, the title shows the file name without extension, for
             // example "Work.db" shows as "Work". The full path and the opened database version are
             // shown beside it, and the autosuggest layout is selected.
             if (!Cydemex.DirectAccess.Helpers.CommandHelper.IsNullOrEmpty(fileName))
             {
                 _view.DisplayDatabaseMode(System.IO.Path.GetFileNameWithoutExtension(fileName), fileName,
-                                          _configManager.DataFacade.OpenedDBVersion);
+                                          O.DataFacade.OpenedDBVersion);
                 _view.ActivateAutosuggestLayout();
             }
             else
@@ -350,26 +350,26 @@ namespace Cydemex.DirectAccess.UI
 
             // Both glossary panes get the same _initialised flag, so they restore in the same
             // mode.
-            _snippetGlossaryControl.LoadLayout(_initialised);
+            m_GlossaryAutosuggestControl.LoadLayout(_initialised);
             _autocorrectGlossaryControl.LoadLayout(_initialised);
             // Set only after both glossary layouts have been restored.
             _layoutLoaded = true;
 
             // Each phrase grid restores its own saved layout from the general config.
-            _commandsControl.RestoreGridLayout(_configManager.GeneralConfigInfo.AutosuggestLayout);
-            _autocorrectControl.RestoreGridLayout(_configManager.GeneralConfigInfo.AutocorrectLayout);
+            _commandsControl.RestoreGridLayout(O.GeneralConfigInfo.AutosuggestLayout);
+            m_CommandAutocorrectViewer.RestoreGridLayout(O.GeneralConfigInfo.AutocorrectLayout);
             // Set only after both grid layouts have been restored, separately from the glossary
             // flag above.
             _layoutLoaded1 = true;
 
             // One setting drives the parent column on both grids. The group column starts hidden
             // on the autosuggest grid.
-            _commandsControl.ShowParentColumn = _configManager.GeneralConfigInfo.ShowCommandParent;
-            _autocorrectControl.ShowParentColumn = _configManager.GeneralConfigInfo.ShowCommandParent;
+            _commandsControl.ShowParentColumn = O.GeneralConfigInfo.ShowCommandParent;
+            m_CommandAutocorrectViewer.ShowParentColumn = O.GeneralConfigInfo.ShowCommandParent;
             _commandsControl.ShowGroupColumn(false);
 
 			// Done last, once every layout is in place.
-			_glossaryControl.UpdateSelection();
+			_glossaryExplorer.UpdateSelection();
 
             LogLibrary.Logger.Main.LogMessage(global::A.DL.B(155449));
 
@@ -430,7 +430,156 @@ namespace Cydemex.DirectAccess.UI
             // file. This requires a loaded _dataFacade, because its Filename is read directly.
             LogLibrary.Logger.Main.LogMessage(global::A.DL.B(155525));
 
-            LoadDataFacade(_dataFacade.Filename, false);
+            LoadDataFacade(m_DataFacade.Filename, false);
         }
+
+        #region Events joined to the pieces' logic
+
+        private void _view_OnGlossaryDelete(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs e) { deleteSelectedGlossaries(); }
+
+        private void _view_OnGlossaryGroupDelete(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs e) { deleteSelectedGlossaries(); }
+
+        private void _glossaryControl_OnGlossaryDelete(object sender, System.EventArgs e) { deleteSelectedGlossaries(); }
+
+        private void _view_OnGlossaryLinkedRefresh(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs e) { UpdateLinkedGlossaryGroup(GetSelectedGlossary(_glossaryExplorer.GetFocusedtem())); }
+
+        private void _view_OnCommandRun(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs e) { InsertCommandOnCurrentApp(); }
+
+        private void _view_OnCommandAddCurrentApplication(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs e) { _AddSelectedText(false, string.Empty, string.Empty); }
+
+        private void _view_OnCommandAddSelectedText(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs e) { addPhraseClipboard(false); }
+
+        private void _view_OnCurrentPhraseResetRequest(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs e) { m_AbbreviationManager.ResetCurrentPhrase(); }
+
+        private void _view_OnLastExecutedCommandDetailsRequested(object sender, Cydemex.DirectAccess.UI.Events.ViewCommandChangeEventArgs e) { e.CurrentCommand = GetLastExecutedCommand(); }
+
+        private void _glossaryControl_OnSaveRequest(object sender, System.EventArgs e) { SaveChanges(false, "Glossaries changed", string.Empty); }
+
+        #endregion
+
+        #region Helpers the pieces call
+
+        /// <summary>
+        /// The open database, for the callers that ask whether one is open.
+        /// </summary>
+        private bool IsAnyDatabaseOpened()
+        {
+            return m_DataFacade.IsOpen;
+        }
+
+        private bool HasOpenDocument()
+        {
+            return IsAnyDatabaseOpened();
+        }
+
+        /// <summary>
+        /// Opens an existing database file (menu, recent files, welcome screen, reload, start).
+        /// </summary>
+        private void LoadDataFacade(string fileName, bool isInitialData)
+        {
+            OpenDatabase(fileName, isInitialData);
+            O.GeneralConfigInfo.HasOpenDocument = IsAnyDatabaseOpened();
+        }
+
+        private bool TryOpenDatabase(string fileName)
+        {
+            LoadDataFacade(fileName, false);
+            return IsAnyDatabaseOpened();
+        }
+
+        /// <summary>
+        /// Creates the database file and opens it; NewDBOpened tells whether that worked.
+        /// </summary>
+        private void LoadNewDataFacade(string fileName)
+        {
+            CreateAndOpenDb(fileName);
+            O.GeneralConfigInfo.HasOpenDocument = IsAnyDatabaseOpened();
+        }
+
+        private bool NewDBOpened()
+        {
+            return IsAnyDatabaseOpened();
+        }
+
+        /// <summary>
+        /// Saves what is pending and closes the database; the window stays open.
+        /// </summary>
+        private void UnloadDataFacade()
+        {
+            if (IsAnyDatabaseOpened())
+            {
+                m_DataFacade.SaveChanges();
+            }
+            IndicateNoDatabaseIsOpen();
+            O.GeneralConfigInfo.HasOpenDocument = false;
+        }
+
+        private IGlossary CreateNewGlossary(GlossaryTypes glossaryType, string glossaryName, bool enableRename)
+        {
+            return createGlossary(glossaryType, glossaryName, enableRename);
+        }
+
+        private IGlossary CreateGlossary(GlossaryTypes glossaryType, string glossaryName, bool enableRename)
+        {
+            return createGlossary(glossaryType, glossaryName, enableRename);
+        }
+
+        /// <summary>
+        /// A new glossary of the type shown; unless silent, it enters rename mode.
+        /// </summary>
+        private IGlossary CreateGlossary(bool silent)
+        {
+            return createGlossary(_glossaryExplorer.SelectedGlossaryType, string.Empty, !silent);
+        }
+
+        private IGlossary CreateGroup(GlossaryTypes glossaryType, string groupName, bool enableRename)
+        {
+            return createGlossaryGroup(glossaryType, groupName, enableRename);
+        }
+
+        private DataLayer.UowWrappingBindingList<DataLayer.Glossary> GetGlossariesByType(GlossaryTypes glossaryType, bool onlyEnabled)
+        {
+            return GetGlossariesList(glossaryType, onlyEnabled);
+        }
+
+        private DataLayer.UowWrappingBindingList<DataLayer.Glossary> GetGlossaries(GlossaryTypes glossaryType, bool onlyEnabled)
+        {
+            return GetGlossariesList(glossaryType, onlyEnabled);
+        }
+
+        private ICommandInfo GetLastExecutedCommand()
+        {
+            return GetLastCommandExecutedByApp();
+        }
+
+        private void EditCommand(ICommandInfo command, bool activateForm, bool switchToCommand, string manualInputContent)
+        {
+            ShowItemContent(command, activateForm, switchToCommand, manualInputContent);
+        }
+
+        /// <summary>
+        /// Body of the execution thread started by ExecuteCommand: expands the command of the
+        /// context into the target window. The context is disposed when done.
+        /// </summary>
+        private void ExecuteCommandInThread(object state)
+        {
+            var context = state as CommandExecutionContext;
+            if (context == null) return;
+            try
+            {
+                var command = context.CommandToExecute;
+                m_ExecEngine.Execute(command.Expansion, context, command.PhraseFormat);
+            }
+            catch (System.Exception ex)
+            {
+                LogLibrary.Logger.Main.LogException("ExecuteCommandInThread", ex);
+            }
+            finally
+            {
+                context.Dispose();
+            }
+        }
+
+        #endregion
     }
 }
