@@ -378,7 +378,11 @@ namespace Cydemex.DirectAccess.UI.Events
 			/// WindowCreated is the zero value, so a default OperationTypes reads as WindowCreated.
 			/// </summary>
 			WindowCreated,
-			WindowClosed
+			WindowClosed,
+			/// <summary>
+			/// The name GlobalManager reads the created (opened) window by.
+			/// </summary>
+			WindowOpened = WindowCreated
 		}
 	}
 }
