@@ -175,7 +175,12 @@ namespace Cydemex.DirectAccess.UI
         public void QuickLaunchPhraseExpander()
         {
             Display();
-            RaiseViewChanged(OnCommandNew);
+            RaiseViewChanged(OnCommandNewAutosuggest);
+        }
+
+        private void _gettingStartedControl_OnWelcomeAction(object sender, Cydemex.DirectAccess.UI.Forms.WelcomeScreenEventArgs e)
+        {
+            WelcomeScreenControl_ButtonOKClicked(sender, e);
         }
 
         private static bool IsWindowLive(object window)

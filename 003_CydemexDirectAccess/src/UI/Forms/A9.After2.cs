@@ -1,7 +1,6 @@
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
-using Cydemex.DirectAccess.BusinessLayer;
 using Cydemex.DirectAccess.UI.Events;
 
 namespace Cydemex.DirectAccess.UI.Forms
