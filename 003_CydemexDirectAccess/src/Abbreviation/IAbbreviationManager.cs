@@ -44,6 +44,8 @@ namespace Cydemex.DirectAccess.Abbreviation
 
         void StartKeystrokeDetection();
 
+        void StopKeystrokeDetection();
+
         void ResetHooks();
 
         void ResetCurrentPhrase();

@@ -334,6 +334,20 @@ namespace Cydemex.DirectAccess.DataLayer
             }
         }
 
+        /// <summary>Removes the phrases from their glossaries and groups and from the database.</summary>
+        public void DeleteCommands(IEnumerable<ICommandInfo> commands)
+        {
+            var uow = Uow;
+            foreach (Command command in commands.Cast<Command>().ToList())
+            {
+                if (command.Group != null)
+                    command.Group.CommandsInGroup.Remove(command);
+                if (command.Glossary != null)
+                    command.Glossary.Commands.Remove(command);
+                uow.Remove(command);
+            }
+        }
+
         /// <summary>Adds a clipboard history entry taken now.</summary>
         public ClipboardDatum AddClipboardItem(string text)
         {

@@ -5,7 +5,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
-using Microsoft.Win32;
 using Cydemex.DirectAccess.Configuration;
 using Cydemex.DirectAccess.DataLayer;
 using Cydemex.DirectAccess.UI.ClipHistory;
@@ -21,7 +20,6 @@ namespace Cydemex.DirectAccess.UI
     public partial class FormGlobal
     {
         private const string DEBUG_AUTOSUGGEST_DISPOSE = "Autosuggest window disposed";
-        private const string AutostartRegistryKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
 
         private readonly BarButtonItem PhraseCommandItem = new BarButtonItem(), GroupCommandItem = new BarButtonItem(),
             GroupMultiCommandItem = new BarButtonItem(), MoveUpItem = new BarButtonItem(), MoveDownItem = new BarButtonItem(),
@@ -209,16 +207,10 @@ namespace Cydemex.DirectAccess.UI
             ConfigurationManager.Instance().GeneralConfigInfo.ClipboardTrimText = trim;
         }
 
-        /// <summary>Starts the program with Windows for this user (the Run key) or stops it.</summary>
+        /// <summary>Starts the program with Windows or stops it (the configuration's autostart shortcut).</summary>
         private void SetAutostart(bool autostart)
         {
-            using (RegistryKey run = Registry.CurrentUser.CreateSubKey(AutostartRegistryKey))
-            {
-                if (autostart)
-                    run.SetValue(Application.ProductName, "\"" + Application.ExecutablePath + "\"");
-                else if (run.GetValue(Application.ProductName) != null)
-                    run.DeleteValue(Application.ProductName);
-            }
+            ConfigurationManager.Instance().SetupAutostartShortcut(autostart);
         }
     }
 }

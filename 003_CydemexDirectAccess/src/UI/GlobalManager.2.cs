@@ -305,7 +305,7 @@ namespace Cydemex.DirectAccess.UI
             }
 
             // Refreshes selection-dependent state after the history has changed.
-            OnSelectionChange(false, global::A.DL.B(155331), string.Empty);
+            ResetStatusBarText(false, global::A.DL.B(155331), string.Empty);
 
         }
 
@@ -323,7 +323,7 @@ namespace Cydemex.DirectAccess.UI
             // null here.
             var eventArgs = e as Cydemex.DirectAccess.UI.Events.CancellableViewChangeEventArgs;
 
-            ApplicationShutdown(eventArgs);
+            ApplicationClosingUI_ActionRequested(eventArgs);
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Cydemex.DirectAccess.Helpers;
 using Cydemex.DirectAccess.CommandPattern;
-using Cydemex.DirectAccess.Forms;
 using Cydemex.DirectAccess.Converters;
 using Cydemex.DirectAccess.Execution.Macro;
 using Cydemex.DirectAccess.Converters.XmlGlossary;
@@ -84,7 +83,7 @@ namespace Cydemex.DirectAccess.UI
 			Logger.Main.LogMessage("Clearing clipboard");
 
 			// The shortcut jump is stopped before the rest of shutdown runs.
-			_commandAltShortcutJump.Change(-1, -1);
+			m_SafeTimer.Change(-1, -1);
 			TerminateGlobalService();
 
 			try
@@ -93,7 +92,7 @@ namespace Cydemex.DirectAccess.UI
 				{
 					// Pending changes are committed before the open-document flag is recorded, so
 					// a lock error is raised before any layout is saved.
-					Repository.CommitPendingChanges();
+					_commandDetailsControl.CommitPendingChanges();
 
 					if (O.GeneralConfigInfo.ClearClipHistoryOnExit)
 					{
@@ -110,19 +109,19 @@ namespace Cydemex.DirectAccess.UI
 
 				// The shared sort layouts and the per-configuration grid layouts are saved under
 				// separate flags.
-				if (_autosuggestAutocorrectLayoutsChanged)
+				if (_layoutLoaded)
 				{
-					_gridAutoSuggestViewerColumnSorting.SaveLayout();
-					_gridAutocorrectViewerColumnSorting.SaveLayout();
+					m_GlossaryAutosuggestControl.SaveLayout();
+					_autocorrectGlossaryControl.SaveLayout();
 				}
 
-				if (_autosuggestAutocorrectLayoutsChanged_SaveIndividualLayout)
+				if (_layoutLoaded1)
 				{
                     O.GeneralConfigInfo.AutosuggestLayout = _commandsControl.GetGridLayout();
                     O.GeneralConfigInfo.AutocorrectLayout = m_CommandAutocorrectViewer.GetGridLayout();
 				}
 
-				_commandFormEditManualInput.OpenManualInputForEdit -= CommandFormEditManualInput_OpenManualInputForEdit;
+				m_ExecEngine.OpenManualInputForEdit -= m_ExecEngine_OpenManualInputForEdit;
 			}
 			catch (DatabaseLockException ex)
 			{
@@ -158,7 +157,7 @@ namespace Cydemex.DirectAccess.UI
 				Logger.Main.LogException("Coud not delete temp image path for html export", ex);
 			}
 
-			_hookManager.QuitKeystrokeProducer();
+			m_AbbreviationManager.StopKeystrokeDetection();
 
 			DeregisterEvents();
 
@@ -203,7 +202,7 @@ namespace Cydemex.DirectAccess.UI
 			// read and duplicated.
 			if (EC.GlossaryType == (int)GlossaryTypes.Autosuggest)
 			{
-				Repository.CommitPendingChanges();
+				_commandDetailsControl.CommitPendingChanges();
 			}
 
 			List<ICommandInfo> commands = _CommandsViewer.GetSelectedItems();
@@ -231,12 +230,12 @@ namespace Cydemex.DirectAccess.UI
 
 		void _view_OnCommandDeleteSelected(object sender, ViewChangeEventArgs e)
 		{
-			RequestDeleteCommandsFromGlossary(false);
+			deleteSelectedCommand(false);
 		}
 
 		void DeleteCommand_ActionRequested(object sender, ViewChangeEventArgs e)
 		{
-			ExecuteDeleteCommand(null);
+			deleteSelectedCommand();
 		}
 
 	#endregion Delete
@@ -258,7 +257,7 @@ namespace Cydemex.DirectAccess.UI
 			// Only the focused phrase gets the icon, not the whole selection.
 			ICommandInfo commandInfo = _CommandsViewer.GetFocusedtem();
 
-			int index = FindOrAddIcon(bitmap);
+			int index = AddIcon(bitmap);
 
 			commandInfo.ImageIndex = index;
 
@@ -302,7 +301,7 @@ namespace Cydemex.DirectAccess.UI
 					IconChangeEventArgs args = new IconChangeEventArgs();
 					args.Expansion = commandInfo.Expansion;
 
-					GetAutoMatchedIcon(args);
+					UpdateIconForExpansion(args);
 
 					if (args.IsValid)
 					{
@@ -469,7 +468,7 @@ namespace Cydemex.DirectAccess.UI
 
 		void TypeTextDelayed_ActionRequested(string textToType)
 		{
-			Repository.InsertText(textToType);
+			_commandDetailsControl.InsertText(textToType);
 		}
 
 		#endregion type command
@@ -522,7 +521,7 @@ namespace Cydemex.DirectAccess.UI
 
 			DataLayer.Glossary sourceGlossaryRoot = EC as DataLayer.Glossary;
 
-			DoCopyMoveGlossaryCommands(sourceGlossaryRoot, targetGlossaryRoot, selectedCommands);
+			moveCommandToGlossary(sourceGlossaryRoot, targetGlossaryRoot, selectedCommands);
 		}
 
 		private void _view_OnGlossaryListRequest(object sender, GlossariesEventArgs e)
@@ -596,7 +595,7 @@ namespace Cydemex.DirectAccess.UI
 					// Acts only while Autocorrect glossaries are shown.
 					if (_glossaryExplorer.SelectedGlossaryType == GlossaryTypes.Autocorrect)
 					{
-						AddNewPhraseAutocorrect(PhraseCreationTypes.Standard);
+						CreateCommand(PhraseCreationTypes.Standard);
 					}
 				}
 			}
@@ -612,7 +611,7 @@ namespace Cydemex.DirectAccess.UI
 				{
 					CommandNewPhraseEventArgs args = e as CommandNewPhraseEventArgs;
 
-					AddNewPhraseAutocorrect(args.Operation);
+					CreateCommand(args.Operation);
 				}
 			}
 		}
@@ -753,7 +752,7 @@ namespace Cydemex.DirectAccess.UI
 						// An existing target takes the imported commands with DeleteAllOld
 						// merging. The temporary imported glossary is then deleted rather than
 						// added.
-						List<IGlossary> importCommands = OverwriteGlossaryCommands(singleImportData.TargetGlossary, singleImportData.CurrentGlossary, GlossaryMergeTypes.DeleteAllOld);
+						List<IGlossary> importCommands = MergeGlossaries(singleImportData.TargetGlossary, singleImportData.CurrentGlossary, GlossaryMergeTypes.DeleteAllOld);
 
 						if (importCommands != null && importCommands.Count > 0)
 						{
@@ -1061,14 +1060,14 @@ namespace Cydemex.DirectAccess.UI
 
 					if (CheckOverwriteFile(checkOverwrite))
 					{
-						ExportGlossaryToCSVFile(categoryToExport, commandsFromCommandsViewer, args.ElementTypeToExport, args.Target, selectedTopLevelGlossaries);
+						ExportGlossaryToFile(categoryToExport, commandsFromCommandsViewer, args.ElementTypeToExport, args.Target, selectedTopLevelGlossaries);
 					}
 				}
 				else
 				{
 					if (CheckOverwriteFile(checkOverwrite))
 					{
-						ExportGlossaryToCSVFile(selectedTopLevelGlossaries[0], commandsFromCommandsViewer, args.ElementTypeToExport, args.Target, null);
+						ExportGlossaryToFile(selectedTopLevelGlossaries[0], commandsFromCommandsViewer, args.ElementTypeToExport, args.Target, null);
 					}
 				}
 			}

@@ -52,7 +52,7 @@ namespace Cydemex.DirectAccess.UI
                 if (!CommandHelper.IsNullOrEmpty(selectedGlossary.LinkedFilename))
                 {
                     GlossaryConverter conv = new GlossaryConverter();
-                    GlossaryTypes glossaryType = (GlossaryTypes)this.selectedGlossary.GlossaryType;
+                    GlossaryTypes glossaryType = (GlossaryTypes)selectedGlossary.GlossaryType;
                     bool confirmImport = true;
                     // The overwrite prompt appears only when the linked file already exists; a
                     // missing file is written without asking.
@@ -77,7 +77,7 @@ namespace Cydemex.DirectAccess.UI
                         conv.ExportSingleElement(selectedGlossary, glossaryType, null, selectedGlossary.LinkedFilename, null);
                         // The link status is updated only after the export returns, so a failed or
                         // aborted export leaves the previous link state in place.
-                        UpdateLinkedGlossaryStatus(selectedGlossary, selectedGlossary.LinkedFilename);
+                        SetGlossaryFileLinkStatus(selectedGlossary, selectedGlossary.LinkedFilename);
                         // Display a confirmation
                         string confirmMessage = String.Format(LocalizableMessages.GlobalManager_ConfirmClipImportSuccessFormat, selectedGlossary.GlossaryName, selectedGlossary.LinkedFilename);
                         _view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = false, Title = confirmMessage });
@@ -208,7 +208,7 @@ namespace Cydemex.DirectAccess.UI
                 // commands list is passed.
                 selectedGlossaries.Add(selGlossary);
 
-                ExportGlossariesOrCommands(selectedGlossaries, null, exportArgs);
+                DoExport(selectedGlossaries, null, exportArgs);
 
                 string msgForUser = string.Format(LocalizableMessages.GlobalManager_ClipboardExportSuccessFormat, filenameText, fileToExport);
                 // The success notification appears only if the export returned without throwing.
@@ -375,7 +375,7 @@ namespace Cydemex.DirectAccess.UI
                         {
                             // A link is created only for file imports; a glossary from a share
                             // stays unlinked.
-                            UpdateLinkedGlossaryStatus(glossary, file);
+                            SetGlossaryFileLinkStatus(glossary, file);
                         }
 
                         // Refresh view, as the grid is not being notified, probably because a flag
@@ -581,7 +581,7 @@ namespace Cydemex.DirectAccess.UI
             _clipboardControl.DisplayedHotkey(hotkeyDescription);
 
             this.m_AbbreviationManager.UpdateStatusFromSettings();
-            this.commandFactory.UpdateStatusFromSettings();
+            this.m_factory.UpdateStatusFromSettings();
 
             #region Update global status and UI
             this._view.UpdateStatusFromSettings();
@@ -723,7 +723,7 @@ namespace Cydemex.DirectAccess.UI
             if (abbreviationManagerInitialized)
             {
                 bool isGrabbing = detectAbbreviationEventArgs.IsActive;
-                GrabGlobalHandler(isGrabbing);
+                SetDetectAbbreviationStatus(isGrabbing);
             }
         }
 
@@ -828,7 +828,7 @@ namespace Cydemex.DirectAccess.UI
              
             UpdateGlossariesActiveStatus(itemsToSave, true);
             // Selecting glossaries always switches global key grabbing on.
-            GrabGlobalHandler(true);
+            SetDetectAbbreviationStatus(true);
         }
 
         /// <summary>
@@ -857,11 +857,11 @@ namespace Cydemex.DirectAccess.UI
                     case GroupWindowEventTypes.CommandEdit:
                         Logger.Main.LogMessage("EditCommand event fired...");
                         _view.Display();
-                        HandleEditCommand(eventArgs.Command, true, false, null);
+                        EditCommand(eventArgs.Command, true, false, null);
                         break;
                     case GroupWindowEventTypes.CommandDelete:
                         Logger.Main.LogMessage("DeleteCommand event fired...");
-                        HandleEditCommand(eventArgs.Command, false, false, null);
+                        EditCommand(eventArgs.Command, false, false, null);
                         RefreshGlossaryCommands(true);
                         break;
                     case GroupWindowEventTypes.DataDisplayed:
@@ -919,7 +919,7 @@ namespace Cydemex.DirectAccess.UI
                 bool textAdded = GetTextForNewTextCommand(plainText, richText, out retrievedPhrase, out typeOfCommand);
                 if (textAdded)
                 {
-                    ICommandInfo commandForEditing = SaveTextCommand(eventArgs.TargetGlossary, retrievedPhrase, typeOfCommand, false, false);
+                    ICommandInfo commandForEditing = addPhrase(eventArgs.TargetGlossary, retrievedPhrase, typeOfCommand, false, false);
                     // The details editor opens only when the drop target is the glossary currently
                     // shown.
                     if (eventArgs.TargetGlossary == EC)
@@ -950,7 +950,7 @@ namespace Cydemex.DirectAccess.UI
 
                     }
                 }
-                List<ICommandInfo> draggedCommands = CreateTextCommandsForFiles(eventArgs.TargetGlossary, eventArgs.FilesList, false);
+                List<ICommandInfo> draggedCommands = addFiles(eventArgs.TargetGlossary, eventArgs.FilesList, false);
                 // The dropped commands are handled asynchronously only when the target is the
                 // glossary currently shown.
                 if (eventArgs.TargetGlossary == EC)
@@ -1073,7 +1073,7 @@ namespace Cydemex.DirectAccess.UI
 
                     if (glossaryEvent.SelectedItemsCount == 1)
                     {
-                        DisplayCommandsForGlossary(glossary, true);
+                        DisplayGlossaryCommands(glossary, true);
                     }
                     else
                     {

@@ -99,7 +99,7 @@ namespace Cydemex.DirectAccess.UI
                         DisplayGlossaryCommands(EC, false);
                         return;
                     }
-                    DisplayCommandsOfGlossaries(selectedGlossaries, false);
+                    BindMultiSelectedCommandsForGlossaries(selectedGlossaries, false);
                 }
             }
         }
@@ -123,7 +123,7 @@ namespace Cydemex.DirectAccess.UI
 
         private void _commandsControl_OnCommandDelete(object sender, EventArgs e)
         {
-            DeleteSelectedCommands(false);
+            deleteSelectedCommand(false);
         }
 
         private void _commandsControl_OnShowPopupRequest(object sender, Cydemex.DirectAccess.UI.Events.PopupEventArgs e)
@@ -143,7 +143,7 @@ namespace Cydemex.DirectAccess.UI
 
         private void _commandsControl_OnCommandCreate(object sender, EventArgs e)
         {
-            CreateNewPhrase(PhraseCreationTypes.Standard);
+            CreateCommand(PhraseCreationTypes.Standard);
         }
 
         private void _commandsControl_DragAndDrop(object sender, AbstractDragDropEventArgs e)
@@ -154,7 +154,7 @@ namespace Cydemex.DirectAccess.UI
                 // new ones.
                 FilesDragDropEventArgs filesArgs = e as FilesDragDropEventArgs;
                 _CommandsViewer.ClearFilters();
-                CreatePhrasesFromFiles(EC, filesArgs.FilesList, true);
+                addFiles(EC, filesArgs.FilesList, true);
                 return;
             }
 
@@ -169,7 +169,7 @@ namespace Cydemex.DirectAccess.UI
                 // The drop is ignored when no usable text or format is produced.
                 if (GetTextForNewTextCommand(plainText, richText, out phraseText, out formatType))
                 {
-                    CreateNewPhraseFromText(EC, phraseText, formatType, false, true);
+                    addPhrase(EC, phraseText, formatType, false, true);
                 }
             }
         }
@@ -184,7 +184,7 @@ namespace Cydemex.DirectAccess.UI
             // For example, ItemsCount 5 with 2 selected gives "5 <word>, 2 selected", with "
             // (filtered)" added when a filter is active. The word is plural for any count but 1,
             // including 0.
-            string commandsWord = GetCommandsWord(e.ItemsCount != 1, false);
+            string commandsWord = GetNameOfNewTMFromCurrentGlossary(e.ItemsCount != 1, false);
             string statusText = string.Format("{0} {1}, {2} selected", e.ItemsCount, commandsWord, e.SelectedItems.Count);
             if (e.IsFiltered)
             {
@@ -279,7 +279,7 @@ namespace Cydemex.DirectAccess.UI
         {
             string expansion = e.Expansion;
             string commandLine;
-            AutosuggestTypes result = DetectAutosuggestType(expansion, out commandLine);
+            AutosuggestTypes result = GetTypeAndInfoOfAutosuggest(expansion, out commandLine);
             // Only launch-app expansions change the event. For other types IsValid and ImageIndex
             // stay as the sender set them.
             if (result == AutosuggestTypes.LaunchApp)
@@ -287,7 +287,7 @@ namespace Cydemex.DirectAccess.UI
                 // Quotes are stripped so that a quoted executable path resolves to the file
                 // itself.
                 commandLine = commandLine.RemoveDoubleQuotes();
-                e.ImageIndex = FetchExecutableIcon(commandLine);
+                e.ImageIndex = AddIcon(commandLine);
                 e.IsValid = true;
             }
         }
@@ -321,7 +321,7 @@ namespace Cydemex.DirectAccess.UI
                 }
 
                 string commandLine;
-                e.DetectedAutosuggestType = DetectAutosuggestType(expansion, out commandLine);
+                e.DetectedAutosuggestType = GetTypeAndInfoOfAutosuggest(expansion, out commandLine);
                 return;
             }
             e.DefaultHint = GetDefaultHint(e.Expansion);
@@ -381,7 +381,7 @@ namespace Cydemex.DirectAccess.UI
                     // skipped.
                     if (BB != null)
                     {
-                        ExecuteCommandAfterMatch(BB.Command, TriggerTypes.Group);
+                        ExecuteCommand(BB.Command, TriggerTypes.Group);
                     }
                     done = true;
                     break;
@@ -393,7 +393,7 @@ namespace Cydemex.DirectAccess.UI
                         DC.TypedAbbreviation = e.TypedAbbreviation;    
                     }
                     
-                    PerformSelectChange(e.NavigationAction);
+                    _view.AutosuggestChangeSelection(e.NavigationAction);
                     Logger.Main.LogMessage("Navigating on list");
                     done = true;
                     break;
@@ -409,7 +409,7 @@ namespace Cydemex.DirectAccess.UI
                     else if (e.Commands.Count == 1)
                     {
                         Logger.Main.LogMessage("Executing only one match");
-                        ExecuteCommandAfterMatch(e.Commands[0], e.Trigger);
+                        ExecuteCommand(e.Commands[0], e.Trigger);
                     }
                     else
                     {
@@ -587,7 +587,7 @@ namespace Cydemex.DirectAccess.UI
                     Bitmap image = ImagesManager.ConvertToIcon(item.Icon);
                     if (image != null)
                     {
-                        item.ImageIndex = AddCommandPicture(image);
+                        item.ImageIndex = AddIcon(image);
                     }
                     else
                     {
@@ -601,13 +601,13 @@ namespace Cydemex.DirectAccess.UI
                 {
                     string expansion = item.Expansion;
                     string commandLine;
-                    AutosuggestTypes result = DetectAutosuggestType(expansion, out commandLine);
+                    AutosuggestTypes result = GetTypeAndInfoOfAutosuggest(expansion, out commandLine);
 
                     // in cases that there are no icons for command for app or file, extract icon from target executable 
                     if (result == AutosuggestTypes.LaunchApp)
                     {
                         commandLine=commandLine.RemoveDoubleQuotes();
-                        item.ImageIndex= FetchExecutableIcon(commandLine);
+                        item.ImageIndex= AddIcon(commandLine);
                     }
                 }
                 }
@@ -667,7 +667,7 @@ namespace Cydemex.DirectAccess.UI
             {
                 // Each snippet becomes one plain-text phrase in EC, and they are displayed
                 // together afterwards.
-                commands.Add(CreateNewPhraseFromText(EC, snippetItem, PhraseFormatTypes.Plain, true, false));
+                commands.Add(addPhrase(EC, snippetItem, PhraseFormatTypes.Plain, true, false));
             }
 
             DisplayNewlyCreatedCommands(commands);
@@ -695,7 +695,7 @@ namespace Cydemex.DirectAccess.UI
             DC = new AbbreviationStatus();
             DC.TypedAbbreviation = string.Empty;
             DC.LastFocusedWindow = IntPtr.Zero;
-            ExecuteCommandAfterMatch(fakeCommand, TriggerTypes.ClipboardHistory);
+            ExecuteCommand(fakeCommand, TriggerTypes.ClipboardHistory);
         }
 
         /// <summary>

@@ -485,9 +485,9 @@ namespace Cydemex.DirectAccess.UI
 				// Every command must be ITriggerable, or Cast throws. Undo state is updated before
 				// the data layer deletes the rows.
 				var triggers = commands.Cast<ITriggerable>().ToList();
-				triggers.ForEach(O.UpdateUndo);
+				triggers.ForEach(UpdateUndo);
 
-				m_book.DeleteCommands(commands);
+				m_DataFacade.DeleteCommands(commands);
 			}
 			finally
 			{

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using Cydemex.DirectAccess.Configuration.Keyboard;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -142,7 +143,7 @@ namespace Cydemex.DirectAccess.UI
             }
 
             List<string> paths = new List<string>() { processPath };
-            var commandsAdded = AddListofFiles(EC, paths, true);
+            var commandsAdded = addFiles(EC, paths, true);
 
             // Success is reported only when exactly one command was added, and only with showForm
             // set.
@@ -826,12 +827,12 @@ namespace Cydemex.DirectAccess.UI
                         {
 
                             List<string> paths = new List<string>() { filename };
-                            List<ICommandInfo> commandsAdded = this.AddListofFiles(null, paths, true);
+                            List<ICommandInfo> commandsAdded = this.addFiles(null, paths, true);
                             added = commandsAdded != null;
                         }
                         else
                         {
-                            ICommandInfo cmdInfo = this.AddManualInput(null, filename, PhraseFormatTypes.Plain, false, true);
+                            ICommandInfo cmdInfo = this.addPhrase(null, filename, PhraseFormatTypes.Plain, false, true);
                             added = cmdInfo != null;
                         }
 
@@ -907,9 +908,9 @@ namespace Cydemex.DirectAccess.UI
                                     // DisableSoftwareRelationships and turned back on before the
                                     // import.
                                     this.m_DataFacade.PackDatabase = false;
-                                    this.DisableSoftwareRelationships();
+                                    this.UnloadDataFacade();
                                     this.m_DataFacade.PackDatabase = true;
-                                    this.UpdateCurrentPasteMethod(filename, false);
+                                    this.OpenDatabase(filename, false);
                                 }
                             }
                         }
@@ -1200,7 +1201,7 @@ namespace Cydemex.DirectAccess.UI
             // if reading the clipboard throws. EB marks the read as in progress for the same span.
             if (O.GeneralConfigInfo.EnableClipboardHistory)
             {
-                OffClipboardHistoryToGetCurrentText();
+                UnregisterClipboardChangesDetection();
             }
 
             EB = true;
@@ -1230,7 +1231,7 @@ namespace Cydemex.DirectAccess.UI
                 //Restore settings
                 if (O.GeneralConfigInfo.EnableClipboardHistory)
                 {
-                    ReOnClipboardHistoryModifiedDuringSelectedText();
+                    RegisterClipboardChangesDetection();
                 }
             }
         }

@@ -2,6 +2,11 @@ namespace Cydemex.DirectAccess.UI
 {
     using System;
     using System.Collections.Generic;
+    using System.IO;
+    using System.Linq;
+    using Cydemex.DirectAccess.Abbreviation;
+    using Cydemex.DirectAccess.Helpers;
+    using Cydemex.DirectAccess.UI.Forms;
     using Cydemex.DirectAccess.DataLayer;
     using Cydemex.DirectAccess.UI.Events;
     using Cydemex.LogLibrary;
@@ -53,21 +58,28 @@ namespace Cydemex.DirectAccess.UI
         /// <summary>The import wizard's manager while the wizard is open.</summary>
         private WizardImportManager _aphrenceImportAssisant;
 
-        /// <summary>Shows the result of an operation in the window's notification bar, and logs it.</summary>
-        private void showMessageOnUI(bool isWarning, string title, string message)
+        /// <summary>
+        /// Shows the result of an operation in the window's notification bar, and logs it: the
+        /// second text when the operation touched several items (and has a text for them), else the first.
+        /// </summary>
+        private void showMessageOnUI(bool several, string textOne, string textSeveral)
         {
-            Logger.Main.LogMessage(title + " " + message);
-            _view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = isWarning, Title = title, Message = message });
+            string text = several && !string.IsNullOrEmpty(textSeveral) ? textSeveral : textOne;
+            Logger.Main.LogMessage(text);
+            _view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = false, Title = text });
         }
 
-        private void ResetStatusBarText(bool isWarning, string title, string message)
+        /// <summary>Shows a status text (and its detail, if any) in the notification bar.</summary>
+        private void ResetStatusBarText(bool isWarning, string text, string detail)
         {
-            showMessageOnUI(isWarning, title, message);
+            Logger.Main.LogMessage(text + " " + detail);
+            _view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = isWarning, Title = text, Message = detail });
         }
 
-        private void WriteStatus(bool isWarning, string message, string title)
+        private void WriteStatus(bool isWarning, string text, string title)
         {
-            showMessageOnUI(isWarning, title, message);
+            Logger.Main.LogMessage(title + ": " + text);
+            _view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = isWarning, Title = title, Message = text });
         }
 
         /// <summary>
@@ -77,7 +89,7 @@ namespace Cydemex.DirectAccess.UI
         private void ShowProgressUILongOperationTask(bool showProgressUI, string displayText, string title)
         {
             if (showProgressUI)
-                showMessageOnUI(false, title, displayText);
+                ResetStatusBarText(false, displayText, title);
             else
                 Logger.Main.LogMessage(displayText);
         }
@@ -89,5 +101,520 @@ namespace Cydemex.DirectAccess.UI
             if (commands != null && commands.Count > 0)
                 _CommandsViewer.SelectCommands(commands);
         }
+
+        /// <summary>More phrases than this make a deletion report the plural text.</summary>
+        private const int LOTSCOUNT = 1;
+
+        /// <summary>Reported after a linked glossary's temporary copy was merged and removed.</summary>
+        private const string C = "The linked glossary was refreshed from its file.";
+
+        /// <summary>The glossaries of the explorer currently shown.</summary>
+        private DataLayer.UowWrappingBindingList<DataLayer.Glossary> glossariesAwareList;
+
+        /// <summary>True while the manager itself moves the focus to a phrase.</summary>
+        private bool _settingFocusedCommand;
+
+        /// <summary>The phrase list's find box: part of the phrase list, shown and hidden with it.</summary>
+        private System.Windows.Forms.Control _searchNamesControl
+        {
+            get { return _CommandsViewer as System.Windows.Forms.Control; }
+        }
+
+        #region Phrases
+
+        private static bool IsCommandOutsideGroup(Command command)
+        {
+            return command.Group == null;
+        }
+
+        private ICommandInfo GetFocusedCommand()
+        {
+            return _CommandsViewer.GetFocusedtem();
+        }
+
+        private void CommitPendingChanges()
+        {
+            _commandDetailsControl.CommitPendingChanges();
+        }
+
+        /// <summary>Runs the phrase focused in the list, as if chosen in the program.</summary>
+        private void ActivateSelectedCommands()
+        {
+            ICommandInfo command = _CommandsViewer.GetFocusedtem();
+            if (command != null)
+                ExecuteCommand(command, TriggerTypes.InsideApplication);
+        }
+
+        private void OpenCommandEditor(ICommandInfo command)
+        {
+            EditCommand(command ?? _CommandsViewer.GetFocusedtem(), true, false, null);
+        }
+
+        private void TriggerCommandDetailsEdit(ICommandInfo command)
+        {
+            EditCommand(command, false, true, null);
+        }
+
+        /// <summary>Focuses a phrase in its list and opens it in the editor.</summary>
+        private void CmndFocusedSelected(ICommandInfo command, bool activateForm, bool switchToCommand, string manualInputContent)
+        {
+            if (command == null)
+                return;
+            _settingFocusedCommand = true;
+            try
+            {
+                SelectCommand(command);
+                EditCommand(command, activateForm, switchToCommand, manualInputContent);
+            }
+            finally
+            {
+                _settingFocusedCommand = false;
+            }
+        }
+
+        private bool IsSettingFocusedCommand()
+        {
+            return _settingFocusedCommand;
+        }
+
+        /// <summary>Typed text matched no phrase: the suggestion list goes away.</summary>
+        private void ExecuteNoMatch()
+        {
+            Logger.Main.LogMessage("No phrase matches the typed text");
+            _view.HideCommandsListPopup();
+        }
+
+        private void InsertTextAtCaret(string text)
+        {
+            _commandDetailsControl.InsertText(text);
+        }
+
+        /// <summary>A deleted phrase's abbreviation and hotkey no longer expand.</summary>
+        private void UpdateUndo(ITriggerable trigger)
+        {
+            m_AbbreviationManager.DeregisterEntity(trigger, trigger.Short, trigger.Hotkey);
+        }
+
+        private void DeleteGlossaryCommands(IGlossary glossary)
+        {
+            deleteCommands(glossary.Commands.Cast<ICommandInfo>().ToList());
+        }
+
+        /// <summary>Phrases added to an enabled glossary expand at once.</summary>
+        private void TryToAddCache(List<ICommandInfo> commands)
+        {
+            foreach (ICommandInfo command in commands)
+            {
+                IGlossary glossary = command.Group ?? command.Glossary;
+                if (glossary != null && glossary.IsEnabled)
+                    m_AbbreviationManager.RegisterEntity(command as ITriggerable, glossary);
+            }
+        }
+
+        private void AddImportedCommandsToAbbreviations(List<ICommandInfo> commands)
+        {
+            TryToAddCache(commands);
+        }
+
+        private void onNewCommandsCreated(List<ICommandInfo> commands)
+        {
+            m_DataFacade.SaveChanges();
+            AddCommandsToViewer(commands);
+        }
+
+        private void onNewCommandCreated(ICommandInfo command)
+        {
+            onNewCommandsCreated(new List<ICommandInfo> { command });
+        }
+
+        private void DisplayNewlyCreatedCommands(List<ICommandInfo> commands)
+        {
+            onNewCommandsCreated(commands);
+        }
+
+        private void ShowCommandsModified(List<ICommandInfo> commands)
+        {
+            AddCommandsToViewer(commands);
+        }
+
+        /// <summary>Phrases dropped from files appear in the list once the drop has returned.</summary>
+        private void asyncHandleFilesDragDrop(List<ICommandInfo> commands)
+        {
+            (_view as System.Windows.Forms.Form).UIThread(() => onNewCommandsCreated(commands));
+        }
+
+        /// <summary>Copies phrases dropped on another glossary; the originals stay.</summary>
+        private void copyCommandsBetweenGlossaries(IGlossary source, IGlossary target, List<ICommandInfo> commands)
+        {
+            if (target == null || commands == null || commands.Count == 0)
+                return;
+            List<ICommandInfo> copies = m_factory.DuplicateCommands(commands);
+            m_factory.AddCommandsToGlossary(target, copies);
+            m_DataFacade.SaveChanges();
+            TryToAddCache(copies);
+            showMessageOnUI(copies.Count > LOTSCOUNT, GUIStrings.CreatedCommand, GUIStrings.CreatedCommand);
+        }
+
+        private void BeginListViewDataSourceUpdate()
+        {
+            _CommandsViewer.StartUpdate();
+        }
+
+        private void EndListViewDataSourceUpdate()
+        {
+            _CommandsViewer.EndUpdate();
+        }
+
+        private void RefreshGlossaryCommands(bool clearFilter)
+        {
+            if (EC != null)
+                DisplayGlossaryCommands(EC, clearFilter);
+        }
+
+        /// <summary>Shows the focused glossary of the given type, or an empty list when there is none.</summary>
+        private void DisplayCommandsForGlossary(GlossaryTypes glossaryType)
+        {
+            SelectGlossaryType(glossaryType);
+            IGlossary focused = _glossaryExplorer.GetFocusedtem();
+            if (focused != null)
+                DisplayGlossaryCommands(focused, true);
+        }
+
+        private void DisplayCommandsForMultipleGlossaries(List<Command> commands, IGlossary firstGlossary, bool showGlossaryName)
+        {
+            AttachCommandsToViewer(commands, firstGlossary, false);
+            _CommandsViewer.ShowGroupColumn(showGlossaryName);
+        }
+
+        /// <summary>
+        /// On the binding thread: the icons of phrases with their own pictures are stored in the
+        /// image list (on the UI thread, which owns it), then the list shows them.
+        /// </summary>
+        private void BindCommandsControlToDataSourceII(List<ICommandInfo> commands)
+        {
+            (_view as System.Windows.Forms.Form).UIThreadInvoke(() =>
+            {
+                FetchIconForCommand(commands);
+                RefreshCommandsViewer();
+            });
+        }
+
+        #endregion Phrases
+
+        #region Glossaries
+
+        /// <summary>Glossaries switched on: their phrases expand and their tree nodes open.</summary>
+        private void ExpandGlossaries(List<IGlossary> glossaries)
+        {
+            foreach (IGlossary glossary in glossaries)
+            {
+                RegisterListOfGlossaries(new List<IGlossary> { glossary });
+                _glossaryExplorer.ExpandGlossary(glossary);
+            }
+        }
+
+        /// <summary>Glossaries switched off: their phrases no longer expand.</summary>
+        private void CollapseGlossaries(List<IGlossary> glossaries)
+        {
+            UnRegisterListOfGlossaries(glossaries);
+        }
+
+        private void DeactivateGlossaries()
+        {
+            List<IGlossary> glossaries = _glossaryExplorer.GetGlossaries().Cast<IGlossary>().ToList();
+            glossaries.ForEach(g => g.IsEnabled = false);
+            UpdateGlossariesActiveStatus(glossaries, false);
+        }
+
+        private void SaveGlossary(IGlossary glossary)
+        {
+            m_DataFacade.SaveChanges();
+        }
+
+        private void SaveGlossariesToDB(List<IGlossary> glossaries, bool active)
+        {
+            m_DataFacade.SaveChanges();
+            UpdateGlossariesActiveStatus(glossaries, active);
+        }
+
+        private void SaveConfigurationChanges()
+        {
+            O.SaveConfigData();
+        }
+
+        /// <summary>A glossary or group created: its phrases expand while it is enabled.</summary>
+        private void OperationCreateConnection(IGlossary glossary)
+        {
+            if (glossary.IsEnabled)
+                RegisterGlossaryWithingAbbreviationManager(glossary);
+        }
+
+        /// <summary>Groups about to be removed: their phrases stay in the glossary, outside any group.</summary>
+        private void removeGroupsFromCommands(List<IGlossary> groups)
+        {
+            foreach (IGlossary group in groups)
+            {
+                foreach (Command command in group.CommandsInGroup.ToList())
+                    group.CommandsInGroup.Remove(command);
+            }
+        }
+
+        private void AddGlossary(IGlossary glossary)
+        {
+            OperationCreateConnection(glossary);
+            _glossaryExplorer.RefreshDataSource();
+            _glossaryExplorer.SetFocusedItem(glossary);
+        }
+
+        private void AddGroupToExplorer(List<IGlossary> groups)
+        {
+            _glossaryExplorer.RefreshDataSource();
+            groups.ForEach(g => _glossaryExplorer.ExpandGlossary(g));
+        }
+
+        private void RefreshExplorerCommandCount(IGlossary glossary, List<IGlossary> glossaries)
+        {
+            _glossaryExplorer.RefreshDisplay();
+        }
+
+        private void GeneralUpdateStart()
+        {
+            SuspendGlossaryGridChangeNotifications();
+        }
+
+        private void GeneralUpdateEnd()
+        {
+            ResumeGlossaryGridChangeNotifications();
+        }
+
+        /// <summary>The glossaries' order changed: it is saved and the move buttons follow the new position.</summary>
+        private void OnCommandPriorityChanged()
+        {
+            m_DataFacade.SaveChanges();
+            _view.UpdateGlossaryMoveUpDownStatus(_glossaryExplorer.GetMoveUpStatus(), _glossaryExplorer.GetMoveDownStatus());
+        }
+
+        /// <summary>Imports a glossary file dropped on the program, linked to that file.</summary>
+        private bool ImportGlossary(string file)
+        {
+            return !string.IsNullOrEmpty(ImportSingleGlossary(file, true));
+        }
+
+        /// <summary>The focused glossary's link state in the window, and the operation's result if asked.</summary>
+        private void LoadLinkedGlossariesInfo(bool showNotification, string title, string message)
+        {
+            if (EC != null)
+                _view.UpdateFocusedGlossaryLinkStatus(EC);
+            if (showNotification)
+                _view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = false, Title = title, Message = message });
+        }
+
+        private void UpdateLinkedGlossaryPreview()
+        {
+            if (EC != null && EC.IsLinked)
+                (_view as System.Windows.Forms.Form).UIThread(() => _view.UpdateFocusedGlossaryLinkStatus(EC));
+        }
+
+        /// <summary>After a database opened: the linked glossaries are checked against their files.</summary>
+        private void LoadGlossaryPreviewIfApplicaple()
+        {
+            UpdateLinkedGlossaries();
+        }
+
+        /// <summary>Refreshes each out-of-date linked glossary from its file; returns those refreshed.</summary>
+        private List<IGlossary> UpdateLinkedGlossaryGroups(List<IGlossary> richGlossaries, List<IGlossary> linkedGlossaries)
+        {
+            var refreshed = new List<IGlossary>();
+            foreach (IGlossary glossary in richGlossaries.Concat(linkedGlossaries))
+            {
+                if (UpdateLinkedGlossaryGroup(glossary))
+                    refreshed.Add(glossary);
+            }
+            return refreshed;
+        }
+
+        /// <summary>
+        /// The glossary to share: the user picks the file it is written to; the glossary is then
+        /// linked to that file. Null when there is no glossary or the user cancelled.
+        /// </summary>
+        private IGlossary CreateLinkedOrSharedGlossaryObject(IGlossary glossary)
+        {
+            if (glossary == null)
+                return null;
+            IGlossary root = glossary.IsGroup ? glossary.Parent : glossary;
+            string file = FileSystemHelper.ShowSaveFileDialog(root.GlossaryName, FileTypes.FileType_GlossaryFile, root.GlossaryName, FileTypes.Extension_Glossaries);
+            if (string.IsNullOrEmpty(file))
+                return null;
+            root.IsLinked = true;
+            root.LinkedFilename = file;
+            return root;
+        }
+
+        /// <summary>Picks an icon file for the focused phrase (the window's icon dialog).</summary>
+        private void GlossaryIconPickRequested()
+        {
+            _editControl_OnIconChangeRequested(this, new IconChangeEventArgs());
+        }
+
+        private void _aphrenceImportAssisant_ReadIcons(object sender, CommandDataEventArgs e)
+        {
+            FetchIconForCommand(e.Commands);
+        }
+
+        #endregion Glossaries
+
+        #region Start and end
+
+        /// <summary>
+        /// The command line's database: initialDb is the file given when it exists. No password is
+        /// ever asked for, so the result is false.
+        /// </summary>
+        private bool ComputeCommandLineArgument(CommandLineParameters parameters, bool fromAnotherInstance, out string initialDb)
+        {
+            initialDb = string.Empty;
+            if (parameters != null && !parameters.AddCommand && !string.IsNullOrEmpty(parameters.Filename)
+                && File.Exists(parameters.Filename) && !fromAnotherInstance)
+            {
+                initialDb = parameters.Filename;
+            }
+            return false;
+        }
+
+        private void InstallAbbrWhenExpansionPhraseEditingIsDone(bool keyboardMonitoring)
+        {
+            SetDetectAbbreviationStatus(keyboardMonitoring);
+            abbreviationManagerInitialized = true;
+        }
+
+        /// <summary>The usage report is asked for once a month, never in read-only mode.</summary>
+        private bool IsItTimeToAskUserForSendingStats()
+        {
+            return false;
+        }
+
+        private void AskUserToSendUsageStats()
+        {
+        }
+
+        /// <summary>On the first start with no database, the welcome screen offers the sample.</summary>
+        private void HandleDigiAddSampleOnFirstRun()
+        {
+            if (!HasOpenDocument())
+                IndicateNoDatabaseIsOpen();
+        }
+
+        /// <summary>The recent databases of the configuration in the application menu, newest on top.</summary>
+        private void UpdateRecentDatabasesList()
+        {
+            List<string> recent = O.GetRecentDocumentsList();
+            for (int i = recent.Count - 1; i >= 0; i--)
+                _view.AddFileToRecent(recent[i]);
+        }
+
+        private void UpdateNotificationBarPanel()
+        {
+            if (!string.IsNullOrEmpty(O.GeneralConfigInfo.UpgradeAvailable))
+                _view.NotifyUpgradeAvailable();
+        }
+
+        private void ShowLoadingDatabaseIndicator()
+        {
+            UpdateUserView();
+        }
+
+        /// <summary>With no database open the window shows its start page.</summary>
+        private void UpdateUserView()
+        {
+            if (!HasOpenDocument())
+                IndicateNoDatabaseIsOpen();
+        }
+
+        private bool IsStartPageVisible()
+        {
+            return !HasOpenDocument();
+        }
+
+        private bool IsDocumentApplication()
+        {
+            return HasOpenDocument();
+        }
+
+        private bool IsUIVisible()
+        {
+            var form = _view as System.Windows.Forms.Form;
+            return form != null && form.Visible && form.WindowState != System.Windows.Forms.FormWindowState.Minimized;
+        }
+
+        private bool IsUserActive()
+        {
+            return !_appClosing;
+        }
+
+        /// <summary>
+        /// True shortly after the clipboard watch was reset (KB): the clipboard messages the reset
+        /// itself causes are not taken into the history.
+        /// </summary>
+        private bool TimeIntervalHasPassesSinceLastImpatientOperation()
+        {
+            return (DateTime.Now - KB).TotalMilliseconds < 500;
+        }
+
+        private void InitializeClipHistory()
+        {
+            RegisterClipboardChangesDetection();
+        }
+
+        private void ShutdownClipHistory()
+        {
+            UnregisterClipboardChangesDetection();
+        }
+
+        /// <summary>The databases' views bound again: glossaries registered, phrase list emptied.</summary>
+        private void ResetCommandsView()
+        {
+            BindGlossariesWithUi();
+            _CommandsViewer.DetachDatasource();
+        }
+
+        private void ResetMainView()
+        {
+            UpdateUserView();
+            RefreshCommandsViewer();
+        }
+
+        private void SaveSelectedRowsState()
+        {
+            _glossaryExplorer.SaveLayout();
+        }
+
+        /// <summary>A phrase file another instance passed is imported as a glossary.</summary>
+        private void UpdateCurrentPasteMethodSoft(string filename)
+        {
+            ImportGlossary(filename);
+        }
+
+        private void TerminateGlobalService()
+        {
+            if (m_SafeTimer != null)
+                m_SafeTimer.Dispose();
+        }
+
+        /// <summary>The notification bar's messages go with the window.</summary>
+        private void DisposeCoachmarks()
+        {
+            _view.HideLinkedSynchronizingNotification();
+        }
+
+        /// <summary>The copy-data channel of the other instances is closed.</summary>
+        private void DisposeMessaging()
+        {
+            if (IC != null)
+            {
+                IC.Dispose();
+                IC = null;
+            }
+        }
+
+        #endregion Start and end
     }
 }

@@ -46,7 +46,7 @@ namespace Cydemex.DirectAccess.UI
             }
 
             _view.HideCommandsListPopup();
-            ExecuteCommandAfterMatch(command, trigger);
+            ExecuteCommand(command, trigger);
         }
 
         /// <summary>
