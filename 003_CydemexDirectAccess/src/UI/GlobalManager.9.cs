@@ -486,14 +486,63 @@ namespace Cydemex.DirectAccess.UI
             abbreviationManagerInitialized = true;
         }
 
-        /// <summary>The usage report is asked for once a month, never in read-only mode.</summary>
+        private const string UsageStatsAskedValue = "UsageStatsAsked";
+
+        /// <summary>The anonymous usage report is offered once (the answer is kept under the program's registry key), never in read-only mode.</summary>
         private bool IsItTimeToAskUserForSendingStats()
         {
-            return false;
+            if (O.IsReadOnlyMode)
+                return false;
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(global::Cydemex.DirectAccess.Constants.REGKEY_PATH))
+                return key.GetValue(UsageStatsAskedValue) == null;
         }
 
+        /// <summary>
+        /// Offers the anonymous usage report in a tray balloon, which does not hold up the start: a
+        /// click on it sends the report (user, system, screen and program version; no phrases).
+        /// </summary>
         private void AskUserToSendUsageStats()
         {
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(global::Cydemex.DirectAccess.Constants.REGKEY_PATH))
+                key.SetValue(UsageStatsAskedValue, DateTime.Now.ToString("o"));
+            _view.ShowTrayBalloonMessage("Help improve the program",
+                "Click here to send an anonymous usage report (system and program version only, no phrases).",
+                System.Windows.Forms.ToolTipIcon.Info, SendUsageStats);
+        }
+
+        /// <summary>A random id made once for this installation (kept under the program's registry key); the report carries no name.</summary>
+        private static string GetInstallationId()
+        {
+            using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(global::Cydemex.DirectAccess.Constants.REGKEY_PATH))
+            {
+                string id = key.GetValue("InstallationId") as string;
+                if (string.IsNullOrEmpty(id))
+                {
+                    id = Guid.NewGuid().ToString();
+                    key.SetValue("InstallationId", id);
+                }
+                return id;
+            }
+        }
+
+        private void SendUsageStats()
+        {
+            var sender = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    var report = new global::A.UsageReport();
+                    report.Service = new global::A.DH(GetInstallationId());
+                    report.AddInstantEvent("Start");
+                    Logger.Main.LogMessage("Usage report sent: " + report.Send());
+                }
+                catch (Exception ex)
+                {
+                    Logger.Main.LogException("Usage report not sent", ex);
+                }
+            });
+            sender.IsBackground = true;
+            sender.Start();
         }
 
         /// <summary>On the first start with no database, the welcome screen offers the sample.</summary>
