@@ -7,7 +7,6 @@ using Cydemex.DirectAccess.Helpers;
 using Cydemex.DirectAccess.UI.Events;
 using Cydemex.DirectAccess.Configuration;
 using Cydemex.DirectAccess.Execution.Macro.Dialog;
-using Cydemex.DirectAccess.UI.Customize;
 
 namespace Cydemex.DirectAccess.Execution.Macro
 {
