@@ -92,7 +92,7 @@ namespace Cydemex.DirectAccess.Execution.Macro
                 // When the last focused window is the main form, the dialog is owned by it.
                 // Otherwise an owner form far off-screen is used, so no visible parent window
                 // appears.
-                if (new IntPtr(context.LastFocusedWindow) == Start.MainFormHandle)
+                if (context.LastFocusedWindow == Start.MainFormHandle)
                 {
                     dialogResult = formExecution.ShowDialog();
                 }

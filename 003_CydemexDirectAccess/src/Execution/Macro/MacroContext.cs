@@ -17,6 +17,16 @@ namespace Cydemex.DirectAccess.Execution.Macro
         private static MacroFactory MacroFactory { get; set; }
 
         /// <summary>
+        /// Parameter names of the structured-data (extract) macro, shared with its dialog.
+        /// </summary>
+        public const string IMPORT_Source = ExtractAndSendMacro.PARAM_SOURCETYPE;
+        public const string IMPORT_Source_FileName = ExtractAndSendMacro.PARAM_SOURCE;
+        public const string IMPORT_Separator = ExtractAndSendMacro.PARAM_ITEM_SEPARATOR;
+        public const string IMPORT_CONTINUE_ON_ERROR = ExtractAndSendMacro.PARAM_HEADER_PRESENT;
+        public const string IMPORT_NULL_REPLACEMENT = "nullReplacement";
+        public const string IMPORT_INCLUDES = "includes";
+
+        /// <summary>
         /// Initializes the <see cref="MacroContext"/> class.
         /// </summary>
         static MacroContext()

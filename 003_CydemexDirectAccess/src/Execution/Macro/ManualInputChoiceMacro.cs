@@ -15,6 +15,7 @@ namespace Cydemex.DirectAccess.Execution.Macro {
         public const string PARAM_NEGATIVE_TEXT = "negative";
         public const string PARAM_POSITIVE_TEXT = "positive";
         public const string PARAM_ALLOWIGNORE = "allowIgnore";
+        public const string PARAM_SHOW_SIGNIFICANCE_MODIFIER = "showSignificance";
         
         public const string PARAM_SHOW_CUSTOMIZE = "showCustomize";
         public ManualInputChoiceMacro() {

@@ -5,10 +5,10 @@ namespace Cydemex.DirectAccess.Execution.Macro.Dialog
     /// </summary>
     public static class Help
     {
-        public const string MacroASCII = "_man_macro_ascii.htm";
-        public const string MacroClipboard = "_man_macro_clipboard.htm";
-        public const string MacrosIncludeTextFile = "_man_macro_include_file.htm";
-        public const string MacroRandomNumber = "_man_macro_random_number.htm";
-        public const string MacroActivateWindow = "_man_macro_activate_window.htm";
+        public const string MacroASCII = "macro_ascii";
+        public const string MacroClipboard = "macro_clipboard";
+        public const string MacrosIncludeTextFile = "macro_include_file";
+        public const string MacroRandomNumber = "macro_random_number";
+        public const string MacroActivateWindow = "macro_activate_window";
     }
 }

@@ -4,6 +4,7 @@ using Cydemex.DirectAccess.Execution.Macro.Dialog;
 namespace Cydemex.DirectAccess.Execution.Macro.ManualInput {
     public class InputFormMacro : AbstractMacro {
         public const string PARAM_WIDTH = "width";
+        public const string PARAM_DEFAULT_VALUE = "default";
         public const int WIDTH_DEFAULT = 400;
         public const int WIDTH_MIN = 0;
         public const int WIDTH_MAX = 2000;

@@ -18,6 +18,7 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
     using DevExpress.XtraTreeList.ViewInfo;
     using Cydemex.DirectAccess.Helpers;
     using System.Reflection;
+    using Cydemex.DirectAccess.Resource.Images;
 
     /// <summary>
     /// Panel that asks for picks while a snippet expands. The type parameter picks one of three
