@@ -1,5 +1,4 @@
 using System;
-using System.Text;
 using System.Windows.Forms;
 
 namespace Cydemex.DirectAccess
@@ -54,23 +53,6 @@ namespace Cydemex.DirectAccess
             else
                 activate();
             return true;
-        }
-
-        /// <summary>
-        /// Copies the title of a window of this process into the buffer (at most maxCount - 1
-        /// characters) and returns its length; 0 for a window that isn't there.
-        /// </summary>
-        public static int GetWindowText(IntPtr hWnd, StringBuilder lpString, int maxCount)
-        {
-            Control control = Control.FromHandle(hWnd);
-            if (control == null || maxCount <= 0)
-                return 0;
-            string text = control.InvokeRequired ? (string)control.Invoke(new Func<string>(() => control.Text)) : control.Text;
-            if (text.Length > maxCount - 1)
-                text = text.Substring(0, maxCount - 1);
-            lpString.Length = 0;
-            lpString.Append(text);
-            return text.Length;
         }
     }
 }

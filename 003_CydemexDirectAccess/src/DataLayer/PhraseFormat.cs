@@ -6,7 +6,7 @@ namespace Cydemex.DirectAccess.DataLayer
     /// </summary>
     public static class PhraseFormat
     {
-        public const string SIGN_MAIL_MACRO = Execution.Macro.AbstractMacro.MACRO_MAIL;
-        public const string INSERT_PHRASE_MACRO = Execution.Macro.AbstractMacro.MACRO_INSERT_COMMAND;
+        public const string SIGN_MAIL_MACRO = "mail"; // AbstractMacro.MACRO_MAIL
+        public const string INSERT_PHRASE_MACRO = "insert"; // AbstractMacro.MACRO_INSERT_COMMAND
     }
 }
