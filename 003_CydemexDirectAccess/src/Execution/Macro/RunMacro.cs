@@ -69,7 +69,7 @@ namespace Cydemex.DirectAccess.Execution.Macro
             MacroResult result = new MacroResult();
             if (!AutotypeTextEditAsAction())
             {
-                FileSystemHelper.LaunchFile(mc.Argument, use_params, run_in, appearance, admin, false);
+                FileSystemHelper.LaunchFile(mc.Argument, run_in, use_params, appearance, admin, false);
             }
             else
             {

@@ -1,0 +1,182 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Cydemex.DirectAccess.Execution;
+using Cydemex.DirectAccess.Execution.Macro;
+using Cydemex.DirectAccess.Execution.Macro.ManualInput;
+using Xunit;
+
+namespace CydemexDirectAccess.Tests
+{
+    /// <summary>
+    /// Each macro family: the tag its dialog writes into the phrase, and what the macro gives at
+    /// expansion, through MacroFactory and IMacro.Execute.
+    /// </summary>
+    public class MacroTests
+    {
+        private static readonly MacroFactory Factory = new MacroFactory();
+
+        /// <summary>
+        /// Builds the macro's tag as the insert-macro path writes it (default value, then the
+        /// dialog's context), then runs the macro on that context as the engine does.
+        /// </summary>
+        private static string Expand(string macroName, string argument, params string[] parameters)
+        {
+            IMacro macro = Factory.GetAssociatedMacro(macroName);
+            var ctx = new MacroContext(macro.GetDefaultValue(argument));
+            ctx.Argument = argument;
+            for (int i = 0; i < parameters.Length; i += 2)
+            {
+                ctx.SetParameterValue(parameters[i], parameters[i + 1]);
+            }
+            Assert.StartsWith("<", macro.AddMacroWrapperTag(ctx.ToPlainString()));
+            using (var context = new CommandExecutionContext { Data = ctx.ToPlainString() })
+            {
+                return macro.Execute(context).DataProcessed;
+            }
+        }
+
+        private static void RunSta(Action action)
+        {
+            Exception error = null;
+            var thread = new Thread(() => { try { action(); } catch (Exception e) { error = e; } });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null) throw new Exception("STA thread failed", error);
+        }
+
+        [Fact]
+        public void TextMacros_ChangeCaseTrimAndReplace()
+        {
+            Assert.Equal("<tolower>arg=Hello</tolower>", Factory.GetAssociatedMacro("lower").AddMacroWrapperTag("Hello"));
+            Assert.Equal("hello world", Expand("lower", "Hello World"));
+            Assert.Equal("HELLO", Expand("upper", "Hello"));
+            Assert.Equal("Hello there", Expand("upperfirst", "hello there"));
+            Assert.Equal("a b", Expand("trim", "  a b \r\n"));
+            Assert.Equal("Hello There", Expand("replace", "Hello World", ReplaceMacro.PARAM_FIND, "World", ReplaceMacro.PARAM_REPLACE, "There"));
+        }
+
+        [Fact]
+        public void ValueMacros_AsciiCalcRandomEnvironmentDate()
+        {
+            Assert.Equal("A", Expand("ascii", "65"));
+            Assert.Equal("36", Expand("calc", "12*3="));
+            Assert.Equal("7", Expand("random", "7 7"));
+            Environment.SetEnvironmentVariable("MACRO_TEST_VAR", "from env");
+            Assert.Equal("from env", Expand("env", "MACRO_TEST_VAR"));
+            Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), Expand("time", "yyyy-MM-dd"));
+            Assert.Equal("2024-01-31", Expand("time", "yyyy-MM-dd", InsertDateTimeMacro.PARAM_FIXEDDATE, "20240131"));
+        }
+
+        [Fact]
+        public void IncludeFile_InsertsTheFileText()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "include-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(file, "included text");
+            try
+            {
+                Assert.Equal("included text", Expand("file", file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ClipboardMacros_SetThenGetThenInsert()
+        {
+            RunSta(() =>
+            {
+                Assert.Equal(string.Empty, Expand("clipboardset", "copied by a phrase"));
+                Assert.Equal("copied by a phrase", Expand("clipboardget", string.Empty));
+                Assert.Equal("copied by a phrase", Expand("clipboard", Macros.ArgumentValue_Clipboard_Here));
+            });
+        }
+
+        [Fact]
+        public void ActivateWindow_BringsTheNamedWindowToFront()
+        {
+            RunSta(() =>
+            {
+                using (var target = new Form { Text = "Macro target window" })
+                using (var other = new Form { Text = "Other window" })
+                {
+                    target.Show();
+                    other.Show();
+                    Application.DoEvents();
+                    IMacro macro = Factory.GetAssociatedMacro("activatewindow");
+                    using (var context = new CommandExecutionContext { Data = "target window" })
+                    {
+                        Assert.Equal(string.Empty, macro.Execute(context).DataProcessed);
+                        Assert.Equal(target.Handle, context.LastFocusedWindow);
+                    }
+                }
+            });
+        }
+
+        [Fact]
+        public void ActionMacros_WaitAndRun()
+        {
+            var watch = Stopwatch.StartNew();
+            Expand("wait", "300");
+            Assert.True(watch.ElapsedMilliseconds >= 300);
+
+            string folder = Path.Combine(Path.GetTempPath(), "run-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                Expand("run", "/bin/sh", RunMacro.PARAM_PARAMETERS, "-c \"echo ran > ran.txt\"", RunMacro.PARAM_RUNIN, folder);
+                string marker = Path.Combine(folder, "ran.txt");
+                for (int i = 0; i < 50 && !File.Exists(marker); i++) Thread.Sleep(100);
+                Assert.True(File.Exists(marker));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void WrongArgument_IsRefusedWithItsMessage()
+        {
+            string log = Path.Combine(Path.GetTempPath(), "macro-log-" + Guid.NewGuid().ToString("N") + ".log");
+            LogLibrary.Logger.Init("test", true, false, log, "10240");
+            try
+            {
+                Assert.Null(Expand("random", "10 1"));
+                Assert.Equal(string.Empty, Expand("ascii", "not a number"));
+                string text = File.ReadAllText(log);
+                Assert.Contains("Invalid numbers given", text);
+                Assert.Contains("The value is not a whole number", text);
+            }
+            finally
+            {
+                LogLibrary.Logger.Init("test", false, false, null, "10240");
+                File.Delete(log);
+            }
+        }
+
+        [Fact]
+        public void FillInField_ValueEnteredGoesIntoTheText()
+        {
+            RunSta(() =>
+            {
+                var ctx = new MacroContext("Bob");
+                ctx.SetParameterValue(ManualInputMacro.PARAM_TITLE, "Name");
+                using (var form = new FormManualInputExecution())
+                {
+                    form.LoadValuesSingleManualInput(ctx, "Greeting", new ManualInputMacro(), "~manualinput[Bob]^");
+                    ManualInputControl field = form.Controls.OfType<ManualInputControl>().Single();
+                    Assert.Equal("Bob", field.InputControl.Text);
+                    field.InputControl.Text = "Alice";
+                    Assert.Equal("Hello Alice!", "Hello " + form.GetResult().DataProcessed + "!");
+                }
+            });
+        }
+    }
+}
