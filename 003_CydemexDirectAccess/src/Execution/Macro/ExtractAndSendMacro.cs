@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Diagnostics;
+using Cydemex.DirectAccess.DataLayer;
 using Cydemex.DirectAccess.Helpers;
 using Cydemex.DirectAccess.Execution;
 using Cydemex.DirectAccess.Helpers;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
+using Cydemex.DirectAccess.DataLayer;
 using Cydemex.DirectAccess.UI;
 using Cydemex.DirectAccess.Execution.Macro.Dialog;
 using Cydemex.DirectAccess.Helpers;

@@ -8,6 +8,7 @@ using System.Linq;
 using System.Text;
 using System.IO;
 using System.Windows.Forms;
+using Cydemex.DirectAccess.DataLayer;
 
 namespace Cydemex.DirectAccess.Execution.Macro
 {

@@ -79,8 +79,8 @@ namespace Cydemex.DirectAccess.Execution.Macro
 
         /// <summary>
         /// Rebuilds the text form: the argument, then a space if the argument is not empty, then
-        /// "[*" and one "|| key = value" block per parameter, each closed by the right square brace
-        /// constant. Parameters with empty values are left out. If none has a value, only the
+        /// "[*", one "||key=value" block per parameter, and the right square brace constant that
+        /// closes them. Parameters with empty values are left out. If none has a value, only the
         /// argument is returned.
         /// </summary>
         public string ToPlainString()
@@ -95,16 +95,15 @@ namespace Cydemex.DirectAccess.Execution.Macro
                 {
                     if (!string.IsNullOrEmpty(pair.Value.Value))
                     {
-                        parameters.Append("|| ")
+                        parameters.Append("||")
                             .Append(pair.Key)
-                            .Append(" = ")
+                            .Append("=")
                             .Append(pair.Value.Value);
 
                         hasParams = true;
-
-                        parameters.Append(EditorConstants.RIGHT_SQUARE_BRACE);
                     }
                 }
+                parameters.Append(EditorConstants.RIGHT_SQUARE_BRACE);
                 // The prefix is inserted after the loop so that it comes before every parameter
                 // block.
                 parameters.Insert(0, "[*");
