@@ -178,5 +178,39 @@ namespace CydemexDirectAccess.Tests
                 }
             });
         }
+        [Fact]
+        public void MacroDialogs_OpenWithTheirResources_AndOkWritesTheTag()
+        {
+            RunSta(() =>
+            {
+                string[] names = { "lower", "upper", "upperfirst", "trim", "replace", "run", "web", "mail", "activatewindow",
+                    "manualinput", "inputform", "clipboardset", "clipboard", "calc", "keystrokes", "ascii", "wait", "random",
+                    "env", "file", "time", "image", "extract" };
+                foreach (string name in names)
+                {
+                    IMacro macro = Factory.GetAssociatedMacro(name);
+                    using (var dialog = macro.GetEditingDialog())
+                    {
+                        Assert.NotNull(dialog);
+                        dialog.SetMacroContext(new MacroContext(macro.GetDefaultValue(string.Empty)));
+                        var form = (Form)dialog;
+                        form.Show();
+                        Application.DoEvents();
+                        form.Hide();
+                    }
+                }
+
+                IMacro upper = Factory.GetAssociatedMacro("upper");
+                var ctx = new MacroContext(upper.GetDefaultValue("typed text"));
+                using (var dialog = upper.GetEditingDialog())
+                {
+                    dialog.SetMacroContext(ctx);
+                    var form = (Form)dialog;
+                    form.Shown += (s, e) => { form.DialogResult = DialogResult.OK; };
+                    Assert.Equal(DialogResult.OK, form.ShowDialog());
+                }
+                Assert.Equal("<toupper>arg=typed text</toupper>", upper.AddMacroWrapperTag(ctx.ToPlainString()));
+            });
+        }
     }
 }
