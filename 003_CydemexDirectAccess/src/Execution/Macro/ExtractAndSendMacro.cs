@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Diagnostics;
+using Cydemex.DirectAccess.DataLayer;
 using Cydemex.DirectAccess.Helpers;
 using Cydemex.DirectAccess.Execution;
 using Cydemex.DirectAccess.Helpers;
@@ -92,7 +93,7 @@ namespace Cydemex.DirectAccess.Execution.Macro
                 // When the last focused window is the main form, the dialog is owned by it.
                 // Otherwise an owner form far off-screen is used, so no visible parent window
                 // appears.
-                if (new IntPtr(context.LastFocusedWindow) == Start.MainFormHandle)
+                if (context.LastFocusedWindow == Start.MainFormHandle)
                 {
                     dialogResult = formExecution.ShowDialog();
                 }
