@@ -47,6 +47,8 @@ namespace DevExpress.XtraEditors.Repository
         public bool ReadOnly { get => _readOnly; set { _readOnly = value; OnPropertiesChanged(); } }
         public bool AllowFocused { get => _allowFocused; set { _allowFocused = value; OnPropertiesChanged(); } }
         public bool AutoHeight { get => _autoHeight; set { _autoHeight = value; OnPropertiesChanged(); } }
+        /// <summary>The width a grid column with this editor takes when fitted; -1 leaves it to the column.</summary>
+        public int BestFitWidth { get; set; } = -1;
         public virtual string NullText { get => _nullText; set { _nullText = value ?? string.Empty; OnPropertiesChanged(); } }
 
         public int EditValueChangedDelay { get; set; }

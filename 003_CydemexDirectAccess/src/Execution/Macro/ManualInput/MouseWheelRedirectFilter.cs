@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using LogLibrary;
 using DevExpress.XtraEditors.ViewInfo;
+using DevExpress.XtraEditors.Mask;
 
 namespace Cydemex.DirectAccess.Execution.Macro.ManualInput
 {
