@@ -10,7 +10,7 @@ using DevExpress.XtraEditors;
 using LogLibrary;
 using Cydemex.DirectAccess.Configuration;
 using Cydemex.DirectAccess.Execution;
-using Custom = Cydemex.DirectAccess.Exceptions.PhraseExpanderStandardWindowCreationException;
+using Custom = A.QD;
 using Cydemex.DirectAccess.Execution.Mapi;
 using Cydemex.DirectAccess.UI;
 using SHDocVw;
