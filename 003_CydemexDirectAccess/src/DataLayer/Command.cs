@@ -49,6 +49,12 @@ namespace Cydemex.DirectAccess.DataLayer
             set { _short = value; }
         }
 
+        /// <summary>The abbreviation under the name the autocorrect list's column reads.</summary>
+        public string Shortcut
+        {
+            get { return _short; }
+        }
+
         public string Hint
         {
             get { return _hint; }
