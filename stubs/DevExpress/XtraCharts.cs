@@ -1,6 +1,6 @@
 // Stand-in for the DevExpress library (DevExpress.XtraCharts: chart control), built on plain
 // Windows Forms: the control keeps its series and their points and draws them plainly, as bars or
-// lines over a value axis.
+// lines over a value axis, and tells which point lies under a given place (CalcHitInfo).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -51,6 +51,16 @@ namespace DevExpress.XtraCharts
         public new void Clear() { base.Clear(); Changed(); }
     }
 
+    /// <summary>What lies at a point of the chart: the series and the point drawn there, if any.</summary>
+    public class ChartHitInfo
+    {
+        internal ChartHitInfo(Point hitPoint, Series series, SeriesPoint point) { HitPoint = hitPoint; Series = series; SeriesPoint = point; }
+        public Point HitPoint { get; }
+        public Series Series { get; }
+        public SeriesPoint SeriesPoint { get; }
+        public bool InSeries { get { return Series != null; } }
+    }
+
     /// <summary>A chart: draws its series over the arguments of their points.</summary>
     [ToolboxItem(false)]
     public class ChartControl : Control, ISupportInitialize
@@ -65,6 +75,15 @@ namespace DevExpress.XtraCharts
         }
 
         public SeriesCollection Series { get; }
+
+        // Where each point was drawn last, for CalcHitInfo.
+        private readonly List<Tuple<RectangleF, Series, SeriesPoint>> _drawn = new List<Tuple<RectangleF, Series, SeriesPoint>>();
+
+        public ChartHitInfo CalcHitInfo(Point point)
+        {
+            var hit = _drawn.LastOrDefault(d => d.Item1.Contains(point));
+            return hit != null ? new ChartHitInfo(point, hit.Item2, hit.Item3) : new ChartHitInfo(point, null, null);
+        }
         public void BeginInit() { }
         public void EndInit() { Invalidate(); }
         public void RefreshData() { Invalidate(); }
@@ -73,6 +92,7 @@ namespace DevExpress.XtraCharts
         {
             base.OnPaint(e);
             var g = e.Graphics;
+            _drawn.Clear();
             var shown = Series.Where(s => s.Visible && s.Points.Count > 0).ToList();
             var area = new Rectangle(40, 10, Math.Max(1, Width - 50), Math.Max(1, Height - 35));
             g.DrawLine(SystemPens.ControlDark, area.Left, area.Bottom, area.Right, area.Bottom);
@@ -92,7 +112,7 @@ namespace DevExpress.XtraCharts
             {
                 var s = shown[si];
                 var color = s.Color.IsEmpty ? Palette[si % Palette.Length] : s.Color;
-                var pts = s.Points.Select(p => new { X = args.IndexOf(Convert.ToString(p.Argument)), V = p.Value }).OrderBy(p => p.X).ToList();
+                var pts = s.Points.Select(p => new { X = args.IndexOf(Convert.ToString(p.Argument)), V = p.Value, P = p }).OrderBy(p => p.X).ToList();
                 if (s.ViewType == ViewType.Bar)
                 {
                     float w = slot * 0.8f / bars;
@@ -101,6 +121,7 @@ namespace DevExpress.XtraCharts
                         {
                             float x = area.Left + p.X * slot + slot * 0.1f + barNo * w, top = y(Math.Max(p.V, 0)), bottom = y(Math.Min(p.V, 0));
                             g.FillRectangle(b, x, top, Math.Max(1, w - 1), Math.Max(1, bottom - top));
+                            _drawn.Add(Tuple.Create(new RectangleF(x, top, Math.Max(1, w - 1), Math.Max(1, bottom - top)), s, p.P));
                         }
                     barNo++;
                 }
@@ -110,7 +131,11 @@ namespace DevExpress.XtraCharts
                     using (var pen = new Pen(color, 2))
                     {
                         if (line.Length > 1 && s.ViewType != ViewType.Point) g.DrawLines(pen, line);
-                        foreach (var p in line) g.DrawEllipse(pen, p.X - 2, p.Y - 2, 4, 4);
+                        for (int pi = 0; pi < line.Length; pi++)
+                        {
+                            g.DrawEllipse(pen, line[pi].X - 2, line[pi].Y - 2, 4, 4);
+                            _drawn.Add(Tuple.Create(new RectangleF(line[pi].X - 4, line[pi].Y - 4, 8, 8), s, pts[pi].P));
+                        }
                     }
                 }
             }

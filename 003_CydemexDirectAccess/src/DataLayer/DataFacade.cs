@@ -346,6 +346,25 @@ namespace Cydemex.DirectAccess.DataLayer
             return item;
         }
 
+        /// <summary>
+        /// Records one use of a phrase, now. The characters it saved are those of its plain-text
+        /// expansion beyond the abbreviation typed for it (none typed for a hotkey or a click).
+        /// Stored with the next SaveChanges.
+        /// </summary>
+        public UsageStat AddUsageStat(ICommandInfo command, string typedAbbreviation)
+        {
+            var expansion = command.ExpansionInPlainText ?? string.Empty;
+            var typed = string.IsNullOrEmpty(typedAbbreviation) ? 0 : typedAbbreviation.Length;
+            var stat = new UsageStat
+            {
+                ExecutionDate = DateTime.Now,
+                CharsSaved = Math.Max(0, expansion.Length - typed),
+                AssociatedCommandId = command.Id
+            };
+            Uow.Add(stat);
+            return stat;
+        }
+
         #endregion
 
         #region Queries
@@ -380,6 +399,13 @@ namespace Cydemex.DirectAccess.DataLayer
         public UowWrappingBindingList<T> ConvertToBindingList<T>(IEnumerable<T> items) where T : Entity
         {
             return new UowWrappingBindingList<T>(Uow, items);
+        }
+
+        /// <summary>The recorded uses of phrases from "from" up to (not including) "to", oldest first.</summary>
+        public IList<UsageStat> GetUsageStats(DateTime from, DateTime to)
+        {
+            return Uow.Query<UsageStat>().Where(s => s.ExecutionDate >= from && s.ExecutionDate < to)
+                .OrderBy(s => s.ExecutionDate).ToList();
         }
 
         /// <summary>The clipboard history, newest first.</summary>

@@ -1033,6 +1033,7 @@ namespace Cydemex.DirectAccess.UI
                 {
                     //Save this on stack
                     this.AB = command.Id;
+                    m_DataFacade.AddUsageStat(command, context.TypedAbbreviation);
                 }
             }
 
