@@ -7,14 +7,9 @@ using Cydemex.DirectAccess.CommandPattern;
 using Cydemex.DirectAccess.Forms;
 using Cydemex.DirectAccess.Converters;
 using Cydemex.DirectAccess.Execution.Macro;
-using Cydemex.DirectAccess.Threading;
-using Cydemex.DirectAccess.UI.Macro;
 using Cydemex.DirectAccess.Converters.XmlGlossary;
-using Cydemex.DirectAccess.ExceptionHandling;
 using Cydemex.DirectAccess;
-using Cydemex.DirectAccess.Records;
 using Cydemex.DirectAccess.DataLayer;
-using Cydemex.DirectAccess.UserSupportEngine;
 using Cydemex.DirectAccess.Exceptions;
 using Cydemex.DirectAccess.UI;
 using Cydemex.DirectAccess.UI.Forms;
@@ -657,7 +652,7 @@ namespace Cydemex.DirectAccess.UI
 
 		void _view_OnCommandNewAutosuggest(object sender, ViewChangeEventArgs e)
 		{
-			CreateCommand(false, string.Empty, string.Empty);
+			CreateCommand(PhraseCreationTypes.None);
 		}
 
 		/// <summary>
@@ -694,7 +689,7 @@ namespace Cydemex.DirectAccess.UI
 				// Only top-level glossaries are offered as import destinations.
 				List<IGlossary> destinations = m_DataFacade.GetGlossaries().ToList().Where(x => x.Parent == null).Cast<IGlossary>().ToList();
 
-				_aphrenceImportAssisant.SetupImportForm(textContent, _imageResources.CommandsPictures, destinations);
+				_aphrenceImportAssisant.SetupImportForm(textContent, m_ImageManager.CommandsPictures, destinations);
 
 				// Handlers are attached before the modal dialog is shown, because the wizard
 				// raises them while it is open.
@@ -965,7 +960,7 @@ namespace Cydemex.DirectAccess.UI
 
 			if (!args.ExportAsCsv)
 			{
-				if (args.ElementTypeToExport == ElementsToExportTypes.Commands)
+				if (args.ElementTypeToExport == ExportTypes.Commands)
 				{
 					if (CheckOverwriteFile(checkOverwrite))
 					{

@@ -7,32 +7,19 @@ using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
 using LogLibrary;
-using LogLibrary.Exceptions;
-using Mindscape.LightSpeed.Linq;
 using Cydemex.DirectAccess.Abbreviation;
-using Cydemex.DirectAccess.Collections;
 using Cydemex.DirectAccess.Configuration;
 using Cydemex.DirectAccess.Converters;
-using Cydemex.DirectAccess.Converters.TextConverters;
 using Cydemex.DirectAccess.Converters.XmlGlossary;
 using Cydemex.DirectAccess.DataLayer;
 using Cydemex.DirectAccess.Exceptions;
 using Cydemex.DirectAccess.Helpers;
-using Cydemex.DirectAccess.Operations;
-using Cydemex.DirectAccess.Plugins;
-using Cydemex.DirectAccess.Plugins.Events;
-using Cydemex.DirectAccess.Serialization;
-using Cydemex.DirectAccess.Tasks;
-using Cydemex.DirectAccess.UI.Actions;
-using Cydemex.DirectAccess.UI.Autosuggest;
 using Cydemex.DirectAccess.UI.ClipHistory;
 using Cydemex.DirectAccess.UI.CommandDetails;
 using Cydemex.DirectAccess.UI.CommandViewer;
-using Cydemex.DirectAccess.UI.Commands;
 using Cydemex.DirectAccess.UI.Events;
 using Cydemex.DirectAccess.UI.Forms;
 using Cydemex.DirectAccess.UI.Glossary;
-using Cydemex.DirectAccess.UI.Settings;
 using Cydemex.HookManager;
 using Cydemex.HookManager.Events;
 using EventArgs = System.EventArgs;
@@ -913,9 +900,9 @@ namespace Cydemex.DirectAccess.UI
                 CommandsDragDropEventArgs eventArgs = ea as CommandsDragDropEventArgs;
                 // The row index is saved before copying and restored afterwards, so focus returns
                 // to the same position, not necessarily to the same command.
-                int oldSelectedRowIndex = _myDocumentsControl.GetFirstSelectedRowIndex();
+                int oldSelectedRowIndex = _CommandsViewer.GetFirstSelectedRowIndex();
                 copyCommandsBetweenGlossaries(eventArgs.SourceGlossary, eventArgs.TargetGlossary, eventArgs.SelectedCommands);
-                _myDocumentsControl.SetFocusedRowIndex(oldSelectedRowIndex);
+                _CommandsViewer.SetFocusedRowIndex(oldSelectedRowIndex);
             }
             else if (ea is GroupsDragAndDropEventArgs)
             {

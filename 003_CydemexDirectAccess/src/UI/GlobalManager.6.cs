@@ -11,20 +11,17 @@ using Cydemex.DirectAccess.Abbreviation.Events;
 using Cydemex.DirectAccess.Configuration;
 using Cydemex.DirectAccess.DataLayer;
 using Gurock.SmartInspect;
-using Cydemex.DirectAccess.DialogForms.ManualEdit;
 using Cydemex.DirectAccess.Execution;
 using Cydemex.DirectAccess.Execution.Macro;
 using Cydemex.DirectAccess.Execution.Macro.Dialog;
 
 using Cydemex.DirectAccess.Helpers;
-using Cydemex.DirectAccess.Managers;
 using Cydemex.DirectAccess.UI.ClipHistory;
 using Cydemex.DirectAccess.UI.CommandDetails;
 using Cydemex.DirectAccess.UI.CommandViewer;
 using Cydemex.DirectAccess.UI.Events;
 using Cydemex.DirectAccess.UI.Glossary;
 using Cydemex.LogLibrary;
-using RegistryHelper;
 
 using System.ServiceModel;
 
@@ -876,7 +873,7 @@ namespace Cydemex.DirectAccess.UI
                 {
                     if (macroDialog != null)
                     {
-                        macroDialog.SetImageCollection(R.CommandsPictures);
+                        macroDialog.SetImageCollection(m_ImageManager.CommandsPictures);
                         macroDialog.SetMacroContext(macroContext);
                         if (Start.IsStandardEditionCached())
                         {

@@ -1,4 +1,4 @@
-namespace Cydemex.DirectAccess.Configuration.Stats
+namespace Cydemex.DirectAccess.UI.Forms
 {
     partial class FormStats
     {
@@ -25,7 +25,6 @@ namespace Cydemex.DirectAccess.Configuration.Stats
             this.labelSavedTime = new DevExpress.XtraEditors.LabelControl();
             this.labelSince = new DevExpress.XtraEditors.LabelControl();
             this.labelSinceDate = new DevExpress.XtraEditors.LabelControl();
-            this.btnClose = new DevExpress.XtraEditors.SimpleButton();
             ((System.ComponentModel.ISupportInitialize)(this.comboPeriod)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.chartUsage)).BeginInit();
             this.SuspendLayout();
@@ -98,21 +97,10 @@ namespace Cydemex.DirectAccess.Configuration.Stats
             this.labelSinceDate.Name = "labelSinceDate";
             this.labelSinceDate.Size = new System.Drawing.Size(210, 13);
             // 
-            // btnClose
-            // 
-            this.btnClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-            this.btnClose.Location = new System.Drawing.Point(497, 347);
-            this.btnClose.Name = "btnClose";
-            this.btnClose.Size = new System.Drawing.Size(75, 23);
-            this.btnClose.TabIndex = 2;
-            // 
             // FormStats
             // 
-            this.AcceptButton = this.btnClose;
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.CancelButton = this.btnClose;
-            this.ClientSize = new System.Drawing.Size(584, 382);
+            this.ClientSize = new System.Drawing.Size(584, 414);
             this.Controls.Add(this.comboPeriod);
             this.Controls.Add(this.chartUsage);
             this.Controls.Add(this.labelExecuted);
@@ -122,7 +110,6 @@ namespace Cydemex.DirectAccess.Configuration.Stats
             this.Controls.Add(this.labelSavedTime);
             this.Controls.Add(this.labelSince);
             this.Controls.Add(this.labelSinceDate);
-            this.Controls.Add(this.btnClose);
             this.MinimizeBox = false;
             this.MinimumSize = new System.Drawing.Size(400, 300);
             this.Name = "FormStats";
@@ -143,6 +130,5 @@ namespace Cydemex.DirectAccess.Configuration.Stats
         private DevExpress.XtraEditors.LabelControl labelSavedTime;
         private DevExpress.XtraEditors.LabelControl labelSince;
         private DevExpress.XtraEditors.LabelControl labelSinceDate;
-        private DevExpress.XtraEditors.SimpleButton btnClose;
     }
 }

@@ -1,4 +1,4 @@
-namespace Cydemex.DirectAccess.Configuration.Stats
+namespace Cydemex.DirectAccess.UI.Forms
 {
     using System;
     using System.Collections.Generic;
@@ -6,6 +6,8 @@ namespace Cydemex.DirectAccess.Configuration.Stats
     using System.Linq;
     using System.Windows.Forms;
     using DevExpress.XtraCharts;
+    using Cydemex.DirectAccess.Configuration;
+    using Cydemex.DirectAccess.Configuration.Stats;
     using Cydemex.DirectAccess.Configuration.Stats.DXSample;
     using Cydemex.DirectAccess.DataLayer;
 
@@ -13,8 +15,9 @@ namespace Cydemex.DirectAccess.Configuration.Stats
     /// Statistics: the phrases used on each day of the chosen period, drawn in a chart, with the
     /// period's totals (phrases, characters and time saved) and the time saved since the first
     /// recorded use. The figures come from the uses recorded in the open database (UsageStat).
+    /// Periods holds the days shown.
     /// </summary>
-    public partial class FormStats : DevExpress.XtraEditors.XtraForm
+    public partial class FormStats : FormDialogBase
     {
         /// <summary>
         /// Characters a typist types in a minute (about forty words); the time saved is the
@@ -35,6 +38,7 @@ namespace Cydemex.DirectAccess.Configuration.Stats
         }
 
         private readonly DataFacade m_dataFacade;
+        private readonly List<UsageByPeriodInfo> _periods = new List<UsageByPeriodInfo>();
         private ChartControlToolTipHelper m_toolTipHelper;
 
         public FormStats()
@@ -51,7 +55,6 @@ namespace Cydemex.DirectAccess.Configuration.Stats
             this.labelExecuted.Text = global::A.GB.YouExecuted;
             this.labelSaved.Text = global::A.GB.YouSaved;
             this.labelSince.Text = global::A.GB.TimesavedSince;
-            this.btnClose.Text = global::A.GB.Close;
 
             // Same order as StatsPeriod.
             this.comboPeriod.Properties.Items.AddRange(new object[] {
@@ -65,6 +68,8 @@ namespace Cydemex.DirectAccess.Configuration.Stats
 
             m_toolTipHelper = new ChartControlToolTipHelper(this.chartUsage, false);
         }
+
+        public List<UsageByPeriodInfo> Periods { get { return _periods; } }
 
         private void FormStats_Load(object sender, EventArgs e)
         {
@@ -82,6 +87,7 @@ namespace Cydemex.DirectAccess.Configuration.Stats
         private void ShowStats(StatsPeriod period)
         {
             this.chartUsage.Series.Clear();
+            _periods.Clear();
             if (m_dataFacade == null || !m_dataFacade.IsOpen)
             {
                 this.labelExecutedCount.Text = string.Empty;
@@ -109,6 +115,7 @@ namespace Cydemex.DirectAccess.Configuration.Stats
                 days = days.OrderBy(d => d.Day).ToList();
             }
 
+            _periods.AddRange(days);
             Series series = new Series(global::A.GB.Command_plural, ViewType.Bar);
             foreach (UsageByPeriodInfo day in days)
             {
