@@ -31,7 +31,7 @@ namespace Cydemex.DirectAccess.UI
         /// glossaries is null. After them come the groups sorted by name, each as a "Text Group:"
         /// row followed by its commands.
         /// </summary>
-        private void ExportGlossaryToFile(IGlossary glossary, List<ICommandInfo> commandList, ExportTypes exportType, string path, List<IGlossary> glossaries = null)
+        private void ExportGlossaryToCSVFile(IGlossary glossary, List<ICommandInfo> commandList, ExportTypes exportType, string path, List<IGlossary> glossaries = null)
         {
             var separator = ConfigurationManager.Instance().GeneralConfigInfo.CsvSeparator;
             // The configured separator may contain tag tokens for line feed and carriage return.

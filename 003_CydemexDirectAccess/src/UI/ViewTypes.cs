@@ -49,9 +49,11 @@ namespace Cydemex.DirectAccess.UI
     {
         Glossaries,
         Commands,
-        CommandsList,
-        CommandsInsideGlossary,
-        FromGlossaryView
+        // The wizard's two choices and the CSV export's name for the selected phrases are the
+        // values DoExport and ExportGlossaryToCSVFile test.
+        CommandsList = Commands,
+        CommandsInsideGlossary = Glossaries,
+        FromGlossaryView = Commands
     }
 
     /// <summary>The linked-glossary notification the window shows in its notification bar.</summary>

@@ -6,8 +6,6 @@ using Cydemex.DirectAccess.UI.Events;
 using Cydemex.DirectAccess.Configuration;
 using Cydemex.DirectAccess.Helpers;
 using Cydemex.DirectAccess.Exceptions;
-using Cydemex.DirectAccess.UI.Displayer;
-using Cydemex.DirectAccess.Logic;
 using System.IO;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWizard;
