@@ -1,0 +1,139 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using Cydemex.DirectAccess;
+using Cydemex.DirectAccess.Configuration;
+using Cydemex.DirectAccess.Converters.Utility;
+using Cydemex.DirectAccess.DataLayer;
+using Cydemex.DirectAccess.UI;
+using Cydemex.DirectAccess.UI.Events;
+using ICSharpCode.SharpZipLib.Zip;
+using Xunit;
+
+namespace CydemexDirectAccess.Tests
+{
+    /// <summary>
+    /// Export (wizard's DoExport to XML and CSV) and a linked glossary kept in step with its file,
+    /// through the main window's manager, started behind the licence check.
+    /// </summary>
+    public class ExportLinkedTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "exl-" + Guid.NewGuid().ToString("N"));
+        private readonly ConfigurationManager _config;
+        private readonly DataFacade _facade;
+        private readonly FormGlobal _form;
+        private readonly GlobalManager _manager;
+
+        public ExportLinkedTests()
+        {
+            Directory.CreateDirectory(_dir);
+            ConfigurationManager.CustomConfigPath = _dir;
+            using (var phraseMan = new PhraseManager())
+            {
+                Assert.False(phraseMan.IsLicensed());
+            }
+            _config = ConfigurationManager.Instance();
+            Assert.True(_config.LoadConfigData());
+            _facade = _config.DataFacade;
+            _facade.CreateNewDatabase(Path.Combine(_dir, "phrases.db"));
+            _facade.OpenDatabase(Path.Combine(_dir, "phrases.db"));
+            _form = new FormGlobal();
+            _form.Show();
+            Application.DoEvents();
+            _manager = (GlobalManager)typeof(FormGlobal).GetField("_globalMgr", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_form);
+        }
+
+        public void Dispose()
+        {
+            _form.CloseApplication(false);
+            _form.Dispose();
+            _facade.CloseDB();
+        }
+
+        private object Call(string method, params object[] args)
+        {
+            return typeof(GlobalManager).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_manager, args);
+        }
+
+        private Glossary NewGlossary(string name, params string[] shortAndText)
+        {
+            var glossary = _facade.NewGlossary();
+            CommandFactory.Instance().InitializeGlossary(glossary, GlossaryTypes.Text, name, null);
+            for (int i = 0; i < shortAndText.Length; i += 2)
+            {
+                var command = _facade.NewCommand();
+                command.Short = shortAndText[i];
+                command.Expansion = shortAndText[i + 1];
+                glossary.Commands.Add(command);
+            }
+            return glossary;
+        }
+
+        private void Export(List<IGlossary> glossaries, bool csv, string target)
+        {
+            // The wizard's glossary choice; EC is the current glossary whose type the export takes.
+            typeof(GlobalManager).GetField("EC", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(_manager, glossaries[0]);
+            var args = new DataExportEventArgs { ExportAsCsv = csv, ElementTypeToExport = ExportTypes.CommandsInsideGlossary, Target = target };
+            Call("DoExport", glossaries, new List<ICommandInfo>(), args);
+        }
+
+        [Fact]
+        public void TwoGlossariesExportedToXmlAndCsvHoldTheirPhrases()
+        {
+            var first = NewGlossary("First", "brb", "be right back", "ty", "thank you");
+            var second = NewGlossary("Second", "omw", "on my way");
+
+            // XML: several glossaries go into the target folder, one file each, zipped with the
+            // program's password (the reader's schema is a hidden string, so the file is opened here).
+            Export(new List<IGlossary> { first, second }, false, _dir);
+            foreach (var glossary in new[] { first, second })
+            {
+                var zip = new ZipFile(Path.Combine(_dir, glossary.GlossaryName + ".xml")) { Password = Strings.CommandPackPassword };
+                XDocument doc;
+                using (zip)
+                using (var stream = zip.GetInputStream(zip[0]))
+                    doc = XDocument.Load(stream);
+                var expansions = doc.Descendants(Strings.Xml_expansion).Select(e => e.Value).ToList();
+                Assert.Equal(glossary.Commands.Select(c => c.Expansion).OrderBy(t => t), expansions.OrderBy(t => t));
+            }
+
+            // CSV: one glossary a file, a header row first, read back with FileHelpers.
+            foreach (var glossary in new[] { first, second })
+            {
+                string file = Path.Combine(_dir, glossary.GlossaryName + ".csv");
+                Export(new List<IGlossary> { glossary }, true, file);
+                var engine = new FileHelpers.DelimitedFileEngine(typeof(CsvDataFormat));
+                engine.Options.Delimiter = _config.GeneralConfigInfo.CsvSeparator;
+                var records = engine.ReadFile(file).Cast<CsvDataFormat>().Skip(1).ToList();
+                Assert.Equal(glossary.Commands.Select(c => c.Short + "=" + c.Expansion).OrderBy(t => t),
+                             records.Select(r => r.Short + "=" + r.DescriptionText).OrderBy(t => t));
+            }
+        }
+
+        [Fact]
+        public void LinkedGlossaryRefreshTakesTheFileChange()
+        {
+            string file = Path.Combine(_dir, "team.csv");
+            File.WriteAllText(file, "Hello there,ht,\r\nGood morning,gm,\r\n");
+
+            var glossary = (Glossary)Call("CreateLinkedGlossary", null, file);
+            Assert.True(glossary.IsLinked);
+            Assert.Equal((short)LinkedGlossaryMergeTypes.MergeOldUpdateDuplicates, glossary.LinkMergeMode);
+            Assert.True((bool)Call("UpdateLinkedGlossaryGroup", glossary));
+            Assert.Equal(new[] { "Good morning", "Hello there" }, glossary.Commands.Select(c => c.Expansion).OrderBy(t => t));
+
+            // Changed outside: one phrase edited, one removed, one added. The refresh replaces the
+            // old phrases (DeleteAllOld), so only the file's phrases remain.
+            File.WriteAllText(file, "Hello there again,ht,\r\nSee you,sy,\r\n");
+            File.SetLastWriteTime(file, DateTime.Now.AddMinutes(1));
+            Call("MergeGlossaryRefreshResult", new List<IGlossary> { glossary }, new List<IGlossary>(), true);
+
+            Assert.Equal(new[] { "Hello there again", "See you" }, glossary.Commands.Select(c => c.Expansion).OrderBy(t => t));
+            Assert.Equal(new[] { "ht", "sy" }, glossary.Commands.Select(c => c.Short).OrderBy(t => t));
+        }
+    }
+}
