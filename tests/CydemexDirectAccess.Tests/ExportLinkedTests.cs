@@ -84,8 +84,10 @@ namespace CydemexDirectAccess.Tests
         [Fact]
         public void TwoGlossariesExportedToXmlAndCsvHoldTheirPhrases()
         {
-            var first = NewGlossary("First", "brb", "be right back", "ty", "thank you");
-            var second = NewGlossary("Second", "omw", "on my way");
+            // The zip takes the temp folder's files matching the name, so the names are unique.
+            string suffix = Guid.NewGuid().ToString("N");
+            var first = NewGlossary("First" + suffix, "brb", "be right back", "ty", "thank you");
+            var second = NewGlossary("Second" + suffix, "omw", "on my way");
 
             // XML: several glossaries go into the target folder, one file each, zipped with the
             // program's password (the reader's schema is a hidden string, so the file is opened here).
@@ -95,7 +97,7 @@ namespace CydemexDirectAccess.Tests
                 var zip = new ZipFile(Path.Combine(_dir, glossary.GlossaryName + ".xml")) { Password = Strings.CommandPackPassword };
                 XDocument doc;
                 using (zip)
-                using (var stream = zip.GetInputStream(zip[0]))
+                using (var stream = zip.GetInputStream(zip.GetEntry(glossary.GlossaryName + ".xml")))
                     doc = XDocument.Load(stream);
                 var expansions = doc.Descendants(Strings.Xml_expansion).Select(e => e.Value).ToList();
                 Assert.Equal(glossary.Commands.Select(c => c.Expansion).OrderBy(t => t), expansions.OrderBy(t => t));
