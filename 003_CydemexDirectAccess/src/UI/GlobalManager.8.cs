@@ -1032,6 +1032,7 @@ namespace Cydemex.DirectAccess.UI
                 {
                     //Save this on stack
                     this.AB = command.Id;
+                    m_DataFacade.AddUsageStat(command, context.TypedAbbreviation);
                 }
             }
 

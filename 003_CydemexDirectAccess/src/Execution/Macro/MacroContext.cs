@@ -17,6 +17,16 @@ namespace Cydemex.DirectAccess.Execution.Macro
         private static MacroFactory MacroFactory { get; set; }
 
         /// <summary>
+        /// Parameter names of the structured-data (extract) macro, shared with its dialog.
+        /// </summary>
+        public const string IMPORT_Source = ExtractAndSendMacro.PARAM_SOURCETYPE;
+        public const string IMPORT_Source_FileName = ExtractAndSendMacro.PARAM_SOURCE;
+        public const string IMPORT_Separator = ExtractAndSendMacro.PARAM_ITEM_SEPARATOR;
+        public const string IMPORT_CONTINUE_ON_ERROR = ExtractAndSendMacro.PARAM_HEADER_PRESENT;
+        public const string IMPORT_NULL_REPLACEMENT = "nullReplacement";
+        public const string IMPORT_INCLUDES = "includes";
+
+        /// <summary>
         /// Initializes the <see cref="MacroContext"/> class.
         /// </summary>
         static MacroContext()
@@ -69,8 +79,8 @@ namespace Cydemex.DirectAccess.Execution.Macro
 
         /// <summary>
         /// Rebuilds the text form: the argument, then a space if the argument is not empty, then
-        /// "[*" and one "|| key = value" block per parameter, each closed by the right square brace
-        /// constant. Parameters with empty values are left out. If none has a value, only the
+        /// "[*", one "||key=value" block per parameter, and the right square brace constant that
+        /// closes them. Parameters with empty values are left out. If none has a value, only the
         /// argument is returned.
         /// </summary>
         public string ToPlainString()
@@ -85,16 +95,15 @@ namespace Cydemex.DirectAccess.Execution.Macro
                 {
                     if (!string.IsNullOrEmpty(pair.Value.Value))
                     {
-                        parameters.Append("|| ")
+                        parameters.Append("||")
                             .Append(pair.Key)
-                            .Append(" = ")
+                            .Append("=")
                             .Append(pair.Value.Value);
 
                         hasParams = true;
-
-                        parameters.Append(EditorConstants.RIGHT_SQUARE_BRACE);
                     }
                 }
+                parameters.Append(EditorConstants.RIGHT_SQUARE_BRACE);
                 // The prefix is inserted after the loop so that it comes before every parameter
                 // block.
                 parameters.Insert(0, "[*");
