@@ -1060,14 +1060,14 @@ namespace Cydemex.DirectAccess.UI
 
 					if (CheckOverwriteFile(checkOverwrite))
 					{
-						ExportGlossaryToFile(categoryToExport, commandsFromCommandsViewer, args.ElementTypeToExport, args.Target, selectedTopLevelGlossaries);
+						ExportGlossaryToCSVFile(categoryToExport, commandsFromCommandsViewer, args.ElementTypeToExport, args.Target, selectedTopLevelGlossaries);
 					}
 				}
 				else
 				{
 					if (CheckOverwriteFile(checkOverwrite))
 					{
-						ExportGlossaryToFile(selectedTopLevelGlossaries[0], commandsFromCommandsViewer, args.ElementTypeToExport, args.Target, null);
+						ExportGlossaryToCSVFile(selectedTopLevelGlossaries[0], commandsFromCommandsViewer, args.ElementTypeToExport, args.Target, null);
 					}
 				}
 			}

@@ -195,11 +195,6 @@ namespace Cydemex.DirectAccess.UI
             m_AbbreviationManager.DeregisterEntity(trigger, trigger.Short, trigger.Hotkey);
         }
 
-        private void DeleteGlossaryCommands(IGlossary glossary)
-        {
-            deleteCommands(glossary.Commands.Cast<ICommandInfo>().ToList());
-        }
-
         /// <summary>Phrases added to an enabled glossary expand at once.</summary>
         private void TryToAddCache(List<ICommandInfo> commands)
         {
@@ -230,11 +225,6 @@ namespace Cydemex.DirectAccess.UI
         private void DisplayNewlyCreatedCommands(List<ICommandInfo> commands)
         {
             onNewCommandsCreated(commands);
-        }
-
-        private void ShowCommandsModified(List<ICommandInfo> commands)
-        {
-            AddCommandsToViewer(commands);
         }
 
         /// <summary>Phrases dropped from files appear in the list once the drop has returned.</summary>
@@ -400,54 +390,10 @@ namespace Cydemex.DirectAccess.UI
             return !string.IsNullOrEmpty(ImportSingleGlossary(file, true));
         }
 
-        /// <summary>The focused glossary's link state in the window, and the operation's result if asked.</summary>
-        private void LoadLinkedGlossariesInfo(bool showNotification, string title, string message)
-        {
-            if (EC != null)
-                _view.UpdateFocusedGlossaryLinkStatus(EC);
-            if (showNotification)
-                _view.ShowLinkedConfirmOperationNotification(new NotificationMessage { IsWarning = false, Title = title, Message = message });
-        }
-
-        private void UpdateLinkedGlossaryPreview()
-        {
-            if (EC != null && EC.IsLinked)
-                (_view as System.Windows.Forms.Form).UIThread(() => _view.UpdateFocusedGlossaryLinkStatus(EC));
-        }
-
         /// <summary>After a database opened: the linked glossaries are checked against their files.</summary>
         private void LoadGlossaryPreviewIfApplicaple()
         {
             UpdateLinkedGlossaries();
-        }
-
-        /// <summary>Refreshes each out-of-date linked glossary from its file; returns those refreshed.</summary>
-        private List<IGlossary> UpdateLinkedGlossaryGroups(List<IGlossary> richGlossaries, List<IGlossary> linkedGlossaries)
-        {
-            var refreshed = new List<IGlossary>();
-            foreach (IGlossary glossary in richGlossaries.Concat(linkedGlossaries))
-            {
-                if (UpdateLinkedGlossaryGroup(glossary))
-                    refreshed.Add(glossary);
-            }
-            return refreshed;
-        }
-
-        /// <summary>
-        /// The glossary to share: the user picks the file it is written to; the glossary is then
-        /// linked to that file. Null when there is no glossary or the user cancelled.
-        /// </summary>
-        private IGlossary CreateLinkedOrSharedGlossaryObject(IGlossary glossary)
-        {
-            if (glossary == null)
-                return null;
-            IGlossary root = glossary.IsGroup ? glossary.Parent : glossary;
-            string file = FileSystemHelper.ShowSaveFileDialog(root.GlossaryName, FileTypes.FileType_GlossaryFile, root.GlossaryName, FileTypes.Extension_Glossaries);
-            if (string.IsNullOrEmpty(file))
-                return null;
-            root.IsLinked = true;
-            root.LinkedFilename = file;
-            return root;
         }
 
         /// <summary>Picks an icon file for the focused phrase (the window's icon dialog).</summary>

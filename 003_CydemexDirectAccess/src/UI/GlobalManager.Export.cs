@@ -60,13 +60,13 @@ namespace Cydemex.DirectAccess.UI
         /// The glossary behind CreateLinkedOrSharedGlossaryObject, once the file is known. Its
         /// separator is the one set for reading CSV files.
         /// </summary>
-        private Glossary CreateLinkedGlossary(IGlossary currentGlossary, string file)
+        private DataLayer.Glossary CreateLinkedGlossary(IGlossary currentGlossary, string file)
         {
             GlossaryTypes glossaryType = currentGlossary != null && currentGlossary.GlossaryType == (int)GlossaryTypes.FillInRich
                                              ? GlossaryTypes.FillInRich
                                              : GlossaryTypes.Text;
 
-            Glossary glossary = m_DataFacade.NewGlossary();
+            DataLayer.Glossary glossary = m_DataFacade.NewGlossary();
             m_factory.InitializeGlossary(glossary, glossaryType, Path.GetFileNameWithoutExtension(file), null);
             glossary.Active = true;
             glossary.Separator = O.GeneralConfigInfo.ImportCsvSeparator;
