@@ -406,6 +406,12 @@ namespace Cydemex.DirectAccess
             }
         }
 
+        /// <summary>The program's icon, for the windows that show it.</summary>
+        public static System.Drawing.Icon MainIcon
+        {
+            get { return Cydemex.DirectAccess.Resources.GlobalResources.MainIcon16; }
+        }
+
         /// <summary>
         /// Gets the edition name.
         /// </summary>

@@ -390,7 +390,7 @@ namespace DevExpress.Utils
         public int Count => _items.Count;
         public BaseToolTipItem this[int index] => _items[index];
 
-        public void Add(BaseToolTipItem item) { if (item != null) _items.Add(item); }
+        public int Add(BaseToolTipItem item) { if (item == null) return -1; _items.Add(item); return _items.Count - 1; }
 
         public ToolTipItem Add(string text)
         {

@@ -22,6 +22,18 @@ namespace Cydemex.DirectAccess.Helpers
 {
     public partial class FileSystemHelper
     {
+        /// <summary>File dialog filters the helpers' callers pass.</summary>
+        internal class FileType : global::PhraseExpander.Languages_en.Resources
+        {
+            public const string FileTypeImages = "Images (*.bmp;*.gif;*.jpg;*.jpeg;*.png)|*.bmp;*.gif;*.jpg;*.jpeg;*.png|All files (*.*)|*.*";
+        }
+
+        /// <summary>Opens a file, folder or address with its program, in a normal window.</summary>
+        public static void LaunchFile(string destination, string launchfrom, string param)
+        {
+            LaunchFile(destination, launchfrom, param, new WindowAppearance(ProcessWindowStyle.Normal), false, false);
+        }
+
         /// <summary>Process name of the other text expander whose running copy the program warns about.</summary>
         public static string PhraseexpressProcessName { get { return global::A.DL.B(43144); } }
 

@@ -40,6 +40,7 @@ namespace Cydemex.HookManager
             {
                 Application.AddMessageFilter(this);
                 installed = true;
+                InvisibleHookForm.Add(this);
             }
         }
 
@@ -49,6 +50,7 @@ namespace Cydemex.HookManager
             {
                 Application.RemoveMessageFilter(this);
                 installed = false;
+                InvisibleHookForm.Remove(this);
             }
         }
 

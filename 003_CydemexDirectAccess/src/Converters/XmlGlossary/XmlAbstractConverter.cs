@@ -33,6 +33,17 @@ namespace Cydemex.DirectAccess.Converters.XmlGlossary
 
         protected XNamespace _ns = XML_DIRECTACCESS_DATA_NAMESPACE;
 
+        /// <summary>Names of versions 4 and 5: the root, its namespace attribute and the phrase element.</summary>
+        protected static readonly XName XNameGlossary = XName.Get("glossary");
+        protected static readonly XName XNameGlossaryNamespace = XName.Get("xmlns");
+        protected static readonly XName XNameGlossaryItem = XName.Get("phrase");
+
+        /// <summary>The version 4 schema the old files are checked against.</summary>
+        protected static string XmlSchemaV4
+        {
+            get { return Properties.Resources.XmlSchemaV4; }
+        }
+
         public abstract XDocument Convert(XDocument doc);
 
         public static bool ValidateSchema(XDocument doc, string schemaNamespace, string schema, out string errormessage)

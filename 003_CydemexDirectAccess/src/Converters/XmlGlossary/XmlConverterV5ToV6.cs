@@ -10,6 +10,7 @@ namespace Cydemex.DirectAccess.Converters.XmlGlossary
 	using Cydemex.DirectAccess.Exceptions;
 	using Cydemex.DirectAccess.Execution;
 	using Cydemex.DirectAccess.Execution.Macro;
+	using Cydemex.DirectAccess.Execution.Macro.ManualInput;
 	using Cydemex.DirectAccess.Helpers;
 	using Cydemex.DirectAccess.Properties;
 

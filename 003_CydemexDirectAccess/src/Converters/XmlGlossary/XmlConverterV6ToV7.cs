@@ -2,6 +2,7 @@ using System.Linq;
 using System.Resources;
 using System.Xml.Linq;
 using LogLibrary;
+using Cydemex.DirectAccess.DataLayer;
 
 namespace Cydemex.DirectAccess.Converters.XmlGlossary
 {

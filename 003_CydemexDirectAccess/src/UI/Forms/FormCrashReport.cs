@@ -14,6 +14,7 @@ namespace Cydemex.DirectAccess.UI.Forms
     using Cydemex.DirectAccess.CydemexService;
     using FileIO = System.IO;
     using Cydemex.DirectAccess.Abbreviation;
+    using Cydemex.HookManager;
     using System.Reflection;
     using System.Diagnostics;
     using Microsoft.Win32;
