@@ -914,9 +914,11 @@ namespace DevExpress.XtraBars
 
     /// <summary>A panel of controls shown as a popup.</summary>
     [ToolboxItem(false)]
-    public class PopupControlContainer : Panel
+    public class PopupControlContainer : Panel, ISupportInitialize
     {
         ToolStripDropDown dropDown;
+        public void BeginInit() { }
+        public void EndInit() { }
         ToolStripControlHost host;
         public PopupControlContainer() { Appearance = new AppearanceObject(); Visible = false; }
         public PopupControlContainer(IContainer container) : this() { if (container != null) container.Add(this); }

@@ -46,8 +46,11 @@ namespace DevExpress.XtraLayout
     public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
 
     /// <summary>Base of layout items and groups: a rectangle of the layout.</summary>
-    public class BaseLayoutItem : Component
+    public class BaseLayoutItem : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         private Point _location;
         private Size _size;
         private LayoutVisibility _visibility = LayoutVisibility.Always;

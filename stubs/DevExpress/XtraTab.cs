@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress library (DevExpress.XtraTab: tab control and tab pages), built on
 // plain Windows Forms. Only the members the program uses.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -83,11 +84,20 @@ namespace DevExpress.XtraTab
         public void BeginInit() { }
         public void EndInit() { }
 
+        // ImageList's collection cannot look an image up (IndexOf is not supported), so the index
+        // each page image got is kept here.
+        private readonly Dictionary<Image, int> _pageImageIndexes = new Dictionary<Image, int>();
+
         internal void UpdatePageImage(XtraTabPage page)
         {
             if (page.Image == null) { page.ImageIndex = -1; return; }
-            int i = ImageList.Images.IndexOf(page.Image);
-            if (i < 0) { ImageList.Images.Add(page.Image); i = ImageList.Images.Count - 1; }
+            int i;
+            if (!_pageImageIndexes.TryGetValue(page.Image, out i))
+            {
+                ImageList.Images.Add(page.Image);
+                i = ImageList.Images.Count - 1;
+                _pageImageIndexes[page.Image] = i;
+            }
             page.ImageIndex = i;
         }
 

@@ -19,3 +19,10 @@ intptr_t SendMessage(void *hWnd, unsigned int msg, intptr_t wParam, intptr_t lPa
 
 /* Enumerates a window's children: none, so the callback is never called. */
 int EnumChildWindows(void *hWndParent, void *callback, intptr_t lParam) { return 0; }
+
+/* kernel32 SetProcessWorkingSetSize: (-1, -1) asks Windows to trim the process's working set;
+ * the Linux kernel pages by itself, so there is nothing to do: TRUE. */
+int SetProcessWorkingSetSize(void *hProcess, intptr_t dwMinimumWorkingSetSize, intptr_t dwMaximumWorkingSetSize) { return 1; }
+
+/* shell32 PickIconDlg: the icon picker dialog; there is none, so it ends as if cancelled: 0. */
+int PickIconDlg(void *hwnd, void *pszIconPath, unsigned int cchIconPath, int *piIconIndex) { return 0; }
