@@ -39,11 +39,11 @@ namespace Cydemex.DirectAccess
         internal const string GOTD_SERIAL_SUFFIX = "-GOTD";
 
         // Command-line switches
-        internal const string COMMANDLINE_PARAM_AUTORUN = "/autorun";
-        internal const string COMMANDLINE_PARAM_ENABLEKEY = "/enablekey";
-        internal const string COMMANDLINE_PARAM_DISABLEKEY = "/disablekey";
-        internal const string COMMANDLINE_PARAM_ADD_COMMAND = "/addcommand";
-        internal const string COMMANDLINE_PARAM_READONLY = "/readonly";
+        internal const string COMMANDLINE_PARAM_AUTORUN = "-autorun";
+        internal const string COMMANDLINE_PARAM_ENABLEKEY = "-enablekey";
+        internal const string COMMANDLINE_PARAM_DISABLEKEY = "-disablekey";
+        internal const string COMMANDLINE_PARAM_ADD_COMMAND = "-addcommand";
+        internal const string COMMANDLINE_PARAM_READONLY = "-readonly";
 
         // Glossary files
         internal const string CpxDotXml = "cpx.xml";

@@ -2,9 +2,46 @@
  * programs' .config files). There are no Windows windows here: each function does what user32
  * does when nothing matches. */
 #include <stdint.h>
+#include <stdio.h>
+#include <stdlib.h>
+#include <string.h>
+#include <errno.h>
+#include <dirent.h>
+#include <signal.h>
+#include <unistd.h>
 
-/* Enumerates the top-level windows: there are none, so the callback is never called. */
-int EnumWindows(void *callback, intptr_t lParam) { return 1; }
+/* Enumerates the top-level windows. The only windows here are those the program's processes
+ * list, with their properties, in the per-user folder $TMPDIR/user32-<uid> (one "<handle>.window"
+ * file a window, first line "<pid> <port>"; written by Unmanaged.SetProp): each one whose process
+ * is alive is passed to the callback, until it returns 0. */
+int EnumWindows(int (*callback)(intptr_t hWnd, int lParam), int lParam)
+{
+    char folder[4096], path[4400];
+    const char *tmp = getenv("TMPDIR");
+    snprintf(folder, sizeof folder, "%s/user32-%u", tmp && *tmp ? tmp : "/tmp", (unsigned)getuid());
+    DIR *dir = opendir(folder);
+    if (!dir)
+        return 1;
+    struct dirent *entry;
+    while ((entry = readdir(dir)) != NULL) {
+        size_t len = strlen(entry->d_name);
+        if (len <= 7 || strcmp(entry->d_name + len - 7, ".window") != 0)
+            continue;
+        snprintf(path, sizeof path, "%s/%s", folder, entry->d_name);
+        FILE *f = fopen(path, "r");
+        if (!f)
+            continue;
+        long pid = 0;
+        int read = fscanf(f, "%ld", &pid);
+        fclose(f);
+        if (read != 1 || pid <= 0 || (kill((pid_t)pid, 0) != 0 && errno != EPERM))
+            continue;
+        if (!callback((intptr_t)strtoll(entry->d_name, NULL, 10), lParam))
+            break;
+    }
+    closedir(dir);
+    return 1;
+}
 
 /* Finds the top-level window with a class or title: there is none, so NULL. */
 void *FindWindowW(const void *lpClassName, const void *lpWindowName) { return 0; }
