@@ -12,7 +12,7 @@ namespace Cydemex.DirectAccess.Tests
     /// process (tests/SecondStart, Start's second-instance branch) sends it through the copy-data
     /// channel, and this process's window receives it on its UI thread.
     /// </summary>
-    public class SecondStartTests
+    public partial class SecondStartTests
     {
         /// <summary>Runs Start's second-instance branch in a process of its own with these arguments; returns what it printed.</summary>
         internal static string RunSecondStart(params string[] args)
