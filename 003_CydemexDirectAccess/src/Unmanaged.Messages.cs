@@ -16,7 +16,7 @@ namespace Cydemex.DirectAccess
     /// <summary>
     /// Stand-in for what Windows does between processes with window properties and messages:
     /// each process writes the windows that carry properties into a per-user folder (one file a
-    /// window: "pid port" on the first line, then "name TAB value" lines), which the native
+    /// window: "pid port token" on the first line, then "name TAB value" lines), which the native
     /// EnumWindows stand-in (stubs/Win32/user32.c) lists and GetProp reads; a message to a window
     /// of another process goes over a loopback TCP connection to the port that process listens
     /// on, and that process runs the window's WndProc on the window's UI thread and sends the
@@ -26,6 +26,12 @@ namespace Cydemex.DirectAccess
     {
         [DllImport("libc", EntryPoint = "getuid")]
         private static extern uint getuid();
+
+        [DllImport("libc", EntryPoint = "chmod")]
+        private static extern int chmod(string path, uint mode);
+
+        /// <summary>Shown only in this user's folder: a message whose sender doesn't know it is dropped.</summary>
+        private static readonly string messageToken = Guid.NewGuid().ToString("N");
 
         private const int ERROR_INVALID_WINDOW_HANDLE = 1400;
 
@@ -42,6 +48,7 @@ namespace Cydemex.DirectAccess
                 {
                     string folder = Path.Combine(Path.GetTempPath(), "user32-" + getuid());
                     Directory.CreateDirectory(folder);
+                    chmod(folder, 0x1C0); // rwx------
                     windowsFolder = folder;
                 }
                 return windowsFolder;
@@ -77,7 +84,7 @@ namespace Cydemex.DirectAccess
                     if (!windowThreads.ContainsKey(hWnd) && SynchronizationContext.Current != null)
                         windowThreads[hWnd] = SynchronizationContext.Current;
                 }
-                lines.Insert(0, Process.GetCurrentProcess().Id + " " + ((IPEndPoint)messageListener.LocalEndpoint).Port);
+                lines.Insert(0, Process.GetCurrentProcess().Id + " " + ((IPEndPoint)messageListener.LocalEndpoint).Port + " " + messageToken);
                 string temp = file + "." + Process.GetCurrentProcess().Id;
                 File.WriteAllLines(temp, lines.ToArray());
                 if (File.Exists(file))
@@ -92,13 +99,21 @@ namespace Cydemex.DirectAccess
         /// <summary>Reads a window of another process from the folder: its port and properties; false when it isn't listed.</summary>
         private static bool ReadWindow(IntPtr hWnd, out int port, out Dictionary<string, int> properties)
         {
+            string token;
+            return ReadWindow(hWnd, out port, out token, out properties);
+        }
+
+        private static bool ReadWindow(IntPtr hWnd, out int port, out string token, out Dictionary<string, int> properties)
+        {
             port = 0;
+            token = string.Empty;
             properties = new Dictionary<string, int>();
             try
             {
                 string[] lines = File.ReadAllLines(WindowFile(hWnd));
                 string[] owner = lines[0].Split(' ');
                 port = int.Parse(owner[1]);
+                token = owner[2];
                 for (int i = 1; i < lines.Length; i++)
                 {
                     int tab = lines[i].LastIndexOf('\t');
@@ -173,9 +188,10 @@ namespace Cydemex.DirectAccess
         private static int SendMessageToOtherProcess(IntPtr hWnd, int Msg, int wParam, ref COPYDATASTRUCT lParam)
         {
             int port;
+            string token;
             Dictionary<string, int> properties;
             SetLastError(ERROR_INVALID_WINDOW_HANDLE);
-            if (!ReadWindow(hWnd, out port, out properties))
+            if (!ReadWindow(hWnd, out port, out token, out properties))
                 return 0;
             try
             {
@@ -189,6 +205,7 @@ namespace Cydemex.DirectAccess
                         byte[] data = new byte[Math.Max(lParam.cbData, 0)];
                         if (data.Length > 0)
                             Marshal.Copy(lParam.lpData, data, 0, data.Length);
+                        writer.Write(token);
                         writer.Write((long)hWnd);
                         writer.Write(Msg);
                         writer.Write(wParam);
@@ -250,6 +267,8 @@ namespace Cydemex.DirectAccess
                 using (var reader = new BinaryReader(stream))
                 using (var writer = new BinaryWriter(stream))
                 {
+                    if (reader.ReadString() != messageToken)
+                        return;
                     IntPtr hWnd = (IntPtr)reader.ReadInt64();
                     int msg = reader.ReadInt32();
                     int wParam = reader.ReadInt32();

@@ -1,6 +1,7 @@
 /* Stand-in for the Windows user32 library, for Mono on Linux (mapped through <dllmap> in the
- * programs' .config files). There are no Windows windows here: each function does what user32
- * does when nothing matches. */
+ * programs' .config files). There are no Windows windows here: EnumWindows lists the windows the
+ * program's processes registered (see below); the other functions do what user32 does when
+ * nothing matches. */
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -12,7 +13,7 @@
 
 /* Enumerates the top-level windows. The only windows here are those the program's processes
  * list, with their properties, in the per-user folder $TMPDIR/user32-<uid> (one "<handle>.window"
- * file a window, first line "<pid> <port>"; written by Unmanaged.SetProp): each one whose process
+ * file a window, first line "<pid> <port> <token>"; written by Unmanaged.SetProp): each one whose process
  * is alive is passed to the callback, until it returns 0. */
 int EnumWindows(int (*callback)(intptr_t hWnd, int lParam), int lParam)
 {
