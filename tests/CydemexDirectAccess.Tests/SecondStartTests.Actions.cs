@@ -44,9 +44,10 @@ namespace Cydemex.DirectAccess.Tests
             facade.CloseDB();
 
             commandLine.Filename = commandLine.Filename ?? db;
-            Start.CommandLineData = commandLine;
+            // RealMain sets both before it creates the window.
+            typeof(Start).GetProperty("CommandLineData").SetValue(null, commandLine);
             var form = new FormGlobal();
-            Start.MainForm = form;
+            typeof(Start).GetProperty("MainForm").SetValue(null, form);
             form.Show();
             Application.DoEvents();
             return form;
