@@ -1,10 +1,99 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using Cydemex.DirectAccess;
+using Cydemex.DirectAccess.Configuration;
+using Cydemex.DirectAccess.DataLayer;
+using Constants = Cydemex.DirectAccess.Constants;
+using Cydemex.DirectAccess.Execution;
+using Cydemex.DirectAccess.Execution.Macro;
+using Cydemex.DirectAccess.UI;
+using Cydemex.DirectAccess.UI.Forms;
+using DevExpress.XtraEditors;
+using Microsoft.Win32;
 using Xunit;
 
 namespace CydemexDirectAccess.Tests
 {
-    public class LicensingTests
+    public class LicensingTests : IDisposable
     {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "lic-" + Guid.NewGuid().ToString("N"));
+        private readonly object _noEffects;
+        private readonly bool _evaluatingStandard = Start.IsEvaluatingStandardVersion;
+
+        public LicensingTests()
+        {
+            Directory.CreateDirectory(_dir);
+            ConfigurationManager.CustomConfigPath = _dir;
+            Assert.True(ConfigurationManager.Instance().LoadConfigData());
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Constants.REGKEY_PATH))
+            {
+                _noEffects = key.GetValue(Constants.NOEFFECTS);
+            }
+        }
+
+        public void Dispose()
+        {
+            // ValidateLicense writes the unlicensed mark and the registration form the edition chosen.
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(Constants.REGKEY_PATH))
+            {
+                if (_noEffects == null)
+                    key.DeleteValue(Constants.NOEFFECTS, false);
+                else
+                    key.SetValue(Constants.NOEFFECTS, _noEffects);
+            }
+            Start.IsEvaluatingStandardVersion = _evaluatingStandard;
+            ConfigurationManager.CustomConfigPath = null;
+            Directory.Delete(_dir, true);
+        }
+
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        /// <summary>
+        /// Runs start while the modal windows it opens are handled, each once, by step (from the
+        /// message loop's idle time, nested loops included).
+        /// </summary>
+        private static void WhileModal(Action start, Action<Form> step)
+        {
+            // A thread of its own: a main window closed earlier (Application.Exit) leaves its
+            // thread's loops ending at once.
+            Exception error = null;
+            var thread = new Thread(() => { try { RunWhileModal(start, step); } catch (Exception e) { error = e; } });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (error != null)
+                throw new Exception("STA thread failed", error);
+        }
+
+        private static void RunWhileModal(Action start, Action<Form> step)
+        {
+            var done = new System.Collections.Generic.HashSet<Form>();
+            EventHandler idle = (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                {
+                    if (done.Add(form))
+                        step(form);
+                }
+            };
+            Application.Idle += idle;
+            try
+            {
+                start();
+            }
+            finally
+            {
+                Application.Idle -= idle;
+            }
+        }
+
         [Fact]
         public void PhraseManager_WithoutLicence_ReportsUnlicensedAndNoDaysLeft()
         {
@@ -35,6 +124,88 @@ namespace CydemexDirectAccess.Tests
                 Assert.False(manager.StoreKey(key));
                 Assert.NotEqual(eCheckResult.Success, manager.Check());
             }
+        }
+
+        [Fact]
+        public void ValidateLicense_ShowsTheExpiredTrial_AndRefusesTheStart()
+        {
+            string trialText = null;
+            bool continueOffered = true;
+            bool result = true;
+            WhileModal(() => result = Start.ValidateLicense(), form =>
+            {
+                var registration = Assert.IsType<FormRegistration>(form);
+                trialText = Field<LabelControl>(registration, "lblAppTrial").Text;
+                continueOffered = Field<SimpleButton>(registration, "btnCancelRegister").Enabled;
+                registration.Close();
+            });
+
+            Assert.False(result);
+            Assert.False(string.IsNullOrEmpty(trialText));
+            Assert.Equal(GlobalPictures.YourTrialLicenseHasExpired, trialText);
+            Assert.False(continueOffered);
+        }
+
+        [Fact]
+        public void EnterLicense_RefusesTheKey_AndStaysOpen()
+        {
+            string refusal = null;
+            bool stayedOpen = false;
+            bool licenseOK = true;
+            FormEnterLicense enter = null;
+            WhileModal(() => { using (enter = new FormEnterLicense()) { enter.ShowDialog(); licenseOK = enter.IsLicenseOK; } }, form =>
+            {
+                if (form == enter)
+                {
+                    Field<MemoEdit>(enter, "txtLicense").Text = LicenseManager.KeyPrefix + "-" + new string('7', 60);
+                    Field<SimpleButton>(enter, "btnSave").PerformClick();
+                    stayedOpen = enter.Visible && enter.DialogResult == DialogResult.None;
+                    enter.Close();
+                }
+                else
+                {
+                    // The message box the OK path shows (its caption, then its text).
+                    refusal = form.Text + "|" + Field<string>(form, "msgbox_text");
+                    form.Close();
+                }
+            });
+
+            Assert.False(licenseOK);
+            Assert.Equal(GlobalizedStrings.ErrorValidatingLicenseKey + "|" + GlobalizedStrings.LicenseIsInvalid, refusal);
+            Assert.True(stayedOpen);
+        }
+
+        [Fact]
+        public void ProMacro_InTheStandardEdition_OpensUpgradeToPro()
+        {
+            var macros = new MacroFactory();
+            var engine = new ExecutionEngine(macros, new ExecutionScanner(macros)) { TestingMode = true };
+            string proMacro = macros.MacrosNonStandardEdition.First();
+            Start.IsEvaluatingStandardVersion = true;
+            var mainForm = typeof(Start).GetProperty("MainForm");
+            string shown = null;
+            WhileModal(() =>
+            {
+                using (var global = new FormGlobal())
+                {
+                    mainForm.SetValue(null, global);
+                    try
+                    {
+                        engine.Execute("Dear " + Tokens.AbbreviationPrefix + proMacro, new CommandExecutionContext(), PhraseFormatTypes.Plain);
+                    }
+                    finally
+                    {
+                        mainForm.SetValue(null, null);
+                    }
+                }
+            }, form =>
+            {
+                shown = Field<LabelControl>(Assert.IsType<FormUpgradeToPro>(form), "labelControl1").Text;
+                form.Close();
+            });
+
+            Assert.Contains(proMacro, shown);
+            Assert.Equal(string.Empty, engine.TestingInsertedString);
         }
     }
 }
