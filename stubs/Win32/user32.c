@@ -10,6 +10,94 @@
 #include <dirent.h>
 #include <signal.h>
 #include <unistd.h>
+#include <arpa/inet.h>
+#include <netinet/in.h>
+#include <sys/socket.h>
+
+/* Opens the file of a window that a process of the program registered, or NULL. */
+static FILE *open_window(intptr_t hWnd)
+{
+    char path[4400];
+    const char *tmp = getenv("TMPDIR");
+    snprintf(path, sizeof path, "%s/user32-%u/%lld.window", tmp && *tmp ? tmp : "/tmp", (unsigned)getuid(), (long long)hWnd);
+    return fopen(path, "r");
+}
+
+/* A window's property, from the lines "name TAB value" under its file's first line; 0 when the
+ * window or the property isn't there. */
+intptr_t GetProp(intptr_t hWnd, const char *name)
+{
+    char line[4096];
+    intptr_t value = 0;
+    FILE *f = open_window(hWnd);
+    if (!f)
+        return 0;
+    if (fgets(line, sizeof line, f)) {
+        while (fgets(line, sizeof line, f)) {
+            char *tab = strrchr(line, '\t');
+            if (!tab)
+                continue;
+            *tab = 0;
+            if (strcmp(line, name) == 0) {
+                value = (intptr_t)strtoll(tab + 1, NULL, 10);
+                break;
+            }
+        }
+    }
+    fclose(f);
+    return value;
+}
+
+/* The window's title: the register keeps none, so the title is empty. */
+int GetWindowText(intptr_t hWnd, char *buffer, int maxCount) { if (maxCount > 0) buffer[0] = 0; return 0; }
+int GetWindowTextA(intptr_t hWnd, char *buffer, int maxCount) { return GetWindowText(hWnd, buffer, maxCount); }
+
+/* Posts a message to a registered window: it goes to the owning process over the local
+ * connection its file names ("pid port token"), as Unmanaged.SendMessage sends it; FALSE when the
+ * window isn't there. */
+int PostMessage(intptr_t hWnd, unsigned int msg, intptr_t wParam, intptr_t lParam)
+{
+    char token[256];
+    long pid = 0;
+    int port = 0;
+    FILE *f = open_window(hWnd);
+    if (!f)
+        return 0;
+    int read = fscanf(f, "%ld %d %255s", &pid, &port, token);
+    fclose(f);
+    if (read != 3)
+        return 0;
+    int s = socket(AF_INET, SOCK_STREAM, 0);
+    if (s < 0)
+        return 0;
+    struct sockaddr_in address = { 0 };
+    address.sin_family = AF_INET;
+    address.sin_port = htons((uint16_t)port);
+    address.sin_addr.s_addr = htonl(INADDR_LOOPBACK);
+    if (connect(s, (struct sockaddr *)&address, sizeof address) != 0) {
+        close(s);
+        return 0;
+    }
+    /* The fields as .NET's BinaryWriter writes them: the token with its 7-bit length, the handle
+     * (8 bytes), the message and wParam (4 bytes each), dwData (8) and an empty data block (4). */
+    unsigned char packet[512];
+    size_t n = 0, length = strlen(token);
+    packet[n++] = (unsigned char)length;
+    memcpy(packet + n, token, length); n += length;
+    int64_t handle = hWnd, dwData = 0;
+    int32_t message = (int32_t)msg, w = (int32_t)wParam, size = 0;
+    memcpy(packet + n, &handle, 8); n += 8;
+    memcpy(packet + n, &message, 4); n += 4;
+    memcpy(packet + n, &w, 4); n += 4;
+    memcpy(packet + n, &dwData, 8); n += 8;
+    memcpy(packet + n, &size, 4); n += 4;
+    int sent = send(s, packet, n, 0) == (ssize_t)n;
+    int32_t result;
+    if (sent)
+        recv(s, &result, sizeof result, MSG_WAITALL);
+    close(s);
+    return sent;
+}
 
 /* Enumerates the top-level windows. The only windows here are those the program's processes
  * list, with their properties, in the per-user folder $TMPDIR/user32-<uid> (one "<handle>.window"

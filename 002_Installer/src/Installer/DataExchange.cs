@@ -47,7 +47,7 @@ namespace Cydemex.PhraseExpander.InstallHelper
 		[DllImport("user32")]
 		static extern int EnumWindows(EnumWindowsProc lpEnumFunc, IntPtr lParam);
 
-		[DllImport("user32", CharSet = CharSet.Auto)]
+		[DllImport("user32", CharSet = CharSet.Ansi)]
 		internal static extern IntPtr GetProp(IntPtr hWnd, string lpString);
 
 		[DllImport("user32")]
