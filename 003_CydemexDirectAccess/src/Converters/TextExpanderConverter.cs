@@ -52,7 +52,7 @@ namespace Cydemex.DirectAccess.Converters
                 string abbreviationValue = abbreviation != null ? abbreviation.Value : String.Empty;
                 string snippetValue = snippet != null ? snippet.Value : String.Empty;
 
-                ProcessSnippet(items, abbreviationValue, labelValue, snippetValue);
+                ProcessSnippet(items, abbreviationValue, snippetValue, labelValue);
             }
 
             return CreateCommands(items);

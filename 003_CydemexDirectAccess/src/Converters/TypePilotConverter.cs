@@ -6,7 +6,6 @@ using LogLibrary;
 using System.Text.RegularExpressions;
 using NCalc;
 using Cydemex.DirectAccess.UI.Forms;
-using Cydemex.DirectAccess.UI.Panels;
 using Cydemex.DirectAccess.Converters.Utility;
 using Cydemex.DirectAccess.DataLayer;
 using Cydemex.DirectAccess.Execution.Macro;

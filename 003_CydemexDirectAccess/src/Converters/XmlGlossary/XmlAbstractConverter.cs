@@ -33,6 +33,12 @@ namespace Cydemex.DirectAccess.Converters.XmlGlossary
 
         protected XNamespace _ns = XML_DIRECTACCESS_DATA_NAMESPACE;
 
+        /// <summary>Version 1 topic and entry names (<see cref="GlossarySchemaV1"/>).</summary>
+        protected const string ParentTopicElement = GlossarySchemaV1.ParentTopicElement;
+        protected const string SubTopicElement = GlossarySchemaV1.SubTopicElement;
+        protected const string EntryElement = GlossarySchemaV1.EntryElement;
+        protected const string UniqueIdAttrib = GlossarySchemaV1.UniqueIdAttrib;
+
         /// <summary>Names of versions 4 and 5: the root, its namespace attribute and the phrase element.</summary>
         protected static readonly XName XNameGlossary = XName.Get("glossary");
         protected static readonly XName XNameGlossaryNamespace = XName.Get("xmlns");

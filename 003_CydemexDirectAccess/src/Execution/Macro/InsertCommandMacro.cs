@@ -28,6 +28,12 @@ namespace Cydemex.DirectAccess.Execution.Macro
         public const string PARAM_MULTIPLE_VALUE_SELECT = "select";
         public const string PARAM_KEY_VALUE_HINT = "hint";
         public const string PARAM_KEY_VALUE_SHORT = "short";
+        /// <summary>
+        /// How the inserted phrase is put in place, as importers and the version 3 glossary
+        /// conversion write it (mode=PASTE: through the clipboard).
+        /// </summary>
+        public const string PARAM_INSERTCOMMANDMODE = Converters.XmlGlossary.MacroParameterNames.InsertMode;
+        public const string PASTETYPE_CLIPBOARD = "PASTE";
         #endregion parameter
         #region constants
         /// <summary>

@@ -41,6 +41,11 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput
         public const string PARAM_3STATES = "3states";
         public const string PARAM_DISPLAY = "display";
 
+        /// <summary>The label importers give the input: the title the dialog shows.</summary>
+        public const string PARAM_PROMPTLABEL = PARAM_TITLE;
+        /// <summary>How importers ask for a list of choices: the display type (a SELECTIONTYPE_ value).</summary>
+        public const string PARAM_INPUTLIST_SELECTION_MODE = PARAM_DISPLAY;
+
         public static string SELECTIONTYPE_DROPDOWN = ManualInputSelectionTypes.dropdown.ToString();
         public static string SELECTIONTYPE_LIST = ManualInputSelectionTypes.list.ToString();
         public static string SELECTIONTYPE_GRID = ManualInputSelectionTypes.grid.ToString();
