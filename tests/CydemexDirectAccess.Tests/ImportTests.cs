@@ -5,6 +5,8 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using Cydemex.DirectAccess.Converters;
 using Cydemex.DirectAccess.DataLayer;
+using Cydemex.DirectAccess.Execution.Macro;
+using Cydemex.DirectAccess.Execution.Macro.ManualInput;
 using Cydemex.DirectAccess.UI;
 using Cydemex.DirectAccess.UI.Events;
 using Cydemex.DirectAccess.UI.Forms;
@@ -65,6 +67,71 @@ namespace CydemexDirectAccess.Tests
             var file = WriteFile("it.txt", "[Instant Text]", "ty\tthank you", "brb\tbe right back", "x\tno");
 
             Assert.Equal(new[] { ("ty", "thank you"), ("brb", "be right back") }, Import(new InstantTextConverter(), file));
+        }
+
+        [Fact]
+        public void TexterFileGivesItsAbbreviationAndTextPairsUpToTheApplicationPart()
+        {
+            var file = WriteFile("mine.texter", "My phrases", "#sig", "#Best regards\\nJohn", "#ty", "#thank you", "#.app", "#x", "#y");
+
+            Assert.Equal(new[] { ("sig", "Best regards" + Environment.NewLine + "John"), ("ty", "thank you") },
+                         Import(new TexterConverter(), file));
+        }
+
+        [Fact]
+        public void SmartTypeAssistantFileGivesEachHeaderAndBody()
+        {
+            var file = WriteFile("sta.txt", "Header=sig", "Body=Best regards", "~", "Header = ty", "Body=thank you", "~", "Header=brb", "Body=be right back");
+
+            Assert.Equal(new[] { ("sig", "Best regards"), ("ty", "thank you"), ("brb", "be right back") },
+                         Import(new SmartTypeAssistantConverter(), file));
+        }
+
+        [Fact]
+        public void TextExpanderFileGivesItsSnippetsWithLabelsAndAChoiceAsAListInput()
+        {
+            Func<string, string, string, string> snippet = (abbr, text, label) =>
+                "<snippet><key>AltGetter</key><plainTextContents>" + abbr + "</plainTextContents>" +
+                "<key>PlainTextGetter</key><plainTextContents>" + text + "</plainTextContents>" +
+                "<key>LabelGetter</key><plainTextContents>" + label + "</plainTextContents></snippet>";
+            var file = WriteFile("mine.textexpander", "<snippets>" + snippet("sig", "Best regards", "Signature") +
+                                 snippet("col", "Colour: &lt;fillin type=\"choice\"/&gt;", "Colour") + "</snippets>");
+
+            var commands = new TextExpanderConverter { Filename = file }.ExtractData(null).Single().Commands;
+
+            Assert.Equal(new[] { ("sig", "Best regards", "Signature"), ("col", "Colour: <MInput>arg=[*||" + ManualInputMacro.PARAM_DISPLAY + "=" + ManualInputMacro.SELECTIONTYPE_LIST + "]</MInput>", "Colour") },
+                         commands.Select(c => (c.Short, c.Expansion, c.Hint)));
+            Assert.Throws<System.Xml.XmlException>(() => Import(new TextExpanderConverter(), WriteFile("plain.txt", "sig=Best regards")));
+        }
+
+        [Fact]
+        public void TypePilotFileGivesItsItemsWithContinuationLines()
+        {
+            var file = WriteFile("mine.tpl", "[Letters]", "sig=Best regards", "John", "ty=thank you[rs:1]]");
+
+            Assert.Equal(new[] { ("sig", "Best regards" + Environment.NewLine + "John"), ("ty", "thank you<" + AbstractMacro.MACRO_REPLACE + ">arg=1</" + AbstractMacro.MACRO_REPLACE + ">") },
+                         Import(new TypePilotConverter(), file));
+        }
+
+        [Fact]
+        public void ApplicationsListGivesARunPhraseForEachFileOnTheDesktop()
+        {
+            var desktop = Path.Combine(_dir, "Desktop");
+            Directory.CreateDirectory(desktop);
+            var notes = Path.Combine(desktop, "Notes.txt");
+            File.WriteAllText(notes, "x");
+            var saved = Environment.GetEnvironmentVariable("XDG_DESKTOP_DIR");
+            Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", desktop);
+            try
+            {
+                var command = new ApplicationsConverter().ExtractData(null).Single().Commands.Single(c => c.Expansion.Contains(notes));
+
+                Assert.Equal("<PExe>arg=" + notes + "</PExe>", command.Expansion);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", saved);
+            }
         }
 
         [Fact]

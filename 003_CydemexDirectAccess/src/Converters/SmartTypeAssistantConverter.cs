@@ -36,8 +36,8 @@ namespace Cydemex.DirectAccess.Converters
 
             // The match is case-insensitive. The body must be followed by a line starting with "~"
             // or by the end of the text.
-            const string regexcode = @"(?i:^Header\s*=\s*(?'Key'.*)\s*$\s*Body\s*=\s*(?'Value'.*)\s*$(?=^\~|\z))";
-            var regex = new Regex(regexcode);
+            const string regexcode = @"(?i:^Header\s*=\s*(?'Key'.*)\s*$\s*Body\s*=\s*(?'Value'.*)\s*(?=^\~|\z))";
+            var regex = new Regex(regexcode, RegexOptions.Multiline);
             var matches = regex.Matches(text);
             var itemList = new List<ImportedItem>();
             foreach (Match match in matches)

@@ -66,7 +66,7 @@ namespace Cydemex.DirectAccess.Converters
             fixedSnippet = Regex.Replace(fixedSnippet, @"\<fillin.*dateformat=""(?<dateformat>[^<]+)"".*\>", me, RegexOptions.IgnoreCase);
             fixedSnippet = Regex.Replace(fixedSnippet, @"\<fillin.*type=""(?<type>[^<]+)"".*\>", me, RegexOptions.IgnoreCase);
             fixedSnippet = Regex.Replace(fixedSnippet, @"\<fillin.*label=""(?<label>[^<]+)"".*\>", me, RegexOptions.IgnoreCase);
-            fixedSnippet = Regex.Replace(fixedSnippet, @"\<script>(.+?)\</script>", me, RegexOptions.IgnoreCase);
+            fixedSnippet = Regex.Replace(fixedSnippet, @"<script>(.+?)\</script>", me, RegexOptions.IgnoreCase);
             if (fixedSnippet.Contains("<date/>"))
             {
                 fixedSnippet = @"#{now}" + fixedSnippet;

@@ -36,10 +36,10 @@ namespace Cydemex.DirectAccess.Converters
 
             List<ImportedItem> itemList = new List<ImportedItem>();
 
-            string[] entries = Regex.Split(text, @"^\#");
+            string[] entries = Regex.Split(text, @"^\#", RegexOptions.Multiline);
             for (int i = 0; i < entries.Length; i++)
             {
-                string s = entries[i];
+                string s = entries[i].TrimEnd('\r', '\n');
                 if (i == 0)
                 {
                     GroupDescription = s;
@@ -56,7 +56,7 @@ namespace Cydemex.DirectAccess.Converters
                 if (i < entries.Length - 1)
                 {
                     string abbr = s;
-                    string bp = entries[i + 1];
+                    string bp = entries[i + 1].TrimEnd('\r', '\n');
                     if (!bp.StartsWith("::"))
                     {
                         this.ImportTexterItem(itemList, abbr, bp);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Cydemex.DirectAccess.Converters;
+using Cydemex.DirectAccess.Converters.XmlGlossary;
 using Cydemex.DirectAccess.DataLayer;
 using Cydemex.DirectAccess.UI.Events;
 using Cydemex.DirectAccess.UI.Forms;
@@ -38,6 +39,13 @@ namespace Cydemex.DirectAccess.UI
                 new SpeedTypeConverter(),
                 new WordAutocorrectConverter(),
                 new WordAutotextConverter(),
+                new AutohotkeyConverter(),
+                new ShortkeyConverter(),
+                new TextExpanderConverter(),
+                new TypePilotConverter(),
+                new ApplicationsConverter(),
+                new GlossaryConverter(),
+                new CommandPackConverter(),
             };
         }
 
