@@ -127,10 +127,27 @@ namespace Cydemex.DirectAccess
             return text.Length;
         }
 
+        /// <summary>
+        /// The control of a window handle, null when there is none (as Windows fails a call on a window
+        /// that is gone). Under Mono a destroyed window whose handle another NativeWindow (CopyData)
+        /// still holds makes Control.FromHandle throw InvalidCastException.
+        /// </summary>
+        private static Control ControlOf(IntPtr hWnd)
+        {
+            try
+            {
+                return hWnd == IntPtr.Zero ? null : Control.FromHandle(hWnd);
+            }
+            catch (InvalidCastException)
+            {
+                return null;
+            }
+        }
+
         /// <summary>The text of the window (a form's title, a text box's content), or null when there is no such window.</summary>
         public static string GetText(IntPtr hWnd)
         {
-            Control control = hWnd == IntPtr.Zero ? null : Control.FromHandle(hWnd);
+            Control control = ControlOf(hWnd);
             if (control == null || control.IsDisposed)
             {
                 return null;
@@ -153,7 +170,7 @@ namespace Cydemex.DirectAccess
         /// <summary>Delivers the message to the window's procedure; zero when the window isn't one of this process's.</summary>
         public static int SendMessage(IntPtr hWnd, int Msg, IntPtr wParam, IntPtr lParam)
         {
-            Control control = hWnd == IntPtr.Zero ? null : Control.FromHandle(hWnd);
+            Control control = ControlOf(hWnd);
             if (control == null || control.IsDisposed)
             {
                 return 0;
@@ -168,7 +185,7 @@ namespace Cydemex.DirectAccess
 
         public static bool ShowWindow(IntPtr hWnd, ShowWindowCommands nCmdShow)
         {
-            Control control = hWnd == IntPtr.Zero ? null : Control.FromHandle(hWnd);
+            Control control = ControlOf(hWnd);
             if (control == null || control.IsDisposed)
             {
                 return false;

@@ -41,6 +41,7 @@ namespace CydemexDirectAccess.Tests
             _facade = _config.DataFacade;
             _facade.CreateNewDatabase(Path.Combine(_dir, "phrases.db"));
             _facade.OpenDatabase(Path.Combine(_dir, "phrases.db"));
+            AsRealMain.ReadProgramConfig();
             _form = new FormGlobal();
             _form.Show();
             Application.DoEvents();

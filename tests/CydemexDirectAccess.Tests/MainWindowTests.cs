@@ -27,6 +27,7 @@ namespace CydemexDirectAccess.Tests
                 Assert.False(phraseMan.IsLicensed());
             }
             Assert.True(ConfigurationManager.Instance().LoadConfigData());
+            AsRealMain.ReadProgramConfig();
             var form = new FormGlobal();
             form.Show();
             Application.DoEvents();
@@ -47,13 +48,27 @@ namespace CydemexDirectAccess.Tests
         [Fact]
         public void RibbonButtonRaisesItsEvent()
         {
-            using (var form = OpenBehindTheCheck())
+            // The new-glossary button acts on an open database: one is given on the command line.
+            string db = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "mainwindow-" + Guid.NewGuid().ToString("N") + ".db");
+            ConfigurationManager.Instance().DataFacade.CreateNewDatabase(db);
+            AsRealMain.SetStart("CommandLineData", new CommandLineParameters { Filename = db });
+            try
             {
-                int raised = 0;
-                form.OnGlossaryNew += (s, e) => raised++;
-                Field<DevExpress.XtraBars.BarButtonItem>(form, "barButtonItem27").PerformClick();
-                Assert.Equal(1, raised);
-                form.CloseApplication(false);
+                using (var form = OpenBehindTheCheck())
+                {
+                    int raised = 0;
+                    form.OnGlossaryNew += (s, e) => raised++;
+                    Field<DevExpress.XtraBars.BarButtonItem>(form, "barButtonItem27").PerformClick();
+                    Assert.Equal(1, raised);
+                    Assert.Single(ConfigurationManager.Instance().DataFacade.GetGlossaries());
+                    form.CloseApplication(false);
+                }
+            }
+            finally
+            {
+                AsRealMain.SetStart("CommandLineData", null);
+                ConfigurationManager.Instance().DataFacade.CloseDB();
+                System.IO.File.Delete(db);
             }
         }
 

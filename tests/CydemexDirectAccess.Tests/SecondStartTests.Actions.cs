@@ -44,10 +44,11 @@ namespace Cydemex.DirectAccess.Tests
             facade.CloseDB();
 
             commandLine.Filename = commandLine.Filename ?? db;
-            // RealMain sets both before it creates the window.
-            typeof(Start).GetProperty("CommandLineData").SetValue(null, commandLine);
+            // RealMain sets these before it creates the window.
+            global::CydemexDirectAccess.Tests.AsRealMain.ReadProgramConfig();
+            global::CydemexDirectAccess.Tests.AsRealMain.SetStart("CommandLineData", commandLine);
             var form = new FormGlobal();
-            typeof(Start).GetProperty("MainForm").SetValue(null, form);
+            global::CydemexDirectAccess.Tests.AsRealMain.SetStart("MainForm", form);
             form.Show();
             Application.DoEvents();
             return form;
@@ -57,6 +58,8 @@ namespace Cydemex.DirectAccess.Tests
         {
             form.CloseApplication(false);
             form.Dispose();
+            global::CydemexDirectAccess.Tests.AsRealMain.SetStart("MainForm", null);
+            global::CydemexDirectAccess.Tests.AsRealMain.SetStart("CommandLineData", null);
             ConfigurationManager.Instance().IsReadOnlyMode = false;
             ConfigurationManager.CustomConfigPath = null;
             try { Directory.Delete(_dir, true); } catch (IOException) { }

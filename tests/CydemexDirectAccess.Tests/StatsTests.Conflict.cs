@@ -40,6 +40,7 @@ namespace CydemexDirectAccess.Tests
                     }
                 };
                 watcher.Start();
+                AsRealMain.ReadProgramConfig();
                 using (var form = new FormGlobal())
                 {
                     form.Show();

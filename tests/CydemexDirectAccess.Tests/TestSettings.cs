@@ -1,2 +1,24 @@
 // The program's log, settings and windows are process-wide: the tests run one at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CydemexDirectAccess.Tests
+{
+    /// <summary>
+    /// What Start.RealMain sets before it creates the main window, for the tests that create it:
+    /// the program's static configuration (read from App.config), and the command line and main
+    /// form, which a test that sets them must clear again (they are static: a later test would
+    /// otherwise find a disposed window there).
+    /// </summary>
+    internal static class AsRealMain
+    {
+        public static void ReadProgramConfig()
+        {
+            typeof(Cydemex.DirectAccess.Start).GetMethod("ReadProgramConfigData", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
+        }
+
+        public static void SetStart(string property, object value)
+        {
+            typeof(Cydemex.DirectAccess.Start).GetProperty(property).SetValue(null, value);
+        }
+    }
+}

@@ -798,7 +798,7 @@ namespace Cydemex.DirectAccess.UI
                 this._glossaryExplorer = eventGlossaryType == GlossaryTypes.Autocorrect ? _autocorrectGlossaryControl : m_GlossaryAutosuggestControl;
                 // The aware list is reloaded from the newly current grid, so later lookups use
                 // that grid's glossaries.
-                this.glossariesAwareList = this._glossaryExplorer.GetGlossaries();
+                this.m_glossaries = this._glossaryExplorer.GetGlossaries();
                 this._glossaryExplorer.UpdateSelection();
             }
         }

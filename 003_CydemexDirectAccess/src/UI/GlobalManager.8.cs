@@ -476,8 +476,9 @@ namespace Cydemex.DirectAccess.UI
                 Process[] processlist = Process.GetProcesses();
 
                 // Process names are matched case-insensitively by substring, so any name that
-                // contains the configured name triggers the alert.
-                if (processlist.Any(p => p.ProcessName.ToLower().Contains(Cydemex.DirectAccess.Helpers.FileSystemHelper.PhraseexpressProcessName.ToLower())))
+                // contains the configured name triggers the alert. A process that ended since the
+                // list was taken has no name any more (Mono reads it late and throws): it is skipped.
+                if (processlist.Any(p => { try { return p.ProcessName.ToLower().Contains(Cydemex.DirectAccess.Helpers.FileSystemHelper.PhraseexpressProcessName.ToLower()); } catch (InvalidOperationException) { return false; } }))
                 {
                     LG.Logger.Main.LogMessage("Found! Showing alert...");
                     using (Form frm = _view.GetForm(ApplicationForm.PhraseExpressActive))

@@ -108,8 +108,6 @@ namespace Cydemex.DirectAccess.UI
         /// <summary>Reported after a linked glossary's temporary copy was merged and removed.</summary>
         private const string C = "The linked glossary was refreshed from its file.";
 
-        /// <summary>The glossaries of the explorer currently shown.</summary>
-        private DataLayer.UowWrappingBindingList<DataLayer.Glossary> glossariesAwareList;
 
         /// <summary>True while the manager itself moves the focus to a phrase.</summary>
         private bool _settingFocusedCommand;
@@ -564,11 +562,12 @@ namespace Cydemex.DirectAccess.UI
             UnregisterClipboardChangesDetection();
         }
 
-        /// <summary>The databases' views bound again: glossaries registered, phrase list emptied.</summary>
+        /// <summary>The databases' views bound again: glossaries registered, phrase list emptied, glossary trees bound.</summary>
         private void ResetCommandsView()
         {
             BindGlossariesWithUi();
             _CommandsViewer.DetachDatasource();
+            BindCommandViewE();
         }
 
         private void ResetMainView()
