@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Cydemex.DirectAccess.Configuration.Keyboard;
 using Cydemex.DirectAccess.DataLayer;
@@ -47,12 +50,25 @@ namespace CydemexDirectAccess.Tests
                 Assert.Equal("brt", popup.GetFocusedItem().Short);
                 popup.SetExecutionFromMacro(true);
                 popup.Navigate((MenuNavigationTypes)2);
-                SendKeys.SendWait("{ENTER}");
-                Application.DoEvents();
+                // The list is shown without taking the keyboard (the window typed in keeps it, and
+                // there the keyboard hook confirms), so a confirm key pressed in the list itself is
+                // delivered to the list's grid, as when the user has clicked into the list.
+                var grid = (Control)typeof(AutosuggestMatchControl).GetField("gridMatches", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .GetValue(popup.Controls.OfType<AutosuggestMatchControl>().Single());
+                PostMessage.Invoke(null, new object[] { grid.Handle, Enum.ToObject(Msg, 0x0100), (IntPtr)Keys.Return, IntPtr.Zero });
+                PostMessage.Invoke(null, new object[] { grid.Handle, Enum.ToObject(Msg, 0x0101), (IntPtr)Keys.Return, IntPtr.Zero });
+                var until = DateTime.UtcNow.AddSeconds(3);
+                while (chosen == null && DateTime.UtcNow < until)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
             }
 
             Assert.NotNull(chosen);
+            _editor.Activate();
             _box.Focus();
+            Application.DoEvents();
             KeyDispatcher.SimpleSendKeys(2, chosen.Expansion);
             Assert.Equal("bring the tea", _box.Text);
         }
