@@ -159,8 +159,8 @@ namespace Cydemex.DirectAccess
         /// </summary>
         internal static class Links
         {
-            // The update service's address, from appSettings UpdateServiceUrl.
-            internal static readonly string GetApplicationStatus = System.Configuration.ConfigurationManager.AppSettings["UpdateServiceUrl"];
+            // The update service's address, from appSettings UpdateServiceUrl (read at each use).
+            internal static string GetApplicationStatus { get { return System.Configuration.ConfigurationManager.AppSettings["UpdateServiceUrl"]; } }
         }
 
         /// <summary>

@@ -64,3 +64,41 @@ int SetProcessWorkingSetSize(void *hProcess, intptr_t dwMinimumWorkingSetSize, i
 
 /* shell32 PickIconDlg: the icon picker dialog; there is none, so it ends as if cancelled: 0. */
 int PickIconDlg(void *hwnd, void *pszIconPath, unsigned int cchIconPath, int *piIconIndex) { return 0; }
+
+/* kernel32 GetVersionEx (OSVERSIONINFO, ANSI): the running system's version, here the kernel's
+ * release from uname ("6.8.0" gives 6, 8, build 0) and its name in szCSDVersion; platform 2. */
+#include <sys/utsname.h>
+#include <sys/sysinfo.h>
+typedef struct { int size, major, minor, build, platform; char csd[128]; unsigned short spMajor, spMinor, suite; unsigned char type, reserved; } OSVERSIONINFO_STUB;
+int GetVersionEx(OSVERSIONINFO_STUB *info)
+{
+    struct utsname name;
+    if (!info || uname(&name) != 0)
+        return 0;
+    info->major = info->minor = info->build = 0;
+    sscanf(name.release, "%d.%d.%d", &info->major, &info->minor, &info->build);
+    info->platform = 2;
+    snprintf(info->csd, sizeof info->csd, "%s %s", name.sysname, name.release);
+    return 1;
+}
+
+/* kernel32 GlobalMemoryStatus (MEMORYSTATUS): memory load in percent, physical memory and swap
+ * (as the page file) total and free, from sysinfo; the virtual address space as the physical. */
+typedef struct { int length, load; uintptr_t totalPhys, availPhys, totalPage, availPage, totalVirtual, availVirtual; } MEMORYSTATUS_STUB;
+void GlobalMemoryStatus(MEMORYSTATUS_STUB *status)
+{
+    struct sysinfo si;
+    if (!status || sysinfo(&si) != 0)
+        return;
+    status->length = sizeof *status;
+    status->totalPhys = (uintptr_t)si.totalram * si.mem_unit;
+    status->availPhys = (uintptr_t)si.freeram * si.mem_unit;
+    status->totalPage = status->totalPhys + (uintptr_t)si.totalswap * si.mem_unit;
+    status->availPage = status->availPhys + (uintptr_t)si.freeswap * si.mem_unit;
+    status->totalVirtual = status->totalPhys;
+    status->availVirtual = status->availPhys;
+    status->load = status->totalPhys ? (int)(100 - status->availPhys * 100 / status->totalPhys) : 0;
+}
+
+/* shell32 DllGetVersion: there is no Windows shell here, so it reports no version: E_NOTIMPL. */
+int DllGetVersion(void *versionInfo) { return (int)0x80004001; }

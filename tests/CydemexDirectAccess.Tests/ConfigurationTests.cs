@@ -97,5 +97,49 @@ namespace CydemexDirectAccess.Tests
                 Assert.Equal(hotkey, form.HotkeyKeycode);
             }
         }
+
+        [Fact]
+        public void OptionsOkSavesACheckBoxAndANumberThatALoadReadsBack()
+        {
+            using (var phraseMan = new Cydemex.DirectAccess.PhraseManager())
+            {
+                Assert.False(phraseMan.IsLicensed());
+            }
+            ConfigurationManager manager = ConfigurationManager.Instance();
+            Assert.True(manager.LoadConfigData());
+            bool closeOnPaste = !manager.GeneralConfigInfo.CloseOnPaste;
+            int history = manager.GeneralConfigInfo.ClipboardHistorySize == 7 ? 8 : 7;
+
+            using (var window = new Cydemex.DirectAccess.UI.FormGlobal())
+            {
+                window.Show();
+                Application.DoEvents();
+                // The user ticks the box, types the number on its tab and presses OK.
+                Dialogs.WhenOpen<Cydemex.DirectAccess.UI.Forms.FormOptions>(options =>
+                {
+                    var tabs = Dialogs.Field<DevExpress.XtraTab.XtraTabControl>(options, "xtraTabControl1");
+                    tabs.SelectedTabPage = Dialogs.Field<DevExpress.XtraTab.XtraTabPage>(options, "xtraTabPagePopup");
+                    Dialogs.Field<DevExpress.XtraEditors.CheckEdit>(options, "chkCloseOnPaste").Checked = closeOnPaste;
+                    tabs.SelectedTabPage = Dialogs.Field<DevExpress.XtraTab.XtraTabPage>(options, "xtraTabPageShortcuts");
+                    var spin = Dialogs.Field<DevExpress.XtraEditors.SpinEdit>(options, "spinEditClipboardHistory");
+                    spin.Focus();
+                    spin.Value = history;
+                    var ok = Dialogs.Field<DevExpress.XtraEditors.SimpleButton>(options, "btnOK");
+                    ok.Focus();
+                    ok.PerformClick();
+                    return true;
+                });
+                // GlobalManager's options handler, as the Options button raises it.
+                Dialogs.Call(Dialogs.Field<object>(window, "_globalMgr"), "_view_OnViewShowOptions", window, new Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs());
+                window.CloseApplication(false);
+            }
+
+            string saved = File.ReadAllText(Path.Combine(_folder, "Settings.xml"));
+            Assert.Contains("<ClipboardHistorySize>" + history + "</ClipboardHistorySize>", saved);
+            manager.GeneralConfigInfo = new GeneralSettings();
+            Assert.True(manager.LoadConfigData());
+            Assert.Equal(closeOnPaste, manager.GeneralConfigInfo.CloseOnPaste);
+            Assert.Equal(history, manager.GeneralConfigInfo.ClipboardHistorySize);
+        }
 }
 }

@@ -4,8 +4,13 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.ServiceModel;
-using Cydemex.DirectAccess.CydemexService;
+using System.Reflection;
+using System.Windows.Forms;
+using Cydemex.DirectAccess;
+using Cydemex.DirectAccess.Configuration;
+using Cydemex.DirectAccess.UI;
+using Cydemex.DirectAccess.UI.Forms;
+using DevExpress.XtraEditors;
 using Xunit;
 
 namespace CydemexDirectAccess.Tests
@@ -44,6 +49,16 @@ namespace CydemexDirectAccess.Tests
                 seen += line + "\n";
             if (line == null)
                 throw new InvalidOperationException("server did not start: " + seen + process.StandardError.ReadToEnd());
+            // The program takes the service addresses from App.config's appSettings, which the test
+            // host lacks: they are set, pointed at this port, in the configuration that Mono's
+            // ConfigurationManager holds (it re-reads no file, RefreshSection does nothing there).
+            object system = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var config = (System.Configuration.Configuration)system.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(system);
+            foreach (string key in new[] { "UpdateServiceUrl", "CrashReportServiceUrl" })
+            {
+                config.AppSettings.Settings.Remove(key);
+                config.AppSettings.Settings.Add(key, Address);
+            }
         }
 
         public void SetStatus(string version)
@@ -51,11 +66,6 @@ namespace CydemexDirectAccess.Tests
             File.WriteAllText(Path.Combine(Folder, "ApplicationStatus.xml"),
                 "<Product><IsBeta>1</IsBeta><Version>" + version + "</Version><Description>d</Description>" +
                 "<NewFeatures>n</NewFeatures><DownloadUrl>http://127.0.0.1/setup.exe</DownloadUrl><ReleaseDate>2024-05-01</ReleaseDate></Product>");
-        }
-
-        public CydemexWSSoapClient Client()
-        {
-            return new CydemexWSSoapClient(new BasicHttpBinding(), new EndpointAddress(Address));
         }
 
         public void Dispose()
@@ -77,40 +87,78 @@ namespace CydemexDirectAccess.Tests
         }
 
         [Fact]
-        public void UpdateCheck_AnswersWithTheServedVersion_ThenTheCurrentOne()
+        public void CheckForUpdates_ShowsTheNewerVersion_ThenUpToDate()
         {
-            CydemexWSSoapClient client = server.Client();
-            server.SetStatus("99.0.0.0");
-            // The asynchronous call with a callback, as the program's update check makes it.
-            string reply = null;
-            var done = new System.Threading.ManualResetEvent(false);
-            client.BeginGetApplicationStatus("check", r => { reply = client.EndGetApplicationStatus(r); done.Set(); }, null);
-            Assert.True(done.WaitOne(10000));
-            Assert.Contains("<Version>99.0.0.0</Version>", reply);
+            using (var phraseMan = new PhraseManager())
+            {
+                Assert.False(phraseMan.IsLicensed());
+            }
+            ConfigurationManager.CustomConfigPath = Path.Combine(server.Folder, "settings");
+            try
+            {
+                Assert.True(ConfigurationManager.Instance().LoadConfigData());
+                using (var window = new FormGlobal())
+                {
+                    window.Show();
+                    Application.DoEvents();
+                    // The running version, as the dialog shows it: served the second time.
+                    string running = null;
+                    foreach (bool newer in new[] { true, false })
+                    {
+                        string served = newer ? "99.0.0.0" : running;
+                        server.SetStatus(served);
+                        string status = null, version = null;
+                        Dialogs.WhenOpen<FormCheckForUpdates>(form =>
+                        {
+                            status = Dialogs.Field<LabelControl>(form, "lblServerStatus").Text;
+                            if (form.ProgInfo == null || status == GlobalizedStrings.ConnectingToCydemexComPleaseWait)
+                                return false;
+                            version = Dialogs.Field<LabelControl>(form, "lblVersion").Text;
+                            running = Dialogs.Field<LabelControl>(form, "labelControl2").Text;
+                            form.Close();
+                            return true;
+                        });
+                        // Help -> Check for updates: the manager's handler opens the dialog.
+                        Dialogs.Call(Dialogs.Field<object>(window, "_globalMgr"), "OpenCheckForUpdates");
 
-            server.SetStatus("1.0.0.0");
-            Assert.Contains("<Version>1.0.0.0</Version>", client.GetApplicationStatus("check"));
-            client.Close();
+                        Assert.Equal(newer ? GlobalizedStrings.NewVersionAvailableForDownload : GlobalizedStrings.DirectAccessIsUpToDate, status);
+                        Assert.StartsWith(served, version);
+                        Assert.Equal(newer, Dialogs.Field<PictureEdit>(window, "UpgradeIcon").Visible);
+                    }
+                    window.CloseApplication(false);
+                }
+            }
+            finally
+            {
+                ConfigurationManager.CustomConfigPath = null;
+            }
         }
 
         [Fact]
-        public void CrashReport_IsStoredByTheServer()
+        public void CrashReport_SentFromItsDialog_IsStoredByTheServer()
         {
-            CydemexWSSoap client = server.Client();
-            var response = client.SendCrashReport(new SendCrashReportRequest(new SendCrashReportRequestBody
+            // Send, then the message box that says where the crash file is.
+            Dialogs.WhenOpen<Form>(box => { box.Close(); return true; }, f => f.GetType().Name == "MessageBoxForm");
+            Dialogs.WhenOpen<FormCrashReport>(report =>
             {
-                appname = "app",
-                report = "System.InvalidOperationException: forced" + Environment.NewLine + "second line",
-                username = "ReportUser",
-                password = "pw"
-            }));
+                Dialogs.Field<CheckEdit>(report, "chkAutomaticallySendReport").Checked = true;
+                Dialogs.Field<SimpleButton>(report, "btnAbrir").PerformClick();
+                return true;
+            });
+            try
+            {
+                Start.DisplayCrashReport(new InvalidOperationException("forced crash"), true, "extra message");
+            }
+            finally
+            {
+                GlobalManager.StopAllTimers = false;
+            }
 
-            Assert.True(response.Body.SendCrashReportResult);
             string[] stored = Directory.GetFiles(Path.Combine(server.Folder, "SendCrashReport"));
             Assert.Single(stored);
             string text = File.ReadAllText(stored[0]);
-            Assert.Contains("System.InvalidOperationException: forced" + Environment.NewLine + "second line", text);
-            ((ICommunicationObject)client).Close();
+            Assert.Contains("extra message", text);
+            Assert.Contains("forced crash", text);
         }
 
         [Fact]
