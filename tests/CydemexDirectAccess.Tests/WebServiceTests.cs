@@ -162,6 +162,21 @@ namespace CydemexDirectAccess.Tests
         }
 
         [Fact]
+        public void About_ShowsTheVersionAndTheLicenceState()
+        {
+            using (var about = new FormAbout())
+            {
+                about.Show();
+                Application.DoEvents();
+                Assert.Equal(string.Format(Cydemex.DirectAccess.UI.Resources.VersionInfo, Application.ProductVersion + Start.EditionName, string.Empty, Start.BuildDate.ToString("yyyy-MM-dd")),
+                             Dialogs.Field<LabelControl>(about, "lblVersion").Text);
+                // No licence here: no upgrade protection, shown as expired with its warning.
+                Assert.StartsWith(Cydemex.DirectAccess.UI.Resources.UpgradeProtectionExpired, Dialogs.Field<LabelControl>(about, "lblExpires").Text);
+                Assert.True(Dialogs.Field<PictureBox>(about, "picWarning").Visible);
+            }
+        }
+
+        [Fact]
         public void UsageReport_SavedLoadedAndSent_KeepsItsEvents()
         {
             A.UsageReport report = new A.UsageReport();
