@@ -52,13 +52,18 @@ namespace CydemexDirectAccess.Tests
             // The program takes the service addresses from App.config's appSettings, which the test
             // host lacks: they are set, pointed at this port, in the configuration that Mono's
             // ConfigurationManager holds (it re-reads no file, RefreshSection does nothing there).
+            SetAppSetting("UpdateServiceUrl", Address);
+            SetAppSetting("CrashReportServiceUrl", Address);
+        }
+
+        /// <summary>Sets (or with null removes) a key of the program's appSettings in this process.</summary>
+        public static void SetAppSetting(string key, string value)
+        {
             object system = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             var config = (System.Configuration.Configuration)system.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(system);
-            foreach (string key in new[] { "UpdateServiceUrl", "CrashReportServiceUrl" })
-            {
-                config.AppSettings.Settings.Remove(key);
-                config.AppSettings.Settings.Add(key, Address);
-            }
+            config.AppSettings.Settings.Remove(key);
+            if (value != null)
+                config.AppSettings.Settings.Add(key, value);
         }
 
         public void SetStatus(string version)
@@ -145,14 +150,20 @@ namespace CydemexDirectAccess.Tests
                 Dialogs.Field<SimpleButton>(report, "btnAbrir").PerformClick();
                 return true;
             });
+            // The crash file goes to the settings folder, here the test's own.
+            string settings = Path.Combine(server.Folder, "crash");
+            WebServer.SetAppSetting("SettingsFolder", settings);
             try
             {
                 Start.DisplayCrashReport(new InvalidOperationException("forced crash"), true, "extra message");
             }
             finally
             {
+                WebServer.SetAppSetting("SettingsFolder", null);
                 GlobalManager.StopAllTimers = false;
             }
+
+            Assert.Contains("forced crash", File.ReadAllText(Path.Combine(settings, "crashreport.txt")));
 
             string[] stored = Directory.GetFiles(Path.Combine(server.Folder, "SendCrashReport"));
             Assert.Single(stored);
