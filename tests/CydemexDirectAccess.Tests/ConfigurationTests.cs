@@ -110,6 +110,7 @@ namespace CydemexDirectAccess.Tests
             bool closeOnPaste = !manager.GeneralConfigInfo.CloseOnPaste;
             int history = manager.GeneralConfigInfo.ClipboardHistorySize == 7 ? 8 : 7;
 
+            AsRealMain.ReadProgramConfig();
             using (var window = new Cydemex.DirectAccess.UI.FormGlobal())
             {
                 window.Show();

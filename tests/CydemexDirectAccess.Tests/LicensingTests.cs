@@ -186,6 +186,7 @@ namespace CydemexDirectAccess.Tests
             string shown = null;
             WhileModal(() =>
             {
+                AsRealMain.ReadProgramConfig();
                 using (var global = new FormGlobal())
                 {
                     mainForm.SetValue(null, global);

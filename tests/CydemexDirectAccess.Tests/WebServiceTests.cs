@@ -102,6 +102,7 @@ namespace CydemexDirectAccess.Tests
             try
             {
                 Assert.True(ConfigurationManager.Instance().LoadConfigData());
+                AsRealMain.ReadProgramConfig();
                 using (var window = new FormGlobal())
                 {
                     window.Show();
