@@ -35,7 +35,9 @@ namespace DevExpress.XtraRichEdit.UI
             var c = item as IRichEditCommandItem;
             if (c != null && control != null) c.Control = control;
         }
-        void Refresh(object sender, EventArgs e) { foreach (var i in BarItems.OfType<IRichEditCommandItem>()) i.UpdateState(); }
+        // Mono's RichTextBox throws reading paragraph attributes while text typed or inserted is
+        // laid out again; the items read their state again at the next change.
+        void Refresh(object sender, EventArgs e) { foreach (var i in BarItems.OfType<IRichEditCommandItem>()) try { i.UpdateState(); } catch (NullReferenceException) { } }
         public void BeginInit() { }
         public void EndInit() { Refresh(this, EventArgs.Empty); }
     }

@@ -4,9 +4,15 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Cydemex.DirectAccess;
+using Cydemex.DirectAccess.Configuration;
+using Cydemex.DirectAccess.DataLayer;
 using Cydemex.DirectAccess.Execution;
 using Cydemex.DirectAccess.Execution.Macro;
+using Cydemex.DirectAccess.Execution.Macro.Dialog;
 using Cydemex.DirectAccess.Execution.Macro.ManualInput;
+using Cydemex.DirectAccess.UI;
+using Cydemex.DirectAccess.UI.CommandDetails;
 using Xunit;
 
 namespace CydemexDirectAccess.Tests
@@ -211,6 +217,118 @@ namespace CydemexDirectAccess.Tests
                 }
                 Assert.Equal("<toupper>arg=typed text</toupper>", upper.AddMacroWrapperTag(ctx.ToPlainString()));
             });
+        }
+    
+
+        /// <summary>
+        /// The main window behind the licence check, on a database with the phrase "greet" (empty),
+        /// as RealMain starts it; then the phrase editor's insert-macro entries, each answered in its
+        /// dialog, build the phrase, and typing "greet" in the test pad expands it once the fill-in
+        /// form is answered (J22, J33, J34).
+        /// </summary>
+        [Fact]
+        public void PhraseBuiltThroughTheMacroDialogs_ExpandsInTheTestPadAfterTheFillIn()
+        {
+            using (var phraseMan = new PhraseManager())
+            {
+                Assert.False(phraseMan.IsLicensed());
+            }
+            string dir = Path.Combine(Path.GetTempPath(), "macro-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            ConfigurationManager.CustomConfigPath = dir;
+            Assert.True(ConfigurationManager.Instance().LoadConfigData());
+            string db = Path.Combine(dir, "phrases.db");
+            var facade = new DataFacade();
+            facade.CreateNewDatabase(db);
+            facade.OpenDatabase(db);
+            var glossary = facade.NewGlossary();
+            glossary.GlossaryName = "Phrases";
+            glossary.GlossaryType = (int)GlossaryTypes.Autosuggest;
+            glossary.IsEnabled = true;
+            glossary.Commands.Add(new Command { Short = "greet", Expansion = "-", PhraseFormat = PhraseFormatTypes.Plain });
+            facade.SaveChanges();
+            facade.CloseDB();
+
+            AsRealMain.ReadProgramConfig();
+            AsRealMain.SetStart("CommandLineData", new CommandLineParameters { Filename = db });
+            var form = new FormGlobal();
+            AsRealMain.SetStart("MainForm", form);
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                object manager = Dialogs.Field<object>(form, "_globalMgr");
+                var editor = Dialogs.Field<CommandDisplayDetailsControl>(manager, "_commandDetailsControl");
+                var phrase = Dialogs.Field<DataFacade>(manager, "m_DataFacade").GetCommands().Single(c => c.Short == "greet");
+                editor.DisplayData(phrase);
+                editor.SetText(string.Empty);
+                // The user puts the caret at the end before each insertion (Mono's box puts it back
+                // where it was when the dialog took the focus).
+                var box = Dialogs.Field<RichTextBox>(editor, "richEditControl");
+                Action atEnd = () => box.Select(box.TextLength, 0);
+
+                Dialogs.WhenOpen<FormSingleArgument>(d => { Dialogs.Field<Control>(d, "memoEdit").Text = "dear"; d.DialogResult = DialogResult.OK; return true; });
+                Dialogs.Call(editor, "RequestInsertMacro", "upper");
+                atEnd();
+                editor.InsertText(" ");
+                Dialogs.WhenOpen<FormManualInput>(d => { d.DialogResult = DialogResult.OK; return true; });
+                atEnd();
+                Dialogs.Call(editor, "RequestInsertMacro", "manualinput");
+                atEnd();
+                editor.InsertText(", ");
+                Dialogs.WhenOpen<FormChooseDate>(d => { Dialogs.Field<Control>(d, "textEditFormat").Text = "yyyy-MM-dd"; d.DialogResult = DialogResult.OK; return true; });
+                atEnd();
+                Dialogs.Call(editor, "RequestInsertMacro", "time");
+                editor.Save();
+                Assert.True(phrase.Expansion.StartsWith("<toupper>arg=dear</toupper> <MInput>"), phrase.Expansion);
+
+                var pad = Dialogs.Field<Control>(form, "_memoEdit1");
+                pad.Text = string.Empty;
+                pad.Focus();
+                Dialogs.WhenOpen<FormManualInputExecution>(d =>
+                {
+                    d.Controls.OfType<ManualInputControl>().Single().InputControl.Text = "Alice";
+                    d.DialogResult = DialogResult.OK;
+                    return true;
+                });
+                TypeInto(pad, "greet\n");
+                string expected = "DEAR Alice, " + DateTime.Now.ToString("yyyy-MM-dd");
+                var watch = Stopwatch.StartNew();
+                while (pad.Text.TrimEnd() != expected && watch.ElapsedMilliseconds < 10000)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                Assert.Equal(expected, pad.Text.TrimEnd());
+            }
+            finally
+            {
+                form.CloseApplication(false);
+                form.Dispose();
+                AsRealMain.SetStart("MainForm", null);
+                AsRealMain.SetStart("CommandLineData", null);
+                ConfigurationManager.CustomConfigPath = null;
+                try { Directory.Delete(dir, true); } catch (IOException) { }
+            }
+        }
+
+        private static readonly Type XplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
+        private static readonly Type Msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
+        private static readonly System.Reflection.MethodInfo PostMessage = XplatUI.GetMethod("PostMessage",
+            System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public,
+            null, new[] { typeof(IntPtr), Msg, typeof(IntPtr), typeof(IntPtr) }, null);
+
+        /// <summary>Types as the keyboard does: characters queued for the window ('\n' is the Enter key).</summary>
+        private static void TypeInto(Control target, string keys)
+        {
+            foreach (char c in keys)
+            {
+                if (c == '\n')
+                    PostMessage.Invoke(null, new object[] { target.Handle, Enum.ToObject(Msg, 0x0100), (IntPtr)(int)Keys.Return, IntPtr.Zero });
+                else
+                    PostMessage.Invoke(null, new object[] { target.Handle, Enum.ToObject(Msg, 0x0102), (IntPtr)c, IntPtr.Zero });
+                Application.DoEvents();
+            }
         }
     }
 }

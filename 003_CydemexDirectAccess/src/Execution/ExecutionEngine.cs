@@ -56,7 +56,8 @@ namespace Cydemex.DirectAccess.Execution
         }
         public void Execute(string textToProcess, CommandExecutionContext context, PhraseFormatTypes phraseFormat)
         {
-            string texttoexpand = textToProcess;
+            // The macro tags the dialogs and importers write are read in the scanner's form.
+            string texttoexpand = _macroFactory.ToScannerExpressions(textToProcess);
             // The flag is reset here so that an Esc pressed during an earlier run does not stop
             // this one.
             this.RequestingMacroStopPressingEsc = false;

@@ -156,6 +156,22 @@ namespace Cydemex.DirectAccess.Execution.Macro
         }
 
         /// <summary>
+        /// Phrases hold their macros as the tags AddMacroWrapperTag writes ("&lt;tolower&gt;arg=Hello&lt;/tolower&gt;"),
+        /// named by each macro's marker; the scanner reads a macro as "~lower[Hello^", named as registered here.
+        /// </summary>
+        public string ToScannerExpressions(string text)
+        {
+            if (string.IsNullOrEmpty(text))
+                return text;
+            foreach (string name in macrosList)
+            {
+                string marker = ((AbstractMacro)GetAssociatedMacro(name)).Marker;
+                text = text.Replace("<" + marker + ">arg=", "~" + name + "[").Replace("<" + marker + ">", "~" + name + "[").Replace("</" + marker + ">", "^");
+            }
+            return text;
+        }
+
+        /// <summary>
         /// Checks whether the macro exists and is usable.
         /// </summary>
         /// <param name="macroname">The macroname.</param>
