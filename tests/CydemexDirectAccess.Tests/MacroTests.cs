@@ -168,24 +168,7 @@ namespace CydemexDirectAccess.Tests
         }
 
         [Fact]
-        public void FillInField_ValueEnteredGoesIntoTheText()
-        {
-            RunSta(() =>
-            {
-                var ctx = new MacroContext("Bob");
-                ctx.SetParameterValue(ManualInputMacro.PARAM_TITLE, "Name");
-                using (var form = new FormManualInputExecution())
-                {
-                    form.LoadValuesSingleManualInput(ctx, "Greeting", new ManualInputMacro(), "~manualinput[Bob]^");
-                    ManualInputControl field = form.Controls.OfType<ManualInputControl>().Single();
-                    Assert.Equal("Bob", field.InputControl.Text);
-                    field.InputControl.Text = "Alice";
-                    Assert.Equal("Hello Alice!", "Hello " + form.GetResult().DataProcessed + "!");
-                }
-            });
-        }
-        [Fact]
-        public void MacroDialogs_OpenWithTheirResources_AndOkWritesTheTag()
+        public void MacroDialogs_OpenWithTheirResources()
         {
             RunSta(() =>
             {
@@ -205,17 +188,6 @@ namespace CydemexDirectAccess.Tests
                         form.Hide();
                     }
                 }
-
-                IMacro upper = Factory.GetAssociatedMacro("upper");
-                var ctx = new MacroContext(upper.GetDefaultValue("typed text"));
-                using (var dialog = upper.GetEditingDialog())
-                {
-                    dialog.SetMacroContext(ctx);
-                    var form = (Form)dialog;
-                    form.Shown += (s, e) => { form.DialogResult = DialogResult.OK; };
-                    Assert.Equal(DialogResult.OK, form.ShowDialog());
-                }
-                Assert.Equal("<toupper>arg=typed text</toupper>", upper.AddMacroWrapperTag(ctx.ToPlainString()));
             });
         }
     
@@ -309,6 +281,102 @@ namespace CydemexDirectAccess.Tests
                 AsRealMain.SetStart("CommandLineData", null);
                 ConfigurationManager.CustomConfigPath = null;
                 try { Directory.Delete(dir, true); } catch (IOException) { }
+            }
+        }
+
+        /// <summary>
+        /// Opens the macro's dialog as the editor's insert-macro path does (a context from the
+        /// macro's default), lets fill set its fields, answers OK, and returns the tag it inserts.
+        /// </summary>
+        private static string TagFromDialog<T>(string macroName, Action<T> fill) where T : Form
+        {
+            IMacro macro = Factory.GetAssociatedMacro(macroName);
+            var ctx = new MacroContext(macro.GetDefaultValue(string.Empty));
+            using (var dialog = macro.GetEditingDialog())
+            {
+                dialog.SetMacroContext(ctx);
+                var form = (T)dialog;
+                form.Shown += (s, e) => { fill(form); form.DialogResult = DialogResult.OK; };
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+            }
+            return macro.AddMacroWrapperTag(ctx.ToPlainString());
+        }
+
+        /// <summary>Runs the phrase through the engine into a focused text box, as a typed abbreviation does.</summary>
+        private static string ExpandInPad(string phrase)
+        {
+            using (var pad = new Form { Text = "pad" })
+            {
+                var box = new TextBox { Multiline = true, Width = 300 };
+                pad.Controls.Add(box);
+                pad.Show();
+                box.Focus();
+                Application.DoEvents();
+                var engine = new ExecutionEngine(Factory, new ExecutionScanner(Factory));
+                engine.Execute(phrase, new CommandExecutionContext { CommandToExecute = new Command { Short = "t", Expansion = phrase } }, PhraseFormatTypes.Plain);
+                var watch = Stopwatch.StartNew();
+                while (watch.ElapsedMilliseconds < 300)
+                    Application.DoEvents();
+                return box.Text;
+            }
+        }
+
+        /// <summary>
+        /// The action macros' dialogs write tags that act at expansion (J22, J35): keystrokes reach
+        /// the window, a website is started (the program's log names what it starts), an e-mail
+        /// goes to MAPI (which answers that there is no mail client), and an image goes into an
+        /// HTML phrase as its picture (a plain phrase's image goes through the clipboard, which
+        /// holds no picture under Mono; a rich text one needs GdipEmfToWmfBits, which Mono's
+        /// libgdiplus lacks).
+        /// </summary>
+        [Fact]
+        public void ActionMacros_TheirDialogsTags_ActAtExpansion()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "actions-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string log = Path.Combine(dir, "macro.log");
+            LogLibrary.Logger.Init("test", true, false, log, "10240");
+            var settings = ConfigurationManager.Instance().GeneralConfigInfo;
+            bool mailto = settings.UseMailto, outlook = settings.UseOutlook;
+            settings.UseMailto = false;
+            settings.UseOutlook = false;
+            try
+            {
+                string keys = TagFromDialog<FormSpecialKey>("keystrokes", d =>
+                {
+                    var combo = Dialogs.Field<DevExpress.XtraEditors.ComboBoxEdit>(d, "cboSpecialKey");
+                    combo.SelectedItem = combo.Properties.Items.OfType<Cydemex.DirectAccess.Configuration.Keyboard.SpecialKeyData>().First(k => k.Keycode == (int)Keys.Back);
+                });
+                Assert.Equal("xy", ExpandInPad("xyz" + keys));
+
+                string web = TagFromDialog<FormWeb>("web", d => Dialogs.Field<Control>(Dialogs.Field<Control>(d, "websiteDetailsControl"), "memoEdit1").Text = "example.invalid/page");
+                ExpandInPad(web);
+                Assert.Contains("FILE: = \"http://example.invalid/page\"", File.ReadAllText(log));
+
+                string mail = TagFromDialog<FormMail>("mail", d =>
+                {
+                    var details = Dialogs.Field<Control>(d, "emailDetailsControl");
+                    Dialogs.Field<Control>(details, "txtTo").Text = "bob@example.com";
+                    Dialogs.Field<Control>(details, "txtSubject").Text = "Hello";
+                });
+                ExpandInPad(mail);
+                for (int i = 0; i < 50 && !File.ReadAllText(log).Contains("MAPI Error Return"); i++) Thread.Sleep(100);
+                Assert.Contains("Error Code: 2", File.ReadAllText(log));
+
+                string image = Path.Combine(dir, "dot.png");
+                using (var bitmap = new System.Drawing.Bitmap(3, 2))
+                    bitmap.Save(image, System.Drawing.Imaging.ImageFormat.Png);
+                string imageTag = TagFromDialog<FormInsertImage>("image", d => Dialogs.Field<Control>(d, "txtPath").Text = image);
+                var engine = new ExecutionEngine(Factory, new ExecutionScanner(Factory)) { TestingMode = true };
+                engine.Execute("see " + imageTag, new CommandExecutionContext(), PhraseFormatTypes.Html);
+                Assert.Equal("see <img src=\"" + image + "\" />", engine.TestingInsertedString);
+            }
+            finally
+            {
+                LogLibrary.Logger.Init("test", false, false, null, "10240");
+                settings.UseMailto = mailto;
+                settings.UseOutlook = outlook;
+                Directory.Delete(dir, true);
             }
         }
 

@@ -199,7 +199,7 @@ namespace Cydemex.DirectAccess.Execution.Mapi
             {
                 Type fileDescType = typeof(MapiFileDesc);
                 int iSize = Marshal.SizeOf(fileDescType);
-                int ptr = (int)msg.Files;
+                long ptr = (long)msg.Files;
                 for (int i = 0; i < msg.FileCount; i++)
                 {
                     Marshal.DestroyStructure((IntPtr)ptr, fileDescType);
@@ -234,7 +234,7 @@ namespace Cydemex.DirectAccess.Execution.Mapi
 
             MapiFileDesc mapiFileDesc = new MapiFileDesc();
             mapiFileDesc.Position = -1;
-            int ptr = (int)fPtr;
+            long ptr = (long)fPtr;
 
             for (int i = 0; i < attachments.Count; i++)
             {
@@ -492,7 +492,7 @@ namespace Cydemex.DirectAccess.Execution.Mapi
                 // recipients take 3 × iSize bytes.
                 ptr = Marshal.AllocHGlobal(count * iSize);
 
-                int pointer = (int)ptr;
+                long pointer = (long)ptr;
                 foreach(MapiRecipient rec in Recipients)
                 {
                     MapiMailMessage.MapiInterop.MapiRecipientDesc mapRecDesc = rec.GetDescriptor();
@@ -512,7 +512,7 @@ namespace Cydemex.DirectAccess.Execution.Mapi
                 {
                     Type recipientDescType = typeof(MapiMailMessage.MapiInterop.MapiRecipientDesc);
                     int iSize = Marshal.SizeOf(recipientDescType);
-                    int ptr = (int)this.ptr;
+                    long ptr = (long)this.ptr;
                     for (int i = 0; i < count; i++)
                     {
                         Marshal.DestroyStructure((IntPtr)ptr, recipientDescType);
