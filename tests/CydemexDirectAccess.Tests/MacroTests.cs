@@ -45,16 +45,6 @@ namespace CydemexDirectAccess.Tests
             }
         }
 
-        private static void RunSta(Action action)
-        {
-            Exception error = null;
-            var thread = new Thread(() => { try { action(); } catch (Exception e) { error = e; } });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (error != null) throw new Exception("STA thread failed", error);
-        }
-
         [Fact]
         public void TextMacros_ChangeCaseTrimAndReplace()
         {
@@ -96,33 +86,27 @@ namespace CydemexDirectAccess.Tests
         [Fact]
         public void ClipboardMacros_SetThenGetThenInsert()
         {
-            RunSta(() =>
-            {
-                Assert.Equal(string.Empty, Expand("clipboardset", "copied by a phrase"));
-                Assert.Equal("copied by a phrase", Expand("clipboardget", string.Empty));
-                Assert.Equal("copied by a phrase", Expand("clipboard", Macros.ArgumentValue_Clipboard_Here));
-            });
+            Assert.Equal(string.Empty, Expand("clipboardset", "copied by a phrase"));
+            Assert.Equal("copied by a phrase", Expand("clipboardget", string.Empty));
+            Assert.Equal("copied by a phrase", Expand("clipboard", Macros.ArgumentValue_Clipboard_Here));
         }
 
         [Fact]
         public void ActivateWindow_BringsTheNamedWindowToFront()
         {
-            RunSta(() =>
+            using (var target = new Form { Text = "Macro target window" })
+            using (var other = new Form { Text = "Other window" })
             {
-                using (var target = new Form { Text = "Macro target window" })
-                using (var other = new Form { Text = "Other window" })
+                target.Show();
+                other.Show();
+                Application.DoEvents();
+                IMacro macro = Factory.GetAssociatedMacro("activatewindow");
+                using (var context = new CommandExecutionContext { Data = "target window" })
                 {
-                    target.Show();
-                    other.Show();
-                    Application.DoEvents();
-                    IMacro macro = Factory.GetAssociatedMacro("activatewindow");
-                    using (var context = new CommandExecutionContext { Data = "target window" })
-                    {
-                        Assert.Equal(string.Empty, macro.Execute(context).DataProcessed);
-                        Assert.Equal(target.Handle, context.LastFocusedWindow);
-                    }
+                    Assert.Equal(string.Empty, macro.Execute(context).DataProcessed);
+                    Assert.Equal(target.Handle, context.LastFocusedWindow);
                 }
-            });
+            }
         }
 
         [Fact]
@@ -170,36 +154,33 @@ namespace CydemexDirectAccess.Tests
         [Fact]
         public void MacroDialogs_OpenWithTheirResources()
         {
-            RunSta(() =>
+            string[] names = { "lower", "upper", "upperfirst", "trim", "replace", "run", "web", "mail", "activatewindow",
+                "manualinput", "inputform", "clipboardset", "clipboard", "calc", "keystrokes", "ascii", "wait", "random",
+                "env", "file", "time", "image", "extract" };
+            foreach (string name in names)
             {
-                string[] names = { "lower", "upper", "upperfirst", "trim", "replace", "run", "web", "mail", "activatewindow",
-                    "manualinput", "inputform", "clipboardset", "clipboard", "calc", "keystrokes", "ascii", "wait", "random",
-                    "env", "file", "time", "image", "extract" };
-                foreach (string name in names)
+                IMacro macro = Factory.GetAssociatedMacro(name);
+                using (var dialog = macro.GetEditingDialog())
                 {
-                    IMacro macro = Factory.GetAssociatedMacro(name);
-                    using (var dialog = macro.GetEditingDialog())
-                    {
-                        Assert.NotNull(dialog);
-                        dialog.SetMacroContext(new MacroContext(macro.GetDefaultValue(string.Empty)));
-                        var form = (Form)dialog;
-                        form.Show();
-                        Application.DoEvents();
-                        form.Hide();
-                    }
+                    Assert.NotNull(dialog);
+                    dialog.SetMacroContext(new MacroContext(macro.GetDefaultValue(string.Empty)));
+                    var form = (Form)dialog;
+                    form.Show();
+                    Application.DoEvents();
+                    form.Hide();
                 }
-            });
+            }
         }
     
 
         /// <summary>
-        /// The main window behind the licence check, on a database with the phrase "greet" (empty),
-        /// as RealMain starts it; then the phrase editor's insert-macro entries, each answered in its
-        /// dialog, build the phrase, and typing "greet" in the test pad expands it once the fill-in
-        /// form is answered (J22, J33, J34).
+        /// The main window behind the licence check, as RealMain starts it, on a database with the
+        /// phrases "greet" and "sig" ("Best regards"); build gets the manager's phrase editor showing
+        /// "greet" (emptied) and fills it through the editor's insert-macro entries. Then "greet" is
+        /// typed in the test pad, answer gets the forms the expansion opens, and the pad must end
+        /// up holding expected.
         /// </summary>
-        [Fact]
-        public void PhraseBuiltThroughTheMacroDialogs_ExpandsInTheTestPadAfterTheFillIn()
+        private static void BuildInTheEditorAndTypeInTheTestPad(Action<CommandDisplayDetailsControl> build, Action answer, string expected)
         {
             using (var phraseMan = new PhraseManager())
             {
@@ -218,9 +199,14 @@ namespace CydemexDirectAccess.Tests
             glossary.GlossaryType = (int)GlossaryTypes.Autosuggest;
             glossary.IsEnabled = true;
             glossary.Commands.Add(new Command { Short = "greet", Expansion = "-", PhraseFormat = PhraseFormatTypes.Plain });
+            glossary.Commands.Add(new Command { Short = "sig", Expansion = "Best regards", PhraseFormat = PhraseFormatTypes.Plain });
             facade.SaveChanges();
             facade.CloseDB();
 
+            // The edition as the start leaves it before ValidateLicense (an earlier test may have
+            // left the standard edition's evaluation set).
+            bool evaluatingStandard = Start.IsEvaluatingStandardVersion;
+            Start.IsEvaluatingStandardVersion = false;
             AsRealMain.ReadProgramConfig();
             AsRealMain.SetStart("CommandLineData", new CommandLineParameters { Filename = db });
             var form = new FormGlobal();
@@ -231,40 +217,16 @@ namespace CydemexDirectAccess.Tests
                 Application.DoEvents();
                 object manager = Dialogs.Field<object>(form, "_globalMgr");
                 var editor = Dialogs.Field<CommandDisplayDetailsControl>(manager, "_commandDetailsControl");
-                var phrase = Dialogs.Field<DataFacade>(manager, "m_DataFacade").GetCommands().Single(c => c.Short == "greet");
-                editor.DisplayData(phrase);
+                editor.DisplayData(Dialogs.Field<DataFacade>(manager, "m_DataFacade").GetCommands().Single(c => c.Short == "greet"));
                 editor.SetText(string.Empty);
-                // The user puts the caret at the end before each insertion (Mono's box puts it back
-                // where it was when the dialog took the focus).
-                var box = Dialogs.Field<RichTextBox>(editor, "richEditControl");
-                Action atEnd = () => box.Select(box.TextLength, 0);
-
-                Dialogs.WhenOpen<FormSingleArgument>(d => { Dialogs.Field<Control>(d, "memoEdit").Text = "dear"; d.DialogResult = DialogResult.OK; return true; });
-                Dialogs.Call(editor, "RequestInsertMacro", "upper");
-                atEnd();
-                editor.InsertText(" ");
-                Dialogs.WhenOpen<FormManualInput>(d => { d.DialogResult = DialogResult.OK; return true; });
-                atEnd();
-                Dialogs.Call(editor, "RequestInsertMacro", "manualinput");
-                atEnd();
-                editor.InsertText(", ");
-                Dialogs.WhenOpen<FormChooseDate>(d => { Dialogs.Field<Control>(d, "textEditFormat").Text = "yyyy-MM-dd"; d.DialogResult = DialogResult.OK; return true; });
-                atEnd();
-                Dialogs.Call(editor, "RequestInsertMacro", "time");
+                build(editor);
                 editor.Save();
-                Assert.True(phrase.Expansion.StartsWith("<toupper>arg=dear</toupper> <MInput>"), phrase.Expansion);
 
                 var pad = Dialogs.Field<Control>(form, "_memoEdit1");
                 pad.Text = string.Empty;
                 pad.Focus();
-                Dialogs.WhenOpen<FormManualInputExecution>(d =>
-                {
-                    d.Controls.OfType<ManualInputControl>().Single().InputControl.Text = "Alice";
-                    d.DialogResult = DialogResult.OK;
-                    return true;
-                });
+                answer();
                 TypeInto(pad, "greet\n");
-                string expected = "DEAR Alice, " + DateTime.Now.ToString("yyyy-MM-dd");
                 var watch = Stopwatch.StartNew();
                 while (pad.Text.TrimEnd() != expected && watch.ElapsedMilliseconds < 10000)
                 {
@@ -279,9 +241,68 @@ namespace CydemexDirectAccess.Tests
                 form.Dispose();
                 AsRealMain.SetStart("MainForm", null);
                 AsRealMain.SetStart("CommandLineData", null);
+                Start.IsEvaluatingStandardVersion = evaluatingStandard;
                 ConfigurationManager.CustomConfigPath = null;
                 try { Directory.Delete(dir, true); } catch (IOException) { }
             }
+        }
+
+        /// <summary>
+        /// The editor's insert-macro entry: the manager opens the macro's dialog, which answer
+        /// fills and closes with OK, and the tag goes in at the caret, put at the end first (Mono's
+        /// box puts the caret back where it was when the dialog took the focus).
+        /// </summary>
+        private static void InsertMacro<T>(CommandDisplayDetailsControl editor, string macroName, Action<T> answer) where T : Form
+        {
+            var box = Dialogs.Field<RichTextBox>(editor, "richEditControl");
+            box.Select(box.TextLength, 0);
+            Dialogs.WhenOpen<T>(d => { answer(d); d.DialogResult = DialogResult.OK; return true; });
+            Dialogs.Call(editor, "RequestInsertMacro", macroName);
+            box.Select(box.TextLength, 0);
+        }
+
+        /// <summary>
+        /// Verified by use (J22, J33, J34): a phrase built through the upper-case, fill-in and date
+        /// dialogs expands in the test pad to the right text once the fill-in form is answered.
+        /// </summary>
+        [Fact]
+        public void PhraseBuiltThroughTheMacroDialogs_ExpandsInTheTestPadAfterTheFillIn()
+        {
+            BuildInTheEditorAndTypeInTheTestPad(editor =>
+            {
+                InsertMacro<FormSingleArgument>(editor, "upper", d => Dialogs.Field<Control>(d, "memoEdit").Text = "dear");
+                editor.InsertText(" ");
+                InsertMacro<FormManualInput>(editor, "manualinput", d => { });
+                editor.InsertText(", ");
+                InsertMacro<FormChooseDate>(editor, "time", d => Dialogs.Field<Control>(d, "textEditFormat").Text = "yyyy-MM-dd");
+                Assert.StartsWith("<toupper>arg=dear</toupper> <MInput>", Dialogs.Field<RichTextBox>(editor, "richEditControl").Text);
+            }, () => Dialogs.WhenOpen<FormManualInputExecution>(d =>
+            {
+                d.Controls.OfType<ManualInputControl>().Single().InputControl.Text = "Alice";
+                d.DialogResult = DialogResult.OK;
+                return true;
+            }), "DEAR Alice, " + DateTime.Now.ToString("yyyy-MM-dd"));
+        }
+
+        /// <summary>
+        /// Insert phrase and extract-and-send through their dialogs (J22, J35): the phrase "sig" is
+        /// inserted by its abbreviation, and the fields picked in the extract form are sent with
+        /// the keystroke tag between them.
+        /// </summary>
+        [Fact]
+        public void InsertPhraseAndExtract_ThroughTheirDialogs_ExpandInTheTestPad()
+        {
+            BuildInTheEditorAndTypeInTheTestPad(editor =>
+            {
+                InsertMacro<FormInsertPhrase>(editor, "insertcommand", d => Dialogs.Field<Control>(d, "cboPhraseShortName").Text = "sig");
+                editor.InsertText(", ");
+                InsertMacro<FormStructuredData>(editor, "extract", d => Dialogs.Field<DevExpress.XtraEditors.ComboBoxEdit>(d, "cboSource").SelectedItem = Constant.SourceActiveDocument);
+            }, () => Dialogs.WhenOpen<FormStructuredDataExecution>(d =>
+            {
+                Dialogs.Field<Control>(d, "memoEdit2").Text = "Ann||Smith";
+                d.DialogResult = DialogResult.OK;
+                return true;
+            }), "Best regards, AnnSmith");
         }
 
         /// <summary>
