@@ -67,34 +67,6 @@ namespace CydemexDirectAccess.Tests
         }
 
         [Fact]
-        public void EditedPhraseIsSavedAndStillChangedAfterReopening()
-        {
-            var facade = new DataFacade();
-            var path = CreateDatabase(facade);
-            var editor = Host(new CommandDisplayDetailsControl());
-            editor.OnSaveRequest += (s, e) => facade.SaveChanges();
-
-            var sig = facade.GetCommands().Single(c => c.Short == "sig");
-            editor.DisplayData(sig);
-            Assert.Same(sig, editor.GetSelection());
-
-            editor.SetText("Kind regards");
-            ((TextBoxBase)editor.Controls.Find("txtShort", true).Single()).Text = "kr";
-            ((TextBoxBase)editor.Controls.Find("txtHint", true).Single()).Text = "Closing";
-            editor.Save();
-            facade.CloseDB();
-
-            var reopened = new DataFacade();
-            reopened.OpenDatabase(path);
-            var changed = reopened.GetCommands().Single(c => c.Expansion == "Kind regards");
-            Assert.Equal("kr", changed.Short);
-            Assert.Equal("Closing", changed.Hint);
-            Assert.Equal(PhraseFormatTypes.Plain, changed.PhraseFormat);
-            Assert.DoesNotContain(reopened.GetCommands().ToList(), c => c.Short == "sig");
-            reopened.CloseDB();
-        }
-
-        [Fact]
         public void ShowingAnotherPhraseSavesTheEditsOfTheFirst()
         {
             var facade = new DataFacade();

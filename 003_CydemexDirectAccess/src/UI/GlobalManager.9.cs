@@ -97,7 +97,7 @@ namespace Cydemex.DirectAccess.UI
         /// <summary>Shows phrases just added to the current glossary: the viewer reloads and selects them.</summary>
         private void AddCommandsToViewer(List<ICommandInfo> commands)
         {
-            _CommandsViewer.RefreshData();
+            RefreshCommandsViewer();
             if (commands != null && commands.Count > 0)
                 _CommandsViewer.SelectCommands(commands);
         }

@@ -1,0 +1,343 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Cydemex.DirectAccess;
+using Cydemex.DirectAccess.Configuration;
+using Cydemex.DirectAccess.DataLayer;
+using Cydemex.DirectAccess.UI;
+using Cydemex.DirectAccess.UI.CommandDetails;
+using Cydemex.DirectAccess.UI.CommandViewer;
+using Cydemex.DirectAccess.UI.Glossary;
+using DevExpress.XtraBars;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTreeList;
+using Xunit;
+
+namespace CydemexDirectAccess.Tests
+{
+    /// <summary>
+    /// The main window and its manager, created once for the phrase jobs behind the licence check,
+    /// as RealMain does after ValidateLicense, on an empty database given on its command line.
+    /// </summary>
+    public sealed class PhraseJobsWindow : IDisposable
+    {
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "pj-" + Guid.NewGuid().ToString("N"));
+        public readonly FormGlobal Form;
+
+        public PhraseJobsWindow()
+        {
+            using (var phraseMan = new PhraseManager())
+            {
+                Assert.False(phraseMan.IsLicensed());
+            }
+            Directory.CreateDirectory(Dir);
+            ConfigurationManager.CustomConfigPath = Dir;
+            Assert.True(ConfigurationManager.Instance().LoadConfigData());
+            string empty = Path.Combine(Dir, "empty.db");
+            new DataFacade().CreateNewDatabase(empty);
+
+            AsRealMain.ReadProgramConfig();
+            AsRealMain.SetStart("CommandLineData", new CommandLineParameters { Filename = empty });
+            Form = new FormGlobal();
+            AsRealMain.SetStart("MainForm", Form);
+            Form.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            Form.CloseApplication(false);
+            Form.Dispose();
+            AsRealMain.SetStart("MainForm", null);
+            AsRealMain.SetStart("CommandLineData", null);
+            ConfigurationManager.Instance().DataFacade.CloseDB();
+            ConfigurationManager.CustomConfigPath = null;
+            try { Directory.Delete(Dir, true); } catch (IOException) { }
+        }
+    }
+
+    /// <summary>
+    /// The phrase jobs run from the main window, as the user runs them: its ribbon items, the
+    /// glossary tree, the phrase list and the phrase editor. Each job opens its own database in
+    /// the window and ends with it closed and opened again through the window.
+    /// </summary>
+    public class PhraseJobsTests : IClassFixture<PhraseJobsWindow>
+    {
+        private readonly string _dir;
+        private readonly string _db;
+        private readonly FormGlobal _form;
+
+        public PhraseJobsTests(PhraseJobsWindow window)
+        {
+            _form = window.Form;
+            _dir = window.Dir;
+
+            // Setup: glossaries "Work" (two phrases) and "Home" (none).
+            _db = Path.Combine(_dir, Guid.NewGuid().ToString("N") + ".db");
+            var facade = new DataFacade();
+            facade.CreateNewDatabase(_db);
+            facade.OpenDatabase(_db);
+            var work = NewGlossary(facade, "Work", 0);
+            work.Commands.Add(new Command { Short = "hi", Expansion = "Hello there", PhraseFormat = PhraseFormatTypes.Plain });
+            work.Commands.Add(new Command { Short = "ty", Expansion = "Thank you", PhraseFormat = PhraseFormatTypes.Plain, Icon = Picture() });
+            NewGlossary(facade, "Home", 1);
+            facade.SaveChanges();
+            facade.CloseDB();
+            _form.OpenFile(_db);
+            Application.DoEvents();
+        }
+
+        private static byte[] Picture()
+        {
+            using (var bitmap = new System.Drawing.Bitmap(16, 16))
+            using (var png = new MemoryStream())
+            {
+                bitmap.SetPixel(3, 3, System.Drawing.Color.Red);
+                bitmap.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+                return png.ToArray();
+            }
+        }
+
+        private static Glossary NewGlossary(DataFacade facade, string name, int priority)
+        {
+            var glossary = facade.NewGlossary();
+            glossary.GlossaryName = name;
+            glossary.GlossaryType = (int)GlossaryTypes.Autosuggest;
+            glossary.IsEnabled = true;
+            glossary.Priority = priority;
+            return glossary;
+        }
+
+        private object Manager
+        {
+            get { return Dialogs.Field<object>(_form, "_globalMgr"); }
+        }
+
+        private CommandsViewerStandardControl List
+        {
+            get { return Dialogs.Field<CommandsViewerStandardControl>(_form, "_commandsViewerStandardControl"); }
+        }
+
+        private GridView Grid
+        {
+            get { return (GridView)Dialogs.Field<DevExpress.XtraGrid.GridControl>(List, "gridCommands").MainView; }
+        }
+
+        private CommandDisplayDetailsControl Editor
+        {
+            get { return Dialogs.Field<CommandDisplayDetailsControl>(_form, "_cmdDetailsControl"); }
+        }
+
+        private void Click(string item)
+        {
+            Dialogs.Field<BarItem>(_form, item).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>Types into a field of the window (it takes the focus first).</summary>
+        private static void Type(Control owner, string field, string text)
+        {
+            var box = Dialogs.Field<Control>(owner, field);
+            box.Focus();
+            Application.DoEvents();
+            Assert.True(box.ContainsFocus, field);
+            box.Text = text;
+            Application.DoEvents();
+        }
+
+        /// <summary>Clicks a glossary in the tree.</summary>
+        private void ShowGlossary(string name)
+        {
+            var tree = Dialogs.Field<TreeList>(Dialogs.Field<GlossaryControl>(Manager, "m_GlossaryAutosuggestControl"), "treeGlossaries");
+            tree.FocusedNode = tree.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Single(n => ((IGlossary)n.Tag).GlossaryName == name);
+            Application.DoEvents();
+        }
+
+        /// <summary>Clicks a phrase of the list.</summary>
+        private void ClickPhrase(string shortText)
+        {
+            for (int row = 0; row < Grid.RowCount; row++)
+                if (((ICommandInfo)Grid.GetRow(row)).Short == shortText)
+                    Grid.FocusedRowHandle = row;
+            Application.DoEvents();
+        }
+
+        private List<ICommandInfo> Rows()
+        {
+            return Enumerable.Range(0, Grid.RowCount).Select(r => (ICommandInfo)Grid.GetRow(r)).ToList();
+        }
+
+        private string[] Shown()
+        {
+            return Rows().Select(c => c.Short + "=" + c.ExpansionInPlainText).OrderBy(s => s).ToArray();
+        }
+
+        /// <summary>File ▸ Close, then the database opened again as the open dialog does.</summary>
+        private void Reopen()
+        {
+            Click("bbMenuItemSimple");
+            Assert.Equal(0, Grid.RowCount);
+            _form.OpenFile(_db);
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void NewPhraseIsKeptWithTheDatabase()
+        {
+            ShowGlossary("Work");
+            Click("bbPaste");
+            Assert.Equal(3, Grid.RowCount);
+            Assert.NotNull(Editor.GetSelection());
+
+            Type(Editor, "richEditControl", "Best regards");
+            var abbreviation = Dialogs.Field<AbbreviationControl>(Editor, "abbreviationControl");
+            Type(abbreviation, "txtShort", "sig");
+            Type(abbreviation, "txtHint", "Closing");
+            Dialogs.Field<BarItem>(Editor, "saveButtonItem").PerformClick();
+
+            Reopen();
+            ShowGlossary("Work");
+            Assert.Equal(new[] { "hi=Hello there", "sig=Best regards", "ty=Thank you" }, Shown());
+            ClickPhrase("sig");
+            Assert.Equal("Closing", Editor.GetSelection().Hint);
+        }
+
+        [Fact]
+        public void EditedTextAbbreviationHotkeyAndIconAreKept()
+        {
+            ShowGlossary("Work");
+            ClickPhrase("hi");
+            Assert.Equal("Hello there", Editor.GetSelection().Expansion);
+
+            // The new text starts a program: the phrase gets a program icon in place of the
+            // standard one.
+            string run = "~run[/bin/sh]^";
+            Type(Editor, "richEditControl", run);
+            var abbreviation = Dialogs.Field<AbbreviationControl>(Editor, "abbreviationControl");
+            Type(abbreviation, "txtShort", "sh");
+            int hotkey = (int)(Keys.Control | Keys.Alt | Keys.F7);
+            Dialogs.WhenOpen<Cydemex.DirectAccess.UI.Forms.FormHotkey>(dialog =>
+            {
+                Dialogs.Field<DevExpress.XtraEditors.CheckEdit>(dialog, "cbCTRL").Checked = true;
+                Dialogs.Field<DevExpress.XtraEditors.CheckEdit>(dialog, "cbALT").Checked = true;
+                var key = Dialogs.Field<DevExpress.XtraEditors.ComboBoxEdit>(dialog, "cbKeyCode");
+                key.SelectedItem = key.Properties.Items.OfType<Cydemex.DirectAccess.Configuration.Keyboard.SpecialKeyData>().Single(k => k.Keycode == (int)Keys.F7);
+                Dialogs.Field<DevExpress.XtraEditors.SimpleButton>(dialog, "btnOK").PerformClick();
+                return true;
+            });
+            Dialogs.Field<DevExpress.XtraEditors.SimpleButton>(abbreviation, "btnHotkey").PerformClick();
+            Dialogs.Field<BarItem>(Editor, "saveButtonItem").PerformClick();
+            Assert.NotEqual(Command.DefaultImageIndex, Editor.GetSelection().ImageIndex);
+            Assert.NotNull(Dialogs.Field<DevExpress.XtraEditors.PictureEdit>(abbreviation, "picIcon").Image);
+
+            Reopen();
+            ShowGlossary("Work");
+            Assert.Equal(new[] { "sh=" + run, "ty=Thank you" }, Shown());
+            ClickPhrase("sh");
+            Assert.Equal(hotkey, Editor.GetSelection().Hotkey);
+        }
+
+        /// <summary>Answers the program's yes/no question with yes.</summary>
+        private static void AnswerYes()
+        {
+            Dialogs.WhenOpen<Form>(box =>
+            {
+                box.DialogResult = DialogResult.Yes;
+                return true;
+            }, f => f.GetType().Name == "MessageBoxForm");
+        }
+
+        [Fact]
+        public void DuplicatedMovedAndDeletedPhrasesAreWhatIsLeft()
+        {
+            ShowGlossary("Work");
+            Click("barButtonItem10");
+            Click("bbBackup");
+            Assert.Equal(new[] { "hi=Hello there", "hi=Hello there", "ty=Thank you", "ty=Thank you" }, Shown());
+
+            // One copy of "ty" goes to "Home" through the move-to menu.
+            ClickPhrase("ty");
+            var moveTo = Dialogs.Field<BarSubItem>(_form, "barButtonGroup1");
+            var view = Dialogs.Field<List<ToolStripItem>>(moveTo, "Views").OfType<ToolStripDropDownItem>().First();
+            view.ShowDropDown();
+            moveTo.ItemLinks.Cast<BarItemLink>().Single(l => l.Caption == "Home").Item.PerformClick();
+            view.HideDropDown();
+            Application.DoEvents();
+            Assert.Equal(new[] { "hi=Hello there", "hi=Hello there", "ty=Thank you" }, Shown());
+
+            ClickPhrase("hi");
+            AnswerYes();
+            Click("barButtonItem12");
+            Assert.Equal(new[] { "hi=Hello there", "ty=Thank you" }, Shown());
+
+            Reopen();
+            ShowGlossary("Work");
+            Assert.Equal(new[] { "hi=Hello there", "ty=Thank you" }, Shown());
+            ShowGlossary("Home");
+            Assert.Equal(new[] { "ty=Thank you" }, Shown());
+        }
+
+        [Fact]
+        public void AbbreviationsClearedAndAssignedAndIconsResetForTheSelection()
+        {
+            ShowGlossary("Work");
+            Click("barButtonItem10");
+            Click("barButtonItem97");
+            Assert.Equal(new[] { "=Hello there", "=Thank you" }, Shown());
+            // The default abbreviation: the first letters of the text's words.
+            Click("barButtonItem96");
+            string[] assigned = { "ht=Hello there", "ty=Thank you" };
+            Assert.Equal(assigned, Shown());
+
+            // "ty" has a picture of its own; resetting the icons takes it away.
+            Assert.Contains(Rows(), c => c.ImageIndex != Command.DefaultImageIndex);
+            Click("barButtonItem53");
+            Assert.All(Rows(), c => Assert.Equal(Command.DefaultImageIndex, c.ImageIndex));
+            Reopen();
+            ShowGlossary("Work");
+            Assert.Equal(assigned, Shown());
+            Assert.All(Rows(), c => Assert.Null(c.Icon));
+        }
+
+        private void Drop(DataObject data)
+        {
+            var grid = Dialogs.Field<DevExpress.XtraGrid.GridControl>(List, "gridCommands");
+            Dialogs.Call(grid, "OnDragDrop", new DragEventArgs(data, 0, 10, 10, DragDropEffects.Copy, DragDropEffects.Copy));
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void TextAndFilesDroppedOnTheListBecomePhrases()
+        {
+            ShowGlossary("Home");
+            Drop(new DataObject(DataFormats.UnicodeText, "See you soon"));
+
+            string notes = Path.Combine(_dir, "notes.txt");
+            File.WriteAllText(notes, "meeting notes");
+            Drop(new DataObject(DataFormats.FileDrop, new[] { notes }));
+
+            // Text with formatting: the program asks whether to keep it; the user keeps it.
+            var rich = new DataObject();
+            rich.SetData(DataFormats.UnicodeText, "Bold move");
+            rich.SetData(DataFormats.Rtf, @"{\rtf1 {\b Bold} move}");
+            Dialogs.WhenOpen<Cydemex.DirectAccess.UI.Forms.FormClipboardFormatConfirm>(dialog =>
+            {
+                Dialogs.Field<DevExpress.XtraEditors.SimpleButton>(dialog, "btnRichText").PerformClick();
+                return true;
+            });
+            Drop(rich);
+            Assert.Equal(3, Rows().Count);
+
+            Reopen();
+            ShowGlossary("Home");
+            var phrases = Rows();
+            Assert.Equal(3, phrases.Count);
+            Assert.Contains(phrases, c => c.Expansion == "See you soon");
+            Assert.Contains(phrases, c => c.Expansion.Contains(notes));
+            Assert.Contains(phrases, c => c.PhraseFormat == PhraseFormatTypes.Rtf && c.ExpansionInPlainText.Trim() == "Bold move");
+        }
+    }
+}
