@@ -13,8 +13,8 @@ using Xunit;
 namespace CydemexDirectAccess.Tests
 {
     /// <summary>
-    /// The phrase editor, the glossary tree and the phrase list on a real database, joined as the
-    /// manager joins them (its save request stores the database).
+    /// The phrase editor, the glossary tree and the phrase list on a real database (the editor's
+    /// save request stores it here; the jobs through the window are in PhraseJobsTests).
     /// </summary>
     public class PhraseEditorTests : IDisposable
     {
