@@ -108,6 +108,21 @@ namespace DevExpress.XtraEditors
 
         public new AppearanceObject Appearance { get; }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+        /// <summary>
+        /// A borderless form has no frame, as on Windows: Mono gives a form without icon a dialog
+        /// frame (WS_EX_DLGMODALFRAME, 3 pixels a side) even when borderless, so a borderless form
+        /// sized lower than the frame got a negative client area, and painting it failed.
+        /// </summary>
+        protected override CreateParams CreateParams
+        {
+            get
+            {
+                CreateParams cp = base.CreateParams;
+                if (FormBorderStyle == FormBorderStyle.None) cp.ExStyle &= ~0x1;
+                return cp;
+            }
+        }
     }
 
     /// <summary>A user control whose Appearance sets its colours and font.</summary>
