@@ -1,76 +1,127 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
-using Cydemex.DirectAccess.Configuration.Keyboard;
+using Cydemex.DirectAccess;
 using Cydemex.DirectAccess.DataLayer;
 using Cydemex.DirectAccess.UI;
+using Cydemex.DirectAccess.UI.ClipHistory;
+using DevExpress.XtraEditors;
 using Xunit;
 
 namespace CydemexDirectAccess.Tests
 {
     /// <summary>
-    /// The suggestion list: the phrases whose abbreviation starts with what was typed are listed in
-    /// FormAutosuggest, in the order given, and the one chosen is inserted in place of the typed text
-    /// (what GlobalManager.CommandExecution hands to the expansion path).
+    /// Through the main window and its GlobalManager: an abbreviation that several phrases share,
+    /// typed in the test pad and confirmed, lists them in the suggestion list (FormAutosuggest); the
+    /// arrow key moves in the list and the confirm key inserts the chosen phrase in place of the
+    /// typed abbreviation. A clipboard history entry saved as a phrase lands in the glossary.
     /// </summary>
     public partial class AutosuggestClipboardTests
     {
-        [Fact]
-        public void TypedStartOfAnAbbreviationListsItsPhrasesAndTheChosenOneIsInserted()
+        /// <summary>
+        /// The main window on the test's database, behind the licence check as RealMain creates it,
+        /// with an enabled autosuggest glossary holding the given phrases (abbreviation, text, ...).
+        /// </summary>
+        private FormGlobal OpenMainWindow(params string[] phrases)
         {
             var glossary = _facade.NewGlossary();
             glossary.GlossaryName = "Mail";
             glossary.GlossaryType = (int)GlossaryTypes.Autosuggest;
-            glossary.Commands.Add(new Command { Short = "brb", Expansion = "be right back", PhraseFormat = PhraseFormatTypes.Plain });
-            glossary.Commands.Add(new Command { Short = "brt", Expansion = "bring the tea", PhraseFormat = PhraseFormatTypes.Plain });
+            glossary.IsEnabled = true;
+            for (int i = 0; i < phrases.Length; i += 2)
+                glossary.Commands.Add(new Command { Short = phrases[i], Expansion = phrases[i + 1], PhraseFormat = PhraseFormatTypes.Plain });
             _facade.SaveChanges();
-
-            _box.Text = "br";
-            _box.SelectionStart = 2;
-            List<ICommandInfo> matches = _facade.GetCommands().Where(c => c.Short.StartsWith("br")).OrderBy(c => c.Short).Cast<ICommandInfo>().ToList();
-
-            ICommandInfo chosen = null;
-            using (var popup = new FormAutosuggest())
+            _facade.CloseDB();
+            AsRealMain.SetStart("CommandLineData", new CommandLineParameters { Filename = Path.Combine(_dir, "phrases.db") });
+            using (var phraseMan = new PhraseManager())
             {
-                popup.GroupAutosuggestAction += (s, e) =>
-                {
-                    if (e.WindowEvent == GroupWindowEventTypes.CommandExecute) chosen = e.Command;
-                };
-                popup.SetImageCollection(new DevExpress.Utils.ImageCollection());
-                popup.UpdateSettings("Enter", 5, true);
-                popup.Show();
-                Application.DoEvents();
-                popup.UpdateData(matches, "br");
-
-                Assert.Equal("brb", popup.GetFocusedItem().Short);
-                popup.Navigate(MenuNavigationTypes.MoveDown);
-                Assert.Equal("brt", popup.GetFocusedItem().Short);
-                popup.SetExecutionFromMacro(true);
-                popup.Navigate((MenuNavigationTypes)2);
-                // The list is shown without taking the keyboard (the window typed in keeps it, and
-                // there the keyboard hook confirms), so a confirm key pressed in the list itself is
-                // delivered to the list's grid, as when the user has clicked into the list.
-                var grid = (Control)typeof(AutosuggestMatchControl).GetField("gridMatches", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .GetValue(popup.Controls.OfType<AutosuggestMatchControl>().Single());
-                PostMessage.Invoke(null, new object[] { grid.Handle, Enum.ToObject(Msg, 0x0100), (IntPtr)Keys.Return, IntPtr.Zero });
-                PostMessage.Invoke(null, new object[] { grid.Handle, Enum.ToObject(Msg, 0x0101), (IntPtr)Keys.Return, IntPtr.Zero });
-                var until = DateTime.UtcNow.AddSeconds(3);
-                while (chosen == null && DateTime.UtcNow < until)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(10);
-                }
+                Assert.False(phraseMan.IsLicensed());
             }
-
-            Assert.NotNull(chosen);
-            _editor.Activate();
-            _box.Focus();
+            Assert.True(_config.LoadConfigData());
+            AsRealMain.ReadProgramConfig();
+            var form = new FormGlobal();
+            form.Show();
             Application.DoEvents();
-            KeyDispatcher.SimpleSendKeys(2, chosen.Expansion);
-            Assert.Equal("bring the tea", _box.Text);
+            return form;
+        }
+
+        private static void CloseMainWindow(FormGlobal form)
+        {
+            form.CloseApplication(false);
+            form.Dispose();
+            AsRealMain.SetStart("CommandLineData", null);
+        }
+
+        /// <summary>Queues a key message for the control, as the keyboard does, and runs the messages a while.</summary>
+        private static void Post(Control to, int message, int key)
+        {
+            PostMessage.Invoke(null, new object[] { to.Handle, Enum.ToObject(Msg, message), (IntPtr)key, IntPtr.Zero });
+            var watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < 100)
+                Application.DoEvents();
+        }
+
+        [Fact]
+        public void AbbreviationOfSeveralPhrasesListsThemAndTheChosenOneIsInserted()
+        {
+            FormGlobal form = OpenMainWindow("br", "be right back", "br", "bring the tea");
+            try
+            {
+                var pad = Dialogs.Field<MemoEdit>(form, "_memoEdit1");
+                pad.Focus();
+                Application.DoEvents();
+
+                foreach (char c in "br")
+                    Post(pad, 0x0102, c);
+                Post(pad, 0x0100, (int)Keys.Return);
+
+                FormAutosuggest popup = Application.OpenForms.OfType<FormAutosuggest>().Single();
+                Assert.True(popup.Visible);
+                var list = popup.Controls.OfType<AutosuggestMatchControl>().Single();
+                var rows = (List<ICommandInfo>)Dialogs.Field<DevExpress.XtraGrid.GridControl>(list, "gridMatches").DataSource;
+                Assert.Equal(new[] { "be right back", "bring the tea" }, rows.Select(r => r.Expansion));
+                Assert.Equal("be right back", popup.GetFocusedItem().Expansion);
+                Assert.Equal(list.GetHeightForRows(2), popup.ClientSize.Height);
+
+                Post(pad, 0x0100, (int)Keys.Down);
+                Assert.Equal("bring the tea", popup.GetFocusedItem().Expansion);
+                Post(pad, 0x0100, (int)Keys.Return);
+                // The phrase is sent from the manager's execution thread.
+                var watch = Stopwatch.StartNew();
+                while (pad.Text != "bring the tea" && watch.ElapsedMilliseconds < 5000)
+                    Application.DoEvents();
+
+                Assert.Equal("bring the tea", pad.Text);
+            }
+            finally
+            {
+                CloseMainWindow(form);
+            }
+        }
+
+        [Fact]
+        public void HistoryEntrySavedAsAPhraseIsInTheGlossary()
+        {
+            FormGlobal form = OpenMainWindow();
+            try
+            {
+                var history = Dialogs.Field<ClipboardHistoryControl>(form, "_clipHistoryControl");
+                var facade = Dialogs.Field<DataFacade>(Dialogs.Field<GlobalManager>(form, "_globalMgr"), "m_DataFacade");
+                facade.AddClipboardItem("meeting at noon");
+                history.ClipboardEntryAdded();
+
+                Dialogs.Field<ToolStripButton>(history, "_btnSaveAsPhrase").PerformClick();
+                Application.DoEvents();
+
+                Assert.Contains("meeting at noon", facade.GetGlossaries().ToList().SelectMany(g => g.Commands.Cast<Command>()).Select(c => c.Expansion));
+            }
+            finally
+            {
+                CloseMainWindow(form);
+            }
         }
     }
 }

@@ -78,7 +78,9 @@ namespace CydemexDirectAccess.Tests
 
         public void Dispose()
         {
-            ClipboardViewerChain.ChangeClipboardChain(_viewer.Handle, _viewer.NextClipboardViewer);
+            // The main window's CloseApplication has closed every window.
+            if (!_viewer.IsDisposed)
+                ClipboardViewerChain.ChangeClipboardChain(_viewer.Handle, _viewer.NextClipboardViewer);
             _editor.Dispose();
             _viewer.Dispose();
             _facade.CloseDB();

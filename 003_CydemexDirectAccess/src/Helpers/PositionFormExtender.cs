@@ -36,7 +36,10 @@ namespace Cydemex.DirectAccess.Helpers
             }
             else
             {
+                // Under Mono a form shown takes the focus; here it stays with the control that had it.
+                Control focused = WindowAPI.GetFocusedControl();
                 form.Visible = true;
+                if (focused != null) focused.Focus();
             }
         }
     }

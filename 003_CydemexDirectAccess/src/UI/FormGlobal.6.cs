@@ -197,7 +197,7 @@ namespace Cydemex.DirectAccess.UI
                 }
                 _autocompleteForm.SetGroupName(groupName);
                 _autocompleteForm.UpdateData(commands, typedAbbreviation);
-                _autocompleteForm.Show();
+                PositionFormExtender.PositionAndShowWindowNearCursor(_autocompleteForm, false, Point.Empty, ConfigurationManager.Instance().GeneralConfigInfo.ShowSuggestionsAbove, ShowOperationTypes.ShowNoActivate, true);
             });
         }
 
@@ -257,6 +257,7 @@ namespace Cydemex.DirectAccess.UI
             _autocompleteForm = new FormAutosuggest();
             _autocompleteForm.SetImageCollection(GetCommandsImageCollection());
             _autocompleteForm.GroupAutosuggestAction += _autosuggestWindow_GroupAutosuggestAction;
+            SetAutosuggestSettings();
         }
 
         private void _autosuggestWindow_GroupAutosuggestAction(object sender, GroupAutosuggestEventArgs e)
