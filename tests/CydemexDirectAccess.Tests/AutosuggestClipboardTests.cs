@@ -13,10 +13,10 @@ using Xunit;
 namespace CydemexDirectAccess.Tests
 {
     /// <summary>
-    /// Clipboard history: the program's clipboard changes reach the viewer window through the
-    /// clipboard viewer chain (WM_DRAWCLIPBOARD), are stored as clipboard entries and listed; an entry
-    /// picked in the pop-up is pasted into the focused box. The viewer window does what the main
-    /// window and GlobalManager.EncounteredClipboardMessage do, until those compile.
+    /// Clipboard history: the program's clipboard changes reach the main window through the
+    /// clipboard viewer chain (WM_DRAWCLIPBOARD), are stored as clipboard entries and listed
+    /// (GlobalManager.EncounteredClipboardMessage); the history keeps within the settings' limits;
+    /// an entry picked in the pop-up is pasted into the focused box.
     /// </summary>
     public partial class AutosuggestClipboardTests : IDisposable
     {
@@ -24,27 +24,8 @@ namespace CydemexDirectAccess.Tests
         private readonly ConfigurationManager _config;
         private readonly DataFacade _facade;
         private readonly ClipboardHistoryControl _history = new ClipboardHistoryControl();
-        private readonly ViewerWindow _viewer = new ViewerWindow();
         private readonly Form _editor = new Form { Text = "editor" };
         private readonly TextBox _box = new TextBox { Multiline = true, Width = 300 };
-
-        /// <summary>The main window's part: WM_DRAWCLIPBOARD is taken and passed on along the chain.</summary>
-        private class ViewerWindow : Form
-        {
-            public IntPtr NextClipboardViewer;
-            public event EventHandler ClipboardChanged;
-
-            protected override void WndProc(ref Message m)
-            {
-                if (m.Msg == ClipboardViewerChain.WM_DRAWCLIPBOARD)
-                {
-                    ClipboardChanged?.Invoke(this, EventArgs.Empty);
-                    Cydemex.DirectAccess.WindowAPI.SendMessage(NextClipboardViewer, m.Msg, m.WParam, m.LParam);
-                    return;
-                }
-                base.WndProc(ref m);
-            }
-        }
 
         public AutosuggestClipboardTests()
         {
@@ -57,72 +38,64 @@ namespace CydemexDirectAccess.Tests
             _facade.OpenDatabase(Path.Combine(_dir, "phrases.db"));
 
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            _viewer.Controls.Add(_history);
-            _viewer.Show();
             _editor.Controls.Add(_box);
             _editor.Show();
             _box.Focus();
             Application.DoEvents();
-
-            // EncounteredClipboardMessage: the clipboard's text is stored and the list told.
-            _viewer.ClipboardChanged += (s, e) =>
-            {
-                if (!Clipboard.ContainsText()) return;
-                _facade.AddClipboardItem(Clipboard.GetText());
-                _history.ClipboardEntryAdded();
-            };
             // The clipboard is process-wide: what an earlier test left there must not hide a copy of the same text.
             Clipboard.Clear();
-            _viewer.NextClipboardViewer = ClipboardViewerChain.SetClipboardViewer(_viewer.Handle);
         }
 
         public void Dispose()
         {
-            // The main window's CloseApplication has closed every window.
-            if (!_viewer.IsDisposed)
-                ClipboardViewerChain.ChangeClipboardChain(_viewer.Handle, _viewer.NextClipboardViewer);
             _editor.Dispose();
-            _viewer.Dispose();
+            _history.Dispose();
             _facade.CloseDB();
             ConfigurationManager.CustomConfigPath = null;
             Directory.Delete(_dir, true);
         }
 
         /// <summary>Runs the window messages until the history holds count entries (at most 3 s).</summary>
-        private void WaitForEntries(int count)
+        private static void WaitForEntries(ClipboardHistoryControl history, int count)
         {
             var until = DateTime.UtcNow.AddSeconds(3);
-            while (_history.Items.Count < count && DateTime.UtcNow < until)
+            while (history.Items.Count < count && DateTime.UtcNow < until)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
         }
 
-        private void CopyThreeTexts()
-        {
-            Clipboard.SetText("first snippet");
-            WaitForEntries(1);
-
-            _box.Text = "second snippet";
-            _box.SelectAll();
-            KeyDispatcher.SendClipboardCopy();
-            WaitForEntries(2);
-
-            _box.Text = "third snippet";
-            _box.SelectAll();
-            _box.Cut();
-            WaitForEntries(3);
-        }
-
         [Fact]
         public void ThreeClipboardChangesAreStoredInOrderAndListedNewestFirst()
         {
-            CopyThreeTexts();
+            var form = OpenMainWindow();
+            try
+            {
+                var history = Dialogs.Field<ClipboardHistoryControl>(form, "_clipHistoryControl");
+                _editor.Activate();
+                _box.Focus();
+                Clipboard.SetText("first snippet");
+                WaitForEntries(history, 1);
 
-            Assert.Equal(new[] { "third snippet", "second snippet", "first snippet" }, _history.Items.Select(i => i.Text));
-            Assert.Equal(new[] { "first snippet", "second snippet", "third snippet" },
-                _facade.GetClipboardItemsList().OrderBy(i => i.Id).Select(i => i.Text));
+                _box.Text = "second snippet";
+                _box.SelectAll();
+                KeyDispatcher.SendClipboardCopy();
+                WaitForEntries(history, 2);
+
+                _box.Text = "third snippet";
+                _box.SelectAll();
+                _box.Cut();
+                WaitForEntries(history, 3);
+
+                Assert.Equal(new[] { "third snippet", "second snippet", "first snippet" }, history.Items.Select(i => i.Text));
+                Assert.Equal(new[] { "first snippet", "second snippet", "third snippet" },
+                    _facade.GetClipboardItemsList().OrderBy(i => i.Id).Select(i => i.Text));
+            }
+            finally
+            {
+                CloseMainWindow(form);
+            }
         }
 
         [Fact]
@@ -149,8 +122,8 @@ namespace CydemexDirectAccess.Tests
         [Fact]
         public void AnEntryPickedByItsNumberInThePopupIsPastedIntoTheFocusedBox()
         {
-            CopyThreeTexts();
-            _box.Text = string.Empty;
+            foreach (var text in new[] { "first snippet", "second snippet", "third snippet" })
+                _facade.AddClipboardItem(text);
 
             string pasted = null;
             using (var popup = new FormEnhancedClipboard())
