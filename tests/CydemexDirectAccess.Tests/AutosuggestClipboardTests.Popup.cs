@@ -42,6 +42,9 @@ namespace CydemexDirectAccess.Tests
             }
             Assert.True(_config.LoadConfigData());
             AsRealMain.ReadProgramConfig();
+            // Other runs on this machine may have the conflicting expander's process up: its alert
+            // (a modal dialog at start) is not what these tests are about.
+            _config.GeneralConfigInfo.ShowPhraseExpressAlert = false;
             var form = new FormGlobal();
             form.Show();
             Application.DoEvents();
@@ -78,7 +81,7 @@ namespace CydemexDirectAccess.Tests
                     Post(pad, 0x0102, c);
                 Post(pad, 0x0100, (int)Keys.Return);
 
-                FormAutosuggest popup = Application.OpenForms.OfType<FormAutosuggest>().Single();
+                var popup = Dialogs.Field<FormAutosuggest>(form, "_autocompleteForm");
                 Assert.True(popup.Visible);
                 var list = popup.Controls.OfType<AutosuggestMatchControl>().Single();
                 var rows = (List<ICommandInfo>)Dialogs.Field<DevExpress.XtraGrid.GridControl>(list, "gridMatches").DataSource;
