@@ -4,6 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Cydemex.DirectAccess.Converters;
+using Cydemex.DirectAccess.Converters.DocumentLearn;
+using Cydemex.DirectAccess.Converters.XmlGlossary;
 using Cydemex.DirectAccess.DataLayer;
 using Cydemex.DirectAccess.Execution.Macro;
 using Cydemex.DirectAccess.Execution.Macro.ManualInput;
@@ -165,6 +167,61 @@ namespace CydemexDirectAccess.Tests
             converter.Filename = Path.Combine(_dir, "missing.dotm");
             Assert.Throws<COMException>(() => converter.ExtractData(null));
         }
+
+        [Fact]
+        public void SpeedTypeAutohotkeyAndShortkeyFilesGiveTheirMultiLinePhrases()
+        {
+            var nl = Environment.NewLine;
+            var speedType = WriteFile("st.txt", "[sig]", "Best regards", "John", "[ty]", "thank you");
+            var autohotkey = WriteFile("mine.ahk", "; hotstrings", "::sig::Best regards`nJohn", "::ty::thank you");
+            var shortkey = WriteFile("sk.txt", "<ITEM NAME>sig", "Best regards", "John", "<ITEM NAME>ty", "thank you");
+
+            var expected = new[] { ("sig", "Best regards" + nl + "John"), ("ty", "thank you") };
+            Assert.Equal(expected, Import(new SpeedTypeConverter(), speedType));
+            Assert.Equal(expected, Import(new AutohotkeyConverter(), autohotkey));
+            Assert.Equal(expected, Import(new ShortkeyConverter(), shortkey));
+        }
+
+        [Fact]
+        public void SampleGlossaryExportedAsCommandPackImportsBackAndAPlainFileIsRefused()
+        {
+            var sample = new SamplePhrasesConverter { TextToImport = GeneratedAssets.sampleglossary }.ExtractData(null)[0];
+            // Only zip entries named like this are found again on import (GlossaryConverter.LoadZipFile).
+            var file = Path.Combine(_dir, "Sample." + Cydemex.DirectAccess.Constants.CpxDotXml);
+            new GlossaryConverter().ExportSingleElement(sample, GlossaryTypes.Autosuggest, null, file);
+
+            var imported = new CommandPackConverter { Filename = file }.ExtractData(null)[0];
+
+            foreach (var glossary in new[] { sample, imported })
+            {
+                Assert.Equal("Sample phrases", glossary.GlossaryName);
+                Assert.Equal(new[] { ("btw", "by the way"), ("ty", "Thank you"), ("br", "Best regards") },
+                             glossary.Commands.Select(c => (c.Short, c.Expansion)).OrderBy(c => c.Item1 == "br"));
+                var group = Assert.Single(glossary.Groups);
+                Assert.Equal(("Mail", "br"), (group.GlossaryName, group.CommandsInGroup.Single().Short));
+            }
+            Assert.Throws<Cydemex.DirectAccess.Exceptions.ImportGlossaryFromFileException>(
+                () => new GlossaryConverter { Filename = WriteFile("plain.txt", "btw=by the way") }.ExtractData(null));
+        }
+
+        [Fact]
+        public void DocumentsGiveTheirRepeatedPhraseWithAnAbbreviation()
+        {
+            var file = WriteFile("letter.txt", "Please confirm the delivery address.", "Please confirm the delivery address.", "Thanks");
+            var results = new Dictionary<string, Occurrence>();
+            var analyzer = new TextAnalyzer();
+            using (var progress = new ProgressForm("", "", true, false))
+                analyzer.AnalyzeFiles(new[] { file, WriteFile("notes.odt", "x") }, results, progress);
+
+            var found = analyzer.GetDisplayData(true, true, 2, results);
+
+            // Words first (shortest first), the whole sentence last; a phrase the next longer one
+            // holds with the same count is dropped; what occurs once, and the unread file, give nothing.
+            Assert.Equal(new[] { "Please", "confirm", "address", "delivery" }, found.Take(4).Select(o => o.Phrase));
+            Assert.Equal(("Please confirm the delivery address", 2, "pctda"), (found.Last().Phrase, found.Last().Frequency, found.Last().Abbreviation));
+            Assert.DoesNotContain(found, o => o.Phrase == "confirm the delivery address" || o.Phrase == "Thanks");
+        }
+
         [Fact]
         public void WizardImportsAnAbbreviationFileIntoANewGlossaryNamedInTheWizard()
         {

@@ -102,7 +102,7 @@ namespace Cydemex.DirectAccess.Converters
                 }
                 else if (bld.Length > 0)
                 {
-                    bld.AppendLine(line);
+                    bld.AppendLine().Append(line);
                 }
                 else
                 {

@@ -34,13 +34,9 @@ namespace Cydemex.DirectAccess.Converters
 
             if (string.IsNullOrEmpty(text)) return null;
 
-            // The group sequence repeats four times under the same names, so Groups["Key"] and
-            // Groups["Value"] return the last capture. Value text cannot contain "[", so "["
-            // always ends a value.
-            const string regexcode = @"(?i:^\[(?'Key'.*)\]\s*$(?'Value'[^\[]*)" +
-                                      @"(?'Key'.*)\s*$(?'Value'[^\[]*)" +
-                                      @"(?'Key'.*)\s*$(?'Value'[^\[]*)" +
-                                      @"(?'Key'.*)\s*$(?'Value'[^\[]*))";
+            // Each match is one entry: a "[key]" line and the value lines after it. Value text
+            // cannot contain "[", so "[" always ends a value.
+            const string regexcode = @"(?i:^\[(?'Key'.*)\]\s*$\n?(?'Value'[^\[]*))";
             var replaceTags = ParamIdEnum.ActionCommand.ToString().ToUpper();
 
             // In each Insert(a,b,c) match, the whole match is upper-cased, including any text
@@ -48,7 +44,7 @@ namespace Cydemex.DirectAccess.Converters
             // name and "(" becomes ":". For example, "Insert(x,y,z)" gives "<NAME>:X,Y,Z)".
             const string reformat = @"(.*?)Insert\((.*?),(.*?),.*?\)(.*?)";
             var reformatRegex = new Regex(reformat, RegexOptions.IgnoreCase);
-            var regex = new Regex(regexcode);
+            var regex = new Regex(regexcode, RegexOptions.Multiline);
             var matches = regex.Matches(text);
             var itemList = new List<ImportedItem>();
             foreach (Match match in matches)
