@@ -2,7 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Cydemex.DirectAccess;
+using Cydemex.DirectAccess.Configuration;
 using Cydemex.DirectAccess.Converters;
 using Cydemex.DirectAccess.Converters.DocumentLearn;
 using Cydemex.DirectAccess.Converters.XmlGlossary;
@@ -202,6 +206,44 @@ namespace CydemexDirectAccess.Tests
             }
             Assert.Throws<Cydemex.DirectAccess.Exceptions.ImportGlossaryFromFileException>(
                 () => new GlossaryConverter { Filename = WriteFile("plain.txt", "btw=by the way") }.ExtractData(null));
+        }
+
+        [Fact]
+        public void NewSampleDatabaseAndAnImportedFileLandInTheDatabaseThroughTheWindow()
+        {
+            using (var phraseMan = new PhraseManager())
+                Assert.False(phraseMan.IsLicensed());
+            ConfigurationManager.CustomConfigPath = _dir;
+            Assert.True(ConfigurationManager.Instance().LoadConfigData());
+            AsRealMain.ReadProgramConfig();
+            var form = new FormGlobal();
+            form.Show();
+            Application.DoEvents();
+            try
+            {
+                const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+                var manager = typeof(FormGlobal).GetField("_globalMgr", flags).GetValue(form);
+                var newSample = new DatabaseFileEventArgs { Filename = Path.Combine(_dir, "sample.db"), IsNew = true, SampleDb = true };
+                typeof(GlobalManager).GetMethod("_view_OnFileDatabaseOpen", flags).Invoke(manager, new object[] { form, newSample });
+                // What the wizard hands over for a new glossary (WizardImportManager.ImportCommands).
+                var file = WriteFile("mine.ahk", "::omw::on my way");
+                var imported = new AutohotkeyConverter { Filename = file }.ExtractData(null).Single();
+                var data = new GlossariesToImportData { CurrentGlossary = imported, SourceFilename = file };
+                typeof(GlobalManager).GetMethod("ConvertAphrenceToCommands", flags).Invoke(manager, new object[] { form, new CommandImportDataEventArgs { GlossariesToImport = new List<GlossariesToImportData> { data } } });
+
+                var facade = (DataFacade)typeof(GlobalManager).GetField("m_DataFacade", flags).GetValue(manager);
+                facade.SaveChanges();
+                facade.OpenDatabase(newSample.Filename);
+                Assert.Equal(new[] { "Sample phrases: Best regards|Thank you|by the way", "mine.ahk" + GlobalStrings.Autohotkey + ": on my way" },
+                             facade.GetGlossaries().ToList().Where(g => !g.IsGroup).OrderBy(g => g.Priority)
+                                   .Select(g => g.GlossaryName + ": " + string.Join("|", g.Commands.Select(c => c.Expansion).OrderBy(t => t, StringComparer.Ordinal))));
+            }
+            finally
+            {
+                form.CloseApplication(false);
+                form.Dispose();
+                ConfigurationManager.CustomConfigPath = null;
+            }
         }
 
         [Fact]

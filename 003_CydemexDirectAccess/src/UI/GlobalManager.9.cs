@@ -316,6 +316,8 @@ namespace Cydemex.DirectAccess.UI
 
         private void SaveGlossary(IGlossary glossary)
         {
+            // An imported glossary joins the database as createGlossary's new ones do.
+            GetGlossariesByType((GlossaryTypes)glossary.GlossaryType, false).Add(glossary as DataLayer.Glossary);
             m_DataFacade.SaveChanges();
         }
 
@@ -349,6 +351,7 @@ namespace Cydemex.DirectAccess.UI
 
         private void AddGlossary(IGlossary glossary)
         {
+            GetGlossariesByType((GlossaryTypes)glossary.GlossaryType, false).Add(glossary as DataLayer.Glossary);
             OperationCreateConnection(glossary);
             _glossaryExplorer.RefreshDataSource();
             _glossaryExplorer.SetFocusedItem(glossary);
