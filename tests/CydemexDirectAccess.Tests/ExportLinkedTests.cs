@@ -91,7 +91,7 @@ namespace CydemexDirectAccess.Tests
             var second = NewGlossary("Second" + suffix, "omw", "on my way");
 
             // XML: several glossaries go into the target folder, one file each, zipped with the
-            // program's password (the reader's schema is a hidden string, so the file is opened here).
+            // program's password; each file is opened here.
             Export(new List<IGlossary> { first, second }, false, _dir);
             foreach (var glossary in new[] { first, second })
             {

@@ -65,10 +65,10 @@ namespace Cydemex.DirectAccess.Tests
             try { Directory.Delete(_dir, true); } catch (IOException) { }
         }
 
-        /// <summary>Runs this thread's messages until done holds (or ten seconds pass).</summary>
-        private static bool Pump(Func<bool> done)
+        /// <summary>Runs this thread's messages until done holds (or ten seconds, by default, pass).</summary>
+        private static bool Pump(Func<bool> done, int rounds = 500)
         {
-            for (int i = 0; i < 500 && !done(); i++)
+            for (int i = 0; i < rounds && !done(); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(20);
@@ -80,7 +80,8 @@ namespace Cydemex.DirectAccess.Tests
         private static void SecondStartWhileRunning(params string[] args)
         {
             Task<string> second = Task.Run(() => RunSecondStart(args));
-            Pump(() => second.IsCompleted);
+            // The second start waits on this window, so its messages run until the start ends.
+            Assert.True(Pump(() => second.IsCompleted, 4500), "the second start did not end");
             Assert.Equal("1", second.Result);
         }
 
