@@ -282,7 +282,15 @@ namespace DevExpress.XtraTreeList
 
         // ---- editing ----
         public void CloseEditor() { if (Grid.IsCurrentCellInEditMode) Grid.EndEdit(); }
-        public void ShowEditor() { if (Grid.CurrentCell != null) Grid.BeginEdit(true); }
+        /// <summary>Opens the focused cell's text for editing, if its column may be edited; CloseEditor keeps the text.</summary>
+        public void ShowEditor()
+        {
+            var c = FocusedColumn;
+            if (Grid.CurrentCell == null || focused == null || c == null || !OptionsBehavior.Editable || !c.OptionsColumn.AllowEdit || c.OptionsColumn.ReadOnly) return;
+            Grid.ReadOnly = false;
+            map[c].ReadOnly = false;
+            Grid.BeginEdit(true);
+        }
 
         /// <summary>Changes a cell as the user does: CellValueChanging, the new value, CellValueChanged.</summary>
         internal void UserChange(TreeListNode node, TreeListColumn column, object value)
@@ -416,6 +424,8 @@ namespace DevExpress.XtraTreeList
                 var c = ColumnOf(e.ColumnIndex);
                 if (c != null && e.RowIndex < rows.Count) e.Value = rows[e.RowIndex].GetValue(c);
             };
+            g.CellValuePushed += (s, e) => { if (e.RowIndex < rows.Count) UserChange(rows[e.RowIndex], ColumnOf(e.ColumnIndex), e.Value); };
+            g.CellEndEdit += (s, e) => { g.ReadOnly = true; foreach (var d in map.Values) d.ReadOnly = true; };
             g.CurrentCellChanged += (s, e) =>
             {
                 if (syncing || g.CurrentCell == null || g.CurrentCell.RowIndex >= rows.Count) return;

@@ -46,8 +46,8 @@ namespace Cydemex.DirectAccess.UI
         /// <summary>True once the copy-data channel of the other instances is subscribed.</summary>
         private bool JC { get { return IC != null; } }
 
-        /// <summary>The glossary or group the next new phrase is created in.</summary>
-        private IGlossary m_intendedGlossaryToPlaceNewCaommand;
+        /// <summary>The glossary or group the next new phrase is created in: the selected one (EC, as the other pieces name it).</summary>
+        private IGlossary m_intendedGlossaryToPlaceNewCaommand { get { return EC; } set { EC = value; } }
 
         /// <summary>The phrase being repeated, -1 when none.</summary>
         private int m_beingRepeatedCommandEntryID = -1;

@@ -137,7 +137,11 @@ namespace Cydemex.DirectAccess.UI.Glossary
         /// </summary>
         public void AttachToDatasource(object source)
         {
+            if (_glossaries != null)
+                _glossaries.ListChanged -= Glossaries_ListChanged;
             _glossaries = source as UowWrappingBindingList<Cydemex.DirectAccess.DataLayer.Glossary>;
+            if (_glossaries != null)
+                _glossaries.ListChanged += Glossaries_ListChanged;
             _layoutExpandedIds.Clear();
             _layoutFocusedId = -1;
             BuildTree(false);
@@ -461,6 +465,13 @@ namespace Cydemex.DirectAccess.UI.Glossary
         #endregion
 
         #region Handlers
+
+        /// <summary>A glossary or group added to the list (new, imported, merged) shows in the tree.</summary>
+        private void Glossaries_ListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
+        {
+            if (e.ListChangedType == System.ComponentModel.ListChangedType.ItemAdded)
+                RefreshDataSource();
+        }
 
         private void treeGlossaries_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
         {

@@ -1,0 +1,143 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Cydemex.DirectAccess;
+using Cydemex.DirectAccess.Configuration;
+using Cydemex.DirectAccess.DataLayer;
+using Cydemex.DirectAccess.UI;
+using Cydemex.DirectAccess.UI.Events;
+using Cydemex.DirectAccess.UI.Glossary;
+using DevExpress.XtraBars;
+using DevExpress.XtraTreeList;
+using Xunit;
+
+namespace CydemexDirectAccess.Tests
+{
+    /// <summary>
+    /// The main window and its GlobalManager, as the program joins them, started behind the licence
+    /// check: database files and glossaries driven from the window's menu items.
+    /// </summary>
+    public class GlobalManagerTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "gm-" + Guid.NewGuid().ToString("N"));
+
+        public GlobalManagerTests()
+        {
+            Directory.CreateDirectory(_dir);
+        }
+
+        public void Dispose()
+        {
+            ConfigurationManager.Instance().DataFacade.CloseDB();
+            Directory.Delete(_dir, true);
+        }
+
+        private static FormGlobal OpenBehindTheCheck()
+        {
+            using (var phraseMan = new PhraseManager())
+            {
+                Assert.False(phraseMan.IsLicensed());
+            }
+            Assert.True(ConfigurationManager.Instance().LoadConfigData());
+            AsRealMain.ReadProgramConfig();
+            var form = new FormGlobal();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        private static void Click(FormGlobal form, string item)
+        {
+            Dialogs.Field<BarItem>(form, item).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// What the file menu's New and Open raise once their file dialog is answered. The dialog
+        /// itself can't be shown here: its filter is a hidden string (a token), which the file
+        /// dialog refuses.
+        /// </summary>
+        private static void FileChosen(FormGlobal form, string path, bool isNew, bool sample = false)
+        {
+            var args = new DatabaseFileEventArgs { Filename = path, IsNew = isNew, SampleDb = sample };
+            Dialogs.Call(form, "strictViewChangeEventHandler_notify", Dialogs.Field<EventHandler<ViewChangeEventArgs>>(form, "OnFileDatabaseOpen"), args);
+            Application.DoEvents();
+        }
+
+        private static void AnswerMessage(DialogResult answer)
+        {
+            Dialogs.WhenOpen<Form>(box => { box.DialogResult = answer; return true; }, f => f.GetType().Name == "MessageBoxForm");
+        }
+
+        /// <summary>Types the name into the glossary tree's open editor, as after New or Rename.</summary>
+        private static void TypeName(GlossaryControl tree, string name)
+        {
+            var treeList = Dialogs.Field<TreeList>(tree, "treeGlossaries");
+            var grid = treeList.Controls.OfType<DataGridView>().Single();
+            Assert.True(grid.IsCurrentCellInEditMode);
+            grid.EditingControl.Text = name;
+            treeList.CloseEditor();
+            Application.DoEvents();
+        }
+
+        /// <summary>The database's entry in the application menu's recent files, clicked.</summary>
+        private static void OpenRecent(FormGlobal form, string path)
+        {
+            var entry = Dialogs.Field<Control>(form, "_meDocNavigation").Controls.OfType<AppMenuFileLabel>().Single(l => (string)l.Tag == path);
+            Dialogs.Call(entry, "OnClick", EventArgs.Empty);
+            Application.DoEvents();
+        }
+
+        private static string[] Names(GlossaryControl tree)
+        {
+            return tree.GetGlossaries().Select(g => g.GlossaryName).OrderBy(n => n).ToArray();
+        }
+
+        [Fact]
+        public void NewDatabaseGlossariesAndGroupsAreThereAfterReopeningFromTheRecentFiles()
+        {
+            string db = Path.Combine(_dir, "phrases.db");
+            var facade = ConfigurationManager.Instance().DataFacade;
+            using (var form = OpenBehindTheCheck())
+            {
+                var manager = Dialogs.Field<GlobalManager>(form, "_globalMgr");
+                var tree = (GlossaryControl)Dialogs.Field<IGlossaryControl>(manager, "m_GlossaryAutosuggestControl");
+
+                FileChosen(form, db, true);
+                Assert.True(facade.IsOpen);
+                string first = Assert.Single(Names(tree));
+
+                Click(form, "barButtonItem27");
+                TypeName(tree, "Work");
+                Click(form, "barButtonItem52");
+                TypeName(tree, "Mail");
+                Assert.Equal("Work", tree.GetFocusedtem().Parent.GlossaryName);
+
+                Click(form, "bbMenuItemSimple");
+                Assert.False(facade.IsOpen);
+                Assert.Null(tree.GetGlossaries());
+
+                OpenRecent(form, db);
+                Assert.Equal(new[] { "Mail", "Work", first }.OrderBy(n => n), Names(tree));
+
+                tree.SetFocusedItem(tree.GetGlossaries().Single(g => g.GlossaryName == "Work"));
+                Click(form, "barButtonItem47");
+                TypeName(tree, "Office");
+                tree.SetFocusedItem(tree.GetGlossaries().Single(g => g.GlossaryName == "Mail"));
+                AnswerMessage(DialogResult.Yes);
+                Click(form, "barButtonItem108");
+                tree.SetFocusedItem(tree.GetGlossaries().Single(g => g.GlossaryName == first));
+                AnswerMessage(DialogResult.Yes);
+                Click(form, "barButtonItem48");
+
+                Assert.Equal(new[] { "Office" }, Names(tree));
+                Click(form, "bbMenuItemSimple");
+                OpenRecent(form, db);
+                Assert.Equal(new[] { "Office" }, Names(tree));
+                Assert.Empty(tree.GetGlossaries().Single().Groups);
+                form.CloseApplication(false);
+            }
+        }
+    }
+}
