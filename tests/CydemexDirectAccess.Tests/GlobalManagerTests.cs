@@ -29,7 +29,12 @@ namespace CydemexDirectAccess.Tests
 
         public void Dispose()
         {
-            ConfigurationManager.Instance().DataFacade.CloseDB();
+            // The settings name this test's databases as the last ones open: a later start must not look for them.
+            var config = ConfigurationManager.Instance();
+            config.DataFacade.CloseDB();
+            config.GeneralConfigInfo.RecentDocuments = string.Empty;
+            config.GeneralConfigInfo.HasOpenDocument = false;
+            config.SaveConfigData();
             Directory.Delete(_dir, true);
         }
 
@@ -136,6 +141,58 @@ namespace CydemexDirectAccess.Tests
                 OpenRecent(form, db);
                 Assert.Equal(new[] { "Office" }, Names(tree));
                 Assert.Empty(tree.GetGlossaries().Single().Groups);
+                form.CloseApplication(false);
+            }
+        }
+
+        /// <summary>A database file with glossary "Work" (phrases "sig" and "hi") and glossary "Home".</summary>
+        private string CreateDatabase()
+        {
+            string path = Path.Combine(_dir, "phrases.db");
+            var facade = new DataFacade();
+            facade.CreateNewDatabase(path);
+            facade.OpenDatabase(path);
+            var work = facade.NewGlossary();
+            work.GlossaryName = "Work";
+            work.GlossaryType = (int)GlossaryTypes.Autosuggest;
+            work.IsEnabled = true;
+            work.Commands.Add(new Command { Short = "sig", Expansion = "Best regards", PhraseFormat = PhraseFormatTypes.Plain });
+            work.Commands.Add(new Command { Short = "hi", Expansion = "Hello there", PhraseFormat = PhraseFormatTypes.Plain });
+            var home = facade.NewGlossary();
+            home.GlossaryName = "Home";
+            home.GlossaryType = (int)GlossaryTypes.Autosuggest;
+            home.IsEnabled = true;
+            home.Priority = 1;
+            facade.SaveChanges();
+            facade.CloseDB();
+            return path;
+        }
+
+        [Fact]
+        public void DatabaseOpenAtExitIsOpenAgainAtTheNextStart()
+        {
+            string db = CreateDatabase();
+            var facade = ConfigurationManager.Instance().DataFacade;
+            using (var form = OpenBehindTheCheck())
+            {
+                FileChosen(form, db, false);
+                Assert.Equal(db, facade.Filename);
+                Click(form, "barButtonItem18");
+                Assert.False(form.Visible);
+            }
+
+            using (var form = OpenBehindTheCheck())
+            {
+                var manager = Dialogs.Field<GlobalManager>(form, "_globalMgr");
+                var tree = (GlossaryControl)Dialogs.Field<IGlossaryControl>(manager, "m_GlossaryAutosuggestControl");
+                Assert.Equal(db, facade.Filename);
+                Assert.Equal(new[] { "Home", "Work" }, Names(tree));
+                Assert.Contains(Dialogs.Field<Control>(form, "_meDocNavigation").Controls.OfType<AppMenuFileLabel>(), l => (string)l.Tag == db);
+
+                var before = tree.GetGlossaries();
+                Click(form, "barStaticItem1");
+                Assert.NotSame(before, tree.GetGlossaries());
+                Assert.Equal(new[] { "Home", "Work" }, Names(tree));
                 form.CloseApplication(false);
             }
         }

@@ -138,6 +138,9 @@ namespace Cydemex.DirectAccess.UI
 			}
 
 			_view.SaveLayoutSettings();
+			// The recent files, the open document and the layout are what the next start reads.
+			_view.SaveMostRecentFiles();
+			SaveConfigurationChanges();
 			_view.HideWindow();
 			DisposeCoachmarks();
 
