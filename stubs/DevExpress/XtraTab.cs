@@ -62,6 +62,8 @@ namespace DevExpress.XtraTab
             {
                 if (value != null && !TabPages.Contains(value)) { _pendingSelection = value; return; }
                 SelectedTab = value;
+                // Before its handle exists the tab control changes the page without telling.
+                RaiseIfPageChanged();
             }
         }
 
@@ -119,6 +121,11 @@ namespace DevExpress.XtraTab
         protected override void OnSelectedIndexChanged(EventArgs e)
         {
             base.OnSelectedIndexChanged(e);
+            RaiseIfPageChanged();
+        }
+
+        private void RaiseIfPageChanged()
+        {
             var page = SelectedTab as XtraTabPage;
             if (page == _lastPage) return;
             var prev = _lastPage;

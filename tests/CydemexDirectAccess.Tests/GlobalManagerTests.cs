@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -9,6 +10,7 @@ using Cydemex.DirectAccess.UI;
 using Cydemex.DirectAccess.UI.Events;
 using Cydemex.DirectAccess.UI.Glossary;
 using DevExpress.XtraBars;
+using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using Xunit;
 
@@ -145,7 +147,7 @@ namespace CydemexDirectAccess.Tests
             }
         }
 
-        /// <summary>A database file with glossary "Work" (phrases "sig" and "hi") and glossary "Home".</summary>
+        /// <summary>A database file with glossary "Work" (phrases "sig" and "hi", group "Mail") and glossary "Home".</summary>
         private string CreateDatabase()
         {
             string path = Path.Combine(_dir, "phrases.db");
@@ -158,6 +160,7 @@ namespace CydemexDirectAccess.Tests
             work.IsEnabled = true;
             work.Commands.Add(new Command { Short = "sig", Expansion = "Best regards", PhraseFormat = PhraseFormatTypes.Plain });
             work.Commands.Add(new Command { Short = "hi", Expansion = "Hello there", PhraseFormat = PhraseFormatTypes.Plain });
+            work.Groups.Add(new Glossary(GlossaryTypes.Autosuggest) { GlossaryName = "Mail" });
             var home = facade.NewGlossary();
             home.GlossaryName = "Home";
             home.GlossaryType = (int)GlossaryTypes.Autosuggest;
@@ -186,13 +189,59 @@ namespace CydemexDirectAccess.Tests
                 var manager = Dialogs.Field<GlobalManager>(form, "_globalMgr");
                 var tree = (GlossaryControl)Dialogs.Field<IGlossaryControl>(manager, "m_GlossaryAutosuggestControl");
                 Assert.Equal(db, facade.Filename);
-                Assert.Equal(new[] { "Home", "Work" }, Names(tree));
+                Assert.Equal(new[] { "Home", "Mail", "Work" }, Names(tree));
                 Assert.Contains(Dialogs.Field<Control>(form, "_meDocNavigation").Controls.OfType<AppMenuFileLabel>(), l => (string)l.Tag == db);
 
                 var before = tree.GetGlossaries();
                 Click(form, "barStaticItem1");
                 Assert.NotSame(before, tree.GetGlossaries());
-                Assert.Equal(new[] { "Home", "Work" }, Names(tree));
+                Assert.Equal(new[] { "Home", "Mail", "Work" }, Names(tree));
+                form.CloseApplication(false);
+            }
+        }
+
+        [Fact]
+        public void GlossariesAreReorderedMovedAndSwitchedOffFromTheWindow()
+        {
+            string db = CreateDatabase();
+            using (var form = OpenBehindTheCheck())
+            {
+                var manager = Dialogs.Field<GlobalManager>(form, "_globalMgr");
+                var tree = (GlossaryControl)Dialogs.Field<IGlossaryControl>(manager, "m_GlossaryAutosuggestControl");
+                var registered = Dialogs.Field<List<IGlossary>>(Dialogs.Field<object>(manager, "m_AbbreviationManager"), "glossaries");
+                Func<string, IGlossary> glossary = name => tree.GetGlossaries().Single(g => g.GlossaryName == name);
+                FileChosen(form, db, false);
+
+                tree.SetFocusedItem(glossary("Home"));
+                Click(form, "bbMacroStart");
+                Assert.True(glossary("Home").Priority < glossary("Work").Priority);
+
+                // The "Move to" menu lists the other glossaries when it opens.
+                tree.SetFocusedItem(glossary("Mail"));
+                var moveTo = Dialogs.Field<BarSubItem>(form, "bbMacroExecList");
+                Dialogs.Call(form, "bbMacroExecList_CustomGetItemData", moveTo, EventArgs.Empty);
+                moveTo.ItemLinks.Select(l => l.Item).Single(i => i.Caption == "Home").PerformClick();
+                Assert.Equal("Home", glossary("Mail").Parent.GlossaryName);
+
+                tree.SetFocusedItem(glossary("Work"));
+                Assert.Contains(glossary("Work"), registered);
+                Click(form, "barButtonItem9");
+                Assert.False(glossary("Work").IsEnabled);
+                Assert.DoesNotContain(glossary("Work"), registered);
+
+                var tabs = Dialogs.Field<XtraTabControl>(form, "_xtraTabControlViewContainer");
+                tabs.SelectedTabPage = Dialogs.Field<XtraTabPage>(form, "_xtraTabPageClip");
+                Application.DoEvents();
+                Assert.Same(Dialogs.Field<IGlossaryControl>(manager, "_autocorrectGlossaryControl"), Dialogs.Field<IGlossaryControl>(manager, "_glossaryExplorer"));
+                tabs.SelectedTabPage = Dialogs.Field<XtraTabPage>(form, "_xtraTabPageCmds");
+                Application.DoEvents();
+                Assert.Same(tree, Dialogs.Field<IGlossaryControl>(manager, "_glossaryExplorer"));
+
+                Click(form, "bbMenuItemSimple");
+                OpenRecent(form, db);
+                Assert.True(glossary("Home").Priority < glossary("Work").Priority);
+                Assert.Equal("Home", glossary("Mail").Parent.GlossaryName);
+                Assert.False(glossary("Work").IsEnabled);
                 form.CloseApplication(false);
             }
         }
