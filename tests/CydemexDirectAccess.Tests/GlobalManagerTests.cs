@@ -6,7 +6,10 @@ using System.Windows.Forms;
 using Cydemex.DirectAccess;
 using Cydemex.DirectAccess.Configuration;
 using Cydemex.DirectAccess.DataLayer;
+using Cydemex.DirectAccess.Abbreviation;
 using Cydemex.DirectAccess.UI;
+using Cydemex.DirectAccess.UI.CommandDetails;
+using Cydemex.DirectAccess.UI.CommandViewer;
 using Cydemex.DirectAccess.UI.Events;
 using Cydemex.DirectAccess.UI.Glossary;
 using DevExpress.XtraBars;
@@ -242,6 +245,51 @@ namespace CydemexDirectAccess.Tests
                 Assert.True(glossary("Home").Priority < glossary("Work").Priority);
                 Assert.Equal("Home", glossary("Mail").Parent.GlossaryName);
                 Assert.False(glossary("Work").IsEnabled);
+                form.CloseApplication(false);
+            }
+        }
+
+        [Fact]
+        public void PhraseRunFromTheWindowIsTheLastOneToEdit()
+        {
+            string db = CreateDatabase();
+            var facade = ConfigurationManager.Instance().DataFacade;
+            using (var form = OpenBehindTheCheck())
+            {
+                var manager = Dialogs.Field<GlobalManager>(form, "_globalMgr");
+                var tree = (GlossaryControl)Dialogs.Field<IGlossaryControl>(manager, "m_GlossaryAutosuggestControl");
+                var list = Dialogs.Field<ICommandsViewerControl>(manager, "_CommandsViewer");
+                var details = Dialogs.Field<ICommandDisplayDetails>(manager, "_commandDetailsControl");
+                var abbreviations = Dialogs.Field<IAbbreviationManager>(manager, "m_AbbreviationManager");
+                FileChosen(form, db, false);
+                tree.SetFocusedItem(tree.GetGlossaries().Single(g => g.GlossaryName == "Work"));
+                Func<string, ICommandInfo> phrase = shortName => facade.GetCommands().Single(c => c.Short == shortName);
+
+                // The test pad takes the typed abbreviations while it has the focus.
+                var testPad = Dialogs.Field<Control>(form, "_memoEdit1");
+                form.Activate();
+                testPad.Focus();
+                Application.DoEvents();
+                Assert.True(abbreviations.TestPadFocused);
+
+                list.SelectCommand(phrase("sig"));
+                Click(form, "barButtonItem39");
+                // The phrase is typed from its own thread, which asks the window's thread for help.
+                var typing = Dialogs.Field<System.Threading.Thread>(manager, "Z");
+                for (var clock = System.Diagnostics.Stopwatch.StartNew(); typing.IsAlive && clock.ElapsedMilliseconds < 5000; System.Threading.Thread.Sleep(10))
+                    Application.DoEvents();
+                Assert.False(typing.IsAlive);
+                Assert.Equal(phrase("sig").Id, Assert.Single(facade.GetUsageStats(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1))).AssociatedCommandId);
+
+                list.SelectCommand(phrase("hi"));
+                details.DisplayData(phrase("hi"));
+                Click(form, "barButtonItem118");
+                Assert.Same(phrase("sig"), details.GetSelection());
+                Assert.Same(phrase("sig"), list.GetFocusedtem());
+
+                ((Control)list).Focus();
+                Application.DoEvents();
+                Assert.False(abbreviations.TestPadFocused);
                 form.CloseApplication(false);
             }
         }
