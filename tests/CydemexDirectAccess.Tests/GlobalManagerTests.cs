@@ -4,9 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Cydemex.DirectAccess;
+using Cydemex.DirectAccess.Abbreviation;
 using Cydemex.DirectAccess.Configuration;
 using Cydemex.DirectAccess.DataLayer;
-using Cydemex.DirectAccess.Abbreviation;
 using Cydemex.DirectAccess.UI;
 using Cydemex.DirectAccess.UI.CommandDetails;
 using Cydemex.DirectAccess.UI.CommandViewer;
@@ -21,7 +21,12 @@ namespace CydemexDirectAccess.Tests
 {
     /// <summary>
     /// The main window and its GlobalManager, as the program joins them, started behind the licence
-    /// check: database files and glossaries driven from the window's menu items.
+    /// check: database files and glossaries driven from the window's menu items. File menu:
+    /// bbMenuItemEditDetails Open, barStaticItem1 Reload, bbMenuItemSimple Close, barButtonItem5 New,
+    /// barButtonItem18 Exit. Glossaries: barButtonItem27 New, barButtonItem52 New group,
+    /// barButtonItem47 Rename, barButtonItem48 Delete, barButtonItem108 Delete group, bbMacroStart
+    /// Move up, bbMacroExecList Move to, barButtonItem9 Active. Phrases: barButtonItem39 Run,
+    /// barButtonItem118 Edit last phrase.
     /// </summary>
     public class GlobalManagerTests : IDisposable
     {
@@ -68,9 +73,9 @@ namespace CydemexDirectAccess.Tests
         /// itself can't be shown here: its filter is a hidden string (a token), which the file
         /// dialog refuses.
         /// </summary>
-        private static void FileChosen(FormGlobal form, string path, bool isNew, bool sample = false)
+        private static void FileChosen(FormGlobal form, string path, bool isNew)
         {
-            var args = new DatabaseFileEventArgs { Filename = path, IsNew = isNew, SampleDb = sample };
+            var args = new DatabaseFileEventArgs { Filename = path, IsNew = isNew };
             Dialogs.Call(form, "strictViewChangeEventHandler_notify", Dialogs.Field<EventHandler<ViewChangeEventArgs>>(form, "OnFileDatabaseOpen"), args);
             Application.DoEvents();
         }
@@ -146,6 +151,16 @@ namespace CydemexDirectAccess.Tests
                 OpenRecent(form, db);
                 Assert.Equal(new[] { "Office" }, Names(tree));
                 Assert.Empty(tree.GetGlossaries().Single().Groups);
+
+                // A recent file that is gone is reported, and nothing is open.
+                Click(form, "bbMenuItemSimple");
+                File.Delete(db);
+                bool reported = false;
+                Dialogs.WhenOpen<Form>(box => { reported = true; box.DialogResult = DialogResult.OK; return true; }, f => f.GetType().Name == "MessageBoxForm");
+                OpenRecent(form, db);
+                Assert.True(reported);
+                Assert.False(facade.IsOpen);
+                Assert.Null(tree.GetGlossaries());
                 form.CloseApplication(false);
             }
         }
@@ -191,6 +206,7 @@ namespace CydemexDirectAccess.Tests
             {
                 var manager = Dialogs.Field<GlobalManager>(form, "_globalMgr");
                 var tree = (GlossaryControl)Dialogs.Field<IGlossaryControl>(manager, "m_GlossaryAutosuggestControl");
+                Assert.True(facade.IsOpen);
                 Assert.Equal(db, facade.Filename);
                 Assert.Equal(new[] { "Home", "Mail", "Work" }, Names(tree));
                 Assert.Contains(Dialogs.Field<Control>(form, "_meDocNavigation").Controls.OfType<AppMenuFileLabel>(), l => (string)l.Tag == db);
