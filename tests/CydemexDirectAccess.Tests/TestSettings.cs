@@ -14,6 +14,10 @@ namespace CydemexDirectAccess.Tests
         public static void ReadProgramConfig()
         {
             typeof(Cydemex.DirectAccess.Start).GetMethod("ReadProgramConfigData", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
+            // The settings are saved at exit: the recent files of earlier tests (deleted with them) are
+            // dropped, or the start would report the last one missing in a message box nobody answers.
+            var config = Cydemex.DirectAccess.Configuration.ConfigurationManager.Instance();
+            config.GeneralConfigInfo.RecentDocuments = string.Join(";", System.Linq.Enumerable.Where(config.GetRecentDocumentsList(), System.IO.File.Exists));
         }
 
         public static void SetStart(string property, object value)
