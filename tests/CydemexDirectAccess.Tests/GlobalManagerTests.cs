@@ -1,0 +1,313 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Cydemex.DirectAccess;
+using Cydemex.DirectAccess.Abbreviation;
+using Cydemex.DirectAccess.Configuration;
+using Cydemex.DirectAccess.DataLayer;
+using Cydemex.DirectAccess.UI;
+using Cydemex.DirectAccess.UI.CommandDetails;
+using Cydemex.DirectAccess.UI.CommandViewer;
+using Cydemex.DirectAccess.UI.Events;
+using Cydemex.DirectAccess.UI.Glossary;
+using DevExpress.XtraBars;
+using DevExpress.XtraTab;
+using DevExpress.XtraTreeList;
+using Xunit;
+
+namespace CydemexDirectAccess.Tests
+{
+    /// <summary>
+    /// The main window and its GlobalManager, as the program joins them, started behind the licence
+    /// check: database files and glossaries driven from the window's menu items. File menu:
+    /// bbMenuItemEditDetails Open, barStaticItem1 Reload, bbMenuItemSimple Close, barButtonItem5 New,
+    /// barButtonItem18 Exit. Glossaries: barButtonItem27 New, barButtonItem52 New group,
+    /// barButtonItem47 Rename, barButtonItem48 Delete, barButtonItem108 Delete group, bbMacroStart
+    /// Move up, bbMacroExecList Move to, barButtonItem9 Active. Phrases: barButtonItem39 Run,
+    /// barButtonItem118 Edit last phrase.
+    /// </summary>
+    public class GlobalManagerTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "gm-" + Guid.NewGuid().ToString("N"));
+
+        public GlobalManagerTests()
+        {
+            Directory.CreateDirectory(_dir);
+        }
+
+        public void Dispose()
+        {
+            // The settings name this test's databases as the last ones open: a later start must not look for them.
+            var config = ConfigurationManager.Instance();
+            config.DataFacade.CloseDB();
+            config.GeneralConfigInfo.RecentDocuments = string.Empty;
+            config.GeneralConfigInfo.HasOpenDocument = false;
+            config.SaveConfigData();
+            Directory.Delete(_dir, true);
+        }
+
+        private static FormGlobal OpenBehindTheCheck()
+        {
+            using (var phraseMan = new PhraseManager())
+            {
+                Assert.False(phraseMan.IsLicensed());
+            }
+            Assert.True(ConfigurationManager.Instance().LoadConfigData());
+            AsRealMain.ReadProgramConfig();
+            var form = new FormGlobal();
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        private static void Click(FormGlobal form, string item)
+        {
+            Dialogs.Field<BarItem>(form, item).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// What the file menu's New and Open raise once their file dialog is answered. The dialog
+        /// itself can't be shown here: its filter is a hidden string (a token), which the file
+        /// dialog refuses.
+        /// </summary>
+        private static void FileChosen(FormGlobal form, string path, bool isNew)
+        {
+            var args = new DatabaseFileEventArgs { Filename = path, IsNew = isNew };
+            Dialogs.Call(form, "strictViewChangeEventHandler_notify", Dialogs.Field<EventHandler<ViewChangeEventArgs>>(form, "OnFileDatabaseOpen"), args);
+            Application.DoEvents();
+        }
+
+        private static void AnswerMessage(DialogResult answer)
+        {
+            Dialogs.WhenOpen<Form>(box => { box.DialogResult = answer; return true; }, f => f.GetType().Name == "MessageBoxForm");
+        }
+
+        /// <summary>Types the name into the glossary tree's open editor, as after New or Rename.</summary>
+        private static void TypeName(GlossaryControl tree, string name)
+        {
+            var treeList = Dialogs.Field<TreeList>(tree, "treeGlossaries");
+            var grid = treeList.Controls.OfType<DataGridView>().Single();
+            Assert.True(grid.IsCurrentCellInEditMode);
+            grid.EditingControl.Text = name;
+            treeList.CloseEditor();
+            Application.DoEvents();
+        }
+
+        /// <summary>The database's entry in the application menu's recent files, clicked.</summary>
+        private static void OpenRecent(FormGlobal form, string path)
+        {
+            var entry = Dialogs.Field<Control>(form, "_meDocNavigation").Controls.OfType<AppMenuFileLabel>().Single(l => (string)l.Tag == path);
+            Dialogs.Call(entry, "OnClick", EventArgs.Empty);
+            Application.DoEvents();
+        }
+
+        private static string[] Names(GlossaryControl tree)
+        {
+            return tree.GetGlossaries().Select(g => g.GlossaryName).OrderBy(n => n).ToArray();
+        }
+
+        [Fact]
+        public void NewDatabaseGlossariesAndGroupsAreThereAfterReopeningFromTheRecentFiles()
+        {
+            string db = Path.Combine(_dir, "phrases.db");
+            var facade = ConfigurationManager.Instance().DataFacade;
+            using (var form = OpenBehindTheCheck())
+            {
+                var manager = Dialogs.Field<GlobalManager>(form, "_globalMgr");
+                var tree = (GlossaryControl)Dialogs.Field<IGlossaryControl>(manager, "m_GlossaryAutosuggestControl");
+
+                FileChosen(form, db, true);
+                Assert.True(facade.IsOpen);
+                string first = Assert.Single(Names(tree));
+
+                Click(form, "barButtonItem27");
+                TypeName(tree, "Work");
+                Click(form, "barButtonItem52");
+                TypeName(tree, "Mail");
+                Assert.Equal("Work", tree.GetFocusedtem().Parent.GlossaryName);
+
+                Click(form, "bbMenuItemSimple");
+                Assert.False(facade.IsOpen);
+                Assert.Null(tree.GetGlossaries());
+
+                OpenRecent(form, db);
+                Assert.Equal(new[] { "Mail", "Work", first }.OrderBy(n => n), Names(tree));
+
+                tree.SetFocusedItem(tree.GetGlossaries().Single(g => g.GlossaryName == "Work"));
+                Click(form, "barButtonItem47");
+                TypeName(tree, "Office");
+                tree.SetFocusedItem(tree.GetGlossaries().Single(g => g.GlossaryName == "Mail"));
+                AnswerMessage(DialogResult.Yes);
+                Click(form, "barButtonItem108");
+                tree.SetFocusedItem(tree.GetGlossaries().Single(g => g.GlossaryName == first));
+                AnswerMessage(DialogResult.Yes);
+                Click(form, "barButtonItem48");
+
+                Assert.Equal(new[] { "Office" }, Names(tree));
+                Click(form, "bbMenuItemSimple");
+                OpenRecent(form, db);
+                Assert.Equal(new[] { "Office" }, Names(tree));
+                Assert.Empty(tree.GetGlossaries().Single().Groups);
+
+                // A recent file that is gone is reported, and nothing is open.
+                Click(form, "bbMenuItemSimple");
+                File.Delete(db);
+                bool reported = false;
+                Dialogs.WhenOpen<Form>(box => { reported = true; box.DialogResult = DialogResult.OK; return true; }, f => f.GetType().Name == "MessageBoxForm");
+                OpenRecent(form, db);
+                Assert.True(reported);
+                Assert.False(facade.IsOpen);
+                Assert.Null(tree.GetGlossaries());
+                form.CloseApplication(false);
+            }
+        }
+
+        /// <summary>A database file with glossary "Work" (phrases "sig" and "hi", group "Mail") and glossary "Home".</summary>
+        private string CreateDatabase()
+        {
+            string path = Path.Combine(_dir, "phrases.db");
+            var facade = new DataFacade();
+            facade.CreateNewDatabase(path);
+            facade.OpenDatabase(path);
+            var work = facade.NewGlossary();
+            work.GlossaryName = "Work";
+            work.GlossaryType = (int)GlossaryTypes.Autosuggest;
+            work.IsEnabled = true;
+            work.Commands.Add(new Command { Short = "sig", Expansion = "Best regards", PhraseFormat = PhraseFormatTypes.Plain });
+            work.Commands.Add(new Command { Short = "hi", Expansion = "Hello there", PhraseFormat = PhraseFormatTypes.Plain });
+            work.Groups.Add(new Glossary(GlossaryTypes.Autosuggest) { GlossaryName = "Mail" });
+            var home = facade.NewGlossary();
+            home.GlossaryName = "Home";
+            home.GlossaryType = (int)GlossaryTypes.Autosuggest;
+            home.IsEnabled = true;
+            home.Priority = 1;
+            facade.SaveChanges();
+            facade.CloseDB();
+            return path;
+        }
+
+        [Fact]
+        public void DatabaseOpenAtExitIsOpenAgainAtTheNextStart()
+        {
+            string db = CreateDatabase();
+            var facade = ConfigurationManager.Instance().DataFacade;
+            using (var form = OpenBehindTheCheck())
+            {
+                FileChosen(form, db, false);
+                Assert.Equal(db, facade.Filename);
+                Click(form, "barButtonItem18");
+                Assert.False(form.Visible);
+            }
+
+            using (var form = OpenBehindTheCheck())
+            {
+                var manager = Dialogs.Field<GlobalManager>(form, "_globalMgr");
+                var tree = (GlossaryControl)Dialogs.Field<IGlossaryControl>(manager, "m_GlossaryAutosuggestControl");
+                Assert.True(facade.IsOpen);
+                Assert.Equal(db, facade.Filename);
+                Assert.Equal(new[] { "Home", "Mail", "Work" }, Names(tree));
+                Assert.Contains(Dialogs.Field<Control>(form, "_meDocNavigation").Controls.OfType<AppMenuFileLabel>(), l => (string)l.Tag == db);
+
+                var before = tree.GetGlossaries();
+                Click(form, "barStaticItem1");
+                Assert.NotSame(before, tree.GetGlossaries());
+                Assert.Equal(new[] { "Home", "Mail", "Work" }, Names(tree));
+                form.CloseApplication(false);
+            }
+        }
+
+        [Fact]
+        public void GlossariesAreReorderedMovedAndSwitchedOffFromTheWindow()
+        {
+            string db = CreateDatabase();
+            using (var form = OpenBehindTheCheck())
+            {
+                var manager = Dialogs.Field<GlobalManager>(form, "_globalMgr");
+                var tree = (GlossaryControl)Dialogs.Field<IGlossaryControl>(manager, "m_GlossaryAutosuggestControl");
+                var registered = Dialogs.Field<List<IGlossary>>(Dialogs.Field<object>(manager, "m_AbbreviationManager"), "glossaries");
+                Func<string, IGlossary> glossary = name => tree.GetGlossaries().Single(g => g.GlossaryName == name);
+                FileChosen(form, db, false);
+
+                tree.SetFocusedItem(glossary("Home"));
+                Click(form, "bbMacroStart");
+                Assert.True(glossary("Home").Priority < glossary("Work").Priority);
+
+                // The "Move to" menu lists the other glossaries when it opens.
+                tree.SetFocusedItem(glossary("Mail"));
+                var moveTo = Dialogs.Field<BarSubItem>(form, "bbMacroExecList");
+                Dialogs.Call(form, "bbMacroExecList_CustomGetItemData", moveTo, EventArgs.Empty);
+                moveTo.ItemLinks.Select(l => l.Item).Single(i => i.Caption == "Home").PerformClick();
+                Assert.Equal("Home", glossary("Mail").Parent.GlossaryName);
+
+                tree.SetFocusedItem(glossary("Work"));
+                Assert.Contains(glossary("Work"), registered);
+                Click(form, "barButtonItem9");
+                Assert.False(glossary("Work").IsEnabled);
+                Assert.DoesNotContain(glossary("Work"), registered);
+
+                var tabs = Dialogs.Field<XtraTabControl>(form, "_xtraTabControlViewContainer");
+                tabs.SelectedTabPage = Dialogs.Field<XtraTabPage>(form, "_xtraTabPageClip");
+                Application.DoEvents();
+                Assert.Same(Dialogs.Field<IGlossaryControl>(manager, "_autocorrectGlossaryControl"), Dialogs.Field<IGlossaryControl>(manager, "_glossaryExplorer"));
+                tabs.SelectedTabPage = Dialogs.Field<XtraTabPage>(form, "_xtraTabPageCmds");
+                Application.DoEvents();
+                Assert.Same(tree, Dialogs.Field<IGlossaryControl>(manager, "_glossaryExplorer"));
+
+                Click(form, "bbMenuItemSimple");
+                OpenRecent(form, db);
+                Assert.True(glossary("Home").Priority < glossary("Work").Priority);
+                Assert.Equal("Home", glossary("Mail").Parent.GlossaryName);
+                Assert.False(glossary("Work").IsEnabled);
+                form.CloseApplication(false);
+            }
+        }
+
+        [Fact]
+        public void PhraseRunFromTheWindowIsTheLastOneToEdit()
+        {
+            string db = CreateDatabase();
+            var facade = ConfigurationManager.Instance().DataFacade;
+            using (var form = OpenBehindTheCheck())
+            {
+                var manager = Dialogs.Field<GlobalManager>(form, "_globalMgr");
+                var tree = (GlossaryControl)Dialogs.Field<IGlossaryControl>(manager, "m_GlossaryAutosuggestControl");
+                var list = Dialogs.Field<ICommandsViewerControl>(manager, "_CommandsViewer");
+                var details = Dialogs.Field<ICommandDisplayDetails>(manager, "_commandDetailsControl");
+                var abbreviations = Dialogs.Field<IAbbreviationManager>(manager, "m_AbbreviationManager");
+                FileChosen(form, db, false);
+                tree.SetFocusedItem(tree.GetGlossaries().Single(g => g.GlossaryName == "Work"));
+                Func<string, ICommandInfo> phrase = shortName => facade.GetCommands().Single(c => c.Short == shortName);
+
+                // The test pad takes the typed abbreviations while it has the focus.
+                var testPad = Dialogs.Field<Control>(form, "_memoEdit1");
+                form.Activate();
+                testPad.Focus();
+                Application.DoEvents();
+                Assert.True(abbreviations.TestPadFocused);
+
+                list.SelectCommand(phrase("sig"));
+                Click(form, "barButtonItem39");
+                // The phrase is typed from its own thread, which asks the window's thread for help.
+                var typing = Dialogs.Field<System.Threading.Thread>(manager, "Z");
+                for (var clock = System.Diagnostics.Stopwatch.StartNew(); typing.IsAlive && clock.ElapsedMilliseconds < 5000; System.Threading.Thread.Sleep(10))
+                    Application.DoEvents();
+                Assert.False(typing.IsAlive);
+                Assert.Equal(phrase("sig").Id, Assert.Single(facade.GetUsageStats(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1))).AssociatedCommandId);
+
+                list.SelectCommand(phrase("hi"));
+                details.DisplayData(phrase("hi"));
+                Click(form, "barButtonItem118");
+                Assert.Same(phrase("sig"), details.GetSelection());
+                Assert.Same(phrase("sig"), list.GetFocusedtem());
+
+                ((Control)list).Focus();
+                Application.DoEvents();
+                Assert.False(abbreviations.TestPadFocused);
+                form.CloseApplication(false);
+            }
+        }
+    }
+}
