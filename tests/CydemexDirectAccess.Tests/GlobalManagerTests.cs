@@ -48,20 +48,6 @@ namespace CydemexDirectAccess.Tests
             Directory.Delete(_dir, true);
         }
 
-        private static FormGlobal OpenBehindTheCheck()
-        {
-            using (var phraseMan = new PhraseManager())
-            {
-                Assert.False(phraseMan.IsLicensed());
-            }
-            Assert.True(ConfigurationManager.Instance().LoadConfigData());
-            AsRealMain.ReadProgramConfig();
-            var form = new FormGlobal();
-            form.Show();
-            Application.DoEvents();
-            return form;
-        }
-
         private static void Click(FormGlobal form, string item)
         {
             Dialogs.Field<BarItem>(form, item).PerformClick();
@@ -114,7 +100,7 @@ namespace CydemexDirectAccess.Tests
         {
             string db = Path.Combine(_dir, "phrases.db");
             var facade = ConfigurationManager.Instance().DataFacade;
-            using (var form = OpenBehindTheCheck())
+            using (var form = AsRealMain.OpenMainWindow())
             {
                 var manager = Dialogs.Field<GlobalManager>(form, "_globalMgr");
                 var tree = (GlossaryControl)Dialogs.Field<IGlossaryControl>(manager, "m_GlossaryAutosuggestControl");
@@ -194,7 +180,7 @@ namespace CydemexDirectAccess.Tests
         {
             string db = CreateDatabase();
             var facade = ConfigurationManager.Instance().DataFacade;
-            using (var form = OpenBehindTheCheck())
+            using (var form = AsRealMain.OpenMainWindow())
             {
                 FileChosen(form, db, false);
                 Assert.Equal(db, facade.Filename);
@@ -202,7 +188,7 @@ namespace CydemexDirectAccess.Tests
                 Assert.False(form.Visible);
             }
 
-            using (var form = OpenBehindTheCheck())
+            using (var form = AsRealMain.OpenMainWindow())
             {
                 var manager = Dialogs.Field<GlobalManager>(form, "_globalMgr");
                 var tree = (GlossaryControl)Dialogs.Field<IGlossaryControl>(manager, "m_GlossaryAutosuggestControl");
@@ -223,7 +209,7 @@ namespace CydemexDirectAccess.Tests
         public void GlossariesAreReorderedMovedAndSwitchedOffFromTheWindow()
         {
             string db = CreateDatabase();
-            using (var form = OpenBehindTheCheck())
+            using (var form = AsRealMain.OpenMainWindow())
             {
                 var manager = Dialogs.Field<GlobalManager>(form, "_globalMgr");
                 var tree = (GlossaryControl)Dialogs.Field<IGlossaryControl>(manager, "m_GlossaryAutosuggestControl");
@@ -270,7 +256,7 @@ namespace CydemexDirectAccess.Tests
         {
             string db = CreateDatabase();
             var facade = ConfigurationManager.Instance().DataFacade;
-            using (var form = OpenBehindTheCheck())
+            using (var form = AsRealMain.OpenMainWindow())
             {
                 var manager = Dialogs.Field<GlobalManager>(form, "_globalMgr");
                 var tree = (GlossaryControl)Dialogs.Field<IGlossaryControl>(manager, "m_GlossaryAutosuggestControl");

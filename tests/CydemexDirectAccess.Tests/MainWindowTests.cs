@@ -20,24 +20,10 @@ namespace CydemexDirectAccess.Tests
             return (T)typeof(FormGlobal).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
 
-        private static FormGlobal OpenBehindTheCheck()
-        {
-            using (var phraseMan = new PhraseManager())
-            {
-                Assert.False(phraseMan.IsLicensed());
-            }
-            Assert.True(ConfigurationManager.Instance().LoadConfigData());
-            AsRealMain.ReadProgramConfig();
-            var form = new FormGlobal();
-            form.Show();
-            Application.DoEvents();
-            return form;
-        }
-
         [Fact]
         public void WindowOpensWithItsRibbonPagesAndTrayIcon()
         {
-            using (var form = OpenBehindTheCheck())
+            using (var form = AsRealMain.OpenMainWindow())
             {
                 Assert.Equal(3, Field<DevExpress.XtraBars.Ribbon.RibbonControl>(form, "_ribbon").Pages.Count);
                 Assert.True(Field<NotifyIcon>(form, "_structNotifyIcon").Visible);
@@ -54,7 +40,7 @@ namespace CydemexDirectAccess.Tests
             AsRealMain.SetStart("CommandLineData", new CommandLineParameters { Filename = db });
             try
             {
-                using (var form = OpenBehindTheCheck())
+                using (var form = AsRealMain.OpenMainWindow())
                 {
                     int raised = 0;
                     form.OnGlossaryNew += (s, e) => raised++;
@@ -75,7 +61,7 @@ namespace CydemexDirectAccess.Tests
         [Fact]
         public void ClosingHidesToTheTrayAndTheTrayRestores()
         {
-            using (var form = OpenBehindTheCheck())
+            using (var form = AsRealMain.OpenMainWindow())
             {
                 form.Close();
                 Application.DoEvents();

@@ -20,6 +20,21 @@ namespace CydemexDirectAccess.Tests
             config.GeneralConfigInfo.RecentDocuments = string.Join(";", System.Linq.Enumerable.Where(config.GetRecentDocumentsList(), System.IO.File.Exists));
         }
 
+        /// <summary>The main window, created as RealMain creates it after the licence check (which refuses the start).</summary>
+        public static Cydemex.DirectAccess.UI.FormGlobal OpenMainWindow()
+        {
+            using (var phraseMan = new Cydemex.DirectAccess.PhraseManager())
+            {
+                Xunit.Assert.False(phraseMan.IsLicensed());
+            }
+            Xunit.Assert.True(Cydemex.DirectAccess.Configuration.ConfigurationManager.Instance().LoadConfigData());
+            ReadProgramConfig();
+            var form = new Cydemex.DirectAccess.UI.FormGlobal();
+            form.Show();
+            System.Windows.Forms.Application.DoEvents();
+            return form;
+        }
+
         public static void SetStart(string property, object value)
         {
             typeof(Cydemex.DirectAccess.Start).GetProperty(property).SetValue(null, value);
