@@ -211,14 +211,8 @@ namespace CydemexDirectAccess.Tests
         [Fact]
         public void NewSampleDatabaseAndAnImportedFileLandInTheDatabaseThroughTheWindow()
         {
-            using (var phraseMan = new PhraseManager())
-                Assert.False(phraseMan.IsLicensed());
             ConfigurationManager.CustomConfigPath = _dir;
-            Assert.True(ConfigurationManager.Instance().LoadConfigData());
-            AsRealMain.ReadProgramConfig();
-            var form = new FormGlobal();
-            form.Show();
-            Application.DoEvents();
+            var form = AsRealMain.OpenMainWindow();
             try
             {
                 const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;

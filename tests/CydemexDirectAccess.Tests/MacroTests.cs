@@ -191,17 +191,7 @@ namespace CydemexDirectAccess.Tests
             ConfigurationManager.CustomConfigPath = dir;
             Assert.True(ConfigurationManager.Instance().LoadConfigData());
             string db = Path.Combine(dir, "phrases.db");
-            var facade = new DataFacade();
-            facade.CreateNewDatabase(db);
-            facade.OpenDatabase(db);
-            var glossary = facade.NewGlossary();
-            glossary.GlossaryName = "Phrases";
-            glossary.GlossaryType = (int)GlossaryTypes.Autosuggest;
-            glossary.IsEnabled = true;
-            glossary.Commands.Add(new Command { Short = "greet", Expansion = "-", PhraseFormat = PhraseFormatTypes.Plain });
-            glossary.Commands.Add(new Command { Short = "sig", Expansion = "Best regards", PhraseFormat = PhraseFormatTypes.Plain });
-            facade.SaveChanges();
-            facade.CloseDB();
+            AsRealMain.CreatePhrasesDatabase(db, "greet", "-", "sig", "Best regards");
 
             // The edition as the start leaves it before ValidateLicense (an earlier test may have
             // left the standard edition's evaluation set).

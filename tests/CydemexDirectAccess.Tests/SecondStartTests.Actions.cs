@@ -33,15 +33,7 @@ namespace Cydemex.DirectAccess.Tests
             Assert.True(ConfigurationManager.Instance().LoadConfigData());
 
             string db = Path.Combine(_dir, "phrases.db");
-            var facade = new DataFacade();
-            facade.CreateNewDatabase(db);
-            facade.OpenDatabase(db);
-            var glossary = facade.NewGlossary();
-            glossary.GlossaryName = "Phrases";
-            glossary.GlossaryType = (int)GlossaryTypes.Autosuggest;
-            glossary.IsEnabled = true;
-            facade.SaveChanges();
-            facade.CloseDB();
+            global::CydemexDirectAccess.Tests.AsRealMain.CreatePhrasesDatabase(db);
 
             commandLine.Filename = commandLine.Filename ?? db;
             // RealMain sets these before it creates the window.

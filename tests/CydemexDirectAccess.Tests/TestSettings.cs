@@ -35,6 +35,22 @@ namespace CydemexDirectAccess.Tests
             return form;
         }
 
+        /// <summary>A new database file holding the enabled autosuggest glossary "Phrases" with the abbreviation and text pairs given.</summary>
+        public static void CreatePhrasesDatabase(string path, params string[] phrases)
+        {
+            var facade = new Cydemex.DirectAccess.DataLayer.DataFacade();
+            facade.CreateNewDatabase(path);
+            facade.OpenDatabase(path);
+            var glossary = facade.NewGlossary();
+            glossary.GlossaryName = "Phrases";
+            glossary.GlossaryType = (int)Cydemex.DirectAccess.DataLayer.GlossaryTypes.Autosuggest;
+            glossary.IsEnabled = true;
+            for (int i = 0; i < phrases.Length; i += 2)
+                glossary.Commands.Add(new Cydemex.DirectAccess.DataLayer.Command { Short = phrases[i], Expansion = phrases[i + 1], PhraseFormat = Cydemex.DirectAccess.DataLayer.PhraseFormatTypes.Plain });
+            facade.SaveChanges();
+            facade.CloseDB();
+        }
+
         public static void SetStart(string property, object value)
         {
             typeof(Cydemex.DirectAccess.Start).GetProperty(property).SetValue(null, value);
