@@ -10,6 +10,9 @@ namespace Cydemex.DirectAccess.Execution.Macro
     {
         private readonly List<string> macrosList;
 
+        /// <summary>Each registered name with its macro's marker, read once where the constructor builds the macros.</summary>
+        private readonly List<KeyValuePair<string, string>> markerNames = new List<KeyValuePair<string, string>>();
+
         public List<string> MacrosNonStandardEdition
         {
             get;
@@ -29,6 +32,7 @@ namespace Cydemex.DirectAccess.Execution.Macro
             foreach (string macro in macrosList)
             {
                 var iMacro = GetAssociatedMacro(macro);
+                markerNames.Add(new KeyValuePair<string, string>(((AbstractMacro)iMacro).Marker, macro));
 
                 if (!iMacro.IsAvailableInStandardEdition)
                 {
@@ -163,9 +167,9 @@ namespace Cydemex.DirectAccess.Execution.Macro
         {
             if (string.IsNullOrEmpty(text))
                 return text;
-            foreach (string name in macrosList)
+            foreach (var pair in markerNames)
             {
-                string marker = ((AbstractMacro)GetAssociatedMacro(name)).Marker;
+                string marker = pair.Key, name = pair.Value;
                 text = text.Replace("<" + marker + ">arg=", "~" + name + "[").Replace("<" + marker + ">", "~" + name + "[").Replace("</" + marker + ">", "^");
             }
             return text;
