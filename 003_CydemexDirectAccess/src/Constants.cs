@@ -19,7 +19,8 @@ namespace Cydemex.DirectAccess
         internal const string PROGRAM_NAME = "DirectAccess";
         internal const string PROG_FULL_NAME = "Cydemex DirectAccess";
         internal const string TEXTB = PROGRAM_NAME;
-        internal const string DIRECTACCESS_VERSION = "7";
+        /// <summary>The glossary file version the version 3 conversion writes (XmlConverterV3ToV4).</summary>
+        internal const string DIRECTACCESS_VERSION = "4";
         internal const string REGKEY_PATH = @"Software\Cydemex\DirectAccess";
         internal const string APPLICATION_MUTEX_NAME = "Cydemex.DirectAccess.SingleInstance";
         internal const string COPYCHANNEL_NAME = "PExpChannel";

@@ -209,6 +209,27 @@ namespace CydemexDirectAccess.Tests
         }
 
         [Fact]
+        public void Version3GlossaryIsConvertedUpToTheCurrentVersionAndImported()
+        {
+            const string phrase = "<phrase><short>{0}</short><long>{1}</long><abbreviationCommand>{2}</abbreviationCommand></phrase>";
+            var file = WriteFile("old.xml",
+                "<glossary xmlns='http://schemas.example/DirectAccess.xsd' version='3'><folder><short>m</short>",
+                string.Format(phrase, "brb", "be right back", 1), string.Format(phrase, "bad", "unknown command", 9),
+                "<folder><short>sig</short>", string.Format(phrase, "kr", "Kind regards", 1),
+                "<folder><short>en</short>", string.Format(phrase, "ty", "Thank you", 1), "</folder></folder></folder></glossary>");
+
+            var glossaries = new GlossaryConverter { Filename = file }.ExtractData(null);
+
+            // A phrase whose command can't be converted is dropped; a folder's folder moves up
+            // beside it, its abbreviation prefixed with its parent's.
+            Assert.Equal(new[] { ("brb", "be right back"), ("kr", "Kind regards"), ("ty", "Thank you") },
+                         glossaries[0].Commands.Select(c => (c.Short, c.Expansion)).OrderBy(c => c.Short));
+            Assert.Equal(new[] { "sig: kr", "sig.en: ty" }, glossaries[0].Groups.Select(g => g.Short + ": " + g.CommandsInGroup.Single().Short));
+            Assert.Throws<Cydemex.DirectAccess.Exceptions.ImportGlossaryFromFileException>(
+                () => new GlossaryConverter { Filename = WriteFile("older.xml", "<glossary version='2' />") }.ExtractData(null));
+        }
+
+        [Fact]
         public void NewSampleDatabaseAndAnImportedFileLandInTheDatabaseThroughTheWindow()
         {
             ConfigurationManager.CustomConfigPath = _dir;

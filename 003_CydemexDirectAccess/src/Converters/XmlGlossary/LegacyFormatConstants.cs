@@ -11,14 +11,14 @@ namespace Cydemex.DirectAccess.Converters.XmlGlossary
     internal static class ElementConstants
     {
         internal const string Glossary = "glossary";
-        internal const string GlossaryChild = "glossaryChild";
+        internal const string GlossaryChild = "phrase";
         internal const string Group = "group";
         internal const string Type = "type";
         internal const string Short = "short";
         internal const string Long = "long";
         internal const string Abbr = "abbr";
         internal const string Hotkey = "hotkey";
-        internal const string Content = "content";
+        internal const string Content = "text";
         internal const string Binding = "binding";
         internal const string AppBinding = "appBinding";
         internal const string AppTitle = "appTitle";
@@ -132,7 +132,8 @@ namespace Cydemex.DirectAccess.Converters.XmlGlossary
         internal const string XmlGlossaryNamespace = "http://schemas.example/DirectAccess.xsd";
         internal const string XmlGlossaryNamespaceV5 = "http://schemas.example/DirectAccess5.xsd";
         internal const string XmlGlossaryNamespaceV6 = "http://schemas.example/DirectAccess6.xsd";
-        internal const string XmlElementPhraseText = "text";
+        /// <summary>The phrase text, in the data namespace the version 3 to 6 elements keep.</summary>
+        internal const string XmlElementPhraseText = "{" + XmlGlossaryNamespace + "}" + ElementConstants.Content;
         internal const string MacroNameAddChoice = "addChoice";
         internal const string MacroNameManualInputs = AbstractMacro.MACRO_MANUALINPUT_CHOICE;
         internal const string NameParameter = "name";

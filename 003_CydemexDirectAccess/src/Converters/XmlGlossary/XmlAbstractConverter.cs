@@ -39,10 +39,10 @@ namespace Cydemex.DirectAccess.Converters.XmlGlossary
         protected const string EntryElement = GlossarySchemaV1.EntryElement;
         protected const string UniqueIdAttrib = GlossarySchemaV1.UniqueIdAttrib;
 
-        /// <summary>Names of versions 4 and 5: the root, its namespace attribute and the phrase element.</summary>
-        protected static readonly XName XNameGlossary = XName.Get("glossary");
+        /// <summary>Names of versions 4 to 6: the root, its namespace attribute and the phrase element.</summary>
+        protected static readonly XName XNameGlossary = XName.Get(ElementConstants.Glossary, XML_DIRECTACCESS_DATA_NAMESPACE);
         protected static readonly XName XNameGlossaryNamespace = XName.Get("xmlns");
-        protected static readonly XName XNameGlossaryItem = XName.Get("phrase");
+        protected static readonly XName XNameGlossaryItem = XName.Get(ElementConstants.GlossaryChild, XML_DIRECTACCESS_DATA_NAMESPACE);
 
         /// <summary>The version 4 schema the old files are checked against.</summary>
         protected static string XmlSchemaV4

@@ -413,7 +413,7 @@ namespace Cydemex.DirectAccess.Converters.XmlGlossary
 			Email = 4,
 		}
 
-		private static string _controlKeySendPattern = "([+](((%{1}(#\\|(\\(.*?\\))?{1}}{1}))?{1}(#\\|(\\(.*?\\))?{1}}{1})?))?)";
+		private static string _controlKeySendPattern = "([+](((%{1}(#\\|(\\(.*?\\))?}{1}))?(#\\|(\\(.*?\\))?}{1})?))?)";
 
 		#endregion All fields
 

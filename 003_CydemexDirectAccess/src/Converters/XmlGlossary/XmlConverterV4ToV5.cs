@@ -65,6 +65,7 @@ namespace Cydemex.DirectAccess.Converters.XmlGlossary
 
                   IEnumerable<XElement> items = original.Root.Descendants(XNameGlossaryItem);
                   namespaveAttrib.SetValue(Contract.XmlGlossaryNamespaceV5);
+                  original.Root.SetAttributeValue(Strings.Xml_version, "5");
 
                   foreach (XElement elem in items)
                   {

@@ -66,6 +66,7 @@ namespace Cydemex.DirectAccess.Converters.XmlGlossary
                   // enumerates them, after the namespace value has been written.
                   IEnumerable<XElement> items = original.Root.Descendants(XNameGlossaryItem);
                   namespaveAttrib.SetValue(Contract.XmlGlossaryNamespaceV6);
+                  original.Root.SetAttributeValue(Strings.Xml_version, "6");
 
                   foreach (XElement elem in items)
                   {

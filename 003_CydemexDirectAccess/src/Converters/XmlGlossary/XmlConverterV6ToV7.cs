@@ -32,7 +32,7 @@ namespace Cydemex.DirectAccess.Converters.XmlGlossary
             original.Root.Name = XName.Get("phrases");
 
             var phrases = original.Root.Descendants("phrases");
-            schemaAttribute.SetValue("7.0.2");
+            schemaAttribute.SetValue(GlossaryConverter.XML_GLOSSARY_CURRENT_VERSION);
 
             foreach (var phrase in phrases)
             {
@@ -57,7 +57,34 @@ namespace Cydemex.DirectAccess.Converters.XmlGlossary
                     onode.Remove();
             }
 
+            // Version 7 is the layout GlossaryConverter.LoadCurrentVersion reads: the group's type
+            // and phrases under the commands, each folder beside them as a glossary of its own.
+            XElement group = original.Root.Element(_ns + ElementConstants.Group) ?? original.Root;
+            XElement type = group.Element(_ns + ElementConstants.Type);
+            XElement commands = new XElement(Strings.Xml_commands,
+                new XElement(Strings.Xml_glossaryType, type != null ? type.Value : GlossaryConverter.XmlGlossaryType.Auto.ToString()),
+                new XElement(Strings.Xml_glossaryDescription));
+            AddPhrases(commands, group);
+            foreach (XElement folder in group.Elements(_ns + ElementConstants.Folder))
+            {
+                string folderShort = (string)folder.Element(_ns + ElementConstants.Short);
+                XElement glossary = new XElement(Strings.Xml_glossary,
+                    new XElement(Strings.Xml_glossaryDescription, folderShort), new XElement(Strings.Xml_short, folderShort));
+                AddPhrases(glossary, folder);
+                commands.Add(glossary);
+            }
+            original.Root.ReplaceNodes(new XElement(Strings.Xml_directAccess, commands));
             return original;
+        }
+
+        void AddPhrases(XElement target, XElement source)
+        {
+            foreach (XElement phrase in source.Elements(XNameGlossaryItem))
+            {
+                target.Add(new XElement(Strings.Xml_command,
+                    new XElement(Strings.Xml_short, (string)phrase.Element(_ns + ElementConstants.Abbr)),
+                    new XElement(Strings.Xml_expansion, (string)phrase.Element(_ns + ElementConstants.Content))));
+            }
         }
 
         //***************** Helpers ******************
