@@ -209,7 +209,7 @@ namespace CydemexDirectAccess.Tests
         }
 
         [Fact]
-        public void Version3GlossaryIsConvertedUpToTheCurrentVersionAndImported()
+        public void WizardImportsAVersion3GlossaryConvertedUpToTheCurrentVersion()
         {
             const string phrase = "<phrase><short>{0}</short><long>{1}</long><abbreviationCommand>{2}</abbreviationCommand></phrase>";
             var file = WriteFile("old.xml",
@@ -218,13 +218,14 @@ namespace CydemexDirectAccess.Tests
                 "<folder><short>sig</short>", string.Format(phrase, "kr", "Kind regards", 1),
                 "<folder><short>en</short>", string.Format(phrase, "ty", "Thank you", 1), "</folder></folder></folder></glossary>");
 
-            var glossaries = new GlossaryConverter { Filename = file }.ExtractData(null);
+            var glossary = ImportThroughWizard(file, typeof(GlossaryConverter), "Old").CurrentGlossary;
 
             // A phrase whose command can't be converted is dropped; a folder's folder moves up
             // beside it, its abbreviation prefixed with its parent's.
+            Assert.Equal("Old", glossary.GlossaryName);
             Assert.Equal(new[] { ("brb", "be right back"), ("kr", "Kind regards"), ("ty", "Thank you") },
-                         glossaries[0].Commands.Select(c => (c.Short, c.Expansion)).OrderBy(c => c.Short));
-            Assert.Equal(new[] { "sig: kr", "sig.en: ty" }, glossaries[0].Groups.Select(g => g.Short + ": " + g.CommandsInGroup.Single().Short));
+                         glossary.Commands.Select(c => (c.Short, c.Expansion)).OrderBy(c => c.Short));
+            Assert.Equal(new[] { "sig: kr", "sig.en: ty" }, glossary.Groups.Select(g => g.Short + ": " + g.CommandsInGroup.Single().Short));
             Assert.Throws<Cydemex.DirectAccess.Exceptions.ImportGlossaryFromFileException>(
                 () => new GlossaryConverter { Filename = WriteFile("older.xml", "<glossary version='2' />") }.ExtractData(null));
         }
@@ -283,6 +284,20 @@ namespace CydemexDirectAccess.Tests
         public void WizardImportsAnAbbreviationFileIntoANewGlossaryNamedInTheWizard()
         {
             var file = WriteFile("phrases.txt", "btw=by the way", "omw=on my way");
+
+            var data = ImportThroughWizard(file, typeof(AbbExpansionConverter), "Travel");
+
+            Assert.Null(data.TargetGlossary);
+            Assert.Equal(file, data.SourceFilename);
+            Assert.Equal("Travel", data.CurrentGlossary.GlossaryName);
+            Assert.Equal(new[] { ("btw", "by the way"), ("omw", "on my way") },
+                         data.CurrentGlossary.Commands.Select(c => (c.Short, c.Expansion)));
+        }
+
+        /// <summary>Imports the file into a new glossary through the wizard, as the window opens it,
+        /// and returns the one glossary the wizard hands on.</summary>
+        private static GlossariesToImportData ImportThroughWizard(string file, Type converter, string newGlossaryName)
+        {
             using (var form = new FormWizardImport())
             {
                 var manager = new WizardImportManager(form);
@@ -290,19 +305,12 @@ namespace CydemexDirectAccess.Tests
                 manager.ImportCommands += (s, e) => imported = e;
                 manager.SetupImportForm(file, null, new List<IGlossary>());
                 var controls = AllControls(form).ToList();
-                controls.OfType<DevExpress.XtraEditors.ListBoxControl>().Single().SelectedItem =
-                    Importer(controls, typeof(AbbExpansionConverter));
-                controls.Single(c => c.Name == "txtNewGlossaryName").Text = "Travel";
-                var wizard = controls.OfType<WizardControl>().Single();
+                controls.OfType<DevExpress.XtraEditors.ListBoxControl>().Single().SelectedItem = Importer(controls, converter);
+                controls.Single(c => c.Name == "txtNewGlossaryName").Text = newGlossaryName;
 
-                wizard.GoNext();
+                controls.OfType<WizardControl>().Single().GoNext();
 
-                var data = Assert.Single(imported.GlossariesToImport);
-                Assert.Null(data.TargetGlossary);
-                Assert.Equal(file, data.SourceFilename);
-                Assert.Equal("Travel", data.CurrentGlossary.GlossaryName);
-                Assert.Equal(new[] { ("btw", "by the way"), ("omw", "on my way") },
-                             data.CurrentGlossary.Commands.Select(c => (c.Short, c.Expansion)));
+                return Assert.Single(imported.GlossariesToImport);
             }
         }
 
