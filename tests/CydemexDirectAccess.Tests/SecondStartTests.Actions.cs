@@ -14,7 +14,7 @@ using Xunit;
 namespace Cydemex.DirectAccess.Tests
 {
     /// <summary>
-    /// The running program acts on a second start (J3a, J3b) and a start with the read-only
+    /// The running program acts on a second start (J3a, J3b, J3c) and a start with the read-only
     /// switch opens read-only (J3d). The window is created behind the licence check, as RealMain
     /// does after ValidateLicense, on a database the test made.
     /// </summary>
@@ -103,6 +103,13 @@ namespace Cydemex.DirectAccess.Tests
                 File.WriteAllText(notes, "meeting notes");
                 SecondStartWhileRunning(Constants.COMMANDLINE_PARAM_ADD_COMMAND, notes);
                 Assert.True(Pump(() => Expansions(form).Any(e => e.Contains(notes))), string.Join("|", Expansions(form)));
+
+                // A phrase file given to the second start is imported as a glossary (J3c).
+                string shared = Path.Combine(_dir, "shared.ple");
+                File.WriteAllText(shared, "<directAccess version='7'><directAccess><commands><glossaryType>Autosuggest</glossaryType>" +
+                    "<glossaryDescription>Shared</glossaryDescription><command><short>cu</short><expansion>see you</expansion></command></commands></directAccess></directAccess>");
+                SecondStartWhileRunning(shared);
+                Assert.True(Pump(() => Expansions(form).Contains("see you")), string.Join("|", Expansions(form)));
             }
             finally
             {
