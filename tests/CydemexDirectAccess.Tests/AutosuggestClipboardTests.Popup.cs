@@ -51,13 +51,6 @@ namespace CydemexDirectAccess.Tests
             return form;
         }
 
-        private static void CloseMainWindow(FormGlobal form)
-        {
-            form.CloseApplication(false);
-            form.Dispose();
-            AsRealMain.SetStart("CommandLineData", null);
-        }
-
         /// <summary>Queues a key message for the control, as the keyboard does, and runs the messages a while.</summary>
         private static void Post(Control to, int message, int key)
         {
@@ -101,7 +94,7 @@ namespace CydemexDirectAccess.Tests
             }
             finally
             {
-                CloseMainWindow(form);
+                AsRealMain.CloseMainWindow(form);
             }
         }
 
@@ -123,7 +116,7 @@ namespace CydemexDirectAccess.Tests
             }
             finally
             {
-                CloseMainWindow(form);
+                AsRealMain.CloseMainWindow(form);
             }
         }
     }

@@ -94,7 +94,7 @@ namespace CydemexDirectAccess.Tests
             }
             finally
             {
-                CloseMainWindow(form);
+                AsRealMain.CloseMainWindow(form);
             }
         }
 

@@ -182,14 +182,9 @@ namespace CydemexDirectAccess.Tests
         /// </summary>
         private static void BuildInTheEditorAndTypeInTheTestPad(Action<CommandDisplayDetailsControl> build, Action answer, string expected)
         {
-            using (var phraseMan = new PhraseManager())
-            {
-                Assert.False(phraseMan.IsLicensed());
-            }
             string dir = Path.Combine(Path.GetTempPath(), "macro-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             ConfigurationManager.CustomConfigPath = dir;
-            Assert.True(ConfigurationManager.Instance().LoadConfigData());
             string db = Path.Combine(dir, "phrases.db");
             AsRealMain.CreatePhrasesDatabase(db, "greet", "-", "sig", "Best regards");
 
@@ -197,14 +192,9 @@ namespace CydemexDirectAccess.Tests
             // left the standard edition's evaluation set).
             bool evaluatingStandard = Start.IsEvaluatingStandardVersion;
             Start.IsEvaluatingStandardVersion = false;
-            AsRealMain.ReadProgramConfig();
-            AsRealMain.SetStart("CommandLineData", new CommandLineParameters { Filename = db });
-            var form = new FormGlobal();
-            AsRealMain.SetStart("MainForm", form);
+            var form = AsRealMain.OpenMainWindow(new CommandLineParameters { Filename = db });
             try
             {
-                form.Show();
-                Application.DoEvents();
                 object manager = Dialogs.Field<object>(form, "_globalMgr");
                 var editor = Dialogs.Field<CommandDisplayDetailsControl>(manager, "_commandDetailsControl");
                 editor.DisplayData(Dialogs.Field<DataFacade>(manager, "m_DataFacade").GetCommands().Single(c => c.Short == "greet"));
@@ -227,10 +217,7 @@ namespace CydemexDirectAccess.Tests
             }
             finally
             {
-                form.CloseApplication(false);
-                form.Dispose();
-                AsRealMain.SetStart("MainForm", null);
-                AsRealMain.SetStart("CommandLineData", null);
+                AsRealMain.CloseMainWindow(form);
                 Start.IsEvaluatingStandardVersion = evaluatingStandard;
                 ConfigurationManager.CustomConfigPath = null;
                 try { Directory.Delete(dir, true); } catch (IOException) { }

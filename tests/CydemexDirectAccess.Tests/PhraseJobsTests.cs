@@ -29,30 +29,16 @@ namespace CydemexDirectAccess.Tests
 
         public PhraseJobsWindow()
         {
-            using (var phraseMan = new PhraseManager())
-            {
-                Assert.False(phraseMan.IsLicensed());
-            }
             Directory.CreateDirectory(Dir);
             ConfigurationManager.CustomConfigPath = Dir;
-            Assert.True(ConfigurationManager.Instance().LoadConfigData());
             string empty = Path.Combine(Dir, "empty.db");
             new DataFacade().CreateNewDatabase(empty);
-
-            AsRealMain.ReadProgramConfig();
-            AsRealMain.SetStart("CommandLineData", new CommandLineParameters { Filename = empty });
-            Form = new FormGlobal();
-            AsRealMain.SetStart("MainForm", Form);
-            Form.Show();
-            Application.DoEvents();
+            Form = AsRealMain.OpenMainWindow(new CommandLineParameters { Filename = empty });
         }
 
         public void Dispose()
         {
-            Form.CloseApplication(false);
-            Form.Dispose();
-            AsRealMain.SetStart("MainForm", null);
-            AsRealMain.SetStart("CommandLineData", null);
+            AsRealMain.CloseMainWindow(Form);
             ConfigurationManager.Instance().DataFacade.CloseDB();
             ConfigurationManager.CustomConfigPath = null;
             try { Directory.Delete(Dir, true); } catch (IOException) { }

@@ -24,34 +24,18 @@ namespace Cydemex.DirectAccess.Tests
 
         private FormGlobal OpenBehindTheCheck(CommandLineParameters commandLine)
         {
-            using (var phraseMan = new PhraseManager())
-            {
-                Assert.False(phraseMan.IsLicensed());
-            }
             Directory.CreateDirectory(_dir);
             ConfigurationManager.CustomConfigPath = _dir;
-            Assert.True(ConfigurationManager.Instance().LoadConfigData());
-
             string db = Path.Combine(_dir, "phrases.db");
             global::CydemexDirectAccess.Tests.AsRealMain.CreatePhrasesDatabase(db);
 
             commandLine.Filename = commandLine.Filename ?? db;
-            // RealMain sets these before it creates the window.
-            global::CydemexDirectAccess.Tests.AsRealMain.ReadProgramConfig();
-            global::CydemexDirectAccess.Tests.AsRealMain.SetStart("CommandLineData", commandLine);
-            var form = new FormGlobal();
-            global::CydemexDirectAccess.Tests.AsRealMain.SetStart("MainForm", form);
-            form.Show();
-            Application.DoEvents();
-            return form;
+            return global::CydemexDirectAccess.Tests.AsRealMain.OpenMainWindow(commandLine);
         }
 
         private void Close(FormGlobal form)
         {
-            form.CloseApplication(false);
-            form.Dispose();
-            global::CydemexDirectAccess.Tests.AsRealMain.SetStart("MainForm", null);
-            global::CydemexDirectAccess.Tests.AsRealMain.SetStart("CommandLineData", null);
+            global::CydemexDirectAccess.Tests.AsRealMain.CloseMainWindow(form);
             ConfigurationManager.Instance().IsReadOnlyMode = false;
             ConfigurationManager.CustomConfigPath = null;
             try { Directory.Delete(_dir, true); } catch (IOException) { }

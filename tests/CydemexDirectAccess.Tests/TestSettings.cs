@@ -20,8 +20,9 @@ namespace CydemexDirectAccess.Tests
             config.GeneralConfigInfo.RecentDocuments = string.Join(";", System.Linq.Enumerable.Where(config.GetRecentDocumentsList(), System.IO.File.Exists));
         }
 
-        /// <summary>The main window, created as RealMain creates it after the licence check (which refuses the start).</summary>
-        public static Cydemex.DirectAccess.UI.FormGlobal OpenMainWindow()
+        /// <summary>The main window, created as RealMain creates it after the licence check (which refuses the start),
+        /// with the command line given (and then as the start's main form).</summary>
+        public static Cydemex.DirectAccess.UI.FormGlobal OpenMainWindow(Cydemex.DirectAccess.CommandLineParameters commandLine = null)
         {
             using (var phraseMan = new Cydemex.DirectAccess.PhraseManager())
             {
@@ -29,10 +30,23 @@ namespace CydemexDirectAccess.Tests
             }
             Xunit.Assert.True(Cydemex.DirectAccess.Configuration.ConfigurationManager.Instance().LoadConfigData());
             ReadProgramConfig();
+            if (commandLine != null)
+                SetStart("CommandLineData", commandLine);
             var form = new Cydemex.DirectAccess.UI.FormGlobal();
+            if (commandLine != null)
+                SetStart("MainForm", form);
             form.Show();
             System.Windows.Forms.Application.DoEvents();
             return form;
+        }
+
+        /// <summary>Closes the window as the program ends, and clears the start's command line and main form.</summary>
+        public static void CloseMainWindow(Cydemex.DirectAccess.UI.FormGlobal form)
+        {
+            form.CloseApplication(false);
+            form.Dispose();
+            SetStart("MainForm", null);
+            SetStart("CommandLineData", null);
         }
 
         /// <summary>A new database file holding the enabled autosuggest glossary "Phrases" with the abbreviation and text pairs given.</summary>
