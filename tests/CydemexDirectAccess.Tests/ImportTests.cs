@@ -209,7 +209,7 @@ namespace CydemexDirectAccess.Tests
         }
 
         [Fact]
-        public void WizardImportsAVersion3GlossaryConvertedUpToTheCurrentVersion()
+        public void WindowsImportWizardTakesAVersion3GlossaryConvertedUpToTheCurrentVersion()
         {
             const string phrase = "<phrase><short>{0}</short><long>{1}</long><abbreviationCommand>{2}</abbreviationCommand></phrase>";
             var file = WriteFile("old.xml",
@@ -218,14 +218,39 @@ namespace CydemexDirectAccess.Tests
                 "<folder><short>sig</short>", string.Format(phrase, "kr", "Kind regards", 1),
                 "<folder><short>en</short>", string.Format(phrase, "ty", "Thank you", 1), "</folder></folder></folder></glossary>");
 
-            var glossary = ImportThroughWizard(file, typeof(GlossaryConverter), "Old").CurrentGlossary;
+            ConfigurationManager.CustomConfigPath = _dir;
+            string db = Path.Combine(_dir, "phrases.db");
+            AsRealMain.CreatePhrasesDatabase(db);
+            var form = AsRealMain.OpenMainWindow(new CommandLineParameters { Filename = db });
+            try
+            {
+                Dialogs.WhenOpen<FormWizardImport>(wizard =>
+                {
+                    var controls = AllControls(wizard).ToList();
+                    var steps = controls.OfType<WizardControl>().Single();
+                    controls.OfType<DevExpress.XtraEditors.ListBoxControl>().Single().SelectedItem = Importer(controls, typeof(GlossaryConverter));
+                    steps.GoNext();
+                    controls.Single(c => c.Name == "txtFilename").Text = file;
+                    steps.GoNext();
+                    controls.Single(c => c.Name == "txtNewGlossaryName").Text = "Old";
+                    steps.GoNext();
+                    return true;
+                });
+                // Tools ▸ Import wizard.
+                Dialogs.Call(form, "OnTools_WizardImport", null, null);
 
-            // A phrase whose command can't be converted is dropped; a folder's folder moves up
-            // beside it, its abbreviation prefixed with its parent's.
-            Assert.Equal("Old", glossary.GlossaryName);
-            Assert.Equal(new[] { ("brb", "be right back"), ("kr", "Kind regards"), ("ty", "Thank you") },
-                         glossary.Commands.Select(c => (c.Short, c.Expansion)).OrderBy(c => c.Short));
-            Assert.Equal(new[] { "sig: kr", "sig.en: ty" }, glossary.Groups.Select(g => g.Short + ": " + g.CommandsInGroup.Single().Short));
+                // A phrase whose command can't be converted is dropped; a folder's folder moves up
+                // beside it, its abbreviation prefixed with its parent's.
+                var glossary = Dialogs.Field<DataFacade>(Dialogs.Field<object>(form, "_globalMgr"), "m_DataFacade").GetGlossaries().ToList().Single(g => g.GlossaryName == "Old");
+                Assert.Equal(new[] { ("brb", "be right back"), ("kr", "Kind regards"), ("ty", "Thank you") },
+                             glossary.Commands.Select(c => (c.Short, c.Expansion)).OrderBy(c => c.Short));
+                Assert.Equal(new[] { "sig: kr", "sig.en: ty" }, glossary.Groups.Select(g => g.Short + ": " + g.CommandsInGroup.Single().Short));
+            }
+            finally
+            {
+                AsRealMain.CloseMainWindow(form);
+                ConfigurationManager.CustomConfigPath = null;
+            }
             Assert.Throws<Cydemex.DirectAccess.Exceptions.ImportGlossaryFromFileException>(
                 () => new GlossaryConverter { Filename = WriteFile("older.xml", "<glossary version='2' />") }.ExtractData(null));
         }
@@ -284,20 +309,6 @@ namespace CydemexDirectAccess.Tests
         public void WizardImportsAnAbbreviationFileIntoANewGlossaryNamedInTheWizard()
         {
             var file = WriteFile("phrases.txt", "btw=by the way", "omw=on my way");
-
-            var data = ImportThroughWizard(file, typeof(AbbExpansionConverter), "Travel");
-
-            Assert.Null(data.TargetGlossary);
-            Assert.Equal(file, data.SourceFilename);
-            Assert.Equal("Travel", data.CurrentGlossary.GlossaryName);
-            Assert.Equal(new[] { ("btw", "by the way"), ("omw", "on my way") },
-                         data.CurrentGlossary.Commands.Select(c => (c.Short, c.Expansion)));
-        }
-
-        /// <summary>Imports the file into a new glossary through the wizard, as the window opens it,
-        /// and returns the one glossary the wizard hands on.</summary>
-        private static GlossariesToImportData ImportThroughWizard(string file, Type converter, string newGlossaryName)
-        {
             using (var form = new FormWizardImport())
             {
                 var manager = new WizardImportManager(form);
@@ -305,12 +316,19 @@ namespace CydemexDirectAccess.Tests
                 manager.ImportCommands += (s, e) => imported = e;
                 manager.SetupImportForm(file, null, new List<IGlossary>());
                 var controls = AllControls(form).ToList();
-                controls.OfType<DevExpress.XtraEditors.ListBoxControl>().Single().SelectedItem = Importer(controls, converter);
-                controls.Single(c => c.Name == "txtNewGlossaryName").Text = newGlossaryName;
+                controls.OfType<DevExpress.XtraEditors.ListBoxControl>().Single().SelectedItem =
+                    Importer(controls, typeof(AbbExpansionConverter));
+                controls.Single(c => c.Name == "txtNewGlossaryName").Text = "Travel";
+                var wizard = controls.OfType<WizardControl>().Single();
 
-                controls.OfType<WizardControl>().Single().GoNext();
+                wizard.GoNext();
 
-                return Assert.Single(imported.GlossariesToImport);
+                var data = Assert.Single(imported.GlossariesToImport);
+                Assert.Null(data.TargetGlossary);
+                Assert.Equal(file, data.SourceFilename);
+                Assert.Equal("Travel", data.CurrentGlossary.GlossaryName);
+                Assert.Equal(new[] { ("btw", "by the way"), ("omw", "on my way") },
+                             data.CurrentGlossary.Commands.Select(c => (c.Short, c.Expansion)));
             }
         }
 
