@@ -305,7 +305,10 @@ namespace Cydemex.DirectAccess
                     writer.Flush();
                 }
             }
-            catch (Exception ex) when (ex is IOException || ex is SocketException || ex is ObjectDisposedException || ex is InvalidOperationException)
+            // A listed window this process has since destroyed may have its handle taken by a window
+            // that is no control: Mono's Control.FromHandle then throws InvalidCastException. The
+            // message is dropped, as Windows drops one to a window that is gone.
+            catch (Exception ex) when (ex is IOException || ex is SocketException || ex is ObjectDisposedException || ex is InvalidOperationException || ex is InvalidCastException)
             {
             }
         }

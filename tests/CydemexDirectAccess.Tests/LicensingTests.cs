@@ -91,6 +91,7 @@ namespace CydemexDirectAccess.Tests
             finally
             {
                 Application.Idle -= idle;
+                AsRealMain.CloseTrayBalloons();
             }
         }
 

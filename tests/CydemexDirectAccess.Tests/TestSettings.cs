@@ -65,6 +65,23 @@ namespace CydemexDirectAccess.Tests
             facade.CloseDB();
         }
 
+        /// <summary>
+        /// Closes the tray balloons this thread shows. Mono shows a balloon (for 10 s) as a window of
+        /// the thread that asked for it, apart from the main window: a thread that ends with one open
+        /// leaves it for good, and the program's focused-window lookup (WindowAPI) then waits on that
+        /// thread for an answer that never comes.
+        /// </summary>
+        public static void CloseTrayBalloons()
+        {
+            var balloons = new System.Collections.Generic.List<System.Windows.Forms.Form>();
+            foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+            {
+                if (form.GetType().DeclaringType == typeof(System.Windows.Forms.NotifyIcon) && !form.InvokeRequired)
+                    balloons.Add(form);
+            }
+            balloons.ForEach(balloon => balloon.Dispose());
+        }
+
         public static void SetStart(string property, object value)
         {
             typeof(Cydemex.DirectAccess.Start).GetProperty(property).SetValue(null, value);
