@@ -54,7 +54,7 @@ namespace CydemexDirectAccess.Tests
         /// <summary>Queues a key message for the control, as the keyboard does, and runs the messages a while.</summary>
         private static void Post(Control to, int message, int key)
         {
-            PostMessage.Invoke(null, new object[] { to.Handle, Enum.ToObject(Msg, message), (IntPtr)key, IntPtr.Zero });
+            Keyboard.Post(to, message, key);
             var watch = Stopwatch.StartNew();
             while (watch.ElapsedMilliseconds < 100)
                 Application.DoEvents();

@@ -115,10 +115,6 @@ namespace CydemexDirectAccess.Tests
             Assert.Equal(2, _facade.GetClipboardItemsList().Count);
         }
 
-        private static readonly Type Msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
-        private static readonly MethodInfo PostMessage = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI")
-            .GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { typeof(IntPtr), Msg, typeof(IntPtr), typeof(IntPtr) }, null);
-
         [Fact]
         public void AnEntryPickedByItsNumberInThePopupIsPastedIntoTheFocusedBox()
         {
@@ -136,7 +132,7 @@ namespace CydemexDirectAccess.Tests
                 Application.DoEvents();
 
                 Control focused = Cydemex.DirectAccess.WindowAPI.GetFocusedControl() ?? popup;
-                PostMessage.Invoke(null, new object[] { focused.Handle, Enum.ToObject(Msg, 0x0102), (IntPtr)'3', IntPtr.Zero });
+                Keyboard.Post(focused, 0x0102, '3');
                 var until = DateTime.UtcNow.AddSeconds(3);
                 while ((pasted == null || popup.Visible) && DateTime.UtcNow < until)
                 {

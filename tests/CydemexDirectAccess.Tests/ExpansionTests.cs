@@ -92,22 +92,10 @@ namespace CydemexDirectAccess.Tests
             _engine.Execute(text, context, PhraseFormatTypes.Plain);
         }
 
-        private static readonly Type XplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
-        private static readonly Type Msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
-        private static readonly MethodInfo PostMessage = XplatUI.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public,
-            null, new[] { typeof(IntPtr), Msg, typeof(IntPtr), typeof(IntPtr) }, null);
-
-        /// <summary>Types as the keyboard does: the characters queued for the focused window ('\n' is the Enter key), then the queue runs.</summary>
+        /// <summary>Types as the keyboard does into the focused box ('\n' is the Enter key), then the queue runs.</summary>
         private void Type(string keys)
         {
-            foreach (char c in keys)
-            {
-                if (c == '\n')
-                    PostMessage.Invoke(null, new object[] { _box.Handle, Enum.ToObject(Msg, 0x0100), (IntPtr)(int)Keys.Return, IntPtr.Zero });
-                else
-                    PostMessage.Invoke(null, new object[] { _box.Handle, Enum.ToObject(Msg, 0x0102), (IntPtr)c, IntPtr.Zero });
-                Application.DoEvents();
-            }
+            Keyboard.Type(_box, keys);
             var watch = Stopwatch.StartNew();
             while (watch.ElapsedMilliseconds < 300)
                 Application.DoEvents();

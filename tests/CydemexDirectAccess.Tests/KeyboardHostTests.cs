@@ -30,15 +30,11 @@ namespace CydemexDirectAccess.Tests
             _form.Dispose();
         }
 
-        private static readonly Type Msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
-        private static readonly MethodInfo PostMessage = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI")
-            .GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { typeof(IntPtr), Msg, typeof(IntPtr), typeof(IntPtr) }, null);
-
         /// <summary>Queues the characters for the text box, as the keyboard does, and runs the queue.</summary>
         private void Type(string text)
         {
             foreach (char c in text)
-                PostMessage.Invoke(null, new object[] { _box.Handle, Enum.ToObject(Msg, 0x0102), (IntPtr)c, IntPtr.Zero });
+                Keyboard.Post(_box, 0x0102, c);
             Application.DoEvents();
         }
 

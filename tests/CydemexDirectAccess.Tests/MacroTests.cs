@@ -206,7 +206,7 @@ namespace CydemexDirectAccess.Tests
                 pad.Text = string.Empty;
                 pad.Focus();
                 answer();
-                TypeInto(pad, "greet\n");
+                Keyboard.Type(pad, "greet\n");
                 var watch = Stopwatch.StartNew();
                 while (pad.Text.TrimEnd() != expected && watch.ElapsedMilliseconds < 10000)
                 {
@@ -375,25 +375,6 @@ namespace CydemexDirectAccess.Tests
                 settings.UseMailto = mailto;
                 settings.UseOutlook = outlook;
                 Directory.Delete(dir, true);
-            }
-        }
-
-        private static readonly Type XplatUI = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI");
-        private static readonly Type Msg = typeof(Control).Assembly.GetType("System.Windows.Forms.Msg");
-        private static readonly System.Reflection.MethodInfo PostMessage = XplatUI.GetMethod("PostMessage",
-            System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public,
-            null, new[] { typeof(IntPtr), Msg, typeof(IntPtr), typeof(IntPtr) }, null);
-
-        /// <summary>Types as the keyboard does: characters queued for the window ('\n' is the Enter key).</summary>
-        private static void TypeInto(Control target, string keys)
-        {
-            foreach (char c in keys)
-            {
-                if (c == '\n')
-                    PostMessage.Invoke(null, new object[] { target.Handle, Enum.ToObject(Msg, 0x0100), (IntPtr)(int)Keys.Return, IntPtr.Zero });
-                else
-                    PostMessage.Invoke(null, new object[] { target.Handle, Enum.ToObject(Msg, 0x0102), (IntPtr)c, IntPtr.Zero });
-                Application.DoEvents();
             }
         }
     }
