@@ -32,6 +32,8 @@ namespace CydemexDirectAccess.Tests
             ReadProgramConfig();
             if (commandLine != null)
                 SetStart("CommandLineData", commandLine);
+            if (Cydemex.DirectAccess.Configuration.ConfigurationManager.Instance().GeneralConfigInfo.ShowSplashScreen)
+                Cydemex.DirectAccess.UI.Forms.FormSplashScreen.ShowSplashScreen();
             var form = new Cydemex.DirectAccess.UI.FormGlobal();
             if (commandLine != null)
                 SetStart("MainForm", form);

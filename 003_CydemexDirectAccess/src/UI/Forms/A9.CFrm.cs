@@ -107,6 +107,9 @@ namespace Cydemex.DirectAccess.UI.Forms
             // Make sure it's only launched once.
             if (frmObj != null)
                 return;
+            // The calling (main) thread installs its UI context first: under Mono the first thread
+            // that touches WinForms' synchronization context owns it, and posts would reach the splash.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             m_thread = new Thread(new ThreadStart(ShowForm));
             // A background thread does not keep the process alive. WinForms needs STA for this
             // thread's message loop.
