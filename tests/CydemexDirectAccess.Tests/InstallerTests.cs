@@ -71,29 +71,27 @@ namespace CydemexDirectAccess.Tests
         }
 
         [Fact]
-        public void CloseClosesTheRunningProgramsWindow()
+        public void CloseEndsTheRunningProgram()
         {
-            using (var form = new System.Windows.Forms.Form())
-            using (var channel = new Cydemex.DirectAccess.CopyData())
+            var form = AsRealMain.OpenMainWindow();
+            try
             {
-                bool closed = false;
-                // The window stays open, so its channel is taken off it when the test ends.
-                form.FormClosing += (s, e) => { closed = true; e.Cancel = true; };
-                form.Show();
-                channel.AssignHandle(form.Handle);
-                channel.Channels.Add("PExpChannel");
-
                 var run = System.Threading.Tasks.Task.Run(() => Run(I.N(169)));
                 while (!run.IsCompleted)
                     System.Windows.Forms.Application.DoEvents();
-                for (int i = 0; i < 50 && !closed; i++)
+                for (int i = 0; i < 50 && !form.IsDisposed; i++)
                 {
                     System.Windows.Forms.Application.DoEvents();
                     System.Threading.Thread.Sleep(20);
                 }
 
                 Assert.DoesNotContain(I.N(911), run.Result);
-                Assert.True(closed);
+                // The program's end closes and disposes its windows.
+                Assert.True(form.IsDisposed);
+            }
+            finally
+            {
+                AsRealMain.CloseMainWindow(form);
             }
         }
     }

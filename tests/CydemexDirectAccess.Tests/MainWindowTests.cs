@@ -59,11 +59,12 @@ namespace CydemexDirectAccess.Tests
         }
 
         [Fact]
-        public void ClosingHidesToTheTrayAndTheTrayRestores()
+        public void MinimizingHidesToTheTrayAndTheTrayRestores()
         {
             using (var form = AsRealMain.OpenMainWindow())
             {
-                form.Close();
+                // The minimize button's message: WM_SYSCOMMAND with SC_MINIMIZE.
+                Keyboard.Post(form, 0x0112, 0xF020);
                 Application.DoEvents();
                 Assert.False(form.Visible);
                 Assert.True(Field<NotifyIcon>(form, "_structNotifyIcon").Visible);

@@ -687,7 +687,7 @@ namespace Cydemex.DirectAccess.UI
                     base.WndProc(ref m);
                     return;
 
-                case 22: // WM_ENDSESSION (0x16; the log line below names it)
+                case 16: // WM_CLOSE
                     Logger.Main.LogMessage("----------------------- WM_ENDSESSION ----------------------");
                     // The base handler is never called for WM_CLOSE, so the form does not close on
                     // its own. CloseApplication(true) decides what happens.

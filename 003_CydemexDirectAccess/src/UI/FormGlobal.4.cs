@@ -349,12 +349,6 @@ namespace Cydemex.DirectAccess.UI
 
         private void FormGlobal_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing the window by the user keeps the program in the tray; CloseApplication exits.
-            if (e.CloseReason == CloseReason.UserClosing && !IsClosing)
-            {
-                e.Cancel = true;
-                OnMinimizeForm();
-            }
         }
 
         private void btnAddToIgnoreList_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
