@@ -111,7 +111,7 @@ namespace Cydemex.DirectAccess
 
         // Web links and mail addresses
         internal const string WEBSITE = "https://www.example.com/";
-        internal const string BUYNOW_URL = WEBSITE + "buy";
+        internal const string BUYNOW_URL = WEBSITE + "buy?version=" + APP_VERSION;
         internal const string DOWNLOADS_URL = WEBSITE + "download";
         internal const string QUICK_TUTORIAL_URL = WEBSITE + "quickstart";
         internal const string VIDEO_COURSE_URL = WEBSITE + "videocourse";
@@ -120,9 +120,9 @@ namespace Cydemex.DirectAccess
         internal const string COMPARE_EDITIONS_URL = WEBSITE + "editions";
         internal const string UPGRADE_URL = WEBSITE + "upgrade?version=" + APP_VERSION;
         internal const string UPGRADE_PRO_URL = WEBSITE + "upgradepro?version=" + APP_VERSION;
-        internal const string EMAIL_SUPPORT = "support@example.com";
-        internal const string EMAIL_LICENSING = "licensing@example.com";
-        internal const string EMAIL_UPGRADEPROTECTION = "upgrades@example.com";
+        internal const string EMAIL_SUPPORT = "mailto:support@example.com";
+        internal const string EMAIL_LICENSING = "mailto:licensing@example.com";
+        internal const string EMAIL_UPGRADEPROTECTION = "mailto:upgrades@example.com";
 
         /// <summary>
         /// Placeholder in a link for the program's version, replaced with <see cref="APP_VERSION_NUMONLY"/>.

@@ -11,6 +11,6 @@ namespace Cydemex.DirectAccess.Helpers
         private const string constFolderSymbol = " ";
         private const string constUrlSymbol = "%20";
         private const string constWebsite = "www.example.com";
-        private const string constEmail = Constants.EMAIL_SUPPORT;
+        private const string constEmail = "support@example.com";
     }
 }
