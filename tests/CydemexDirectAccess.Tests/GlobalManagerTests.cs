@@ -95,6 +95,14 @@ namespace CydemexDirectAccess.Tests
             return tree.GetGlossaries().Select(g => g.GlossaryName).OrderBy(n => n).ToArray();
         }
 
+        /// <summary>The tree's rows: each glossary, and each of its groups after its name and a slash.</summary>
+        internal static string[] Shown(GlossaryControl tree)
+        {
+            Func<DevExpress.XtraTreeList.Nodes.TreeListNode, string> name = node => ((IGlossary)node.Tag).GlossaryName;
+            return Dialogs.Field<TreeList>(tree, "treeGlossaries").Nodes
+                          .SelectMany(n => new[] { name(n) }.Concat(n.Nodes.Select(g => name(n) + "/" + name(g)))).OrderBy(n => n).ToArray();
+        }
+
         [Fact]
         public void NewDatabaseGlossariesAndGroupsAreThereAfterReopeningFromTheRecentFiles()
         {
@@ -176,16 +184,26 @@ namespace CydemexDirectAccess.Tests
         }
 
         [Fact]
-        public void DatabaseOpenAtExitIsOpenAgainAtTheNextStart()
+        public void DatabaseOpenAtExitIsSavedClosedAndOpenAgainAtTheNextStart()
         {
             string db = CreateDatabase();
+            string other = Path.Combine(_dir, "other.db");
+            AsRealMain.CreatePhrasesDatabase(other);
             var facade = ConfigurationManager.Instance().DataFacade;
             using (var form = AsRealMain.OpenMainWindow())
             {
+                var manager = Dialogs.Field<GlobalManager>(form, "_globalMgr");
+                var tree = (GlossaryControl)Dialogs.Field<IGlossaryControl>(manager, "m_GlossaryAutosuggestControl");
+                FileChosen(form, other, false);
                 FileChosen(form, db, false);
                 Assert.Equal(db, facade.Filename);
+                tree.SetFocusedItem(tree.GetGlossaries().Single(g => g.GlossaryName == "Mail"));
+                AnswerMessage(DialogResult.Yes);
+                Click(form, "barButtonItem108");
                 Click(form, "barButtonItem18");
                 Assert.False(form.Visible);
+                Assert.False(facade.IsOpen);
+                Assert.True(facade.IsDbProperlyClosed(db));
             }
 
             using (var form = AsRealMain.OpenMainWindow())
@@ -194,13 +212,14 @@ namespace CydemexDirectAccess.Tests
                 var tree = (GlossaryControl)Dialogs.Field<IGlossaryControl>(manager, "m_GlossaryAutosuggestControl");
                 Assert.True(facade.IsOpen);
                 Assert.Equal(db, facade.Filename);
-                Assert.Equal(new[] { "Home", "Mail", "Work" }, Names(tree));
-                Assert.Contains(Dialogs.Field<Control>(form, "_meDocNavigation").Controls.OfType<AppMenuFileLabel>(), l => (string)l.Tag == db);
+                Assert.Equal(new[] { "Home", "Work" }, Shown(tree));
+                // The recent files, newest first (the menu lists its labels from the bottom up).
+                Assert.Equal(new[] { db, other }, Dialogs.Field<Control>(form, "_meDocNavigation").Controls.OfType<AppMenuFileLabel>().Select(l => (string)l.Tag).Where(path => path == db || path == other).Reverse());
 
                 var before = tree.GetGlossaries();
                 Click(form, "barStaticItem1");
                 Assert.NotSame(before, tree.GetGlossaries());
-                Assert.Equal(new[] { "Home", "Mail", "Work" }, Names(tree));
+                Assert.Equal(new[] { "Home", "Work" }, Names(tree));
                 form.CloseApplication(false);
             }
         }

@@ -44,6 +44,9 @@ namespace CydemexDirectAccess.Tests
         public static void CloseMainWindow(Cydemex.DirectAccess.UI.FormGlobal form)
         {
             form.CloseApplication(false);
+            // Mono leaves the quit of CloseApplication's Application.Exit in the thread's queue,
+            // where it would end the next window's first dialog at once: taken here.
+            System.Windows.Forms.Application.DoEvents();
             form.Dispose();
             SetStart("MainForm", null);
             SetStart("CommandLineData", null);

@@ -177,6 +177,9 @@ namespace Cydemex.DirectAccess.UI
 			}
 			
 			DisposeMessaging();
+
+			// The open database's changes are written and it is closed, as File ▸ Close does.
+			UnloadDataFacade();
 		}
 
 	#endregion Application

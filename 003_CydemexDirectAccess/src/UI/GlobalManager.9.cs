@@ -499,14 +499,6 @@ namespace Cydemex.DirectAccess.UI
                 IndicateNoDatabaseIsOpen();
         }
 
-        /// <summary>The recent databases of the configuration in the application menu, newest on top.</summary>
-        private void UpdateRecentDatabasesList()
-        {
-            List<string> recent = O.GetRecentDocumentsList();
-            for (int i = recent.Count - 1; i >= 0; i--)
-                _view.AddFileToRecent(recent[i]);
-        }
-
         private void UpdateNotificationBarPanel()
         {
             if (!string.IsNullOrEmpty(O.GeneralConfigInfo.UpgradeAvailable))
