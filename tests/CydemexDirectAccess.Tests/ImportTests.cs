@@ -16,6 +16,7 @@ using Cydemex.DirectAccess.Execution.Macro.ManualInput;
 using Cydemex.DirectAccess.UI;
 using Cydemex.DirectAccess.UI.Events;
 using Cydemex.DirectAccess.UI.Forms;
+using Cydemex.DirectAccess.UI.Glossary;
 using DevExpress.XtraWizard;
 using Xunit;
 using Word = Microsoft.Office.Interop.Word;
@@ -239,9 +240,14 @@ namespace CydemexDirectAccess.Tests
                 // Tools ▸ Import wizard.
                 Dialogs.Call(form, "OnTools_WizardImport", null, null);
 
-                // A phrase whose command can't be converted is dropped; a folder's folder moves up
-                // beside it, its abbreviation prefixed with its parent's.
-                var glossary = Dialogs.Field<DataFacade>(Dialogs.Field<object>(form, "_globalMgr"), "m_DataFacade").GetGlossaries().ToList().Single(g => g.GlossaryName == "Old");
+                // The new glossary shows in the tree, and is in the file. A phrase whose command
+                // can't be converted is dropped; a folder's folder moves up beside it, its
+                // abbreviation prefixed with its parent's.
+                var manager = Dialogs.Field<object>(form, "_globalMgr");
+                Assert.Contains("Old", GlobalManagerTests.Shown(Dialogs.Field<GlossaryControl>(manager, "m_GlossaryAutosuggestControl")));
+                var facade = Dialogs.Field<DataFacade>(manager, "m_DataFacade");
+                facade.OpenDatabase(db);
+                var glossary = facade.GetGlossaries().ToList().Single(g => g.GlossaryName == "Old");
                 Assert.Equal(new[] { ("brb", "be right back"), ("kr", "Kind regards"), ("ty", "Thank you") },
                              glossary.Commands.Select(c => (c.Short, c.Expansion)).OrderBy(c => c.Short));
                 Assert.Equal(new[] { "sig: kr", "sig.en: ty" }, glossary.Groups.Select(g => g.Short + ": " + g.CommandsInGroup.Single().Short));
@@ -272,8 +278,9 @@ namespace CydemexDirectAccess.Tests
                 var data = new GlossariesToImportData { CurrentGlossary = imported, SourceFilename = file };
                 typeof(GlobalManager).GetMethod("ConvertAphrenceToCommands", flags).Invoke(manager, new object[] { form, new CommandImportDataEventArgs { GlossariesToImport = new List<GlossariesToImportData> { data } } });
 
+                var tree = (GlossaryControl)typeof(GlobalManager).GetField("m_GlossaryAutosuggestControl", flags).GetValue(manager);
+                Assert.Equal(new[] { "Sample phrases", "Sample phrases/Mail", "mine.ahk" + GlobalStrings.Autohotkey }.OrderBy(n => n), GlobalManagerTests.Shown(tree));
                 var facade = (DataFacade)typeof(GlobalManager).GetField("m_DataFacade", flags).GetValue(manager);
-                facade.SaveChanges();
                 facade.OpenDatabase(newSample.Filename);
                 Assert.Equal(new[] { "Sample phrases: Best regards|Thank you|by the way", "mine.ahk" + GlobalStrings.Autohotkey + ": on my way" },
                              facade.GetGlossaries().ToList().Where(g => !g.IsGroup).OrderBy(g => g.Priority)

@@ -316,8 +316,9 @@ namespace Cydemex.DirectAccess.UI
 
         private void SaveGlossary(IGlossary glossary)
         {
-            // An imported glossary joins the database as createGlossary's new ones do.
-            GetGlossariesByType((GlossaryTypes)glossary.GlossaryType, false).Add(glossary as DataLayer.Glossary);
+            // An imported glossary joins the list its type's tree shows, and the database file.
+            var tree = glossary.GlossaryType == (int)GlossaryTypes.Autocorrect ? _autocorrectGlossaryControl : m_GlossaryAutosuggestControl;
+            tree.GetGlossaries().Add(glossary as DataLayer.Glossary);
             m_DataFacade.SaveChanges();
         }
 
@@ -351,7 +352,7 @@ namespace Cydemex.DirectAccess.UI
 
         private void AddGlossary(IGlossary glossary)
         {
-            GetGlossariesByType((GlossaryTypes)glossary.GlossaryType, false).Add(glossary as DataLayer.Glossary);
+            SaveGlossary(glossary);
             OperationCreateConnection(glossary);
             _glossaryExplorer.RefreshDataSource();
             _glossaryExplorer.SetFocusedItem(glossary);
