@@ -25,8 +25,8 @@ namespace CydemexDirectAccess.Tests
     /// bbMenuItemEditDetails Open, barStaticItem1 Reload, bbMenuItemSimple Close, barButtonItem5 New,
     /// barButtonItem18 Exit. Glossaries: barButtonItem27 New, barButtonItem52 New group,
     /// barButtonItem47 Rename, barButtonItem48 Delete, barButtonItem108 Delete group, bbMacroStart
-    /// Move up, bbMacroExecList Move to, barButtonItem9 Active. Phrases: barButtonItem39 Run,
-    /// barButtonItem118 Edit last phrase.
+    /// Move up, bbMacroExecList Move to, barButtonItem9 Active, barButtonItem28 Collapse all,
+    /// barButtonItem37 Expand all. Phrases: barButtonItem39 Run, barButtonItem118 Edit last phrase.
     /// </summary>
     public class GlobalManagerTests : IDisposable
     {
@@ -246,6 +246,12 @@ namespace CydemexDirectAccess.Tests
                 Dialogs.Call(form, "bbMacroExecList_CustomGetItemData", moveTo, EventArgs.Empty);
                 moveTo.ItemLinks.Select(l => l.Item).Single(i => i.Caption == "Home").PerformClick();
                 Assert.Equal("Home", glossary("Mail").Parent.GlossaryName);
+                Assert.Equal(new[] { "Home", "Home/Mail", "Work" }, Shown(tree));
+                var home = Dialogs.Field<TreeList>(tree, "treeGlossaries").Nodes.Single(n => n.HasChildren);
+                Click(form, "barButtonItem28");
+                Assert.False(home.Expanded);
+                Click(form, "barButtonItem37");
+                Assert.True(home.Expanded);
 
                 tree.SetFocusedItem(glossary("Work"));
                 Assert.Contains(glossary("Work"), registered);

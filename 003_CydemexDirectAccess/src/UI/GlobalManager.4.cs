@@ -111,12 +111,12 @@ namespace Cydemex.DirectAccess.UI
 
         private void _view_OnGlossaryCollapseAll(object sender, ViewChangeEventArgs e)
         {
-            _glossaryExplorer.ExpandCollapseAll(true);
+            _glossaryExplorer.ExpandCollapseAll(false);
         }
 
         private void _view_OnGlossaryExpandAll(object sender, ViewChangeEventArgs e)
         {
-            _glossaryExplorer.ExpandCollapseAll(false);
+            _glossaryExplorer.ExpandCollapseAll(true);
         }
         private List<IGlossary> MergeGlossaries(IGlossary glossaryOrigin, IGlossary glossaryTarget, GlossaryMergeTypes mergeType)
         {

@@ -432,6 +432,8 @@ namespace Cydemex.DirectAccess.UI
 						}
 					}
 				}
+				// The tree shows each moved group under its new glossary.
+				_glossaryExplorer.RefreshDataSource();
 				showMessageOnUI(false, GUIStrings.MobeToGlossary, string.Empty);
 			}
 			finally
