@@ -226,6 +226,44 @@ namespace CydemexDirectAccess.Tests
             Assert.Equal(hotkey, Editor.GetSelection().Hotkey);
         }
 
+        /// <summary>
+        /// Tools ▸ Start application: a new phrase, and the run dialog, whose OK leaves the run tag
+        /// in it.
+        /// </summary>
+        [Fact]
+        public void StartApplicationItemMakesARunPhrase()
+        {
+            ShowGlossary("Home");
+            Dialogs.WhenOpen<Cydemex.DirectAccess.Execution.Macro.Dialog.FormRun>(dialog =>
+            {
+                Dialogs.Field<Control>(Dialogs.Field<Control>(dialog, "launchApplicationDetailsControl"), "txtTargetFolder").Text = "/bin/true";
+                dialog.DialogResult = DialogResult.OK;
+                return true;
+            });
+            Click("barButtonItem82");
+            Dialogs.Field<BarItem>(Editor, "saveButtonItem").PerformClick();
+
+            Reopen();
+            ShowGlossary("Home");
+            Assert.Equal("<PExe>arg=/bin/true</PExe>", Assert.Single(Rows()).Expansion);
+        }
+
+        /// <summary>The editor's Run types the phrase shown into the focused test pad.</summary>
+        [Fact]
+        public void EditorsRunInsertsThePhraseInTheTestPad()
+        {
+            ShowGlossary("Work");
+            ClickPhrase("hi");
+            var pad = Dialogs.Field<Control>(_form, "_memoEdit1");
+            pad.Text = string.Empty;
+            _form.Activate();
+            pad.Focus();
+            Dialogs.Field<BarItem>(Editor, "barButtonItem1").PerformClick();
+            for (var clock = System.Diagnostics.Stopwatch.StartNew(); pad.Text != "Hello there" && clock.ElapsedMilliseconds < 5000; System.Threading.Thread.Sleep(10))
+                Application.DoEvents();
+            Assert.Equal("Hello there", pad.Text);
+        }
+
         /// <summary>Answers the program's yes/no question with yes.</summary>
         private static void AnswerYes()
         {

@@ -654,7 +654,8 @@ namespace Cydemex.DirectAccess.UI
 
 		void _view_OnCommandNewAutosuggest(object sender, ViewChangeEventArgs e)
 		{
-			CreateCommand(PhraseCreationTypes.None);
+			CommandNewPhraseEventArgs args = e as CommandNewPhraseEventArgs;
+			CreateCommand(args != null ? args.Operation : PhraseCreationTypes.None);
 		}
 
 		/// <summary>

@@ -248,7 +248,7 @@ namespace Cydemex.DirectAccess.UI
 
         private void _detailsControl_OnRunRequest(object sender, SingleCommandDataEventArgs e)
         {
-            OpenCommandEditor(e.Command);
+            InsertCommandOnCurrentApp(e.Command);
         }
 
         private void _detailsControl_OnSelectPhrase(object sender, SingleCommandIdEventArgs e)

@@ -409,7 +409,7 @@ namespace Cydemex.DirectAccess.UI
             this._CommandsViewer.StartEditing();
 
             //Create a phrase macro if passed
-            if (createEditPhrase && phraseCreationType !=PhraseCreationTypes.None)
+            if (phraseCreationType != PhraseCreationTypes.None)
             {
                 this._commandDetailsControl.ShowMacroDialog(phraseCreationType);
             }
