@@ -2,6 +2,7 @@
  * programs' .config files). There are no Windows windows here: EnumWindows lists the windows the
  * program's processes registered (see below); the other functions do what user32 does when
  * nothing matches. */
+#define _GNU_SOURCE
 #include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -150,8 +151,41 @@ int EnumChildWindows(void *hWndParent, void *callback, intptr_t lParam) { return
  * the Linux kernel pages by itself, so there is nothing to do: TRUE. */
 int SetProcessWorkingSetSize(void *hProcess, intptr_t dwMinimumWorkingSetSize, intptr_t dwMaximumWorkingSetSize) { return 1; }
 
-/* shell32 PickIconDlg: the icon picker dialog; there is none, so it ends as if cancelled: 0. */
-int PickIconDlg(void *hwnd, void *pszIconPath, unsigned int cchIconPath, int *piIconIndex) { return 0; }
+/* Converts between UTF-8 and the UTF-16 of the program's wide strings; FALSE when it doesn't fit. */
+#include <dlfcn.h>
+#include <iconv.h>
+#include <sys/stat.h>
+static int convert(const char *to, const char *from, char *in, size_t inBytes, char *out, size_t outBytes)
+{
+    iconv_t cd = iconv_open(to, from);
+    size_t result = iconv(cd, &in, &inBytes, &out, &outBytes);
+    iconv_close(cd);
+    return result != (size_t)-1;
+}
+
+/* shell32 PickIconDlg: the icon picker. There is no dialog to show, so it answers as the user who
+ * accepts what the dialog offers and presses OK (TRUE), leaving the file and index it shows. As on
+ * Windows, the dialog shows the given file, or its own library (there shell32.dll) when no such
+ * file is there, and the given index where the file holds an icon, else the first; a file holds one
+ * icon here (its kind's, index 0). The path is UTF-16 (CharSet.Unicode). */
+int PickIconDlg(void *hwnd, uint16_t *pszIconPath, unsigned int cchIconPath, int *piIconIndex)
+{
+    char path[4096] = { 0 };
+    unsigned int length = 0;
+    struct stat st;
+    Dl_info self;
+    while (length < cchIconPath && pszIconPath[length])
+        length++;
+    convert("UTF-8", "UTF-16LE", (char *)pszIconPath, length * 2, path, sizeof path - 1);
+    if (stat(path, &st) != 0 || !S_ISREG(st.st_mode)) {
+        memset(pszIconPath, 0, cchIconPath * 2);
+        if (!dladdr((void *)PickIconDlg, &self) || !realpath(self.dli_fname, path)
+            || !convert("UTF-16LE", "UTF-8", path, strlen(path), (char *)pszIconPath, (cchIconPath - 1) * 2))
+            return 0;
+    }
+    *piIconIndex = 0;
+    return 1;
+}
 
 /* kernel32 GetVersionEx (OSVERSIONINFO, ANSI): the running system's version, here the kernel's
  * release from uname ("6.8.0" gives 6, 8, build 0) and its name in szCSDVersion; platform 2. */
