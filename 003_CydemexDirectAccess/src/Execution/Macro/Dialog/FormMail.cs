@@ -45,8 +45,9 @@ namespace Cydemex.DirectAccess.Execution.Macro.Dialog
 
         private void FormMail_Enter(object sender, EventArgs e)
         {
-            // Entering the details control moves focus to its next tab stop, wrapping around.
-            this.emailDetailsControl.SelectNextControl(this.emailDetailsControl, true, true, true, true);
+            // Entering the details control moves focus to its next tab stop, wrapping around, once
+            // the entering is done (under Mono a move inside Enter enters the control again, endlessly).
+            this.BeginInvoke(new MethodInvoker(() => this.emailDetailsControl.SelectNextControl(this.emailDetailsControl, true, true, true, true)));
         }
 
         protected override void Dispose(bool disposing)
