@@ -227,11 +227,11 @@ namespace CydemexDirectAccess.Tests
         }
 
         /// <summary>
-        /// Tools ▸ Start application: a new phrase, and the run dialog, whose OK leaves the run tag
-        /// in it.
+        /// Tools ▸ Start application and Compose e-mail: each a new phrase and its macro's dialog,
+        /// whose OK leaves the macro's tag in it.
         /// </summary>
         [Fact]
-        public void StartApplicationItemMakesARunPhrase()
+        public void StartApplicationAndComposeEmailItemsMakeTheirPhrases()
         {
             ShowGlossary("Home");
             Dialogs.WhenOpen<Cydemex.DirectAccess.Execution.Macro.Dialog.FormRun>(dialog =>
@@ -241,11 +241,20 @@ namespace CydemexDirectAccess.Tests
                 return true;
             });
             Click("barButtonItem82");
+            Dialogs.WhenOpen<Cydemex.DirectAccess.Execution.Macro.Dialog.FormMail>(dialog =>
+            {
+                var to = Dialogs.Field<Control>(Dialogs.Field<Control>(dialog, "emailDetailsControl"), "txtTo");
+                to.Focus();
+                Keyboard.Type(to, "bob@example.com");
+                dialog.DialogResult = DialogResult.OK;
+                return true;
+            });
+            Click("barButtonItem84");
             Dialogs.Field<BarItem>(Editor, "saveButtonItem").PerformClick();
 
             Reopen();
             ShowGlossary("Home");
-            Assert.Equal("<PExe>arg=/bin/true</PExe>", Assert.Single(Rows()).Expansion);
+            Assert.Equal(new[] { "=<mail>arg=[*||to=bob@example.com]</mail>", "=<PExe>arg=/bin/true</PExe>" }, Shown());
         }
 
         /// <summary>The editor's Run types the phrase shown into the focused test pad.</summary>
@@ -262,6 +271,20 @@ namespace CydemexDirectAccess.Tests
             for (var clock = System.Diagnostics.Stopwatch.StartNew(); pad.Text != "Hello there" && clock.ElapsedMilliseconds < 5000; System.Threading.Thread.Sleep(10))
                 Application.DoEvents();
             Assert.Equal("Hello there", pad.Text);
+        }
+
+        /// <summary>Change icon: the icon the picker offers is the phrase's, and kept with the database.</summary>
+        [Fact]
+        public void ChangedIconIsKeptWithTheDatabase()
+        {
+            ShowGlossary("Work");
+            ClickPhrase("hi");
+            Click("barButtonItem11");
+            Assert.NotEqual(Command.DefaultImageIndex, Editor.GetSelection().ImageIndex);
+
+            Reopen();
+            ShowGlossary("Work");
+            Assert.NotNull(Rows().Single(c => c.Short == "hi").Icon);
         }
 
         /// <summary>Answers the program's yes/no question with yes.</summary>
