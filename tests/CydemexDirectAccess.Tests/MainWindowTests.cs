@@ -20,6 +20,45 @@ namespace CydemexDirectAccess.Tests
             return (T)typeof(FormGlobal).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
         }
 
+        /// <summary>
+        /// The start with its splash screen, in a process of its own (this test assembly run as a
+        /// program): the splash thread is the first to create a control, and under Mono the UI
+        /// synchronization context that expansion posts through belongs to the thread that did.
+        /// "brb" and Return typed in the start's window become "be right back", and the database
+        /// closes at exit (its progress window, which posts the same way, ends).
+        /// </summary>
+        [Fact]
+        public void StartWithItsSplashScreen_ExpandsWhatIsTypedInTheTestPad()
+        {
+            Assert.Equal("be right back" + Environment.NewLine + "closed", Cydemex.DirectAccess.Tests.SecondStartTests.RunProcess("CydemexDirectAccess.Tests.exe"));
+        }
+
+        /// <summary>The body of the test above, in its own process: prints what the test pad holds.</summary>
+        [STAThread]
+        private static void Main()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "start-" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(dir);
+            ConfigurationManager.CustomConfigPath = dir;
+            string db = System.IO.Path.Combine(dir, "phrases.db");
+            AsRealMain.CreatePhrasesDatabase(db, "brb", "be right back");
+            var form = AsRealMain.OpenMainWindow(new CommandLineParameters { Filename = db });
+            Assert.True(ConfigurationManager.Instance().GeneralConfigInfo.ShowSplashScreen);
+            var pad = Field<Control>(form, "_memoEdit1");
+            pad.Text = string.Empty;
+            pad.Focus();
+            Keyboard.Type(pad, "brb\n");
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            while (pad.Text.TrimEnd() != "be right back" && watch.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Console.WriteLine(pad.Text.TrimEnd());
+            AsRealMain.CloseMainWindow(form);
+            Console.WriteLine("closed");
+        }
+
         [Fact]
         public void WindowOpensWithItsRibbonPagesAndTrayIcon()
         {

@@ -17,7 +17,13 @@ namespace Cydemex.DirectAccess.Tests
         /// <summary>Runs Start's second-instance branch in a process of its own with these arguments; returns what it printed.</summary>
         internal static string RunSecondStart(params string[] args)
         {
-            string exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(SecondStartTests).Assembly.CodeBase).LocalPath), "SecondStart.exe");
+            return RunProcess("SecondStart.exe", args);
+        }
+
+        /// <summary>Runs a program beside the tests (under mono here) with these arguments; returns what it printed.</summary>
+        internal static string RunProcess(string program, params string[] args)
+        {
+            string exe = Path.Combine(Path.GetDirectoryName(new Uri(typeof(SecondStartTests).Assembly.CodeBase).LocalPath), program);
             bool mono = Type.GetType("Mono.Runtime") != null;
             string arguments = string.Join(" ", Array.ConvertAll(args, a => "\"" + a + "\""));
             var start = new ProcessStartInfo(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + arguments)
@@ -28,10 +34,12 @@ namespace Cydemex.DirectAccess.Tests
             };
             using (Process process = Process.Start(start))
             {
-                string output = process.StandardOutput.ReadToEnd();
-                Assert.True(process.WaitForExit(60000), "the second start did not end");
-                Assert.True(process.ExitCode == 0, output + process.StandardError.ReadToEnd());
-                return output.Trim();
+                var output = process.StandardOutput.ReadToEndAsync();
+                var errors = process.StandardError.ReadToEndAsync();
+                if (!process.WaitForExit(60000))
+                    process.Kill();
+                Assert.True(process.WaitForExit(10000) && process.ExitCode == 0, program + " failed or did not end: " + output.Result + errors.Result);
+                return output.Result.Trim();
             }
         }
 
