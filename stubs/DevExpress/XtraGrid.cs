@@ -613,7 +613,8 @@ namespace DevExpress.XtraGrid.Views.Base
                     {
                         int ci = g.CurrentCell != null && g.CurrentCell.RowIndex >= 0 ? g.CurrentCell.ColumnIndex : col.Index;
                         if (!g.Columns[ci].Visible) ci = col.Index;
-                        g.CurrentCell = g.Rows[handle].Cells[ci];
+                        // Mono's DataGridView throws while it has no room to show a whole row.
+                        try { g.CurrentCell = g.Rows[handle].Cells[ci]; } catch (ArgumentOutOfRangeException) { }
                     }
                     g.ClearSelection();
                     g.Rows[handle].Selected = true;

@@ -1,9 +1,9 @@
 // Stand-in for the DevExpress library (DevExpress.XtraLayout: layout control, groups, items,
 // splitters), built on plain Windows Forms. The layout control is a panel that places the controls of
-// its items: the items' design rectangles are cut into rows and columns, hidden items give their
-// room to their neighbours, single-line editors and splitters keep their height/width, the rest
-// share the space. Group frames, captions, tab headers and item texts are painted by the panel.
-// Only the members the program uses.
+// its items: the items' design rectangles are cut into rows and columns, hidden items (and items
+// whose control the program hid) give their room to their neighbours, single-line editors and
+// splitters keep their height/width, the rest share the space. Group frames, captions, tab headers
+// and item texts are painted by the panel. Only the members the program uses.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -87,7 +87,7 @@ namespace DevExpress.XtraLayout
         public int BestFitWeight { get; set; } = 100;
         public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
 
-        internal bool IsShown => _visibility == LayoutVisibility.Always || _visibility == LayoutVisibility.OnlyInRuntime;
+        internal virtual bool IsShown => _visibility == LayoutVisibility.Always || _visibility == LayoutVisibility.OnlyInRuntime;
 
         /// <summary>Where the layout put this item on its control.</summary>
         public Rectangle Bounds { get; internal set; }
@@ -153,6 +153,8 @@ namespace DevExpress.XtraLayout
         public Rectangle TextBounds { get; internal set; }
 
         internal bool ShowsText => TextVisible && !string.IsNullOrEmpty(Text);
+
+        internal override bool IsShown => base.IsShown && Owner?.HiddenByProgram(_control) != true;
 
         private static bool IsSingleLine(Control c) =>
             c is TextBoxBase tb ? !tb.Multiline
@@ -452,6 +454,7 @@ namespace DevExpress.XtraLayout
         private SplitterItem _dragSplitter;
         private Point _dragStart;
         private BaseLayoutItem _pressedItem;
+        private readonly HashSet<Control> _hiddenByLayout = new HashSet<Control>();
 
         public LayoutControl()
         {
@@ -498,6 +501,15 @@ namespace DevExpress.XtraLayout
         {
             foreach (var c in item.OwnControls)
                 if (c.Parent != this) Controls.Add(c);
+        }
+
+        /// <summary>True when the program hid the control itself (while the layout control shows).</summary>
+        internal bool HiddenByProgram(Control c) => c != null && Visible && !c.Visible && !_hiddenByLayout.Contains(c);
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            e.Control.VisibleChanged += (s, a) => RequestLayout();
         }
 
         internal void RequestLayout()
@@ -564,7 +576,8 @@ namespace DevExpress.XtraLayout
 
         private void Hide(BaseLayoutItem item)
         {
-            foreach (var c in item.OwnControls) c.Visible = false;
+            foreach (var c in item.OwnControls)
+                if (!HiddenByProgram(c)) { _hiddenByLayout.Add(c); c.Visible = false; }
         }
 
         private void PlaceControlItem(LayoutControlItem item, Rectangle r)
@@ -594,7 +607,7 @@ namespace DevExpress.XtraLayout
             var c = item.Control;
             if (c == null) return;
             if (c.Parent != this) Controls.Add(c);
-            c.Visible = true;
+            if (_hiddenByLayout.Remove(c)) c.Visible = true;
             int h = inner.Height;
             if (item.FixedHeight && !(item.SizeConstraintsType == SizeConstraintsType.Custom)) h = Math.Min(h, c.Height > 0 ? c.Height : h);
             c.SetBounds(inner.X, inner.Y, Math.Max(0, inner.Width), Math.Max(0, h));

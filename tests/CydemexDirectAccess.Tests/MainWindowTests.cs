@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Cydemex.DirectAccess;
@@ -53,6 +55,41 @@ namespace CydemexDirectAccess.Tests
             finally
             {
                 AsRealMain.SetStart("CommandLineData", null);
+                ConfigurationManager.Instance().DataFacade.CloseDB();
+                System.IO.File.Delete(db);
+            }
+        }
+
+        [Fact]
+        public void PanesAndTestPadLieBetweenRibbonAndStatusBarAndGrowWithTheWindow()
+        {
+            string db = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "layout-" + Guid.NewGuid().ToString("N") + ".db");
+            AsRealMain.CreatePhrasesDatabase(db, "brb", "be right back");
+            var form = AsRealMain.OpenMainWindow(new CommandLineParameters { Filename = db });
+            try
+            {
+                // The glossary tree, the phrase list, the phrase editor and the test pad.
+                Control[] panes =
+                {
+                    Dialogs.Field<Control>(Field<GlobalManager>(form, "_globalMgr"), "m_GlossaryAutosuggestControl"),
+                    Field<Control>(form, "_commandsViewerStandardControl"), Field<Control>(form, "_cmdDetailsControl"), Field<Control>(form, "_memoEdit1"),
+                };
+                Func<Control, Rectangle> inWindow = c => form.RectangleToClient(c.RectangleToScreen(c.ClientRectangle));
+                Func<Rectangle> between = () => Rectangle.FromLTRB(0, Field<Control>(form, "_ribbon").Bottom, form.ClientSize.Width, Field<Control>(form, "_ribbonStatusBar").Top);
+                var before = panes.Select(inWindow).ToArray();
+                Assert.All(panes, c => Assert.True(c.Visible && between().Contains(inWindow(c)), c.Name + " " + inWindow(c) + " not in " + between()));
+
+                form.Size += new Size(200, 150);
+                Application.DoEvents();
+                for (int i = 0; i < panes.Length; i++)
+                {
+                    Rectangle now = inWindow(panes[i]);
+                    Assert.True(between().Contains(now) && (now.Width > before[i].Width || now.Height > before[i].Height), panes[i].Name + " " + before[i] + " -> " + now);
+                }
+            }
+            finally
+            {
+                AsRealMain.CloseMainWindow(form);
                 ConfigurationManager.Instance().DataFacade.CloseDB();
                 System.IO.File.Delete(db);
             }
