@@ -841,6 +841,7 @@ namespace DevExpress.XtraBars
     public class PopupMenu : PopupControl, ISupportInitialize
     {
         ContextMenuStrip menu;
+        readonly List<ToolStripDropDownItem> attachedTo = new List<ToolStripDropDownItem>();
         public PopupMenu() { ItemLinks = new BarItemLinkCollection(this, true); LinksPersistInfo = new LinksInfo(ItemLinks); }
         public PopupMenu(IContainer container) : this() { if (container != null) container.Add(this); }
         public PopupMenu(BarManager manager) : this() { Manager = manager; }
@@ -857,7 +858,7 @@ namespace DevExpress.XtraBars
         public event EventHandler Popup;
         public event EventHandler CloseUp;
 
-        public override bool Visible { get { return menu != null && menu.Visible; } }
+        public override bool Visible { get { return menu != null && menu.Visible || attachedTo.Any(o => o.DropDown.Visible); } }
 
         internal bool RaiseOpening()
         {
@@ -892,11 +893,12 @@ namespace DevExpress.XtraBars
             Menu.Show(screenPoint);
         }
         public void ShowPopup(BarManager manager, Point screenPoint) { if (Manager == null) Manager = manager; ShowPopup(screenPoint); }
-        public override void HidePopup() { if (menu != null && menu.Visible) menu.Close(); }
+        public override void HidePopup() { if (menu != null && menu.Visible) menu.Close(); attachedTo.ForEach(o => o.HideDropDown()); }
 
         /// <summary>Makes the drop-down of a button or menu item show this menu's links.</summary>
         internal void AttachTo(ToolStripDropDownItem owner)
         {
+            attachedTo.Add(owner);
             new LinkBinder(ItemLinks, owner.DropDownItems, owner, true, false);
             owner.DropDownOpening += (s, e) => RaiseOpening();
             owner.DropDownClosed += (s, e) => RaiseCloseUp();

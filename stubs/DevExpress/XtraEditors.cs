@@ -283,6 +283,7 @@ namespace DevExpress.XtraEditors
         private readonly TipState _tips;
         private bool _allowFocus = true;
         private object _imageList;
+        private int _imageIndex = -1;
         private ImageLocation _imageLocation;
 
         public SimpleButton()
@@ -309,6 +310,18 @@ namespace DevExpress.XtraEditors
             {
                 _imageList = value;
                 base.ImageList = value is ImageCollection ic ? ic.ToImageList() : value as ImageList;
+                ImageIndex = _imageIndex;
+            }
+        }
+
+        /// <summary>An index past the image list shows no image, as DevExpress shows none.</summary>
+        public new int ImageIndex
+        {
+            get => _imageIndex;
+            set
+            {
+                _imageIndex = value;
+                base.ImageIndex = value < (base.ImageList?.Images.Count ?? 0) ? value : -1;
             }
         }
 

@@ -13,6 +13,7 @@ using Cydemex.DirectAccess.UI.CommandViewer;
 using Cydemex.DirectAccess.UI.Events;
 using Cydemex.DirectAccess.UI.Glossary;
 using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using Xunit;
@@ -82,12 +83,17 @@ namespace CydemexDirectAccess.Tests
             Application.DoEvents();
         }
 
-        /// <summary>The database's entry in the application menu's recent files, clicked.</summary>
+        /// <summary>The application menu opened with the ribbon's menu button, and the database's entry in its recent files clicked.</summary>
         private static void OpenRecent(FormGlobal form, string path)
         {
+            var menu = Dialogs.Field<ApplicationMenu>(form, "_applicationMenu");
+            Dialogs.Field<ToolStripDropDownButton>(Dialogs.Field<RibbonControl>(form, "_ribbon"), "appButton").ShowDropDown();
+            Application.DoEvents();
+            Assert.True(menu.Visible);
             var entry = Dialogs.Field<Control>(form, "_meDocNavigation").Controls.OfType<AppMenuFileLabel>().Single(l => (string)l.Tag == path);
             Dialogs.Call(entry, "OnClick", EventArgs.Empty);
             Application.DoEvents();
+            Assert.False(menu.Visible);
         }
 
         private static string[] Names(GlossaryControl tree)
@@ -104,9 +110,13 @@ namespace CydemexDirectAccess.Tests
             {
                 var manager = Dialogs.Field<GlobalManager>(form, "_globalMgr");
                 var tree = (GlossaryControl)Dialogs.Field<IGlossaryControl>(manager, "m_GlossaryAutosuggestControl");
+                // The welcome screen shows while no database is open.
+                var welcome = Dialogs.Field<Control>(form, "_gettingStartedControl");
+                Assert.True(welcome.Visible);
 
                 FileChosen(form, db, true);
                 Assert.True(facade.IsOpen);
+                Assert.False(welcome.Visible);
                 string first = Assert.Single(Names(tree));
 
                 Click(form, "barButtonItem27");
@@ -118,9 +128,11 @@ namespace CydemexDirectAccess.Tests
                 Click(form, "bbMenuItemSimple");
                 Assert.False(facade.IsOpen);
                 Assert.Null(tree.GetGlossaries());
+                Assert.True(welcome.Visible);
 
                 OpenRecent(form, db);
                 Assert.Equal(new[] { "Mail", "Work", first }.OrderBy(n => n), Names(tree));
+                Assert.False(welcome.Visible);
 
                 tree.SetFocusedItem(tree.GetGlossaries().Single(g => g.GlossaryName == "Work"));
                 Click(form, "barButtonItem47");

@@ -156,6 +156,9 @@ namespace Cydemex.DirectAccess.UI
             {
                 LD = name;
                 HasLoadedDatabase = !CommandHelper.IsNullOrEmpty(name);
+                // The welcome screen stands over the panes while no database is open.
+                _gettingStartedControl.Visible = !HasLoadedDatabase;
+                _gettingStartedControl.BringToFront();
                 barStaticItem1.Hint = hint;
                 UpdateTitle(barButtonItem63.Checked);
             });
