@@ -129,7 +129,16 @@ namespace CydemexDirectAccess.Tests
 
                         Assert.Equal(newer ? GlobalizedStrings.NewVersionAvailableForDownload : GlobalizedStrings.DirectAccessIsUpToDate, status);
                         Assert.StartsWith(served, version);
-                        Assert.Equal(newer, Dialogs.Field<PictureEdit>(window, "UpgradeIcon").Visible);
+                        var icon = Dialogs.Field<PictureEdit>(window, "UpgradeIcon");
+                        Assert.Equal(newer, icon.Visible);
+                        if (!newer)
+                            continue;
+                        // The icon lies in the window, and a click on it opens the update dialog.
+                        Assert.True(window.ClientRectangle.Contains(window.RectangleToClient(icon.RectangleToScreen(icon.ClientRectangle))));
+                        bool opened = false;
+                        Dialogs.WhenOpen<FormCheckForUpdates>(form => { if (form.ProgInfo == null) return false; opened = true; form.Close(); return true; });
+                        Dialogs.Call(icon, "OnClick", EventArgs.Empty);
+                        Assert.True(opened);
                     }
                     window.CloseApplication(false);
                 }

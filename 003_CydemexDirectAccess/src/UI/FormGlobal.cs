@@ -273,6 +273,13 @@ namespace Cydemex.DirectAccess.UI
             // Creates the two command viewers. This must come before RegisterControls below, which
             // would otherwise receive null for both viewers.
             CreateRequiredComponents();
+            // The upgrade icon sits at the right of the status bar; UpdateAvailableUpgradeIcon shows
+            // it once an update check has found a newer version, and a click opens the update dialog.
+            UpgradeIcon.EditValue = Properties.Resources.web_update;
+            UpgradeIcon.Width = _ribbonStatusBar.Height;
+            UpgradeIcon.Dock = DockStyle.Right;
+            UpgradeIcon.Click += barButton_newVersion_ItemClick;
+            _ribbonStatusBar.Controls.Add(UpgradeIcon);
             // The manager gets commandDisplayDetailsControl, which exists only after
             // InitializeComponent.
             _globalMgr = new GlobalManager(this, _cmdDetailsControl);
