@@ -50,6 +50,20 @@ namespace CydemexDirectAccess.Tests
             timer.Start();
         }
 
+        /// <summary>
+        /// Answers the next file dialog (under Mono a form of its own) as a user does: the path typed
+        /// into the file name box, then Open or Save.
+        /// </summary>
+        public static void WhenFileDialogOpen(string path)
+        {
+            WhenOpen<Form>(dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().Single(box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                ((Button)dialog.AcceptButton).PerformClick();
+                return true;
+            }, f => f.GetType().Name == "DialogForm");
+        }
+
         /// <summary>A control or value a form keeps in a private field (also of its base classes).</summary>
         public static T Field<T>(object owner, string name)
         {

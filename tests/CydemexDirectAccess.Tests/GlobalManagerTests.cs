@@ -10,7 +10,6 @@ using Cydemex.DirectAccess.DataLayer;
 using Cydemex.DirectAccess.UI;
 using Cydemex.DirectAccess.UI.CommandDetails;
 using Cydemex.DirectAccess.UI.CommandViewer;
-using Cydemex.DirectAccess.UI.Events;
 using Cydemex.DirectAccess.UI.Glossary;
 using DevExpress.XtraBars;
 using DevExpress.XtraTab;
@@ -54,16 +53,11 @@ namespace CydemexDirectAccess.Tests
             Application.DoEvents();
         }
 
-        /// <summary>
-        /// What the file menu's New and Open raise once their file dialog is answered. The dialog
-        /// itself can't be shown here: its filter is a hidden string (a token), which the file
-        /// dialog refuses.
-        /// </summary>
+        /// <summary>The file menu's New or Open, its file dialog (with the program's filter) answered with the path.</summary>
         private static void FileChosen(FormGlobal form, string path, bool isNew)
         {
-            var args = new DatabaseFileEventArgs { Filename = path, IsNew = isNew };
-            Dialogs.Call(form, "strictViewChangeEventHandler_notify", Dialogs.Field<EventHandler<ViewChangeEventArgs>>(form, "OnFileDatabaseOpen"), args);
-            Application.DoEvents();
+            Dialogs.WhenFileDialogOpen(path);
+            Click(form, isNew ? "barButtonItem5" : "bbMenuItemEditDetails");
         }
 
         private static void AnswerMessage(DialogResult answer)

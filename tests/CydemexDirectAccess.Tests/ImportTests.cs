@@ -259,13 +259,17 @@ namespace CydemexDirectAccess.Tests
         public void NewSampleDatabaseAndAnImportedFileLandInTheDatabaseThroughTheWindow()
         {
             ConfigurationManager.CustomConfigPath = _dir;
+            // As at a first start, no database is open (an earlier test's window leaves its own open).
+            ConfigurationManager.Instance().DataFacade.CloseDB();
             var form = AsRealMain.OpenMainWindow();
             try
             {
                 const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
                 var manager = typeof(FormGlobal).GetField("_globalMgr", flags).GetValue(form);
-                var newSample = new DatabaseFileEventArgs { Filename = Path.Combine(_dir, "sample.db"), IsNew = true, SampleDb = true };
-                typeof(GlobalManager).GetMethod("_view_OnFileDatabaseOpen", flags).Invoke(manager, new object[] { form, newSample });
+                // The welcome screen's "Create the sample database", its file dialog answered.
+                string sample = Path.Combine(_dir, "sample.db");
+                Dialogs.WhenFileDialogOpen(sample);
+                ((Button)Dialogs.Field<Control>(form, "_gettingStartedControl").Controls["btnCreateSampleDatabase"]).PerformClick();
                 // What the wizard hands over for a new glossary (WizardImportManager.ImportCommands).
                 var file = WriteFile("mine.ahk", "::omw::on my way");
                 var imported = new AutohotkeyConverter { Filename = file }.ExtractData(null).Single();
@@ -274,7 +278,7 @@ namespace CydemexDirectAccess.Tests
 
                 var facade = (DataFacade)typeof(GlobalManager).GetField("m_DataFacade", flags).GetValue(manager);
                 facade.SaveChanges();
-                facade.OpenDatabase(newSample.Filename);
+                facade.OpenDatabase(sample);
                 Assert.Equal(new[] { "Sample phrases: Best regards|Thank you|by the way", "mine.ahk" + GlobalStrings.Autohotkey + ": on my way" },
                              facade.GetGlossaries().ToList().Where(g => !g.IsGroup).OrderBy(g => g.Priority)
                                    .Select(g => g.GlossaryName + ": " + string.Join("|", g.Commands.Select(c => c.Expansion).OrderBy(t => t, StringComparer.Ordinal))));

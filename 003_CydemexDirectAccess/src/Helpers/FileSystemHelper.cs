@@ -25,7 +25,6 @@ namespace Cydemex.DirectAccess.Helpers
         /// <summary>File dialog filters the helpers' callers pass.</summary>
         internal class FileType : global::PhraseExpander.Languages_en.Resources
         {
-            public const string FileTypeImages = "Images (*.bmp;*.gif;*.jpg;*.jpeg;*.png)|*.bmp;*.gif;*.jpg;*.jpeg;*.png|All files (*.*)|*.*";
         }
 
         /// <summary>Opens a file, folder or address with its program, in a normal window.</summary>
