@@ -11,6 +11,11 @@ using Cydemex.DirectAccess.Converters.Utility;
 using Cydemex.DirectAccess.DataLayer;
 using Cydemex.DirectAccess.UI;
 using Cydemex.DirectAccess.UI.Events;
+using Cydemex.DirectAccess.UI.CommandViewer;
+using Cydemex.DirectAccess.UI.Glossary;
+using DevExpress.XtraBars;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
@@ -40,10 +45,10 @@ namespace CydemexDirectAccess.Tests
             Assert.True(_config.LoadConfigData());
             _facade = _config.DataFacade;
             _facade.CreateNewDatabase(Path.Combine(_dir, "phrases.db"));
-            _facade.OpenDatabase(Path.Combine(_dir, "phrases.db"));
             AsRealMain.ReadProgramConfig();
             _form = new FormGlobal();
             _form.Show();
+            _form.OpenFile(Path.Combine(_dir, "phrases.db"));
             Application.DoEvents();
             _manager = (GlobalManager)typeof(FormGlobal).GetField("_globalMgr", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_form);
         }
@@ -117,26 +122,42 @@ namespace CydemexDirectAccess.Tests
             }
         }
 
+        private void Click(string item)
+        {
+            Dialogs.Field<BarItem>(_form, item).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>The phrase list of the window: abbreviation=text of each row, sorted.</summary>
+        private string[] Shown()
+        {
+            var list = Dialogs.Field<CommandsViewerStandardControl>(_form, "_commandsViewerStandardControl");
+            var grid = (GridView)Dialogs.Field<GridControl>(list, "gridCommands").MainView;
+            return Enumerable.Range(0, grid.RowCount).Select(r => (ICommandInfo)grid.GetRow(r)).Select(c => c.Short + "=" + c.Expansion).OrderBy(t => t).ToArray();
+        }
+
         [Fact]
-        public void LinkedGlossaryRefreshTakesTheFileChange()
+        public void SharedGlossaryIsLinkedToItsFileAndItsRefreshTakesTheFileChange()
         {
             string file = Path.Combine(_dir, "team.csv");
             File.WriteAllText(file, "Hello there,ht,\r\nGood morning,gm,\r\n");
+            var tree = (GlossaryControl)Dialogs.Field<IGlossaryControl>(_manager, "m_GlossaryAutosuggestControl");
 
-            var glossary = (Glossary)Call("CreateLinkedGlossary", null, file);
+            // Sharing ▸ Export shared, its file dialog answered: a glossary named after the file,
+            // linked to it and listed in the tree, shows the file's phrases.
+            Dialogs.WhenFileDialogOpen(file);
+            Click("barButtonItem88");
+            var glossary = tree.GetGlossaries().Single(g => g.GlossaryName == "team");
             Assert.True(glossary.IsLinked);
             Assert.Equal((short)LinkedGlossaryMergeTypes.MergeOldUpdateDuplicates, glossary.LinkMergeMode);
-            Assert.True((bool)Call("UpdateLinkedGlossaryGroup", glossary));
-            Assert.Equal(new[] { "Good morning", "Hello there" }, glossary.Commands.Select(c => c.Expansion).OrderBy(t => t));
+            Assert.Equal(new[] { "gm=Good morning", "ht=Hello there" }, Shown());
 
-            // Changed outside: one phrase edited, one removed, one added. The refresh replaces the
-            // old phrases (DeleteAllOld), so only the file's phrases remain.
+            // Changed outside: one phrase edited, one removed, one added. The glossary menu's
+            // Refresh replaces the old phrases (DeleteAllOld), so only the file's phrases remain.
             File.WriteAllText(file, "Hello there again,ht,\r\nSee you,sy,\r\n");
-            File.SetLastWriteTime(file, DateTime.Now.AddMinutes(1));
-            Call("MergeGlossaryRefreshResult", new List<IGlossary> { glossary }, new List<IGlossary>(), true);
-
-            Assert.Equal(new[] { "Hello there again", "See you" }, glossary.Commands.Select(c => c.Expansion).OrderBy(t => t));
-            Assert.Equal(new[] { "ht", "sy" }, glossary.Commands.Select(c => c.Short).OrderBy(t => t));
+            tree.SetFocusedItem(glossary);
+            Click("barButtonItem46");
+            Assert.Equal(new[] { "ht=Hello there again", "sy=See you" }, Shown());
         }
     }
 }

@@ -443,7 +443,7 @@ namespace Cydemex.DirectAccess.UI
 
         private void _glossaryControl_OnGlossaryDelete(object sender, System.EventArgs e) { deleteSelectedGlossaries(); }
 
-        private void _view_OnGlossaryLinkedRefresh(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs e) { UpdateLinkedGlossaryGroup(GetSelectedGlossary(_glossaryExplorer.GetFocusedtem())); }
+        private void _view_OnGlossaryLinkedRefresh(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs e) { UpdateLinkedGlossaryGroup(GetSelectedGlossary(_glossaryExplorer.GetFocusedtem())); RefreshCommandsViewer(); }
 
         private void _view_OnCommandRun(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs e) { InsertCommandOnCurrentApp(); }
 

@@ -32,10 +32,10 @@ namespace Cydemex.DirectAccess.UI
 
         /// <summary>
         /// Creates a new glossary linked to a file the user picks. The glossary takes the type of
-        /// the current one when that is FillInRich, otherwise Text (the two types whose links are
-        /// kept in sync), and is named after the file. Its phrases are read from the file by the
-        /// caller's refresh. Returns null when the feature is not in the licence or no file was
-        /// chosen.
+        /// the current one when that is FillInRich, otherwise the type the glossary tree shows (so
+        /// that it is listed there), and is named after the file. Its phrases are read from the
+        /// file by the caller's refresh. Returns null when the feature is not in the licence or no
+        /// file was chosen.
         /// </summary>
         private IGlossary CreateLinkedOrSharedGlossaryObject(IGlossary currentGlossary)
         {
@@ -64,7 +64,7 @@ namespace Cydemex.DirectAccess.UI
         {
             GlossaryTypes glossaryType = currentGlossary != null && currentGlossary.GlossaryType == (int)GlossaryTypes.FillInRich
                                              ? GlossaryTypes.FillInRich
-                                             : GlossaryTypes.Text;
+                                             : _glossaryExplorer.SelectedGlossaryType;
 
             DataLayer.Glossary glossary = m_DataFacade.NewGlossary();
             m_factory.InitializeGlossary(glossary, glossaryType, Path.GetFileNameWithoutExtension(file), null);
