@@ -18,6 +18,10 @@ namespace CydemexDirectAccess.Tests
             // dropped, or the start would report the last one missing in a message box nobody answers.
             var config = Cydemex.DirectAccess.Configuration.ConfigurationManager.Instance();
             config.GeneralConfigInfo.RecentDocuments = string.Join(";", System.Linq.Enumerable.Where(config.GetRecentDocumentsList(), System.IO.File.Exists));
+            // So is the file dialogs' last folder: Mono's dialog (which falls back to its own last
+            // folder, then to a Desktop folder there is none of here) refuses every answer in a folder that is gone.
+            if (!System.IO.Directory.Exists(config.Lastpath))
+                config.Lastpath = System.IO.Path.GetTempPath();
         }
 
         /// <summary>The main window, created as RealMain creates it after the licence check (which refuses the start),

@@ -142,7 +142,19 @@ namespace Cydemex.DirectAccess.UI.Forms
             frmObj.Show();
             // The splash form gets its own message loop on this thread. Owner changes must
             // therefore be made through Invoke.
-            Application.Run(frmObj);
+            var form = frmObj;
+            try
+            {
+                Application.Run(frmObj);
+            }
+            catch (NullReferenceException ex)
+            {
+                // Under Mono this loop also reads the events of the main thread's windows, and one
+                // that thread is re-parenting at that moment throws in Control.CreateParams: the
+                // splash goes, and the start goes on.
+                LogLibrary.Logger.Main.LogException("Splash screen closed early.", ex);
+                form.Dispose();
+            }
         }
         /// <summary>
         /// Starts fading out the splash screen and makes it owned by the given form.
