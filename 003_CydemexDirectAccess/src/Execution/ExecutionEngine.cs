@@ -157,7 +157,7 @@ namespace Cydemex.DirectAccess.Execution
             {
                 Token first = elements[0];
                 bool requiresinputform = false;
-                if (first.InfoType == TokenType.Expression && first.ExpressionName == DirectAccess.Runtime.Macros.InsertCommand)
+                if (first.InfoType == TokenType.Expression && first.ExpressionName == DirectAccess.Runtime.Macros.InputForm)
                 {
                     requiresinputform = true;
                     // A doubled closing bracket on the leading insert command turns off the

@@ -140,13 +140,13 @@ namespace Cydemex.DirectAccess.Execution {
 						}
 					}
 					listOfTokens.Add(newtoken);
-					if (newtoken.ExpressionName == "COM.ManualInput") {
+					if (newtoken.ExpressionName == DirectAccess.Runtime.Macros.ManualInput) {
 						ManualInputTokens.Add(newtoken);
 					}
 
 					// Insert-phrase macros are recorded only at the top level; manual-input macros
 					// are recorded at any depth.
-					if (newtoken.ExpressionName == "COM.InsertPhrase") {
+					if (newtoken.ExpressionName == DirectAccess.Runtime.Macros.InsertPhrase) {
 						if (parent == null)
 							InsertPhraseTokens.Add(newtoken);
 					}

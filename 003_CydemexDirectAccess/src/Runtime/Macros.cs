@@ -1,11 +1,13 @@
 namespace Cydemex.DirectAccess.Runtime
 {
     /// <summary>
-    /// Expression names of the macros the execution engine treats apart, as ExecutionScanner names them.
+    /// Names of the macros the execution engine and scanner treat apart, as MacroFactory registers
+    /// them (the names the phrase's tokens carry).
     /// </summary>
     internal static class Macros
     {
-        internal const string InsertPhrase = "COM.InsertPhrase";
-        internal const string InsertCommand = "COM.InsertCommand";
+        internal const string InsertPhrase = "insertcommand";
+        internal const string InputForm = "inputform";
+        internal const string ManualInput = "manualinput";
     }
 }
