@@ -182,7 +182,7 @@ namespace Cydemex.DirectAccess
             {
                 internal static class Args
                 {
-                    internal const string Loops = "loops";
+                    internal const string Loops = Execution.Macro.SendKeystrokesMacro.PARAM_REPEAT;
                 }
             }
         }
