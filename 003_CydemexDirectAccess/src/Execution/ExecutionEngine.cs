@@ -308,6 +308,12 @@ namespace Cydemex.DirectAccess.Execution
                 PerformUIExceptionHandleOperations(dme, context.CommandToExecute, context.CommandsCalledByInsertPhrase);
                 context.RequestOpenManualInputInEdit = null;//for next execution from inside inputform
             }
+            catch (Macro.Controls.FileValidationException fve)
+            {
+                // A program, file or mail that could not be started: the user gets its message.
+                Logger.Main.LogMessage(fve.UserMessage);
+                Start.MainForm.UIThread(() => Start.MainForm.ShowMessage(fve.UserMessage, fve.Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation));
+            }
         }
         /*macro672*/
         public string ProcessCommandWithFormatting(string textToProcess, CommandExecutionContext context)
