@@ -81,6 +81,31 @@ namespace Cydemex.DirectAccess
             return null;
         }
 
+        /// <summary>
+        /// Gives the control (a form: its active control) the focus back as Windows does, the text
+        /// box keeping its caret and selection: Mono's text box selects all its text when it gets
+        /// the focus first after its text was set, and what was sent next replaced that text.
+        /// </summary>
+        public static void SetFocus(Control control)
+        {
+            Invoke(control, () =>
+            {
+                Control target = control;
+                while (target is ContainerControl && ((ContainerControl)target).ActiveControl != null)
+                {
+                    target = ((ContainerControl)target).ActiveControl;
+                }
+                TextBoxBase box = target as TextBoxBase;
+                int start = box == null ? 0 : box.SelectionStart, length = box == null ? 0 : box.SelectionLength;
+                control.Focus();
+                if (box != null)
+                {
+                    box.Select(start, length);
+                }
+                return true;
+            });
+        }
+
         private static Control FindFocused(Control parent)
         {
             if (parent.Focused)

@@ -25,8 +25,8 @@ namespace Cydemex.DirectAccess.Helpers
         }
 
         /// <summary>
-        /// Brings the window back to the front and gives it the focus. Only this process's windows
-        /// are found here.
+        /// Brings the window back to the front and gives it the focus (a text box keeps its caret).
+        /// Only this process's windows are found here.
         /// </summary>
         public static void FocusWindow(IntPtr handle)
         {
@@ -36,7 +36,7 @@ namespace Cydemex.DirectAccess.Helpers
             Form form = control.FindForm();
             if (form != null)
                 form.Activate();
-            control.Focus();
+            WindowAPI.SetFocus(control);
         }
 
         public static bool IsLink(string path)

@@ -39,7 +39,7 @@ namespace Cydemex.DirectAccess.Helpers
                 // Under Mono a form shown takes the focus; here it stays with the control that had it.
                 Control focused = WindowAPI.GetFocusedControl();
                 form.Visible = true;
-                if (focused != null) focused.Focus();
+                if (focused != null) WindowAPI.SetFocus(focused);
             }
         }
     }
