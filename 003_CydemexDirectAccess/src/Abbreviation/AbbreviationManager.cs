@@ -29,7 +29,8 @@ namespace Cydemex.DirectAccess.Abbreviation
     /// - a word of an autocorrect glossary followed by a word delimiter is replaced at once
     ///   (ExecutionEngine.SendPlainTextForAutocorrect) and AutocorrectTriggered is raised;
     /// - an expression ending with "=" raises CommandTriggered (CalculateExpression) with its result;
-    /// - while the suggestion list is shown, the navigation and confirm keys go to it.
+    /// - while the suggestion list is shown, the navigation, number and confirm keys go to it, and
+    ///   Escape hides it.
     /// Nothing is detected while keyboard monitoring is off, inside the program's own window
     /// (except its test pad), or in an application of the ignore list. The actions run after the
     /// keystroke has reached its window, on the thread that started the detection.
@@ -299,11 +300,27 @@ namespace Cydemex.DirectAccess.Abbreviation
                     Raise(new TriggeredActionEventArgs { RequestedAction = RequestedActionTypes.ChangeSelect, NavigationAction = navigation, TypedAbbreviation = CurrentPhrase });
                     return;
                 }
-                if (e.KeyCode == settings.ConfirmKeycode)
+                // A number key (0 the tenth) picks its row with the fast selection on, as the
+                // confirm key picks the selected one.
+                int row = e.KeyCode == Keys.D0 ? 10 : e.KeyCode > Keys.D0 && e.KeyCode <= Keys.D9 ? e.KeyCode - Keys.D0 : 0;
+                bool pick = row > 0 && settings.PhraseFastSelection;
+                if (pick)
+                {
+                    Raise(new TriggeredActionEventArgs { RequestedAction = RequestedActionTypes.ChangeSelect, NavigationAction = (MenuNavigationTypes)row, TypedAbbreviation = CurrentPhrase });
+                }
+                if (pick || e.KeyCode == settings.ConfirmKeycode)
                 {
                     e.Handled = true;
-                    SwallowCharOf(e.KeyCode);
                     Raise(new TriggeredActionEventArgs { RequestedAction = RequestedActionTypes.ConfirmExecution, Trigger = TriggerTypes.Group });
+                    ResetCurrentPhrase();
+                    SwallowCharOf(e.KeyCode);
+                    return;
+                }
+                if (e.KeyCode == Keys.Escape)
+                {
+                    e.Handled = true;
+                    IntPtr list = AutosuggestWindowHandle;
+                    Post(() => WindowAPI.ShowWindow(list, WindowAPI.ShowWindowCommands.Hide));
                     ResetCurrentPhrase();
                     return;
                 }
@@ -700,7 +717,7 @@ namespace Cydemex.DirectAccess.Abbreviation
         /// <summary>A swallowed key down also swallows the character it would type.</summary>
         private void SwallowCharOf(Keys key)
         {
-            char c = key == Keys.Return ? '\r' : key == Keys.Tab ? '\t' : key == Keys.Space ? ' ' : '\0';
+            char c = key == Keys.Return ? '\r' : key == Keys.Tab ? '\t' : key == Keys.Space ? ' ' : key >= Keys.D0 && key <= Keys.D9 ? (char)('0' + (key - Keys.D0)) : '\0';
             lock (sync)
             {
                 swallowNextChar = c;

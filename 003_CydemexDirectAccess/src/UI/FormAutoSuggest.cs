@@ -300,6 +300,7 @@ namespace Cydemex.DirectAccess.UI
         public void RequestHide()
         {
             HideSuggestions();
+            Hide();
         }
 
         private void FormAutosuggest_Load(object sender, EventArgs e)
