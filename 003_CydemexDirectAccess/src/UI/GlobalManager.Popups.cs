@@ -51,11 +51,13 @@ namespace Cydemex.DirectAccess.UI
 
         /// <summary>
         /// Puts the main window in the clipboard viewer chain (the window passes the chain's messages
-        /// on to NextClipboardViewer) and takes its clipboard-changed notifications.
+        /// on to NextClipboardViewer) and takes its clipboard-changed notifications. A window already in
+        /// the chain (Options' OK registers again) leaves it first: else it would be its own next viewer
+        /// and WM_DRAWCLIPBOARD would go round to it without end.
         /// </summary>
         private void RegisterTheClipboardViewer()
         {
-            _view.OnClipboardChanged -= _view_OnClipboardChanged;
+            UnregisterTheClipboardViewer();
             _view.OnClipboardChanged += _view_OnClipboardChanged;
             _view.NextClipboardViewer = ClipboardViewerChain.SetClipboardViewer(_view.WindowHandle);
         }
