@@ -9,6 +9,7 @@ using Cydemex.DirectAccess.DataLayer;
 using Cydemex.DirectAccess.UI;
 using Cydemex.DirectAccess.UI.ClipHistory;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
 using Xunit;
 
 namespace CydemexDirectAccess.Tests
@@ -16,8 +17,8 @@ namespace CydemexDirectAccess.Tests
     /// <summary>
     /// Through the main window and its GlobalManager: an abbreviation that several phrases share,
     /// typed in the test pad and confirmed, lists them in the suggestion list (FormAutosuggest); the
-    /// arrow key moves in the list and the confirm key inserts the chosen phrase in place of the
-    /// typed abbreviation. A clipboard history entry saved as a phrase lands in the glossary.
+    /// arrow key moves in the list and the confirm key, a number key or a double-click inserts the
+    /// chosen phrase in place of the typed abbreviation. A clipboard history entry saved as a phrase lands in the glossary.
     /// </summary>
     public partial class AutosuggestClipboardTests
     {
@@ -91,6 +92,96 @@ namespace CydemexDirectAccess.Tests
                     Application.DoEvents();
 
                 Assert.Equal("bring the tea", pad.Text);
+            }
+            finally
+            {
+                AsRealMain.CloseMainWindow(form);
+            }
+        }
+
+        /// <summary>
+        /// The list after a calculation, then after "br": the result, a number key's row and a
+        /// double-clicked row go in after what was typed (the pad, emptied with the focus in it,
+        /// would select all of it when the list gives the focus back), and the list hides after
+        /// each pick and after Escape.
+        /// </summary>
+        [Fact]
+        public void NumberKeyDoubleClickAndEscapeOnTheList()
+        {
+            FormGlobal form = OpenMainWindow("br", "be right back", "br", "bring the tea", "br", "brown bread");
+            try
+            {
+                var pad = Dialogs.Field<MemoEdit>(form, "_memoEdit1");
+                pad.Focus();
+                pad.Text = string.Empty;
+                Keyboard.Type(pad, "a 12*3=");
+                Post(pad, 0x0100, (int)Keys.Return);
+                var popup = Dialogs.Field<FormAutosuggest>(form, "_autocompleteForm");
+                var manager = Dialogs.Field<GlobalManager>(form, "_globalMgr");
+                // The phrase is sent from the manager's execution thread, which runs one at a time.
+                Action<string> awaitPad = text =>
+                {
+                    var watch = Stopwatch.StartNew();
+                    while ((pad.Text != text || Dialogs.Field<System.Threading.Thread>(manager, "Z").IsAlive) && watch.ElapsedMilliseconds < 5000)
+                        Application.DoEvents();
+                    Assert.Equal(text, pad.Text);
+                    Assert.False(popup.Visible);
+                };
+                awaitPad("a 36");
+
+                Keyboard.Type(pad, " br");
+                Post(pad, 0x0100, (int)Keys.Return);
+                Post(pad, 0x0100, (int)Keys.D2);
+                Post(pad, 0x0102, '2');
+                awaitPad("a 36 bring the tea");
+
+                Keyboard.Type(pad, " br");
+                Post(pad, 0x0100, (int)Keys.Return);
+                var rows = popup.Controls.OfType<AutosuggestMatchControl>().Single().Controls.OfType<GridControl>().Single().Controls.OfType<DataGridView>().Single();
+                var row3 = rows.GetRowDisplayRectangle(2, false);
+                var point = new System.Drawing.Point(row3.Left + row3.Width / 2, row3.Top + row3.Height / 2);
+                Assert.True(popup.ClientRectangle.Contains(popup.PointToClient(rows.PointToScreen(point))));
+                // A double-click's messages there: down, up, double-click, up.
+                foreach (int message in new[] { 0x0201, 0x0202, 0x0203, 0x0202 })
+                    Keyboard.Post(rows, message, message == 0x0202 ? 0 : 1, point.Y << 16 | point.X);
+                awaitPad("a 36 bring the tea brown bread");
+
+                Keyboard.Type(pad, " br");
+                Post(pad, 0x0100, (int)Keys.Return);
+                Assert.True(popup.Visible);
+                Post(pad, 0x0100, (int)Keys.Escape);
+                awaitPad("a 36 bring the tea brown bread br");
+            }
+            finally
+            {
+                AsRealMain.CloseMainWindow(form);
+            }
+        }
+
+        /// <summary>
+        /// Options' OK registers the clipboard viewer again; the expansion's paste that follows
+        /// must not send the window its own clipboard message without end (which overflowed the
+        /// stack), and an abbreviation in capitals gives its phrase in capitals.
+        /// </summary>
+        [Fact]
+        public void AfterOptionsOkAnAbbreviationInCapitalsIsExpanded()
+        {
+            FormGlobal form = OpenMainWindow("btw", "by the way");
+            try
+            {
+                Dialogs.WhenOpen<Cydemex.DirectAccess.UI.Forms.FormOptions>(options =>
+                {
+                    Dialogs.Field<SimpleButton>(options, "btnOK").PerformClick();
+                    return true;
+                });
+                Dialogs.Field<DevExpress.XtraBars.BarItem>(form, "barButtonItem58").PerformClick();
+                var pad = Dialogs.Field<MemoEdit>(form, "_memoEdit1");
+                pad.Focus();
+                Keyboard.Type(pad, "BTW\n");
+                var watch = Stopwatch.StartNew();
+                while (pad.Text != "BY THE WAY" && watch.ElapsedMilliseconds < 5000)
+                    Application.DoEvents();
+                Assert.Equal("BY THE WAY", pad.Text);
             }
             finally
             {

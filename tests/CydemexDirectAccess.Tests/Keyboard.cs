@@ -11,10 +11,10 @@ namespace CydemexDirectAccess.Tests
         private static readonly MethodInfo PostMessage = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI")
             .GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public, null, new[] { typeof(IntPtr), Msg, typeof(IntPtr), typeof(IntPtr) }, null);
 
-        /// <summary>Queues the key message for the window.</summary>
-        public static void Post(Control to, int message, int key)
+        /// <summary>Queues the key message (or a mouse message at the point in lParam) for the window.</summary>
+        public static void Post(Control to, int message, int key, int lParam = 0)
         {
-            PostMessage.Invoke(null, new object[] { to.Handle, Enum.ToObject(Msg, message), (IntPtr)key, IntPtr.Zero });
+            PostMessage.Invoke(null, new object[] { to.Handle, Enum.ToObject(Msg, message), (IntPtr)key, (IntPtr)lParam });
         }
 
         /// <summary>Types into the window: each character queued ('\n' is the Enter key) and the queue run.</summary>

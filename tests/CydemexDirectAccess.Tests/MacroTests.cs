@@ -176,11 +176,11 @@ namespace CydemexDirectAccess.Tests
         /// <summary>
         /// The main window behind the licence check, as RealMain starts it, on a database with the
         /// phrases "greet" and "sig" ("Best regards"); build gets the manager's phrase editor showing
-        /// "greet" (emptied) and fills it through the editor's insert-macro entries. Then "greet" is
-        /// typed in the test pad, answer gets the forms the expansion opens, and the pad must end
-        /// up holding expected.
+        /// "greet" (emptied) and fills it through the editor's insert-macro entries. Then the pad,
+        /// emptied with the focus in it, gets before and "greet" typed, answer gets the forms the
+        /// expansion opens, and the pad must end up holding expected (and answered say so).
         /// </summary>
-        private static void BuildInTheEditorAndTypeInTheTestPad(Action<CommandDisplayDetailsControl> build, Action answer, string expected)
+        private static void BuildInTheEditorAndTypeInTheTestPad(Action<CommandDisplayDetailsControl> build, Action answer, string expected, string before = "", Func<bool> answered = null)
         {
             string dir = Path.Combine(Path.GetTempPath(), "macro-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -203,17 +203,19 @@ namespace CydemexDirectAccess.Tests
                 editor.Save();
 
                 var pad = Dialogs.Field<Control>(form, "_memoEdit1");
-                pad.Text = string.Empty;
                 pad.Focus();
+                pad.Text = string.Empty;
                 answer();
-                Keyboard.Type(pad, "greet\n");
+                Keyboard.Type(pad, before + "greet\n");
+                answered = answered ?? (() => true);
                 var watch = Stopwatch.StartNew();
-                while (pad.Text.TrimEnd() != expected && watch.ElapsedMilliseconds < 10000)
+                while ((pad.Text.TrimEnd() != expected || !answered()) && watch.ElapsedMilliseconds < 10000)
                 {
                     Application.DoEvents();
                     Thread.Sleep(20);
                 }
                 Assert.Equal(expected, pad.Text.TrimEnd());
+                Assert.True(answered());
             }
             finally
             {
@@ -280,6 +282,63 @@ namespace CydemexDirectAccess.Tests
                 d.DialogResult = DialogResult.OK;
                 return true;
             }), "Best regards, AnnSmith");
+        }
+
+        /// <summary>
+        /// The input form with two fill-in fields after it: one form asks for both, and the answers
+        /// go in at the caret in the phrase's order, after the text typed before the abbreviation
+        /// (the pad, emptied with the focus in it, would select all of it when the form gives the
+        /// focus back).
+        /// </summary>
+        [Fact]
+        public void InputForm_AsksForBothFields_AndTheTextGoesInAfterWhatWasTyped()
+        {
+            BuildInTheEditorAndTypeInTheTestPad(editor =>
+            {
+                InsertMacro<FormInput>(editor, "inputform", d => { });
+                InsertMacro<FormManualInput>(editor, "manualinput", d => Dialogs.Field<Control>(d, "textDescription").Text = "Name");
+                editor.InsertText(", thanks from ");
+                InsertMacro<FormManualInput>(editor, "manualinput", d => Dialogs.Field<Control>(d, "textDescription").Text = "City");
+            }, () => Dialogs.WhenOpen<FormManualInputExecution>(d =>
+            {
+                var fields = new[] { "miControl0", "miControl1" }.SelectMany(name => d.Controls.Find(name, true)).OfType<ManualInputControl>().ToList();
+                if (fields.Count != 2)
+                    return false;
+                fields[0].InputControl.Text = "Alice";
+                fields[1].InputControl.Text = "Paris";
+                d.DialogResult = DialogResult.OK;
+                return true;
+            }), "Dear Alice, thanks from Paris", "Dear ");
+        }
+
+        /// <summary>
+        /// Keystrokes with a repeat count and a program that can't be started, through their
+        /// dialogs: Backspace three times after "abcdef" leaves "abc", then the run's failure is
+        /// told in a message box and nothing more is typed.
+        /// </summary>
+        [Fact]
+        public void KeystrokeRepeat_AndAFailedRunSaysSo_InTheTestPad()
+        {
+            string path = "/nonexistent/program-" + Guid.NewGuid().ToString("N");
+            string told = null;
+            BuildInTheEditorAndTypeInTheTestPad(editor =>
+            {
+                editor.InsertText("abcdef");
+                InsertMacro<FormSpecialKey>(editor, "keystrokes", d =>
+                {
+                    var combo = Dialogs.Field<DevExpress.XtraEditors.ComboBoxEdit>(d, "cboSpecialKey");
+                    combo.SelectedItem = combo.Properties.Items.OfType<Cydemex.DirectAccess.Configuration.Keyboard.SpecialKeyData>().First(k => k.Keycode == (int)Keys.Back);
+                    Dialogs.Field<DevExpress.XtraEditors.SpinEdit>(d, "TextBoxSpin").Value = 3;
+                });
+                InsertMacro<FormRun>(editor, "run", d => Dialogs.Field<Control>(Dialogs.Field<Control>(d, "launchApplicationDetailsControl"), "txtTargetFolder").Text = path);
+                editor.InsertText("not typed");
+            }, () => Dialogs.WhenOpen<Form>(box =>
+            {
+                told = Dialogs.Field<string>(box, "msgbox_text");
+                box.Close();
+                return true;
+            }, box => box.GetType().DeclaringType == typeof(MessageBox)), "abc", answered: () => told != null);
+            Assert.Equal(string.Format(Strings.CannotLaunch, path), told);
         }
 
         /// <summary>
