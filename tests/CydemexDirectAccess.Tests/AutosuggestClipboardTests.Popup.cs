@@ -132,7 +132,6 @@ namespace CydemexDirectAccess.Tests
                 Keyboard.Type(pad, " br");
                 Post(pad, 0x0100, (int)Keys.Return);
                 Post(pad, 0x0100, (int)Keys.D2);
-                Post(pad, 0x0102, '2');
                 awaitPad("a 36 bring the tea");
 
                 Keyboard.Type(pad, " br");

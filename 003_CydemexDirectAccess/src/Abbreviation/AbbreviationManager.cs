@@ -311,9 +311,9 @@ namespace Cydemex.DirectAccess.Abbreviation
                 if (pick || e.KeyCode == settings.ConfirmKeycode)
                 {
                     e.Handled = true;
+                    SwallowCharOf(e.KeyCode);
                     Raise(new TriggeredActionEventArgs { RequestedAction = RequestedActionTypes.ConfirmExecution, Trigger = TriggerTypes.Group });
                     ResetCurrentPhrase();
-                    SwallowCharOf(e.KeyCode);
                     return;
                 }
                 if (e.KeyCode == Keys.Escape)
@@ -717,7 +717,7 @@ namespace Cydemex.DirectAccess.Abbreviation
         /// <summary>A swallowed key down also swallows the character it would type.</summary>
         private void SwallowCharOf(Keys key)
         {
-            char c = key == Keys.Return ? '\r' : key == Keys.Tab ? '\t' : key == Keys.Space ? ' ' : key >= Keys.D0 && key <= Keys.D9 ? (char)('0' + (key - Keys.D0)) : '\0';
+            char c = key == Keys.Return ? '\r' : key == Keys.Tab ? '\t' : key == Keys.Space ? ' ' : '\0';
             lock (sync)
             {
                 swallowNextChar = c;
