@@ -157,7 +157,7 @@ namespace Cydemex.DirectAccess.Execution
             {
                 Token first = elements[0];
                 bool requiresinputform = false;
-                if (first.InfoType == TokenType.Expression && first.ExpressionName == DirectAccess.Runtime.Macros.InsertCommand)
+                if (first.InfoType == TokenType.Expression && first.ExpressionName == DirectAccess.Runtime.Macros.InputForm)
                 {
                     requiresinputform = true;
                     // A doubled closing bracket on the leading insert command turns off the
@@ -307,6 +307,12 @@ namespace Cydemex.DirectAccess.Execution
                 Logger.Main.LogMessage(dme.UserMessage);
                 PerformUIExceptionHandleOperations(dme, context.CommandToExecute, context.CommandsCalledByInsertPhrase);
                 context.RequestOpenManualInputInEdit = null;//for next execution from inside inputform
+            }
+            catch (Macro.Controls.FileValidationException fve)
+            {
+                // A program, file or mail that could not be started: the user gets its message.
+                Logger.Main.LogMessage(fve.UserMessage);
+                Start.MainForm.UIThread(() => Start.MainForm.ShowMessage(fve.UserMessage, fve.Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation));
             }
         }
         /*macro672*/
