@@ -32,7 +32,14 @@ namespace CydemexDirectAccess.Tests
         [Fact]
         public void StartWithItsSplashScreen_ExpandsWhatIsTypedInTheTestPad()
         {
-            Assert.Equal("be right back" + Environment.NewLine + "closed", Cydemex.DirectAccess.Tests.SecondStartTests.RunProcess("CydemexDirectAccess.Tests.exe"));
+            var start = System.Threading.Tasks.Task.Run(() => Cydemex.DirectAccess.Tests.SecondStartTests.RunProcess("CydemexDirectAccess.Tests.exe"));
+            // This process answers for the clipboard an earlier test left it holding, which the start reads.
+            while (!start.IsCompleted)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.Equal("be right back" + Environment.NewLine + "closed", start.Result);
         }
 
         /// <summary>The body of the test above, in its own process: prints what the test pad holds.</summary>
