@@ -66,8 +66,9 @@ namespace CydemexDirectAccess.Tests
             }
         }
 
+        /// <summary>Copies in the program's windows and then one in another program (xclip) are recorded.</summary>
         [Fact]
-        public void ThreeClipboardChangesAreStoredInOrderAndListedNewestFirst()
+        public void ClipboardChangesAreStoredInOrderAndListedNewestFirst()
         {
             var form = OpenMainWindow();
             try
@@ -88,8 +89,16 @@ namespace CydemexDirectAccess.Tests
                 _box.Cut();
                 WaitForEntries(history, 3);
 
-                Assert.Equal(new[] { "third snippet", "second snippet", "first snippet" }, history.Items.Select(i => i.Text));
-                Assert.Equal(new[] { "first snippet", "second snippet", "third snippet" },
+                // Another X client takes the clipboard; it serves its text until the next copy takes it back.
+                using (var xclip = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xclip", "-selection clipboard") { RedirectStandardInput = true, UseShellExecute = false }))
+                {
+                    xclip.StandardInput.Write("copied elsewhere");
+                    xclip.StandardInput.Close();
+                }
+                WaitForEntries(history, 4);
+
+                Assert.Equal(new[] { "copied elsewhere", "third snippet", "second snippet", "first snippet" }, history.Items.Select(i => i.Text));
+                Assert.Equal(new[] { "first snippet", "second snippet", "third snippet", "copied elsewhere" },
                     _facade.GetClipboardItemsList().OrderBy(i => i.Id).Select(i => i.Text));
             }
             finally

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using LogLibrary;
 
@@ -130,7 +132,7 @@ namespace Cydemex.DirectAccess.UI.ClipHistory
         {
             try
             {
-                IDataObject data = Clipboard.GetDataObject();
+                IDataObject data = GetDataObject();
                 if (data == null)
                 {
                     return string.Empty;
@@ -145,6 +147,30 @@ namespace Cydemex.DirectAccess.UI.ClipHistory
                 // Another program may hold the clipboard open; the next look will see the change.
                 Logger.Main.LogMessage("Clipboard can't be read now: {0}", ex.Message);
                 return null;
+            }
+        }
+
+        /// <summary>
+        /// Clipboard.GetDataObject. Once the program has put text on the clipboard, Mono takes the
+        /// text formats it stored there ("System.String", HTML) for serialized data, and text that
+        /// another X client offers in them (xclip offers its text in any format asked for) fails the
+        /// read ("not a valid binary format"): those formats are then read as the text they hold, and
+        /// the clipboard is read again. The program's next copy marks them again.
+        /// </summary>
+        private static IDataObject GetDataObject()
+        {
+            try
+            {
+                return Clipboard.GetDataObject();
+            }
+            catch (SerializationException)
+            {
+                FieldInfo serializable = typeof(DataFormats.Format).GetField("is_serializable", BindingFlags.Instance | BindingFlags.NonPublic);
+                foreach (string format in new[] { DataFormats.StringFormat, DataFormats.Html })
+                {
+                    serializable.SetValue(DataFormats.GetFormat(format), false);
+                }
+                return Clipboard.GetDataObject();
             }
         }
 
