@@ -98,6 +98,33 @@ namespace CydemexDirectAccess.Tests
             }
         }
 
+        /// <summary>The add-selected-text hotkey of the options (Ctrl+Alt+T), typed in the test pad, makes a phrase of the pad's selection.</summary>
+        [Fact]
+        public void AddSelectedTextHotkeyTypedInThePadMakesAPhraseOfTheSelection()
+        {
+            FormGlobal form = OpenMainWindow();
+            try
+            {
+                _editor.Hide();
+                var facade = Dialogs.Field<DataFacade>(Dialogs.Field<GlobalManager>(form, "_globalMgr"), "m_DataFacade");
+                var pad = Dialogs.Field<MemoEdit>(form, "_memoEdit1");
+                pad.Focus();
+                Keyboard.Type(pad, "call me back");
+                pad.SelectAll();
+
+                Keyboard.Press(pad, Keys.Control | Keys.Alt | Keys.T);
+                Func<bool> made = () => facade.GetGlossaries().ToList().SelectMany(g => g.Commands.Cast<Command>()).Any(c => c.Expansion == "call me back");
+                for (var watch = Stopwatch.StartNew(); !made() && watch.ElapsedMilliseconds < 3000; )
+                    Application.DoEvents();
+
+                Assert.True(made());
+            }
+            finally
+            {
+                AsRealMain.CloseMainWindow(form);
+            }
+        }
+
         [Fact]
         public void HistoryEntrySavedAsAPhraseIsInTheGlossary()
         {

@@ -124,39 +124,50 @@ namespace CydemexDirectAccess.Tests
             Assert.Equal(2, _facade.GetClipboardItemsList().Count);
         }
 
+        /// <summary>
+        /// The clipboard-history hotkey of the options (Ctrl+Shift+V), typed in the test pad, opens the
+        /// popup on the stored entries, newest first; a number pastes its entry into the pad.
+        /// </summary>
         [Fact]
-        public void AnEntryPickedByItsNumberInThePopupIsPastedIntoTheFocusedBox()
+        public void PopupOpenedFromThePadListsTheHistoryAndPastesTheEntryPickedByItsNumber()
         {
-            foreach (var text in new[] { "first snippet", "second snippet", "third snippet" })
-                _facade.AddClipboardItem(text);
-
-            string pasted = null;
-            using (var popup = new FormEnhancedClipboard())
+            var form = OpenMainWindow();
+            try
             {
-                popup.HistoryControl.AttachToDatasource(_facade.GetClipboardItemsList());
-                // GlobalManager's paste of a history entry: the text goes on the clipboard and is pasted
-                // into the window that has the focus once the pop-up is gone.
-                popup.HistoryControl.ExecuteClipboardSnippet += (s, e) => pasted = e.Snippets[0];
-                popup.Show();
-                Application.DoEvents();
+                var facade = Dialogs.Field<DataFacade>(Dialogs.Field<Cydemex.DirectAccess.UI.GlobalManager>(form, "_globalMgr"), "m_DataFacade");
+                foreach (var text in new[] { "one apple", "two pears", "plums" })
+                    facade.AddClipboardItem(text);
+                var pad = Dialogs.Field<Control>(form, "_memoEdit1");
+                pad.Focus();
 
-                Control focused = Cydemex.DirectAccess.WindowAPI.GetFocusedControl() ?? popup;
-                Keyboard.Post(focused, 0x0102, '3');
-                var until = DateTime.UtcNow.AddSeconds(3);
-                while ((pasted == null || popup.Visible) && DateTime.UtcNow < until)
+                Keyboard.Press(pad, Keys.Control | Keys.Shift | Keys.V);
+                Application.DoEvents();
+                var popup = Dialogs.Field<FormEnhancedClipboard>(form, "_enhancedClipboardForm");
+                Assert.Equal(new[] { "plums", "two pears", "one apple" }, ((ClipboardHistoryControl)popup.HistoryControl).Items.Select(i => i.Text));
+
+                // The paste's confirmation comes once the entry is in the pad.
+                bool confirmed = false;
+                Dialogs.WhenOpen<Cydemex.DirectAccess.UI.Forms.ClipboardHistoryConfirmation>(dialog =>
+                {
+                    dialog.DialogResult = DialogResult.Cancel;
+                    return confirmed = true;
+                });
+                Keyboard.Post(Cydemex.DirectAccess.WindowAPI.GetFocusedControl() ?? popup, 0x0102, '3');
+                var until = DateTime.UtcNow.AddSeconds(5);
+                while (!confirmed && DateTime.UtcNow < until)
                 {
                     Application.DoEvents();
                     Thread.Sleep(10);
                 }
-            }
 
-            Assert.Equal("first snippet", pasted);
-            Clipboard.SetText(pasted);
-            _editor.Activate();
-            _box.Focus();
-            Application.DoEvents();
-            KeyDispatcher.SendClipboardPaste(true);
-            Assert.Equal("first snippet", _box.Text);
+                Assert.True(confirmed);
+                Assert.Equal("one apple", pad.Text);
+                Assert.False(popup.Visible);
+            }
+            finally
+            {
+                AsRealMain.CloseMainWindow(form);
+            }
         }
     }
 }

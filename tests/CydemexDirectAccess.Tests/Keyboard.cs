@@ -17,6 +17,29 @@ namespace CydemexDirectAccess.Tests
             PostMessage.Invoke(null, new object[] { to.Handle, Enum.ToObject(Msg, message), (IntPtr)key, IntPtr.Zero });
         }
 
+        /// <summary>
+        /// Presses a key with its modifiers (such as Keys.Control | Keys.Alt | Keys.T): the modifiers are
+        /// held in the keyboard's state, where the X server's key events put them, while the key's down
+        /// message is queued and run.
+        /// </summary>
+        public static void Press(Control to, Keys keys)
+        {
+            object keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            byte[] state = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(keyboard);
+            Keys[] modifiers = { Keys.Shift, Keys.Control, Keys.Alt };
+            for (int i = 0; i < modifiers.Length; i++)
+                state[0x10 + i] = (byte)((keys & modifiers[i]) != 0 ? 0x80 : 0);
+            try
+            {
+                Post(to, 0x0100, (int)(keys & Keys.KeyCode));
+                Application.DoEvents();
+            }
+            finally
+            {
+                state[0x10] = state[0x11] = state[0x12] = 0;
+            }
+        }
+
         /// <summary>Types into the window: each character queued ('\n' is the Enter key) and the queue run.</summary>
         public static void Type(Control target, string keys)
         {

@@ -26,6 +26,8 @@ namespace Cydemex.DirectAccess.Abbreviation
     ///   that itself ends with a delimiter just typed, raises CommandTriggered (ExecuteCommand; a
     ///   group's abbreviation ShowList);
     /// - a phrase's or group's hotkey raises CommandTriggered with the Hotkey trigger;
+    /// - a system hotkey of the options, even while detection is off: the detection hotkey is
+    ///   posted to the program's window as WM_HOTKEY, the others raise SystemHotkeyTriggered;
     /// - a word of an autocorrect glossary followed by a word delimiter is replaced at once
     ///   (ExecutionEngine.SendPlainTextForAutocorrect) and AutocorrectTriggered is raised;
     /// - an expression ending with "=" raises CommandTriggered (CalculateExpression) with its result;
@@ -70,6 +72,8 @@ namespace Cydemex.DirectAccess.Abbreviation
         public event EventHandler<AutocorrectExecutedEventArgs> AutocorrectTriggered;
 
         public event EventHandler<SpecialHotkeyEventArgs> SpecialHotkeyTriggered;
+
+        public event EventHandler<SystemHotkeyEventArgs> SystemHotkeyTriggered;
 
         public event EventHandler<CurrentBufferEventArgs> PhraseChanged;
 
@@ -275,13 +279,26 @@ namespace Cydemex.DirectAccess.Abbreviation
             GeneralSettings settings = configuration.GeneralConfigInfo;
             int keyData = (int)e.KeyData;
 
-            // The detection hotkey works while detection is off too: Windows posts WM_HOTKEY to
-            // the window that registered it.
-            SystemHotkey detectionHotkey = configuration.GetSystemHotkey(HotkeyTypes.KeystrokeDetection);
-            if (detectionHotkey != null && detectionHotkey.IsActive && detectionHotkey.CurrentValue != 0 && detectionHotkey.CurrentValue == keyData)
+            // The system hotkeys work while detection is off too: Windows posts WM_HOTKEY to the
+            // window that registered the detection hotkey; the others run their jobs.
+            SystemHotkey systemHotkey = settings.SystemHotkeys.FirstOrDefault(hotkey => hotkey.IsActive && hotkey.CurrentValue != 0 && hotkey.CurrentValue == keyData);
+            if (systemHotkey != null)
             {
                 e.Handled = true;
-                Post(() => WindowAPI.SendMessage(windowHandle, WM_HOTKEY, (IntPtr)(int)HotkeyTypes.KeystrokeDetection, (IntPtr)keyData));
+                HotkeyTypes type = systemHotkey.Type;
+                Post(() =>
+                {
+                    if (type == HotkeyTypes.KeystrokeDetection)
+                    {
+                        WindowAPI.SendMessage(windowHandle, WM_HOTKEY, (IntPtr)(int)type, (IntPtr)keyData);
+                        return;
+                    }
+                    EventHandler<SystemHotkeyEventArgs> handler = SystemHotkeyTriggered;
+                    if (handler != null)
+                    {
+                        handler(this, new SystemHotkeyEventArgs(type));
+                    }
+                });
                 return;
             }
 

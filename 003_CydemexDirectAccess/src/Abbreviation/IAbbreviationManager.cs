@@ -17,6 +17,8 @@ namespace Cydemex.DirectAccess.Abbreviation
 
         event EventHandler<SpecialHotkeyEventArgs> SpecialHotkeyTriggered;
 
+        event EventHandler<SystemHotkeyEventArgs> SystemHotkeyTriggered;
+
         event EventHandler<CurrentBufferEventArgs> PhraseChanged;
 
         /// <summary>True while the program's test pad has the focus: keys typed there are expanded.</summary>

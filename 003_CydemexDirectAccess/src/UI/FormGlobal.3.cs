@@ -132,7 +132,7 @@ namespace Cydemex.DirectAccess.UI
         }
         private void OnTools_ClipboardHistory(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(OnClipboardHistoryPopupCreatedEvent);
+            ShowClipboardPopup(false);
         }
         private void OnTools_Groups(object sender, ItemClickEventArgs e)
         {
@@ -923,7 +923,7 @@ namespace Cydemex.DirectAccess.UI
 
         private void OnTray_PasteClipboardHistory(object sender, ItemClickEventArgs e)
         {
-            this.ReportButtonClick(OnClipboardHistoryPopupCreatedEvent);
+            ShowClipboardPopup(false);
         }
 
         private void OnTray_Exit(object sender, ItemClickEventArgs e)
@@ -953,7 +953,7 @@ namespace Cydemex.DirectAccess.UI
                 // test for control key or shift key press
                 else if (Control.ModifierKeys == Keys.Shift)
                 {
-                    this.ReportButtonClick(OnClipboardHistoryPopupCreatedEvent);
+                    ShowClipboardPopup(false);
                 }
                 else
                 {
@@ -1017,7 +1017,7 @@ namespace Cydemex.DirectAccess.UI
 
         private void PasteClipboardHistory()
         {
-            this.ReportButtonClick(OnClipboardHistoryPopupCreatedEvent);
+            ShowClipboardPopup(false);
         }
 
         private void ShowUpdateMessage()

@@ -217,8 +217,24 @@ namespace Cydemex.DirectAccess.UI
             {
                 if (_enhancedClipboardForm == null || _enhancedClipboardForm.IsDisposed)
                 {
-                    _enhancedClipboardForm = new FormEnhancedClipboard();
-                    RaiseViewChanged(OnClipboardHistoryPopupCreatedEvent);
+                    FormEnhancedClipboard popup = _enhancedClipboardForm = new FormEnhancedClipboard();
+                    Control focused = WindowAPI.GetFocusedControl();
+                    popup.FormClosed += (s, e) =>
+                    {
+                        RaiseViewChanged(OnClipboardHistoryPopupCreatedEvent, new ClipboardPopupFormEventArgs(ClipboardPopupFormEventArgs.OperationTypes.WindowClosed, popup.HistoryControl));
+                        // As Windows does when a window closes, the window that had the focus before
+                        // it gets it back (there the chosen entry is pasted).
+                        if (focused != null)
+                        {
+                            CommandHelper.FocusWindow(focused.Handle);
+                        }
+                    };
+                    RaiseViewChanged(OnClipboardHistoryPopupCreatedEvent, new ClipboardPopupFormEventArgs(ClipboardPopupFormEventArgs.OperationTypes.WindowOpened, popup.HistoryControl));
+                }
+                else if (activatedByHotkey)
+                {
+                    // The hotkey typed again moves to the next entry, as the popup's own key handler does.
+                    _enhancedClipboardForm.MoveNextItem();
                 }
                 _enhancedClipboardForm.Show();
             });

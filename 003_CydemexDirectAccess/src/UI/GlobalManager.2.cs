@@ -149,11 +149,12 @@ namespace Cydemex.DirectAccess.UI
             _view.OnSelectedGlossaryTypeChange += _view_OnSelectedGlossaryTypeChanged;
             _view.OnActivateCommands += _view_OnActivateCommands;
 
-            // These four come from abbreviation detection rather than from the window, but their
+            // These five come from abbreviation detection rather than from the window, but their
             // lifetime is tied to the view wiring here.
             m_AbbreviationManager.CommandTriggered += _abbreviationManager_CommandTriggered;
             m_AbbreviationManager.AutocorrectTriggered += _abbreviationManager_AutocorrectTriggered;
             m_AbbreviationManager.SpecialHotkeyTriggered += _abbreviationManager_SpecialHotkeyTriggered;
+            m_AbbreviationManager.SystemHotkeyTriggered += _abbreviationManager_SystemHotkeyTriggered;
             m_AbbreviationManager.PhraseChanged += _abbreviationManager_PhraseChanged;
 
 
@@ -234,6 +235,7 @@ namespace Cydemex.DirectAccess.UI
             m_AbbreviationManager.CommandTriggered -= _abbreviationManager_CommandTriggered;
             m_AbbreviationManager.AutocorrectTriggered -= _abbreviationManager_AutocorrectTriggered;
             m_AbbreviationManager.SpecialHotkeyTriggered -= _abbreviationManager_SpecialHotkeyTriggered;
+            m_AbbreviationManager.SystemHotkeyTriggered -= _abbreviationManager_SystemHotkeyTriggered;
             m_AbbreviationManager.PhraseChanged -= _abbreviationManager_PhraseChanged;
 
             _clipboardControl.OnSaveRequest -= _clipboardControl_OnSaveRequest;

@@ -543,6 +543,28 @@ namespace Cydemex.DirectAccess.UI
                                  });
         }
 
+        /// <summary>
+        /// A system hotkey of the options typed: its job, through the handler its menu item reaches.
+        /// </summary>
+        private void _abbreviationManager_SystemHotkeyTriggered(object sender, SystemHotkeyEventArgs e)
+        {
+            switch (e.Type)
+            {
+                case HotkeyTypes.CommandFromText:
+                    _view_OnCommandAddSelectedText(this, new ViewChangeEventArgs());
+                    break;
+                case HotkeyTypes.CommandFromApplication:
+                    _view_OnCommandAddCurrentApplication(this, new ViewChangeEventArgs());
+                    break;
+                case HotkeyTypes.ClipboardPaste:
+                    _view.ShowClipboardPopup(true);
+                    break;
+                case HotkeyTypes.EditLastCommand:
+                    _view_OnCommandEditLast(this, new ViewChangeEventArgs());
+                    break;
+            }
+        }
+
         private DataLayer.UowWrappingBindingList<DataLayer.Glossary> GetGlossariesList(GlossaryTypes type, bool onlyEnabled)
         {
             IQueryable<DataLayer.Glossary> queryResult;

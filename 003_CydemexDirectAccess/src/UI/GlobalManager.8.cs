@@ -1116,7 +1116,8 @@ namespace Cydemex.DirectAccess.UI
             Z.Start(context);
 
             // The confirmation windows are shown after the thread has started, so they run
-            // alongside the execution rather than gating it.
+            // alongside the execution rather than gating it; the clipboard history's once the
+            // entry is pasted, as it takes the focus that the paste goes to.
             if (trigger == TriggerTypes.ClipboardHistory)
             {
                 ExecutionConfirmData data = new ExecutionConfirmData()
@@ -1127,7 +1128,12 @@ namespace Cydemex.DirectAccess.UI
                     TargetWindowsName = targetWindowText,
                     AllowEdit = false,
                 };
-                _view.ShowClipboardHistoryPasteConfirm(data);
+                Thread execution = Z;
+                ThreadPool.QueueUserWorkItem(state =>
+                {
+                    execution.Join();
+                    _view.ShowClipboardHistoryPasteConfirm(data);
+                });
 
                 LG.Logger.Main.LogMessage(String.Format("Executing clipboard history item: {0}",command.Expansion));
             }
