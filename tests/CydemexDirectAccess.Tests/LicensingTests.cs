@@ -63,6 +63,9 @@ namespace CydemexDirectAccess.Tests
         {
             // A thread of its own: a main window closed earlier (Application.Exit) leaves its
             // thread's loops ending at once.
+            // Under Mono the first thread to create a control owns the UI synchronization context of
+            // the whole process: the tests' thread takes it first, not this one, which ends.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Exception error = null;
             var thread = new Thread(() => { try { RunWhileModal(start, step); } catch (Exception e) { error = e; } });
             thread.SetApartmentState(ApartmentState.STA);

@@ -46,6 +46,8 @@ namespace Cydemex.DirectAccess.Tests
         /// <summary>Runs a window with a message loop on a thread of its own and calls setup on its UI thread once it is shown.</summary>
         internal static Thread RunWindow(Form form, Action setup)
         {
+            // The tests' thread owns the process's UI synchronization context, not this one (see LicensingTests.WhileModal).
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             var thread = new Thread(() =>
             {
                 form.Shown += (s, e) => setup();
