@@ -26,6 +26,15 @@ namespace CydemexDirectAccess.Tests
         /// The main window on the test's database, behind the licence check as RealMain creates it,
         /// with an enabled autosuggest glossary holding the given phrases (abbreviation, text, ...).
         /// </summary>
+        /// <summary>The phrase is sent from the manager's execution thread: the pad holds the text once it has run.</summary>
+        private static void AssertPadHolds(Control pad, string text)
+        {
+            var watch = Stopwatch.StartNew();
+            while (pad.Text != text && watch.ElapsedMilliseconds < 5000)
+                Application.DoEvents();
+            Assert.Equal(text, pad.Text);
+        }
+
         private FormGlobal OpenMainWindow(params string[] phrases)
         {
             var glossary = _facade.NewGlossary();
@@ -86,12 +95,7 @@ namespace CydemexDirectAccess.Tests
                 Post(pad, 0x0100, (int)Keys.Down);
                 Assert.Equal("bring the tea", popup.GetFocusedItem().Expansion);
                 Post(pad, 0x0100, (int)Keys.Return);
-                // The phrase is sent from the manager's execution thread.
-                var watch = Stopwatch.StartNew();
-                while (pad.Text != "bring the tea" && watch.ElapsedMilliseconds < 5000)
-                    Application.DoEvents();
-
-                Assert.Equal("bring the tea", pad.Text);
+                AssertPadHolds(pad, "bring the tea");
             }
             finally
             {
@@ -177,10 +181,7 @@ namespace CydemexDirectAccess.Tests
                 var pad = Dialogs.Field<MemoEdit>(form, "_memoEdit1");
                 pad.Focus();
                 Keyboard.Type(pad, "BTW\n");
-                var watch = Stopwatch.StartNew();
-                while (pad.Text != "BY THE WAY" && watch.ElapsedMilliseconds < 5000)
-                    Application.DoEvents();
-                Assert.Equal("BY THE WAY", pad.Text);
+                AssertPadHolds(pad, "BY THE WAY");
             }
             finally
             {
