@@ -201,6 +201,8 @@ namespace CydemexDirectAccess.Tests
                     finally
                     {
                         mainForm.SetValue(null, null);
+                        // As the program ends (the keyboard hook would keep this window's manager).
+                        global.CloseApplication(false);
                     }
                 }
             }, form =>
