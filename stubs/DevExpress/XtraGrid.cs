@@ -613,8 +613,10 @@ namespace DevExpress.XtraGrid.Views.Base
                     {
                         int ci = g.CurrentCell != null && g.CurrentCell.RowIndex >= 0 ? g.CurrentCell.ColumnIndex : col.Index;
                         if (!g.Columns[ci].Visible) ci = col.Index;
-                        // Mono's DataGridView throws while it has no room to show a whole row.
-                        try { g.CurrentCell = g.Rows[handle].Cells[ci]; } catch (ArgumentOutOfRangeException) { }
+                        // Mono's DataGridView throws, or scrolls its rows out of sight for good, when its
+                        // current cell moves while it has no room to show a whole row.
+                        if (g.DisplayedRowCount(false) > 0)
+                            try { g.CurrentCell = g.Rows[handle].Cells[ci]; } catch (ArgumentOutOfRangeException) { }
                     }
                     g.ClearSelection();
                     g.Rows[handle].Selected = true;
@@ -717,6 +719,9 @@ namespace DevExpress.XtraGrid.Views.Base
             syncing = true;
             try
             {
+                // Mono's DataGridView throws when it moves its current cell off a row it removes, and an
+                // open editor would write its value into the row now in its place: both are let go first.
+                if (g.RowCount != Rows.Count || g.IsCurrentCellInEditMode) g.CurrentCell = null;
                 if (g.RowCount != Rows.Count) { g.RowCount = 0; g.RowCount = Rows.Count; }
                 g.Invalidate();
             }
@@ -855,7 +860,7 @@ namespace DevExpress.XtraGrid.Views.Base
             g.CellValuePushed += (s, e) =>
             {
                 var c = ColumnOf(e.ColumnIndex);
-                if (c != null) SetRowCellValue(e.RowIndex, c, e.Value);
+                if (c != null && !syncing) SetRowCellValue(e.RowIndex, c, e.Value);
             };
             g.CurrentCellChanged += (s, e) =>
             {

@@ -327,6 +327,35 @@ namespace CydemexDirectAccess.Tests
             Assert.Equal(new[] { "ty=Thank you" }, Shown());
         }
 
+        /// <summary>
+        /// Two new phrases, then the third of four deleted: the list shows the rest (Mono's grid
+        /// threw moving its current cell off a removed row), and File ▸ Close closes the database.
+        /// </summary>
+        [Fact]
+        public void DeletedPhraseLeavesTheRestListedAndCloseClosesTheDatabase()
+        {
+            ShowGlossary("Work");
+            foreach (var phrase in new[] { "mob=Call me", "old=Obsolete text" })
+            {
+                Click("bbPaste");
+                Type(Editor, "richEditControl", phrase.Split('=')[1]);
+                Type(Dialogs.Field<AbbreviationControl>(Editor, "abbreviationControl"), "txtShort", phrase.Split('=')[0]);
+                Dialogs.Field<BarItem>(Editor, "saveButtonItem").PerformClick();
+            }
+            ClickPhrase("old");
+            AnswerYes();
+            Click("barButtonItem12");
+            string[] left = { "hi=Hello there", "mob=Call me", "ty=Thank you" };
+            Assert.Equal(left, Shown());
+
+            Click("bbMenuItemSimple");
+            Assert.False(File.Exists(_db + ".open"));
+            _form.OpenFile(_db);
+            Application.DoEvents();
+            ShowGlossary("Work");
+            Assert.Equal(left, Shown());
+        }
+
         [Fact]
         public void AbbreviationsClearedAndAssignedAndIconsResetForTheSelection()
         {
