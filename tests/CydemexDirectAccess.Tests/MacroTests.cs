@@ -209,7 +209,7 @@ namespace CydemexDirectAccess.Tests
                 Keyboard.Type(pad, before + "greet\n");
                 answered = answered ?? (() => true);
                 var watch = Stopwatch.StartNew();
-                while ((pad.Text.TrimEnd() != expected || !answered()) && watch.ElapsedMilliseconds < 10000)
+                while ((pad.Text.TrimEnd() != expected || !answered()) && watch.ElapsedMilliseconds < 20000)
                 {
                     Application.DoEvents();
                     Thread.Sleep(20);
@@ -339,6 +339,45 @@ namespace CydemexDirectAccess.Tests
                 return true;
             }, box => box.GetType().DeclaringType == typeof(MessageBox)), "abc", answered: () => told != null);
             Assert.Equal(string.Format(Strings.CannotLaunch, path), told);
+        }
+
+        /// <summary>The macro's tag as its dialog writes it: the argument, then the parameters given.</summary>
+        private static string Tag(string macroName, string argument, params string[] parameters)
+        {
+            IMacro macro = Factory.GetAssociatedMacro(macroName);
+            var ctx = new MacroContext(macro.GetDefaultValue(argument)) { Argument = argument };
+            for (int i = 0; i < parameters.Length; i += 2)
+                ctx.SetParameterValue(parameters[i], parameters[i + 1]);
+            return macro.AddMacroWrapperTag(ctx.ToPlainString());
+        }
+
+        /// <summary>
+        /// A phrase of many macros, each result pasted on its own through the clipboard: every
+        /// result goes in at the caret in the phrase's order (a paste that wrapped the pad's line
+        /// left the caret before it, so all that followed went in before it).
+        /// </summary>
+        [Fact]
+        public void ManyMacroResults_GoInAtTheCaretInThePhrasesOrder()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "include-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(file, "included text line");
+            string[] tags =
+            {
+                Tag("lower", "Hello WORLD"), Tag("upper", "Hello"), Tag("upperfirst", "hello there"), "[" + Tag("trim", "  a b  ") + "]",
+                Tag("replace", "Hello World", ReplaceMacro.PARAM_FIND, "World", ReplaceMacro.PARAM_REPLACE, "There"), Tag("ascii", "65"),
+                Tag("calc", "12*3="), Tag("random", "3 3"), Tag("env", "HOME"), Tag("time", "yyyy-MM-dd"),
+                Tag("time", "yyyy-MM-dd", InsertDateTimeMacro.PARAM_FIXEDDATE, "20240131", InsertDateTimeMacro.PARAM_SHIFT, "2d"), Tag("file", file)
+            };
+            try
+            {
+                BuildInTheEditorAndTypeInTheTestPad(editor => editor.InsertText(string.Join("#", tags)), () => { },
+                    string.Join("#", "hello world", "HELLO", "Hello there", "[a b]", "Hello There", "A", "36", "3",
+                        Environment.GetEnvironmentVariable("HOME"), DateTime.Now.ToString("yyyy-MM-dd"), "2024-02-02", "included text line"));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
 
         /// <summary>

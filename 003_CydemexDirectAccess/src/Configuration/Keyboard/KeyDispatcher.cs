@@ -154,7 +154,10 @@ namespace Cydemex.DirectAccess.Configuration.Keyboard
                 else if (box != null)
                 {
                     string text = Clipboard.ContainsText() ? Clipboard.GetText() : string.Empty;
+                    int after = box.TextLength - box.SelectionStart - box.SelectionLength;
                     box.SelectedText = text;
+                    // The caret after the text, as on Windows: Mono's box left it before the text when it wrapped the line.
+                    box.Select(box.TextLength - after, 0);
                 }
                 else
                 {
