@@ -159,6 +159,24 @@ namespace DevExpress.XtraGrid
             StandardTab = true;
         }
         public GridControl Owner { get; }
+
+        /// <summary>
+        /// Mono's grid ends an open edit on Leave by dropping its editing control, which holds the
+        /// focus, so the control being entered never gets it: it is given that control afterwards.
+        /// </summary>
+        protected override void OnLeave(EventArgs e)
+        {
+            bool editing = IsCurrentCellInEditMode;
+            base.OnLeave(e);
+            var form = FindForm();
+            if (!editing || form == null) return;
+            BeginInvoke((Action)(() =>
+            {
+                Control c = form;
+                while (c is ContainerControl && ((ContainerControl)c).ActiveControl != null) c = ((ContainerControl)c).ActiveControl;
+                if (!c.Focused && !Focused) c.Focus();
+            }));
+        }
     }
 }
 

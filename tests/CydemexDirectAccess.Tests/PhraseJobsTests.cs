@@ -178,7 +178,14 @@ namespace CydemexDirectAccess.Tests
             Assert.Equal(3, Grid.RowCount);
             Assert.NotNull(Editor.GetSelection());
 
-            Type(Editor, "richEditControl", "Best regards");
+            // The user clicks into the text while the list's editor on the new row is open.
+            var text = Dialogs.Field<Control>(Editor, "richEditControl");
+            Keyboard.Post(text, 0x0201, 1, 5 << 16 | 5);
+            Keyboard.Post(text, 0x0202, 0, 5 << 16 | 5);
+            Application.DoEvents();
+            Application.DoEvents();
+            Assert.True(text.Focused);
+            Keyboard.Type(text, "Best regards");
             var abbreviation = Dialogs.Field<AbbreviationControl>(Editor, "abbreviationControl");
             Type(abbreviation, "txtShort", "sig");
             Type(abbreviation, "txtHint", "Closing");
