@@ -160,6 +160,13 @@ namespace DevExpress.XtraGrid
         }
         public GridControl Owner { get; }
 
+        /// <summary>Mono's grid throws scrolling to its new current cell while it has no room to show a row.</summary>
+        protected override bool ProcessDataGridViewKey(KeyEventArgs e)
+        {
+            try { return base.ProcessDataGridViewKey(e); }
+            catch (ArgumentOutOfRangeException) when (DisplayedRowCount(false) == 0) { return true; }
+        }
+
         /// <summary>
         /// Mono's grid ends an open edit on Leave by dropping its editing control, which holds the
         /// focus, so the control being entered never gets it: it is given that control afterwards.
@@ -877,8 +884,9 @@ namespace DevExpress.XtraGrid.Views.Base
             };
             g.CellValuePushed += (s, e) =>
             {
+                // An editor closed without a change changes no value (Mono's grid pushes it all the same).
                 var c = ColumnOf(e.ColumnIndex);
-                if (c != null && !syncing) SetRowCellValue(e.RowIndex, c, e.Value);
+                if (c != null && !syncing && Convert.ToString(e.Value) != Convert.ToString(GetRowCellValue(e.RowIndex, c))) SetRowCellValue(e.RowIndex, c, e.Value);
             };
             g.CurrentCellChanged += (s, e) =>
             {

@@ -198,6 +198,26 @@ namespace CydemexDirectAccess.Tests
             Assert.Equal("Closing", Editor.GetSelection().Hint);
         }
 
+        /// <summary>
+        /// A new phrase's abbreviation typed in the list's editor, then another phrase clicked: the
+        /// abbreviation stays (the details panel wrote its old copy back).
+        /// </summary>
+        [Fact]
+        public void AbbreviationTypedInTheListIsKept()
+        {
+            ShowGlossary("Work");
+            Click("bbPaste");
+            var grid = Dialogs.Field<DevExpress.XtraGrid.GridControl>(List, "gridCommands").Controls.OfType<DataGridView>().Single();
+            Assert.True(grid.IsCurrentCellInEditMode);
+            Keyboard.Type(grid.EditingControl, "zz");
+            var row = grid.GetRowDisplayRectangle(Rows().FindIndex(c => c.Short == "hi"), false);
+            foreach (int message in new[] { 0x0201, 0x0202 })
+                Keyboard.Post(grid, message, message == 0x0201 ? 1 : 0, (row.Top + row.Height / 2) << 16 | (row.Left + row.Width / 2));
+            Application.DoEvents();
+            Assert.Equal("hi", Editor.GetSelection().Short);
+            Assert.Equal(new[] { "hi=Hello there", "ty=Thank you", "zz=" }, Shown());
+        }
+
         [Fact]
         public void EditedTextAbbreviationHotkeyAndIconAreKept()
         {

@@ -588,13 +588,15 @@ namespace Cydemex.DirectAccess.UI.CommandViewer
         }
 
         /// <summary>
-        /// A phrase edited in the grid is saved.
+        /// A phrase edited in the grid is saved, and shown again in the details panel (whose copy
+        /// of the old values would otherwise be written back when the focus moves on).
         /// </summary>
         private void view_CellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
         {
             if (_isWizardImport || _readOnly)
                 return;
             Raise(OnSaveRequest);
+            RaiseSelectionChange(true);
         }
 
         private void view_KeyDown(object sender, KeyEventArgs e)
