@@ -32,12 +32,7 @@ namespace CydemexDirectAccess.Tests
         private static string Expand(string macroName, string argument, params string[] parameters)
         {
             IMacro macro = Factory.GetAssociatedMacro(macroName);
-            var ctx = new MacroContext(macro.GetDefaultValue(argument));
-            ctx.Argument = argument;
-            for (int i = 0; i < parameters.Length; i += 2)
-            {
-                ctx.SetParameterValue(parameters[i], parameters[i + 1]);
-            }
+            MacroContext ctx = Context(macro, argument, parameters);
             Assert.StartsWith("<", macro.AddMacroWrapperTag(ctx.ToPlainString()));
             using (var context = new CommandExecutionContext { Data = ctx.ToPlainString() })
             {
@@ -341,14 +336,20 @@ namespace CydemexDirectAccess.Tests
             Assert.Equal(string.Format(Strings.CannotLaunch, path), told);
         }
 
-        /// <summary>The macro's tag as its dialog writes it: the argument, then the parameters given.</summary>
-        private static string Tag(string macroName, string argument, params string[] parameters)
+        /// <summary>The macro's context as its dialog fills it: its default value, the argument, then the parameters given.</summary>
+        private static MacroContext Context(IMacro macro, string argument, string[] parameters)
         {
-            IMacro macro = Factory.GetAssociatedMacro(macroName);
             var ctx = new MacroContext(macro.GetDefaultValue(argument)) { Argument = argument };
             for (int i = 0; i < parameters.Length; i += 2)
                 ctx.SetParameterValue(parameters[i], parameters[i + 1]);
-            return macro.AddMacroWrapperTag(ctx.ToPlainString());
+            return ctx;
+        }
+
+        /// <summary>The macro's tag as its dialog writes it.</summary>
+        private static string Tag(string macroName, string argument, params string[] parameters)
+        {
+            IMacro macro = Factory.GetAssociatedMacro(macroName);
+            return macro.AddMacroWrapperTag(Context(macro, argument, parameters).ToPlainString());
         }
 
         /// <summary>
