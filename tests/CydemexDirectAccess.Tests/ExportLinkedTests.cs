@@ -46,6 +46,8 @@ namespace CydemexDirectAccess.Tests
             _facade = _config.DataFacade;
             _facade.CreateNewDatabase(Path.Combine(_dir, "phrases.db"));
             AsRealMain.ReadProgramConfig();
+            // A window closed earlier in this process stopped the timers; a start has them running.
+            GlobalManager.StopAllTimers = false;
             _form = new FormGlobal();
             _form.Show();
             _form.OpenFile(Path.Combine(_dir, "phrases.db"));
@@ -158,6 +160,44 @@ namespace CydemexDirectAccess.Tests
             tree.SetFocusedItem(glossary);
             Click("barButtonItem46");
             Assert.Equal(new[] { "ht=Hello there again", "sy=See you" }, Shown());
+        }
+
+        /// <summary>Export shared to team.csv, then the file changed later on (its write time 5 s on).</summary>
+        private void SharedThenChanged(string changed)
+        {
+            string file = Path.Combine(_dir, "team.csv");
+            File.WriteAllText(file, "Hello there,ht,\r\n");
+            Dialogs.WhenFileDialogOpen(file);
+            Click("barButtonItem88");
+            Assert.Equal(new[] { "ht=Hello there" }, Shown());
+            File.WriteAllText(file, changed);
+            File.SetLastWriteTime(file, DateTime.Now.AddSeconds(5));
+        }
+
+        [Fact]
+        public void GetAllChangesRefreshesALinkedGlossaryWhoseFileChanged()
+        {
+            // Auto-update off (its ribbon toggle), so only the button can take the change.
+            Click("barButtonItem116");
+            Assert.False(_config.GeneralConfigInfo.AutoUpdateLinked);
+            SharedThenChanged("Third text,tt,\r\n");
+            Click("barButtonItem114");
+            Assert.Equal(new[] { "tt=Third text" }, Shown());
+        }
+
+        [Fact]
+        public void AutoUpdateTakesTheChangeOfALinkedFileOnTheTimersTick()
+        {
+            Assert.True(_config.GeneralConfigInfo.AutoUpdateLinked);
+            SharedThenChanged("Fourth text,ft,\r\n");
+            // The manager's timer looks every 6 s.
+            var until = DateTime.Now.AddSeconds(20);
+            while (DateTime.Now < until && !Shown().SequenceEqual(new[] { "ft=Fourth text" }))
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            Assert.Equal(new[] { "ft=Fourth text" }, Shown());
         }
     }
 }

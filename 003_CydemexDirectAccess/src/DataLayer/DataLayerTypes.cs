@@ -3,8 +3,9 @@ namespace Cydemex.DirectAccess.DataLayer
     /// <summary>
     /// Kind of a glossary, stored as an int in Glossary.GlossaryType. The code names the phrase
     /// kind two ways: Autosuggest phrases are picked from a list, while Autocorrect (also called
-    /// Autoexpand and TextReplacer) entries replace the typed word at once. The other members name
-    /// the content of linked glossaries and phrases.
+    /// Autoexpand and TextReplacer) entries replace the typed word at once. Text is the type under
+    /// which the linked-glossary code finds the autosuggest tree's glossaries. The other members
+    /// name the content of linked glossaries and phrases.
     /// </summary>
     public enum GlossaryTypes
     {
@@ -12,7 +13,7 @@ namespace Cydemex.DirectAccess.DataLayer
         Autocorrect = 1,
         Autoexpand = Autocorrect,
         TextReplacer = Autocorrect,
-        Text = 2,
+        Text = Autosuggest,
         FillInRich = 3,
         Template = 4,
         CommandPhrase = 5
