@@ -354,6 +354,17 @@ namespace CydemexDirectAccess.Tests
             Assert.Equal(new[] { "ty=Thank you" }, Shown());
         }
 
+        /// <summary>A deleted glossary's neighbour takes the focus in the tree, and its phrases are listed.</summary>
+        [Fact]
+        public void DeletedGlossaryLeavesTheFocusedOnesPhrasesListed()
+        {
+            ShowGlossary("Home");
+            Assert.Empty(Shown());
+            AnswerYes();
+            Click("barButtonItem48");
+            Assert.Equal(new[] { "hi=Hello there", "ty=Thank you" }, Shown());
+        }
+
         /// <summary>
         /// Two new phrases, then the third of four deleted: the list shows the rest (Mono's grid
         /// threw moving its current cell off a removed row), and File ▸ Close closes the database.

@@ -34,6 +34,7 @@ namespace Cydemex.DirectAccess.UI.Glossary
         private readonly List<IGlossary> _selection = new List<IGlossary>();
         private bool _allSelected;
         private int _notificationsSuspended;
+        private bool _selectionChangedWhileSuspended;
         private bool _loading;
         private bool _readOnly;
         private int _layoutFocusedId = -1;
@@ -270,8 +271,12 @@ namespace Cydemex.DirectAccess.UI.Glossary
 
         public void ResumeNotifications()
         {
-            if (_notificationsSuspended > 0)
-                _notificationsSuspended--;
+            if (_notificationsSuspended > 0 && --_notificationsSuspended == 0 && _selectionChangedWhileSuspended)
+            {
+                // The focus moved while silenced (a deleted glossary's neighbour): its phrases are listed now.
+                _selectionChangedWhileSuspended = false;
+                RaiseSelectionChange();
+            }
         }
 
         public bool GetMoveUpStatus()
@@ -423,6 +428,7 @@ namespace Cydemex.DirectAccess.UI.Glossary
 
         private void RaiseSelectionChange()
         {
+            _selectionChangedWhileSuspended = _notificationsSuspended > 0;
             if (_loading || _notificationsSuspended > 0)
                 return;
             EventHandler<GlossaryEventArgs> handler = OnSelectedGlossaryChange;
