@@ -17,6 +17,13 @@ namespace CydemexDirectAccess.Tests
             PostMessage.Invoke(null, new object[] { to.Handle, Enum.ToObject(Msg, message), (IntPtr)key, (IntPtr)lParam });
         }
 
+        /// <summary>A left click's messages (down, up) at the point of the window.</summary>
+        public static void Click(Control to, System.Drawing.Point at)
+        {
+            Post(to, 0x0201, 1, at.Y << 16 | at.X);
+            Post(to, 0x0202, 0, at.Y << 16 | at.X);
+        }
+
         /// <summary>
         /// Presses a key with its modifiers (such as Keys.Control | Keys.Alt | Keys.T): the modifiers are
         /// held in the keyboard's state, where the X server's key events put them, while the key's down

@@ -180,8 +180,7 @@ namespace CydemexDirectAccess.Tests
 
             // The user clicks into the text while the list's editor on the new row is open.
             var text = Dialogs.Field<Control>(Editor, "richEditControl");
-            Keyboard.Post(text, 0x0201, 1, 5 << 16 | 5);
-            Keyboard.Post(text, 0x0202, 0, 5 << 16 | 5);
+            Keyboard.Click(text, new System.Drawing.Point(5, 5));
             Application.DoEvents();
             Application.DoEvents();
             Assert.True(text.Focused);
@@ -211,8 +210,7 @@ namespace CydemexDirectAccess.Tests
             Assert.True(grid.IsCurrentCellInEditMode);
             Keyboard.Type(grid.EditingControl, "zz");
             var row = grid.GetRowDisplayRectangle(Rows().FindIndex(c => c.Short == "hi"), false);
-            foreach (int message in new[] { 0x0201, 0x0202 })
-                Keyboard.Post(grid, message, message == 0x0201 ? 1 : 0, (row.Top + row.Height / 2) << 16 | (row.Left + row.Width / 2));
+            Keyboard.Click(grid, new System.Drawing.Point(row.Left + row.Width / 2, row.Top + row.Height / 2));
             Application.DoEvents();
             Assert.Equal("hi", Editor.GetSelection().Short);
             Assert.Equal(new[] { "hi=Hello there", "ty=Thank you", "zz=" }, Shown());
