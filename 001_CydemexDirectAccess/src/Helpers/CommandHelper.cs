@@ -54,7 +54,7 @@ namespace Cydemex.DirectAccess.Helpers
         public static List<int> IsPartialMatch(string abbreviation, string search)
         {
             List<int> indexList = new List<int>(); 
-            if (abbreviation.Length == 0) return indexList;
+            if (abbreviation.Length == 0 || search.Length == 0) return indexList;
             string abb = abbreviation.ToLowerInvariant();
             string input = search.ToLowerInvariant();
             if (abb[0] != input[0] || (abb.Length > 1 && input.Length > 1 && abb[1] != input[1])) return indexList;
