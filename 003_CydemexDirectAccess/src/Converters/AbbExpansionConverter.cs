@@ -111,7 +111,7 @@ namespace Cydemex.DirectAccess.Converters
             List<ImportedItem> itemList = new List<ImportedItem>();
 
             // Template entries are seperated by empty newlines
-            string[] values = text.Split(new string[] { System.Environment.NewLine, @"\n" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] values = text.Split(new string[] { System.Environment.NewLine, "\n" }, StringSplitOptions.RemoveEmptyEntries);
 
             foreach (string s in values)
             {
