@@ -28,7 +28,7 @@ namespace Cydemex.DirectAccess.Converters
         /// Passed by ref to SHGetKnownFolderPath to select the folder scanned as the start-menu
         /// program tree.
         /// </summary>
-        Guid gRecycleBinFolder = new Guid("B7534046-3ECB-4C18-BE4E-64CD4CB7D6AC");
+        Guid gRecycleBinFolder = new Guid("A77F5D77-2E2B-44C3-A6A2-ABA601054A51");
 
         protected override string GetDefaultGlossaryName()
         {
