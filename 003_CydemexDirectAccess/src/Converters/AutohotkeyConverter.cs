@@ -188,22 +188,22 @@ namespace Cydemex.DirectAccess.Converters
 
             int numberrOfTimes = 1;
             string cmdAutoHotKey = expansion.Substring(expansion.Length - 1);
-            // When the match ends in "}", the text from the first "{" is used as the key.
-            // Otherwise only the last character of the match is appended.
-            if (cmdAutoHotKey == @"}")
+            // When the match ends in "}" and contains a "{", the text from the first "{" is used
+            // as the key. Otherwise only the last character of the match is appended.
+            if (cmdAutoHotKey == @"}" && expansion.Contains(@"{"))
             {
                 int bracePos = expansion.IndexOf(@"{");
                 string repeatString = expansion.Substring(bracePos);
                 int formatInfoCommentPos = repeatString.IndexOf(@"`;");
                 if (formatInfoCommentPos != -1)
                 {
-                    string strippedRepeatString = repeatString.Substring(formatInfoCommentPos, repeatString.Length - formatInfoCommentPos - 1).Trim();
+                    string strippedRepeatString = repeatString.Substring(formatInfoCommentPos + 2, repeatString.Length - formatInfoCommentPos - 3).Trim();
                     int parsedRepeat;
                     bool formatInfoSucceeded = int.TryParse(strippedRepeatString, out parsedRepeat);
                     if (formatInfoSucceeded)
                     {
                         numberrOfTimes = parsedRepeat;
-                        repeatString = repeatString.Substring(1, formatInfoCommentPos).Trim();
+                        repeatString = repeatString.Substring(1, formatInfoCommentPos - 1).Trim();
                     }
                 }
                 string hotkeyString = substitutions.ContainsKey(repeatString) ? substitutions[repeatString] : repeatString;
@@ -269,7 +269,7 @@ namespace Cydemex.DirectAccess.Converters
             MatchCollection matches = Regex.Matches(text, @"^::.*$", RegexOptions.Multiline);
             foreach (Match m in matches)
             {
-                ImportAutohotkeyItem(itemList, m.Value);
+                ImportAutohotkeyItem(itemList, m.Value.TrimEnd('\r'));
             }
             return base.CreateCommands(itemList);
         }
