@@ -189,7 +189,7 @@ namespace Cydemex.DirectAccess.Converters.DocumentLearn
                         match = true;
                     }
                     match_idx++;
-                } while (match);
+                } while (!match);
             }
 
             // A key can be queued more than once; for a repeat, Remove just returns false.
@@ -204,7 +204,7 @@ namespace Cydemex.DirectAccess.Converters.DocumentLearn
             stopwatch.Start();
 
             // Remove capitalized terms that also occur in lowercase with the same length
-            List<Occurrence> terms = dic.Where(c => c.Value.IsTerm == true).Select(c => c.Value).OrderBy(c => c.Length).ThenBy(c => c.IsUppercase).ToList();
+            List<Occurrence> terms = dic.Where(c => c.Value.IsTerm == true).Select(c => c.Value).OrderBy(c => c.Length).ThenByDescending(c => c.IsUppercase).ToList();
             count = terms.Count();
             for (int term = 0; term < count; term++)
             {
@@ -238,7 +238,7 @@ namespace Cydemex.DirectAccess.Converters.DocumentLearn
                             }
                         }
                         test_word++;
-                    } while (match);
+                    } while (!match);
                 }
             }
 
