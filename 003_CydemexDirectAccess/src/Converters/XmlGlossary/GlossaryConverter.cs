@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Linq;
@@ -220,6 +221,10 @@ namespace Cydemex.DirectAccess.Converters.XmlGlossary
                 // Null when the file comes from a newer release; the message box has already been
                 // shown.
                 XDocument port = PortToCurrentVersion(doc, version);
+                if (port == null)
+                {
+                    throw new ImportGlossaryFromFileException(Constants.Empty);
+                }
 
                 List<IGlossary> glossaryList = LoadCurrentVersion(port);
 
@@ -679,7 +684,7 @@ namespace Cydemex.DirectAccess.Converters.XmlGlossary
                     // The entry takes the export file's name, and LoadZipFile only picks entries
                     // ending in Constants.CpxDotXml or Constants.CpaDotXml, so only such names are
                     // found again on import.
-                    fastZip.CreateZip(filename, Path.GetDirectoryName(tempFilename), false, Path.GetFileName(tempFilename));
+                    fastZip.CreateZip(filename, Path.GetDirectoryName(tempFilename), false, Regex.Escape(Path.GetFileName(tempFilename)) + "$");
                     File.Delete(tempFilename);
                     Logger.Main.LogMessage("Exported file " + filename);
                 }
