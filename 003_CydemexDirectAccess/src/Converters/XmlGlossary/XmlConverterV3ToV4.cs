@@ -588,7 +588,7 @@ namespace Cydemex.DirectAccess.Converters.XmlGlossary
 			string t = text;
 			// {0} is the old macro name. The body is matched lazily across line breaks, so two
 			// macros in one text stay separate.
-			string format = @"({0}:([\s\S]*?):{0})";
+			string format = @"((?<MacroName2>{0}):(?<Argument2>[\s\S]*?):{0})";
 			string replacement = string.Format(format, "Date");
 
 			t = RegexReplace(replacement, t, isRtf);
@@ -596,7 +596,7 @@ namespace Cydemex.DirectAccess.Converters.XmlGlossary
 			t = RegexReplace(replacement, t, isRtf);
 			replacement = string.Format(format, "Key");
 			t = RegexReplace(replacement, t, isRtf);
-			replacement = string.Format(format, "#|");
+			replacement = string.Format(format, Regex.Escape("#|"));
 			t = RegexReplace(replacement, t, isRtf);
 			replacement = string.Format(format, "ToLower");
 			t = RegexReplace(replacement, t, isRtf);
