@@ -279,7 +279,7 @@ namespace Cydemex.DirectAccess.Converters.XmlGlossary
 
                         if (macroInfo.MacroPresent)
                         {
-                              if (!helper.ContainsKey(macroInfo.Contents))
+                              if (!helper.ContainsKey(macroInfo.Name + @":" + macroInfo.Contents))
                               {
                                     // add it to our list
                                     string stripQuotes = ConvertOneInputChoiceV4(macroInfo.Contents);
