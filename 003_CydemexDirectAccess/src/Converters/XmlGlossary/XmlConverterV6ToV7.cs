@@ -31,7 +31,7 @@ namespace Cydemex.DirectAccess.Converters.XmlGlossary
             //first change the root name 
             original.Root.Name = XName.Get("phrases");
 
-            var phrases = original.Root.Descendants("phrases");
+            var phrases = original.Root.Descendants(XNameGlossaryItem);
             schemaAttribute.SetValue(GlossaryConverter.XML_GLOSSARY_CURRENT_VERSION);
 
             foreach (var phrase in phrases)
