@@ -417,12 +417,16 @@ namespace Cydemex.DirectAccess.DataLayer
             {
                 // Hago una lista con los comandos existentes
                 var commandsToUpdateGroupAssignment = commandCreatedGroup.CommandsInGroup.ToList();
+                // Commands whose expansion already exists are not inserted, so they stay out of the group
+                var existingExpansions = new HashSet<string>(existingGlossaryInfo.Parent.Commands.Select(c => c.Expansion));
 
                 // Los commandos asignados a este nuevo grupo flotante los paso al que ya existe
                 // En cuanto lo hago el objeto comandos ya tiene un grupo asiganado que es el existente
 
                 foreach (Command commandToUpdateGroupAssignment in commandsToUpdateGroupAssignment)
                 {
+                    if (existingExpansions.Contains(commandToUpdateGroupAssignment.Expansion))
+                        continue;
                     // Affect grupo
                     commandToUpdateGroupAssignment.Group = existingGlossaryInfo as Glossary;
                     // Affect list
