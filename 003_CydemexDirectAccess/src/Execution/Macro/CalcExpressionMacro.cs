@@ -89,7 +89,7 @@ namespace Cydemex.DirectAccess.Execution.Macro
 
             if (allowedExpression == true)
             {
-                expression = expression.TrimEnd('=');
+                expression = expression.TrimEnd().TrimEnd('=');
 
                 CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
 
