@@ -63,6 +63,7 @@ namespace Cydemex.DirectAccess.Execution.Macro.Controls
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            base.Dispose(disposing);
         }
 
         #region Component Designer generated code
