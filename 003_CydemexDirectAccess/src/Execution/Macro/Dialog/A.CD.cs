@@ -132,7 +132,7 @@ namespace Cydemex.DirectAccess.Execution.Macro.Dialog {
       DateTime date = dateEdit.DateTime;
       // This pattern must match the one TryParseExact uses in FormChooseDate_Load, or a saved
       // fixed date is ignored on reopening.
-      return date.ToString("yyyy-MM-dd");
+      return date.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
     } /* GetFixedDateParameter() */
 
     // ***************************************************************************
