@@ -154,7 +154,7 @@ namespace Cydemex.DirectAccess.Execution.Macro.Dialog
         private bool UpdateCommand()
         {
 			// An empty abbreviation or hint name fails validation, and no parameter is written.
-			bool isValid = !CommandHelper.IsNullOrEmpty(cboPhraseShortName.EditValue.ToString());
+			bool isValid = !CommandHelper.IsNullOrEmpty(Convert.ToString(cboPhraseShortName.EditValue));
 
             if (isValid)
             {
