@@ -162,10 +162,14 @@ namespace Cydemex.DirectAccess.Execution.Macro.Dialog
             var arg = ConfigurationManager.Instance().GetShortkeyDescription(shortkey, alt, ctrl, ws, null);
             _mc.Argument = arg;
 
-            // A count of 1 writes no Loops parameter, since loading falls back to 1 anyway.
+            // A count of 1 writes no Loops parameter and drops an earlier one, since loading falls back to 1 anyway.
             if (TextBoxSpin.Value > 1)
             {
                 _mc.SetParameterValue(Constants.Keyboard.Macros.Args.Loops, (TextBoxSpin.Value).ToString());
+            }
+            else
+            {
+                _mc.RemoveParameter(Constants.Keyboard.Macros.Args.Loops);
             }
 
             return true;
