@@ -247,6 +247,8 @@ namespace Cydemex.DirectAccess.Execution.Macro.Dialog
             _mc.SetParameterValue(MacroContext.IMPORT_NULL_REPLACEMENT, this.txtNullReplacement.Text);
             if (!CommandHelper.IsNullOrEmpty(this.txtPropertiesToInclude.Text))
                 _mc.SetParameterValue(MacroContext.IMPORT_INCLUDES, this.txtPropertiesToInclude.Text);
+            else
+                _mc.RemoveParameter(MacroContext.IMPORT_INCLUDES);
 
         }
 
