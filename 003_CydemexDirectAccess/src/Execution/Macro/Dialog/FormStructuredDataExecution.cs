@@ -151,7 +151,11 @@ namespace Cydemex.DirectAccess.Execution.Macro.Dialog
                     {
                         csvRows = GetCSVData(source, delimiter);
                         m_CsvRows = csvRows;
-                        IsStructuredData = true;
+                        IsStructuredData = csvRows.Count > 0;
+                        if (!IsStructuredData)
+                        {
+                            m_Message = errMsg;
+                        }
                     }
                     else
                     {
@@ -386,6 +390,10 @@ namespace Cydemex.DirectAccess.Execution.Macro.Dialog
             txtbVariableName.Properties.EditValueChangedFiringMode = EditValueChangedFiringMode.Buffered;
             lbl4.Control = txtbVariableName;
             LayoutItem lciVariableName = lcGroupVariable.AddItem(lbl4);
+            if (!IsStructuredData)
+            {
+                UpdateResult();
+            }
 
             winHeight = winHeight + txtbVariableName.Height + 4 * C_PaddingBottom;
 
@@ -548,7 +556,7 @@ namespace Cydemex.DirectAccess.Execution.Macro.Dialog
             CsvRow csvRow = this.m_CsvRows[selDataIndex];
             m_Updating = true;
             // Starts at column 1 because column 0 is shown in the combo.
-            for (int i = 1; i <= csvRow.Columns.Count - 1; i++)
+            for (int i = 1; i <= csvRow.Columns.Count - 1 && i <= this.cmbbEditors.Count; i++)
             {
                 this.cmbbEditors[i - 1].Text = csvRow.Columns[i];
             }
