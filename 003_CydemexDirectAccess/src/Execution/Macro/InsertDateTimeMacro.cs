@@ -133,7 +133,7 @@ namespace Cydemex.DirectAccess.Execution.Macro
             // Matches are consecutive two-character runs, so each component is one character
             // followed by a unit letter. "3d2h" gives 3 days and 2 hours. Text that is absent or
             // empty gives no shift.
-            MatchCollection mc = Regex.Matches(input, @"[A-Za-z0-9\-]{2}");
+            MatchCollection mc = Regex.Matches(input ?? string.Empty, @"[A-Za-z0-9\-]{2}");
             foreach (Match m in mc)
             {
                 string shiftComponent = m.Value;
