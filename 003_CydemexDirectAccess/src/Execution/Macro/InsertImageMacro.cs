@@ -140,6 +140,7 @@ namespace Cydemex.DirectAccess.Execution.Macro
                     {
                         RTFImage rtfImg = new RTFImage();
                         string imageAsRtf = rtfImg.InsertImage(bitImage);
+                        bitImage.Dispose();
                         result.DataProcessed = imageAsRtf;
                     }
                 }
@@ -160,8 +161,11 @@ namespace Cydemex.DirectAccess.Execution.Macro
             {
                 if (File.Exists(path))
                 {
-                    Bitmap image = new Bitmap(path);
-                    return image;
+                    using (Bitmap fileImage = new Bitmap(path))
+                    {
+                        Bitmap image = new Bitmap(fileImage);
+                        return image;
+                    }
                 }
             }
             return null;
