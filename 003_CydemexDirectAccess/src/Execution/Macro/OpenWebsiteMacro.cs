@@ -103,7 +103,7 @@ namespace Cydemex.DirectAccess.Execution.Macro
         /// The default browser command is read from the current user first, then from the local
         /// machine. Browser names come from the StartMenuInternet subkeys, or from the http command
         /// key when those are absent. The command and display name for each name are read under the
-        /// http command key.
+        /// key the names came from.
         /// </summary>
         public static List<BrowserInfo> GetBrowserInfo()
         {
@@ -142,14 +142,14 @@ namespace Cydemex.DirectAccess.Execution.Macro
                     foreach (var name in browsers)
                     {
                         var sName = name;
-                        var rk = rkLocalInternet.OpenSubKey(name + @"\shell\open\command");
+                        var rk = rkh.OpenSubKey(name + @"\shell\open\command");
 
                         if (rk != null)
                         {
                             var pathValue = (string)rk.GetValue("");
                             // Only double quotes at the very start and end are removed.
                             pathValue = pathValue.Trim('"');
-                            var rkpath = rkLocalInternet.OpenSubKey(name);
+                            var rkpath = rkh.OpenSubKey(name);
 
                             if (rkpath != null)
                             {
@@ -158,7 +158,8 @@ namespace Cydemex.DirectAccess.Execution.Macro
                                 retVal.Add(bi);
                                 // The default browser is added twice: once in order, and once at
                                 // index 0 flagged IsDefault.
-                                if (String.Compare(name, defaultBrowser, true) == 0)
+                                if (!string.IsNullOrEmpty(pathValue) && !string.IsNullOrEmpty(defaultBrowser)
+                                    && defaultBrowser.IndexOf(pathValue, StringComparison.OrdinalIgnoreCase) >= 0)
                                 {
 
                                     var defaultbi = new BrowserInfo(sName, niceName, pathValue);
