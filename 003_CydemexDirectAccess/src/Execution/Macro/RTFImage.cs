@@ -23,6 +23,9 @@ namespace Cydemex.DirectAccess.Execution.Macro
             int _mappingMode,
             EmfToWmfBitsFlags _flags);
 
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteEnhMetaFile(IntPtr _hemf);
+
         #endregion
 
         #region Private Constants
@@ -146,6 +149,7 @@ namespace Cydemex.DirectAccess.Execution.Macro
                     uint _bufferSize = GdipEmfToWmfBits(_henhmetafile, 0, null, MM_ANISOTROPIC, EmfToWmfBitsFlags.EmfToWmfBitsFlagsDefault);
                     _metaFileBytes = new byte[_bufferSize];
                     uint _convertedSize = GdipEmfToWmfBits(_henhmetafile, _bufferSize, _metaFileBytes, MM_ANISOTROPIC, EmfToWmfBitsFlags.EmfToWmfBitsFlagsDefault);
+                    DeleteEnhMetaFile(_henhmetafile);
                 }
 
                 for (int i = 0; i < _metaFileBytes.Length; i++)
