@@ -47,7 +47,8 @@ namespace Cydemex.DirectAccess.Helpers
                 if (description == value)
                     return;
                 description = value;
-                showThread.UpdateData();
+                if (showThread != null)
+                    showThread.UpdateData();
             }
         }
         public int Percent
@@ -58,7 +59,8 @@ namespace Cydemex.DirectAccess.Helpers
                 if (percent == value)
                     return;
                 percent = value;
-                showThread.UpdateData();
+                if (showThread != null)
+                    showThread.UpdateData();
             }
         }
         public bool IsCanceled
