@@ -272,16 +272,23 @@ namespace Cydemex.DirectAccess.Helpers
                     {
                         if (Unmanaged.OpenClipboard(Start.MainFormHandle))
                         {
-                            IntPtr hglb = Unmanaged.GetClipboardData(htmlFormat);
-                            IntPtr unmanagedText = Unmanaged.GlobalLock(hglb);
-                            // The byte count is the size of the whole global block, so the decoded
-                            // string covers all of it, including the CF_HTML description header.
-                            uint byteCount = Unmanaged.GlobalSize(hglb);
-                            byte[] data = new byte[byteCount];
-                            System.Runtime.InteropServices.Marshal.Copy(unmanagedText, data, 0, (int)byteCount);
-                            string htmlFormatData = System.Text.Encoding.UTF8.GetString(data);
-                            IntPtr handle = Unmanaged.GlobalUnlock(hglb);
-                            bool close = Unmanaged.CloseClipboard();
+                            string htmlFormatData;
+                            try
+                            {
+                                IntPtr hglb = Unmanaged.GetClipboardData(htmlFormat);
+                                IntPtr unmanagedText = Unmanaged.GlobalLock(hglb);
+                                // The byte count is the size of the whole global block, so the decoded
+                                // string covers all of it, including the CF_HTML description header.
+                                uint byteCount = Unmanaged.GlobalSize(hglb);
+                                byte[] data = new byte[byteCount];
+                                System.Runtime.InteropServices.Marshal.Copy(unmanagedText, data, 0, (int)byteCount);
+                                htmlFormatData = System.Text.Encoding.UTF8.GetString(data);
+                                IntPtr handle = Unmanaged.GlobalUnlock(hglb);
+                            }
+                            finally
+                            {
+                                bool close = Unmanaged.CloseClipboard();
+                            }
                             // The converter receives the full CF_HTML text, description header
                             // included.
                             richText = ClipboardHelper.ConvertHtmlToRtf(htmlFormatData);
@@ -417,7 +424,7 @@ namespace Cydemex.DirectAccess.Helpers
 
             // The first formatted value fills StartHTML and StartFragment, the second fills
             // EndHTML and EndFragment, and the body follows the header.
-            var formattedHtml = String.Format(htmlTemplate, charEndForm, charBeginForm, origBodyFragment);
+            var formattedHtml = String.Format(htmlTemplate, charBeginForm, charEndForm, origBodyFragment);
             return formattedHtml;
         }
 
@@ -497,7 +504,7 @@ namespace Cydemex.DirectAccess.Helpers
                     }
                 }
 
-                finalString = bodyString.Replace("&amp;", "").Replace("&amp;nbsp;", "");
+                finalString = bodyString;
                 // Each match pairs a style attribute with the id that follows it in the style
                 // element. Every "#id" in the body is then replaced inline: style='color:red'
                 // id='s1' turns "#s1" into " style ='color:red'".
