@@ -128,7 +128,7 @@ namespace Cydemex.DirectAccess
             //iterate over all the possible flags in a flags enum
             foreach (object v in this.flagValues)
             {
-                ulong lv = Convert.ToUInt32(v);
+                ulong lv = unchecked((ulong)Convert.ToInt64(v));
                 //if this value is a power of two flag value then check it against our value
                 if (IsPowerOfTwo(lv))
                 {
