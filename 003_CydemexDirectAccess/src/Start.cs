@@ -862,8 +862,7 @@ namespace Cydemex.DirectAccess
             string message = "Unhandled exception occurred.";
             Logger.Main.LogException(message, e.Exception);
             DoWork(e.Exception, message);
-            // The application exits after DoWork whatever the crash dialog returned.
-            Application.Exit();
+            // Whether the application exits is decided by the crash dialog shown from DoWork.
         }
 
         private static void DoWork(Exception ex, string userMessage)
@@ -897,8 +896,15 @@ namespace Cydemex.DirectAccess
 
             DialogResult retV = DialogResult.Cancel;
             
-            Start.MainForm.UIThreadInvoke(() => 
-                retV = diaCrashReport.ShowDialog());
+            if (Start.MainForm != null)
+            {
+                Start.MainForm.UIThreadInvoke(() => 
+                    retV = diaCrashReport.ShowDialog());
+            }
+            else
+            {
+                retV = diaCrashReport.ShowDialog();
+            }
             
             try
             {
