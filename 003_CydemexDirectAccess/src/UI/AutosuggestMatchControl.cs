@@ -645,7 +645,7 @@ namespace Cydemex.DirectAccess.UI
                 {
                     MyParent.NotifyGroupAutosuggestAction( GetFocusedItem(), GroupWindowEventTypes.CommandExecute );
                 }
-                else if ( confirmKey == e.KeyData )
+                else if ( confirmKey == e.KeyData && e.KeyData != Keys.Return )
                 {
                     ExecuteCommandInViewer();
                 }
