@@ -572,14 +572,13 @@ namespace Cydemex.DirectAccess.UI
                 this.Visible = true;
                 if (this.WindowState == FormWindowState.Minimized)
                 {
-                    this.WindowState = FormWindowState.Normal;
+                    this.WindowState = (_prevWinState == FormWindowState.Minimized) ? FormWindowState.Normal : _prevWinState;
                 }
                 this.BringToFront();
                 this.Activate();
                 // TopMost is set and then cleared so the window comes in front of other windows
                 // without staying above them.
                 this.TopMost = true;
-                this.WindowState = FormWindowState.Normal;
                 this.TopMost = false;
             });
         }
@@ -842,7 +841,7 @@ namespace Cydemex.DirectAccess.UI
                 }
 
                 // The call is modal, so DialogResult is already final when it is read below.
-                this.ShowCenteredDialog(conf);
+                conf.ShowCenteredDialog(this);
 
                 // set the clipboard data and paste back to the previous window
                 if (conf.DialogResult == DialogResult.OK)
