@@ -360,10 +360,10 @@ namespace Cydemex.DirectAccess.UI
                 string appname = barButtonItem57.Tag as string;
 
                 string applist = ConfigurationManager.Instance().GeneralConfigInfo.AppIgnoreList;
-                // Membership is a substring test on the stored list. popupStartMenu_BeforePopup
-                // uses the same test to choose the Add or Remove caption, so this toggle always
-                // matches what the menu showed.
-                if (string.IsNullOrEmpty(applist) || !applist.Contains(appname))
+                // Membership is an exact match against the separated entries of the stored list.
+                // popupStartMenu_BeforePopup uses the same test to choose the Add or Remove caption,
+                // so this toggle always matches what the menu showed.
+                if (!IsInAppList(applist, appname))
                 {
                     LogLibrary.Logger.Main.LogMessage("************Adding " + appname + " to app ignore list.*************");
                     applist = string.IsNullOrEmpty(applist) ? appname : applist + Constants.COMMA_SEPARATOR + appname;
@@ -376,14 +376,17 @@ namespace Cydemex.DirectAccess.UI
                 {
                     //removing from list
                     LogLibrary.Logger.Main.LogMessage("************Removing " + appname + " from app ignore list.*************");
-                    // The entry is removed together with its following separator first, so a first
-                    // or middle entry leaves no empty slot. The bare-name replace then catches a
-                    // last or only entry. Both are plain substring replaces over the whole list.
-                    applist = applist.Replace(appname + Constants.COMMA_SEPARATOR, string.Empty);
-                    applist = applist.Replace(appname, string.Empty);
+                    // Entries exactly equal to the name are dropped and the rest are rejoined, so
+                    // other entries and separators stay intact.
+                    applist = string.Join(Constants.COMMA_SEPARATOR, Array.FindAll(applist.Split(new[] { Constants.COMMA_SEPARATOR }, StringSplitOptions.None), p => p != appname));
                 }
                 ConfigurationManager.Instance().GeneralConfigInfo.AppIgnoreList = applist;
             }
+        }
+
+        private static bool IsInAppList(string applist, string appname)
+        {
+            return !string.IsNullOrEmpty(applist) && Array.IndexOf(applist.Split(new[] { Constants.COMMA_SEPARATOR }, StringSplitOptions.None), appname) >= 0;
         }
 
         private void popupStartMenu_BeforePopup(object sender, EventArgs e)
@@ -412,7 +415,7 @@ namespace Cydemex.DirectAccess.UI
             {
                 barButtonItem57.Visibility = BarItemVisibility.Always;
                 string applist = ConfigurationManager.Instance().GeneralConfigInfo.AppIgnoreList;
-                if (!string.IsNullOrEmpty(applist) && applist.Contains(appname))
+                if (IsInAppList(applist, appname))
                 {
                     barButtonItem57.Caption = string.Format(ResourceHelper.RemoveFromIgnoreList, appname);
                     barButtonItem57.Hint = string.Format(ResourceHelper.ApplicationIgnoreListTooltip, appname);
