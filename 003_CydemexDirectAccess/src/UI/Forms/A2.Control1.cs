@@ -218,7 +218,17 @@ namespace Cydemex.DirectAccess.UI.Forms
 				Close();
 				return;
 			}
+			if (e.Error != null)
+			{
+				ShowMessage(e.Error.GetBaseException().Message, "Error");
+				Close();
+				return;
+			}
 			Completed = true;
+			if (m_afterTaskFunc != null)
+			{
+				m_afterTaskFunc.DynamicInvoke(m_afterTaskArgs);
+			}
 			Close();
 			progressBar.EditValue = this.progressBar.Properties.Maximum;
 			cmdCancel.Enabled = true;
