@@ -2535,7 +2535,7 @@ namespace Cydemex.DirectAccess.UI.Forms
 		{
 			string app = Path.Combine(Application.StartupPath, Cydemex.DirectAccess.Resources.Constants.WATCHER_ADMIN);
 			// The parameter is chosen from the same file check that sets the button caption.
-			bool isInstall = CheckCmdButton();
+			bool isInstall = !CheckCmdButton();
 			string param = isInstall ? Cydemex.DirectAccess.Resources.Constants.PARAM_ADMIN_INS_AUTOSTART : Cydemex.DirectAccess.Resources.Constants.PARAM_ADMIN_DEL_AUTOSTART;
 
 			ProcessInfo info = new ProcessInfo();
