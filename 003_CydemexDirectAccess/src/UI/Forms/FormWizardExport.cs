@@ -365,7 +365,7 @@ namespace Cydemex.DirectAccess.UI.Forms
 
                 // GetDirectoryName returns null for a root path and can throw on invalid
                 // characters; the outer catch turns that into the invalid-file-name message.
-                string result = Path.GetDirectoryName(bExportPath.Text);
+                string result = EnforceDirectoryExportTypes ? bExportPath.Text : Path.GetDirectoryName(bExportPath.Text);
                 if (result == null || !Directory.Exists(result))
                 {
                     //the directory name does not comply with a windows specification
@@ -387,7 +387,7 @@ namespace Cydemex.DirectAccess.UI.Forms
                     args.ExportAsCsv = this.cbCsv.Checked;
                     args.ElementTypeToExport = (cbTheCommands.Checked ? ExportTypes.CommandsList : ExportTypes.CommandsInsideGlossary);
                     args.Target = bExportPath.Text;
-                    args.IsLinked = cbTempLinkFile.Checked;
+                    args.IsLinked = cbTempLinkFile.Checked && cbTempLinkFile.Enabled;
                     try
                     {
                         // An ExportToFileException shows its own message, any other failure a
