@@ -462,7 +462,7 @@ namespace Cydemex.DirectAccess.UI
 
                     // For example, 2 skipped plus 1 to open gives "Glossaries checked: 3" followed
                     // by their lines.
-                    updatedMessage += string.Format("Glossaries checked: {0} - Have already been updated:" + Environment.NewLine + standardMessageBuilder, countActualized);
+                    updatedMessage += string.Format("Glossaries checked: {0} - Have already been updated:" + Environment.NewLine + "{1}", countActualized, standardMessageBuilder);
                     titleMessage = String.Format("{0} Linked glossaries already updated.", countActualized);
 
                     showMessage = true;
@@ -486,7 +486,7 @@ namespace Cydemex.DirectAccess.UI
                             updatedMessage = updatedMessage + Environment.NewLine + Environment.NewLine;
                         }
 
-                        updatedMessage += string.Format("Glossaries updated: {0} -> have auto save command definitions:" + Environment.NewLine + richMessageBuilder, countUpdated);
+                        updatedMessage += string.Format("Glossaries updated: {0} -> have auto save command definitions:" + Environment.NewLine + "{1}", countUpdated, richMessageBuilder);
 
                         showMessage = true;
                     }
