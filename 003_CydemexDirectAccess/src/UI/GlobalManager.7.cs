@@ -140,7 +140,7 @@ namespace Cydemex.DirectAccess.UI
 
 				// Groups are detached from their phrases before those phrases and the glossary
 				// rows are removed, so no remaining phrase refers to a deleted group.
-				removeGroupsFromCommands(selectedGlossaries.Where(glossary => glossary.IsGroup).ToList());
+				removeGroupsFromCommands(lGlossariesToDelete.Where(glossary => glossary.IsGroup).ToList());
 
 				// remove all the afected commands from the viewer
 				deleteCommands(commands);
