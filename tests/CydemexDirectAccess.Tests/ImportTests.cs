@@ -180,10 +180,13 @@ namespace CydemexDirectAccess.Tests
             var speedType = WriteFile("st.txt", "[sig]", "Best regards", "John", "[ty]", "thank you");
             var autohotkey = WriteFile("mine.ahk", "; hotstrings", "::sig::Best regards`nJohn", "::ty::thank you");
             var shortkey = WriteFile("sk.txt", "<ITEM NAME>sig", "Best regards", "John", "<ITEM NAME>ty", "thank you");
+            var autohotkeyWindows = Path.Combine(_dir, "windows.ahk");
+            File.WriteAllText(autohotkeyWindows, "::sig::Best regards`nJohn\r\n::ty::thank you\r\n");
 
             var expected = new[] { ("sig", "Best regards" + nl + "John"), ("ty", "thank you") };
             Assert.Equal(expected, Import(new SpeedTypeConverter(), speedType));
             Assert.Equal(expected, Import(new AutohotkeyConverter(), autohotkey));
+            Assert.Equal(expected, Import(new AutohotkeyConverter(), autohotkeyWindows));
             Assert.Equal(expected, Import(new ShortkeyConverter(), shortkey));
         }
 
@@ -215,7 +218,7 @@ namespace CydemexDirectAccess.Tests
             const string phrase = "<phrase><short>{0}</short><long>{1}</long><abbreviationCommand>{2}</abbreviationCommand></phrase>";
             var file = WriteFile("old.xml",
                 "<glossary xmlns='http://schemas.example/DirectAccess.xsd' version='3'><folder><short>m</short>",
-                string.Format(phrase, "brb", "be right back", 1), string.Format(phrase, "bad", "unknown command", 9),
+                string.Format(phrase, "brb", "be right back", 1), string.Format(phrase, "bad", "unknown command", 9), string.Format(phrase, "nm", "Name: ToUpper:smith:ToUpper", 1),
                 "<folder><short>sig</short>", string.Format(phrase, "kr", "Kind regards", 1),
                 "<folder><short>en</short>", string.Format(phrase, "ty", "Thank you", 1), "</folder></folder></folder></glossary>");
 
@@ -242,13 +245,13 @@ namespace CydemexDirectAccess.Tests
 
                 // The new glossary shows in the tree, and is in the file. A phrase whose command
                 // can't be converted is dropped; a folder's folder moves up beside it, its
-                // abbreviation prefixed with its parent's.
+                // abbreviation prefixed with its parent's; an old inline macro becomes its tag.
                 var manager = Dialogs.Field<object>(form, "_globalMgr");
                 Assert.Contains("Old", GlobalManagerTests.Shown(Dialogs.Field<GlossaryControl>(manager, "m_GlossaryAutosuggestControl")));
                 var facade = Dialogs.Field<DataFacade>(manager, "m_DataFacade");
                 facade.OpenDatabase(db);
                 var glossary = facade.GetGlossaries().ToList().Single(g => g.GlossaryName == "Old");
-                Assert.Equal(new[] { ("brb", "be right back"), ("kr", "Kind regards"), ("ty", "Thank you") },
+                Assert.Equal(new[] { ("brb", "be right back"), ("kr", "Kind regards"), ("nm", "Name: <toupper>arg=smith</toupper>"), ("ty", "Thank you") },
                              glossary.Commands.Select(c => (c.Short, c.Expansion)).OrderBy(c => c.Short));
                 Assert.Equal(new[] { "sig: kr", "sig.en: ty" }, glossary.Groups.Select(g => g.Short + ": " + g.CommandsInGroup.Single().Short));
             }
@@ -301,7 +304,7 @@ namespace CydemexDirectAccess.Tests
         [Fact]
         public void DocumentsGiveTheirRepeatedPhraseWithAnAbbreviation()
         {
-            var file = WriteFile("letter.txt", "Please confirm the delivery address.", "Please confirm the delivery address.", "Thanks");
+            var file = WriteFile("letter.txt", "Please confirm the delivery address.", "Please confirm the delivery address.", "Delivery today.", "Delivery today.", "Thanks");
             var results = new Dictionary<string, Occurrence>();
             var analyzer = new TextAnalyzer();
             using (var progress = new ProgressForm("", "", true, false))
@@ -309,11 +312,12 @@ namespace CydemexDirectAccess.Tests
 
             var found = analyzer.GetDisplayData(true, true, 2, results);
 
-            // Words first (shortest first), the whole sentence last; a phrase the next longer one
-            // holds with the same count is dropped; what occurs once, and the unread file, give nothing.
-            Assert.Equal(new[] { "Please", "confirm", "address", "delivery" }, found.Take(4).Select(o => o.Phrase));
+            // Words first (shortest first), the whole sentence last; a phrase a longer one holds
+            // with the same count is dropped, and so is a capitalized word that also occurs in
+            // lowercase; what occurs once, and the unread file, give nothing.
+            Assert.Equal(new[] { "Please", "confirm", "address", "delivery", "Delivery today" }, found.Take(5).Select(o => o.Phrase));
             Assert.Equal(("Please confirm the delivery address", 2, "pctda"), (found.Last().Phrase, found.Last().Frequency, found.Last().Abbreviation));
-            Assert.DoesNotContain(found, o => o.Phrase == "confirm the delivery address" || o.Phrase == "Thanks");
+            Assert.DoesNotContain(found, o => o.Phrase == "confirm the" || o.Phrase == "Delivery" || o.Phrase == "Thanks");
         }
 
         [Fact]
