@@ -236,7 +236,7 @@ namespace CydemexDirectAccess.Tests
         }
 
         /// <summary>
-        /// Verified by use (J22, J33, J34): a phrase built through the upper-case, fill-in and date
+        /// A phrase built through the upper-case, fill-in and date
         /// dialogs expands in the test pad to the right text once the fill-in form is answered.
         /// </summary>
         [Fact]
@@ -259,7 +259,7 @@ namespace CydemexDirectAccess.Tests
         }
 
         /// <summary>
-        /// Insert phrase and extract-and-send through their dialogs (J22, J35): the phrase "sig" is
+        /// Insert phrase and extract-and-send through their dialogs: the phrase "sig" is
         /// inserted by its abbreviation, and the fields picked in the extract form are sent with
         /// the keystroke tag between them.
         /// </summary>
@@ -419,7 +419,7 @@ namespace CydemexDirectAccess.Tests
         }
 
         /// <summary>
-        /// The action macros' dialogs write tags that act at expansion (J22, J35): keystrokes reach
+        /// The action macros' dialogs write tags that act at expansion: keystrokes reach
         /// the window, a website is started (the program's log names what it starts), an e-mail
         /// goes to MAPI (which answers that there is no mail client), and an image goes into an
         /// HTML phrase as its picture (a plain phrase's image goes through the clipboard, which

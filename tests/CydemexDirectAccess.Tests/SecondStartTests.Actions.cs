@@ -14,8 +14,8 @@ using Xunit;
 namespace Cydemex.DirectAccess.Tests
 {
     /// <summary>
-    /// The running program acts on a second start (J3a, J3b, J3c) and a start with the read-only
-    /// switch opens read-only (J3d). The window is created behind the licence check, as RealMain
+    /// The running program acts on a second start and a start with the read-only switch opens
+    /// read-only. The window is created behind the licence check, as RealMain
     /// does after ValidateLicense, on a database the test made.
     /// </summary>
     public partial class SecondStartTests
@@ -88,7 +88,7 @@ namespace Cydemex.DirectAccess.Tests
                 SecondStartWhileRunning(Constants.COMMANDLINE_PARAM_ADD_COMMAND, notes);
                 Assert.True(Pump(() => Expansions(form).Any(e => e.Contains(notes))), string.Join("|", Expansions(form)));
 
-                // A phrase file given to the second start is imported as a glossary (J3c).
+                // A phrase file given to the second start is imported as a glossary.
                 string shared = Path.Combine(_dir, "shared.ple");
                 File.WriteAllText(shared, "<directAccess version='7'><directAccess><commands><glossaryType>Autosuggest</glossaryType>" +
                     "<glossaryDescription>Shared</glossaryDescription><command><short>cu</short><expansion>see you</expansion></command></commands></directAccess></directAccess>");

@@ -8,7 +8,7 @@ using Xunit;
 namespace Cydemex.DirectAccess.Tests
 {
     /// <summary>
-    /// A second start hands its command line to the running program (issue 19): the second
+    /// A second start hands its command line to the running program: the second
     /// process (tests/SecondStart, Start's second-instance branch) sends it through the copy-data
     /// channel, and this process's window receives it on its UI thread.
     /// </summary>
