@@ -26,7 +26,7 @@ namespace Cydemex.DirectAccess.UI
         {
             if (_pendingUiAction != null)
             {
-                S();
+                RunPendingUiAction();
             }
         }
 
@@ -43,7 +43,7 @@ namespace Cydemex.DirectAccess.UI
                 using (FormShowLog frmlog = new FormShowLog())
                 {
                     // The dialog gets a string snapshot taken when it opens.
-                    frmlog.Log = W.ToString();
+                    frmlog.Log = LogFileText.ToString();
                     frmlog.ShowDialog(this);
                 }
             }
@@ -66,14 +66,14 @@ namespace Cydemex.DirectAccess.UI
 
                 if (_tray != null)
                 {
-                    // A form already disposing or disposed is left alone, and AB keeps its
+                    // A form already disposing or disposed is left alone, and _tray keeps its
                     // reference in that case.
                     if (!_tray.Disposing)
                     {
                         if (!_tray.IsDisposed)
                         {
                             LogLibrary.Logger.Main.LogMessage("Closing FormTrayHelper.");
-                            // This handler is also attached to AB.Deactivate. It is detached
+                            // This handler is also attached to _tray.Deactivate. It is detached
                             // before Close so tearing the form down does not re-enter it.
                             _tray.Deactivate -= timerApplicationhandle_Tick;
                             _tray.Close();
@@ -110,7 +110,7 @@ namespace Cydemex.DirectAccess.UI
         void tabGlossaries_SelectedPageChanged(object sender, TabPageChangedEventArgs e)
         {
             GlossaryTypes nextviewType;
-            // Any page other than FH is treated as the autosuggest view.
+            // Any page other than _xtraTabPageClip is treated as the autosuggest view.
             if (_xtraTabControlViewContainer.SelectedTabPage == _xtraTabPageClip)
             {
                 nextviewType = GlossaryTypes.Autocorrect;
@@ -135,7 +135,7 @@ namespace Cydemex.DirectAccess.UI
             LogLibrary.Logger.Main.LogMessage("******ToolTipController showing");
             if (e.SelectedControl == _lblDocArticle)
             {
-                // The notification tooltip on PJ stays open instead of auto-hiding.
+                // The notification tooltip on _lblDocArticle stays open instead of auto-hiding.
                 e.AutoHide = false;
             }
         }
@@ -185,7 +185,7 @@ namespace Cydemex.DirectAccess.UI
             // The title is built in this order: user label, then a separator only when the label
             // is non-empty, then the program name, then the edition or evaluation status, then the
             // disabled and read-only suffixes.
-            string title = LD;
+            string title = _databaseName;
             if (!CommandHelper.IsNullOrEmpty(title))
             {
                 title += Constants.TEXT_SPACE_DASH;
@@ -217,7 +217,7 @@ namespace Cydemex.DirectAccess.UI
         void UpdateTitleColor(bool detectionEnabled)
         {
             string detectionmsg = string.Empty;
-            // This sets the glyph and hint of IG, not a colour. The format argument {0} is empty
+            // This sets the glyph and hint of barButtonItem63, not a colour. The format argument {0} is empty
             // when no glossary is configured; otherwise it is the glossary name in parentheses.
             string userInterestGlos = GetUserInterestGlossaryFromConfig();
             if (!CommandHelper.IsNullOrEmpty(userInterestGlos))
@@ -339,7 +339,7 @@ namespace Cydemex.DirectAccess.UI
 
         public void SetDisabledPanelVisibleState(bool visible)
         {
-            AI.Visible = visible;
+            DisabledPanel.Visible = visible;
         }
 
         private void FormGlobal_Closed(object sender, EventArgs e)
@@ -432,7 +432,7 @@ namespace Cydemex.DirectAccess.UI
             }
 
             ICommandInfo cmd = null;
-            // HD is used as a query: a subscriber fills args.CurrentCommand. With no subscriber,
+            // OnLastExecutedCommandInfo is used as a query: a subscriber fills args.CurrentCommand. With no subscriber,
             // cmd stays null and the edit item is hidden.
             if (OnLastExecutedCommandInfo != null)
             {

@@ -52,18 +52,18 @@ namespace Cydemex.DirectAccess.UI
         /// title bar's button arrives as the alternate value.</summary>
         private const int MinimizeCommandId = 0xF020, AlternateMinimizeCommandId = 0xF022;
 
-        private readonly PanelControl AI = new PanelControl();
+        private readonly PanelControl DisabledPanel = new PanelControl();
         private ViewEvent _viewState = ViewEvent.ViewCanceled;
         private StatusCodes _lastViewStatus = StatusCodes.Success;
 
         /// <summary>The upgrade-available indicator.</summary>
-        private PictureEdit HH { get { return UpgradeIcon; } }
+        private PictureEdit UpgradeAvailableIndicator { get { return UpgradeIcon; } }
 
         /// <summary>The window reports to itself: it raises the IGlobalView events.</summary>
         private FormGlobal presenter { get { return this; } }
 
         /// <summary>The log file's text as the log window shows it.</summary>
-        private string W
+        private string LogFileText
         {
             get
             {
@@ -89,7 +89,7 @@ namespace Cydemex.DirectAccess.UI
         }
 
         /// <summary>Runs the UI action that waited for the window to be shown, once.</summary>
-        private void S()
+        private void RunPendingUiAction()
         {
             Action action = _pendingUiAction;
             _pendingUiAction = null;
@@ -97,13 +97,13 @@ namespace Cydemex.DirectAccess.UI
         }
 
         /// <summary>True while the window is out of sight, where a tray balloon reaches the user.</summary>
-        private bool IN()
+        private bool IsHiddenOrMinimized()
         {
             return !Visible || WindowState == FormWindowState.Minimized;
         }
 
         /// <summary>Shows the notice that another text expander is running.</summary>
-        private void UN()
+        private void ShowOtherExpanderActiveDialog()
         {
             using (Form form = GetForm(ApplicationForm.PhraseExpressActive))
             {

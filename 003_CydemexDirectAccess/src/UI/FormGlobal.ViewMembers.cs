@@ -23,12 +23,12 @@ namespace Cydemex.DirectAccess.UI
         private delegate int AddFileIconDelegate(ImagesManager manager, string filename, Icon smallIcon);
 
         /// <summary>
-        /// Hide is requested only when CK() returns true and M is already visible, so calling this
+        /// Hide is requested only when IsSuggestionViewAlive() returns true and _autocompleteForm is already visible, so calling this
         /// when nothing is shown does nothing.
         /// </summary>
         private void CloseSuggestionViewIfOpened()
         {
-            if (CK())
+            if (IsSuggestionViewAlive())
             {
                 if (_autocompleteForm.Visible)
                 {
@@ -38,7 +38,7 @@ namespace Cydemex.DirectAccess.UI
         }
 
         /// <summary>
-        /// A missing or empty stored upgrade string always hides HH; otherwise HH shows only when
+        /// A missing or empty stored upgrade string always hides UpgradeAvailableIndicator; otherwise UpgradeAvailableIndicator shows only when
         /// LastVersionInfo.IsNewVersion accepts the stored value.
         /// </summary>
         private void UpdateUpgradeAvailablePanel()
@@ -46,11 +46,11 @@ namespace Cydemex.DirectAccess.UI
             string upgradeAvailable = ConfigurationManager.Instance().GeneralConfigInfo.UpgradeAvailable;
             if (!string.IsNullOrEmpty(upgradeAvailable))
             {
-                HH.Visible = LastVersionInfo.IsNewVersion(upgradeAvailable);
+                UpgradeAvailableIndicator.Visible = LastVersionInfo.IsNewVersion(upgradeAvailable);
             }
             else
             {
-                HH.Visible = false;
+                UpgradeAvailableIndicator.Visible = false;
             }
         }
 
@@ -62,8 +62,8 @@ namespace Cydemex.DirectAccess.UI
         private void restoreWindow()
         {
             Visible = true;
-            // Restoring a minimized L would leave the window minimized, so Normal is used instead;
-            // any other L is reapplied as it stands.
+            // Restoring a minimized _prevWinState would leave the window minimized, so Normal is used instead;
+            // any other _prevWinState is reapplied as it stands.
             WindowState = _prevWinState == System.Windows.Forms.FormWindowState.Minimized ? FormWindowState.Normal : _prevWinState;
             _cmdDetailsControl.EnableRtfEditor();
 
@@ -88,20 +88,21 @@ namespace Cydemex.DirectAccess.UI
 
         private void ShowPhraseExpressNotice()
         {
-            // When IN() holds, UN is passed as the balloon's action; otherwise UN runs at once.
-            if (IN())
+            // When IsHiddenOrMinimized() holds, ShowOtherExpanderActiveDialog is passed as the
+            // balloon's action; otherwise it runs at once.
+            if (IsHiddenOrMinimized())
             {
-                ShowTrayBalloonMessage(global::A.DL.B(148529), string.Format(global::A.DL.B(148564), global::A.DL.B(43144)), ToolTipIcon.Info, new Action(UN));
+                ShowTrayBalloonMessage(global::A.DL.B(148529), string.Format(global::A.DL.B(148564), global::A.DL.B(43144)), ToolTipIcon.Info, new Action(ShowOtherExpanderActiveDialog));
             }
             else
             {
-                UN();
+                ShowOtherExpanderActiveDialog();
             }
         }
 
         private void ShowActionBalloon()
         {
-            ShowTrayBalloonMessage(global::A.DL.B(148645), global::A.DL.B(148692), ToolTipIcon.Info, new Action(UN));
+            ShowTrayBalloonMessage(global::A.DL.B(148645), global::A.DL.B(148692), ToolTipIcon.Info, new Action(ShowOtherExpanderActiveDialog));
         }
 
         private void ShowRegistrationWithoutEvaluation()
@@ -154,7 +155,7 @@ namespace Cydemex.DirectAccess.UI
         {
             this.UIThread(() =>
             {
-                LD = name;
+                _databaseName = name;
                 HasLoadedDatabase = !CommandHelper.IsNullOrEmpty(name);
                 // The welcome screen stands over the panes while no database is open.
                 _gettingStartedControl.Visible = !HasLoadedDatabase;
@@ -266,7 +267,7 @@ namespace Cydemex.DirectAccess.UI
             return _autocompleteForm != null && !_autocompleteForm.IsDisposed;
         }
 
-        private bool CK()
+        private bool IsSuggestionViewAlive()
         {
             return IsAutosuggestLive();
         }

@@ -71,7 +71,7 @@ namespace Cydemex.DirectAccess.UI
         private bool useTrayHelper = true;
         private DateTime? lastDrawClipboardSent;
         private BarSubItem currentPopup;
-        private string LD = string.Empty;
+        private string _databaseName = string.Empty;
         private readonly System.Windows.Forms.Timer submenuPopupTimer = new System.Windows.Forms.Timer();
         private bool _visualSettingsLoaded;
         private int _bottomPaneHeight;
