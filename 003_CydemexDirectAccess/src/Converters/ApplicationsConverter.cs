@@ -28,7 +28,7 @@ namespace Cydemex.DirectAccess.Converters
         /// Passed by ref to SHGetKnownFolderPath to select the folder scanned as the start-menu
         /// program tree.
         /// </summary>
-        Guid gRecycleBinFolder = new Guid("A77F5D77-2E2B-44C3-A6A2-ABA601054A51");
+        Guid gProgramsFolder = new Guid("A77F5D77-2E2B-44C3-A6A2-ABA601054A51");
 
         protected override string GetDefaultGlossaryName()
         {
@@ -115,7 +115,7 @@ namespace Cydemex.DirectAccess.Converters
                 // The shell allocates the returned string, so it is copied into a managed string
                 // and then freed with CoTaskMemFree. If ip stays zero, PtrToStringUni gives null
                 // and Directory.Exists later skips this folder.
-                Unmanaged.SHGetKnownFolderPath(ref gRecycleBinFolder,0,0, out ip);
+                Unmanaged.SHGetKnownFolderPath(ref gProgramsFolder,0,0, out ip);
                 string input = Marshal.PtrToStringUni(ip);
                 Unmanaged.CoTaskMemFree(ip);
 

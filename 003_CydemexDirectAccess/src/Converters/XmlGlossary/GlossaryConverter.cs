@@ -86,7 +86,7 @@ namespace Cydemex.DirectAccess.Converters.XmlGlossary
 
         #endregion
 
-        private const string DB = "2";
+        private const string XML_GLOSSARY_VERSION_2 = "2";
         protected override string GetDefaultGlossaryName()
         {
             return glossaryName;
@@ -148,7 +148,7 @@ namespace Cydemex.DirectAccess.Converters.XmlGlossary
             // PortToCurrentVersion never ends. It must also set a version that is either current
             // or another key here, or the indexer throws KeyNotFoundException.
             converters.Add(Constants.Empty, new Version2ToCurrentConverter());
-            converters.Add(DB, new Version2ToCurrentConverter());
+            converters.Add(XML_GLOSSARY_VERSION_2, new Version2ToCurrentConverter());
             converters.Add("3", new XmlConverterV3ToV4());
             converters.Add("4", new XmlConverterV4ToV5());
             converters.Add("5", new XmlConverterV5ToV6());
