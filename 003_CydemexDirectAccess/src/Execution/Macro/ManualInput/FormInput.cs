@@ -18,26 +18,26 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput {
         private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormInput));
-            this.AC = new DevExpress.XtraEditors.LabelControl();
-            this.UB = new DevExpress.XtraEditors.TextEdit();
-            this.BC = new DevExpress.XtraBars.PopupMenu(this.components);
-            this.DC = new DevExpress.XtraBars.BarManager(this.components);
-            this.EC = new DevExpress.XtraBars.BarDockControl();
-            this.FC = new DevExpress.XtraBars.BarDockControl();
-            this.GC = new DevExpress.XtraBars.BarDockControl();
-            this.HC = new DevExpress.XtraBars.BarDockControl();
-            this.IC = new DevExpress.XtraEditors.LabelControl();
-            this.DB = new DevExpress.XtraEditors.LabelControl();
-            this.JC = new DevExpress.XtraEditors.SpinEdit();
-            this.KC = new DevExpress.XtraEditors.CheckEdit();
-            this.LC = new DevExpress.XtraEditors.CheckEdit();
+            this.lblDefaultValue = new DevExpress.XtraEditors.LabelControl();
+            this.txtDefaultValue = new DevExpress.XtraEditors.TextEdit();
+            this.popupMenu = new DevExpress.XtraBars.PopupMenu(this.components);
+            this.barManager = new DevExpress.XtraBars.BarManager(this.components);
+            this.barDockControlTop = new DevExpress.XtraBars.BarDockControl();
+            this.barDockControlBottom = new DevExpress.XtraBars.BarDockControl();
+            this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
+            this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
+            this.lblRepetitionCount = new DevExpress.XtraEditors.LabelControl();
+            this.lblInstructions = new DevExpress.XtraEditors.LabelControl();
+            this.spnRepetitionCount = new DevExpress.XtraEditors.SpinEdit();
+            this.chkShowSignificance = new DevExpress.XtraEditors.CheckEdit();
+            this.chkAllowIgnore = new DevExpress.XtraEditors.CheckEdit();
             ((System.ComponentModel.ISupportInitialize)(this.pnlButtons)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.UB.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.BC)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.DC)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.JC.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.KC.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.LC.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtDefaultValue.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.popupMenu)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.barManager)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.spnRepetitionCount.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chkShowSignificance.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chkAllowIgnore.Properties)).BeginInit();
             this.SuspendLayout();
             // 
             // pnlButtons
@@ -46,175 +46,175 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput {
             this.pnlButtons.Size = new System.Drawing.Size(438, 34);
             this.pnlButtons.TabIndex = 6;
             // 
-            // AC
+            // lblDefaultValue
             // 
-            this.AC.Location = new System.Drawing.Point(11, 55);
-            this.AC.Name = "AC";
-            this.AC.Size = new System.Drawing.Size(24, 13);
-            this.AC.TabIndex = 1;
-            this.AC.Text = "Name";
-            this.AC.ToolTip = "Element template in general or a specific context.";
+            this.lblDefaultValue.Location = new System.Drawing.Point(11, 55);
+            this.lblDefaultValue.Name = "AC";
+            this.lblDefaultValue.Size = new System.Drawing.Size(24, 13);
+            this.lblDefaultValue.TabIndex = 1;
+            this.lblDefaultValue.Text = "Name";
+            this.lblDefaultValue.ToolTip = "Element template in general or a specific context.";
             // 
-            // UB
+            // txtDefaultValue
             // 
-            this.UB.Location = new System.Drawing.Point(78, 53);
-            this.UB.Name = "UB";
-            this.UB.Size = new System.Drawing.Size(348, 20);
-            this.UB.TabIndex = 2;
-            this.UB.ToolTip = "Text that will be inserted if the user chooses this option.";
+            this.txtDefaultValue.Location = new System.Drawing.Point(78, 53);
+            this.txtDefaultValue.Name = "UB";
+            this.txtDefaultValue.Size = new System.Drawing.Size(348, 20);
+            this.txtDefaultValue.TabIndex = 2;
+            this.txtDefaultValue.ToolTip = "Text that will be inserted if the user chooses this option.";
             // 
-            // BC
+            // popupMenu
             // 
-            this.BC.Name = "BC";
+            this.popupMenu.Name = "BC";
             // 
-            // DC
+            // barManager
             // 
-            this.DC.DockControls.Add(this.EC);
-            this.DC.DockControls.Add(this.FC);
-            this.DC.DockControls.Add(this.GC);
-            this.DC.DockControls.Add(this.HC);
-            this.DC.Form = this;
-            this.DC.MaxItemId = 0;
+            this.barManager.DockControls.Add(this.barDockControlTop);
+            this.barManager.DockControls.Add(this.barDockControlBottom);
+            this.barManager.DockControls.Add(this.barDockControlLeft);
+            this.barManager.DockControls.Add(this.barDockControlRight);
+            this.barManager.Form = this;
+            this.barManager.MaxItemId = 0;
             // 
-            // EC
+            // barDockControlTop
             // 
-            this.EC.CausesValidation = false;
-            this.EC.Dock = System.Windows.Forms.DockStyle.Top;
-            this.EC.Location = new System.Drawing.Point(0, 0);
-            this.EC.Size = new System.Drawing.Size(438, 0);
+            this.barDockControlTop.CausesValidation = false;
+            this.barDockControlTop.Dock = System.Windows.Forms.DockStyle.Top;
+            this.barDockControlTop.Location = new System.Drawing.Point(0, 0);
+            this.barDockControlTop.Size = new System.Drawing.Size(438, 0);
             // 
-            // FC
+            // barDockControlBottom
             // 
-            this.FC.CausesValidation = false;
-            this.FC.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.FC.Location = new System.Drawing.Point(0, 195);
-            this.FC.Size = new System.Drawing.Size(438, 0);
+            this.barDockControlBottom.CausesValidation = false;
+            this.barDockControlBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.barDockControlBottom.Location = new System.Drawing.Point(0, 195);
+            this.barDockControlBottom.Size = new System.Drawing.Size(438, 0);
             // 
-            // GC
+            // barDockControlLeft
             // 
-            this.GC.CausesValidation = false;
-            this.GC.Dock = System.Windows.Forms.DockStyle.Left;
-            this.GC.Location = new System.Drawing.Point(0, 0);
-            this.GC.Size = new System.Drawing.Size(0, 195);
+            this.barDockControlLeft.CausesValidation = false;
+            this.barDockControlLeft.Dock = System.Windows.Forms.DockStyle.Left;
+            this.barDockControlLeft.Location = new System.Drawing.Point(0, 0);
+            this.barDockControlLeft.Size = new System.Drawing.Size(0, 195);
             // 
-            // HC
+            // barDockControlRight
             // 
-            this.HC.CausesValidation = false;
-            this.HC.Dock = System.Windows.Forms.DockStyle.Right;
-            this.HC.Location = new System.Drawing.Point(438, 0);
-            this.HC.Size = new System.Drawing.Size(0, 195);
+            this.barDockControlRight.CausesValidation = false;
+            this.barDockControlRight.Dock = System.Windows.Forms.DockStyle.Right;
+            this.barDockControlRight.Location = new System.Drawing.Point(438, 0);
+            this.barDockControlRight.Size = new System.Drawing.Size(0, 195);
             // 
-            // IC
+            // lblRepetitionCount
             // 
-            this.IC.Location = new System.Drawing.Point(11, 85);
-            this.IC.Name = "IC";
-            this.IC.Size = new System.Drawing.Size(55, 13);
-            this.IC.TabIndex = 3;
-            this.IC.Text = "How Many";
+            this.lblRepetitionCount.Location = new System.Drawing.Point(11, 85);
+            this.lblRepetitionCount.Name = "IC";
+            this.lblRepetitionCount.Size = new System.Drawing.Size(55, 13);
+            this.lblRepetitionCount.TabIndex = 3;
+            this.lblRepetitionCount.Text = "How Many";
             // 
-            // DB
+            // lblInstructions
             // 
-            this.DB.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
-            this.DB.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
-            this.DB.Location = new System.Drawing.Point(13, 8);
-            this.DB.Name = "DB";
-            this.DB.Size = new System.Drawing.Size(413, 29);
-            this.DB.TabIndex = 0;
-            this.DB.Text = "     Complete the fields below:                                  (hover the m" +
+            this.lblInstructions.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
+            this.lblInstructions.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.lblInstructions.Location = new System.Drawing.Point(13, 8);
+            this.lblInstructions.Name = "DB";
+            this.lblInstructions.Size = new System.Drawing.Size(413, 29);
+            this.lblInstructions.TabIndex = 0;
+            this.lblInstructions.Text = "     Complete the fields below:                                  (hover the m" +
     "ouse over fields for descriptions)";
             // 
-            // JC
+            // spnRepetitionCount
             // 
-            this.JC.EditValue = new decimal(new int[] {
+            this.spnRepetitionCount.EditValue = new decimal(new int[] {
             0,
             0,
             0,
             0});
-            this.JC.Location = new System.Drawing.Point(78, 79);
-            this.JC.Name = "JC";
-            this.JC.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
-            this.JC.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {new DevExpress.XtraEditors.Controls.EditorButton()});
-            this.JC.Properties.IsFloatValue = false;
-            this.JC.Properties.Mask.EditMask = "n0";
-            this.JC.Properties.MaxValue = new decimal(new int[] {
+            this.spnRepetitionCount.Location = new System.Drawing.Point(78, 79);
+            this.spnRepetitionCount.Name = "JC";
+            this.spnRepetitionCount.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+            this.spnRepetitionCount.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {new DevExpress.XtraEditors.Controls.EditorButton()});
+            this.spnRepetitionCount.Properties.IsFloatValue = false;
+            this.spnRepetitionCount.Properties.Mask.EditMask = "n0";
+            this.spnRepetitionCount.Properties.MaxValue = new decimal(new int[] {
             10,
             0,
             0,
             0});
-            this.JC.Properties.MinValue = new decimal(new int[] {
+            this.spnRepetitionCount.Properties.MinValue = new decimal(new int[] {
             1,
             0,
             0,
             0});
-            this.JC.Properties.NullText = "(No input)";
-            this.JC.Size = new System.Drawing.Size(75, 20);
-            this.JC.TabIndex = 4;
-            this.JC.ToolTip = "This element is treated as a repetition control; specify the maximum number of ti" +
+            this.spnRepetitionCount.Properties.NullText = "(No input)";
+            this.spnRepetitionCount.Size = new System.Drawing.Size(75, 20);
+            this.spnRepetitionCount.TabIndex = 4;
+            this.spnRepetitionCount.ToolTip = "This element is treated as a repetition control; specify the maximum number of ti" +
     "mes this ip may be repeated. Leave blank to show only a single input field.";
-            this.JC.KeyDown += new System.Windows.Forms.KeyEventHandler(this.JC_KeyDown);
+            this.spnRepetitionCount.KeyDown += new System.Windows.Forms.KeyEventHandler(this.spnRepetitionCount_KeyDown);
             // 
-            // KC
+            // chkShowSignificance
             // 
-            this.KC.Location = new System.Drawing.Point(76, 115);
-            this.KC.MenuManager = this.DC;
-            this.KC.Name = "KC";
-            this.KC.Properties.AutoWidth = true;
-            this.KC.Properties.Caption = "Show significance input? (How may times should it show?)";
-            this.KC.Size = new System.Drawing.Size(224, 19);
-            this.KC.TabIndex = 5;
-            this.KC.ToolTip = resources.GetString("KC.ToolTip");
+            this.chkShowSignificance.Location = new System.Drawing.Point(76, 115);
+            this.chkShowSignificance.MenuManager = this.barManager;
+            this.chkShowSignificance.Name = "KC";
+            this.chkShowSignificance.Properties.AutoWidth = true;
+            this.chkShowSignificance.Properties.Caption = "Show significance input? (How may times should it show?)";
+            this.chkShowSignificance.Size = new System.Drawing.Size(224, 19);
+            this.chkShowSignificance.TabIndex = 5;
+            this.chkShowSignificance.ToolTip = resources.GetString("KC.ToolTip");
             // 
-            // LC
+            // chkAllowIgnore
             // 
-            this.LC.Location = new System.Drawing.Point(76, 136);
-            this.LC.MenuManager = this.DC;
-            this.LC.Name = "LC";
-            this.LC.Properties.AutoWidth = true;
-            this.LC.Properties.Caption = "Allow the user to ignore this field";
-            this.LC.Size = new System.Drawing.Size(255, 19);
-            this.LC.TabIndex = 11;
-            this.LC.ToolTip = "If checked, the user may leave this field without entering a value.";
+            this.chkAllowIgnore.Location = new System.Drawing.Point(76, 136);
+            this.chkAllowIgnore.MenuManager = this.barManager;
+            this.chkAllowIgnore.Name = "LC";
+            this.chkAllowIgnore.Properties.AutoWidth = true;
+            this.chkAllowIgnore.Properties.Caption = "Allow the user to ignore this field";
+            this.chkAllowIgnore.Size = new System.Drawing.Size(255, 19);
+            this.chkAllowIgnore.TabIndex = 11;
+            this.chkAllowIgnore.ToolTip = "If checked, the user may leave this field without entering a value.";
             // 
             // FormInput
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(438, 195);
-            this.Controls.Add(this.LC);
-            this.Controls.Add(this.KC);
-            this.Controls.Add(this.JC);
-            this.Controls.Add(this.DB);
-            this.Controls.Add(this.UB);
-            this.Controls.Add(this.IC);
-            this.Controls.Add(this.AC);
-            this.Controls.Add(this.GC);
-            this.Controls.Add(this.HC);
-            this.Controls.Add(this.FC);
-            this.Controls.Add(this.EC);
+            this.Controls.Add(this.chkAllowIgnore);
+            this.Controls.Add(this.chkShowSignificance);
+            this.Controls.Add(this.spnRepetitionCount);
+            this.Controls.Add(this.lblInstructions);
+            this.Controls.Add(this.txtDefaultValue);
+            this.Controls.Add(this.lblRepetitionCount);
+            this.Controls.Add(this.lblDefaultValue);
+            this.Controls.Add(this.barDockControlLeft);
+            this.Controls.Add(this.barDockControlRight);
+            this.Controls.Add(this.barDockControlBottom);
+            this.Controls.Add(this.barDockControlTop);
             this.Name = "FormInput";
             this.ShowButtonsPanel = true;
             this.Text = "Manually Enter Named Item";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form_FormClosing);
             this.Load += new System.EventHandler(this.Form_Load);
-            this.Controls.SetChildIndex(this.EC, 0);
-            this.Controls.SetChildIndex(this.FC, 0);
-            this.Controls.SetChildIndex(this.HC, 0);
-            this.Controls.SetChildIndex(this.GC, 0);
+            this.Controls.SetChildIndex(this.barDockControlTop, 0);
+            this.Controls.SetChildIndex(this.barDockControlBottom, 0);
+            this.Controls.SetChildIndex(this.barDockControlRight, 0);
+            this.Controls.SetChildIndex(this.barDockControlLeft, 0);
             this.Controls.SetChildIndex(this.pnlButtons, 0);
-            this.Controls.SetChildIndex(this.AC, 0);
-            this.Controls.SetChildIndex(this.IC, 0);
-            this.Controls.SetChildIndex(this.UB, 0);
-            this.Controls.SetChildIndex(this.DB, 0);
-            this.Controls.SetChildIndex(this.JC, 0);
-            this.Controls.SetChildIndex(this.KC, 0);
-            this.Controls.SetChildIndex(this.LC, 0);
+            this.Controls.SetChildIndex(this.lblDefaultValue, 0);
+            this.Controls.SetChildIndex(this.lblRepetitionCount, 0);
+            this.Controls.SetChildIndex(this.txtDefaultValue, 0);
+            this.Controls.SetChildIndex(this.lblInstructions, 0);
+            this.Controls.SetChildIndex(this.spnRepetitionCount, 0);
+            this.Controls.SetChildIndex(this.chkShowSignificance, 0);
+            this.Controls.SetChildIndex(this.chkAllowIgnore, 0);
             ((System.ComponentModel.ISupportInitialize)(this.pnlButtons)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.UB.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.BC)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.DC)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.JC.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.KC.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.LC.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.txtDefaultValue.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.popupMenu)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.barManager)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.spnRepetitionCount.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chkShowSignificance.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.chkAllowIgnore.Properties)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
 
@@ -247,19 +247,19 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput {
             // Removed first so that a blank or zero count leaves no stale value; only a positive
             // count is stored.
             mc.RemoveParameter(PARAM_IS_REPETITION_ELEMENT);
-            if (this.JC.EditValue != null) {
-                if (this.JC.Value > 0) {
-                    mc.SetParameterValue(PARAM_IS_REPETITION_ELEMENT, this.JC.Value.ToString());
+            if (this.spnRepetitionCount.EditValue != null) {
+                if (this.spnRepetitionCount.Value > 0) {
+                    mc.SetParameterValue(PARAM_IS_REPETITION_ELEMENT, this.spnRepetitionCount.Value.ToString());
                 }
             }
 
-            mc.SetParameterValue(InputFormMacro.PARAM_DEFAULT_VALUE, this.UB.Text);
+            mc.SetParameterValue(InputFormMacro.PARAM_DEFAULT_VALUE, this.txtDefaultValue.Text);
 
-            mc.SetParameterValueAsBoolean(ManualInputChoiceMacro.PARAM_ALLOWIGNORE, this.LC.Checked);
+            mc.SetParameterValueAsBoolean(ManualInputChoiceMacro.PARAM_ALLOWIGNORE, this.chkAllowIgnore.Checked);
             // The significance flag is stored only when checked; unchecking removes it rather than
             // writing false.
-            if (KC.Checked) {
-                mc.SetParameterValueAsBoolean(ManualInputChoiceMacro.PARAM_SHOW_SIGNIFICANCE_MODIFIER, this.KC.Checked);
+            if (chkShowSignificance.Checked) {
+                mc.SetParameterValueAsBoolean(ManualInputChoiceMacro.PARAM_SHOW_SIGNIFICANCE_MODIFIER, this.chkShowSignificance.Checked);
             }
             else {
                 mc.RemoveParameter(ManualInputChoiceMacro.PARAM_SHOW_SIGNIFICANCE_MODIFIER);
@@ -274,35 +274,35 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput {
             
             // Widens the designer's range of 1 to 10 to 0 to 2000, so stored counts up to 2000 fit
             // the editor.
-            this.JC.Properties.MinValue = 0;
-            this.JC.Properties.MaxValue = 2000;
+            this.spnRepetitionCount.Properties.MinValue = 0;
+            this.spnRepetitionCount.Properties.MaxValue = 2000;
             if (!CommandHelper.IsNullOrEmpty(temp)) {
                 // A stored count of zero or less leaves the editor at its designer value of 0,
                 // which is not saved back.
                 int isRepetitionValue = _mc.GetParameterValueAsInteger(PARAM_IS_REPETITION_ELEMENT, 0);
                 if (isRepetitionValue > 0) {
-                    this.JC.Value = isRepetitionValue;
+                    this.spnRepetitionCount.Value = isRepetitionValue;
                 }
             }
             else {
                 // No stored count shows the editor blank, meaning a single input field.
-                this.JC.EditValue = null;
+                this.spnRepetitionCount.EditValue = null;
             }
 
-            this.LC.Checked = allowIgnore;
-            this.KC.Checked = showSignificance;
-            this.UB.Text = defaultValue;
+            this.chkAllowIgnore.Checked = allowIgnore;
+            this.chkShowSignificance.Checked = showSignificance;
+            this.txtDefaultValue.Text = defaultValue;
         }
 
         /// <summary>
         /// The designer disallows null input, so Ctrl+Delete is the way to blank the count. The key
         /// is marked handled so the editor does not apply its own Delete.
         /// </summary>
-        private void JC_KeyDown(object sender, KeyEventArgs e) {
+        private void spnRepetitionCount_KeyDown(object sender, KeyEventArgs e) {
             if (e.Control) {
                 if (e.KeyCode == Keys.Delete) {
-                    this.JC.EditValue = null;
-                    this.JC.IsModified = false;
+                    this.spnRepetitionCount.EditValue = null;
+                    this.spnRepetitionCount.IsModified = false;
                     e.Handled = true;
                 }
             }
@@ -335,19 +335,19 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput {
 
         private System.ComponentModel.IContainer components;      
 
-        private DevExpress.XtraEditors.LabelControl AC;
-        private DevExpress.XtraEditors.TextEdit UB;
-        private DevExpress.XtraBars.PopupMenu BC;
-        private DevExpress.XtraBars.BarManager DC;
-        private DevExpress.XtraBars.BarDockControl EC;
-        private DevExpress.XtraBars.BarDockControl FC;
-        private DevExpress.XtraBars.BarDockControl GC;
-        private DevExpress.XtraBars.BarDockControl HC;
-        private DevExpress.XtraEditors.LabelControl IC;
-        private DevExpress.XtraEditors.LabelControl DB;
-        private DevExpress.XtraEditors.SpinEdit JC;
-        private DevExpress.XtraEditors.CheckEdit KC;
-        private DevExpress.XtraEditors.CheckEdit LC;
+        private DevExpress.XtraEditors.LabelControl lblDefaultValue;
+        private DevExpress.XtraEditors.TextEdit txtDefaultValue;
+        private DevExpress.XtraBars.PopupMenu popupMenu;
+        private DevExpress.XtraBars.BarManager barManager;
+        private DevExpress.XtraBars.BarDockControl barDockControlTop;
+        private DevExpress.XtraBars.BarDockControl barDockControlBottom;
+        private DevExpress.XtraBars.BarDockControl barDockControlLeft;
+        private DevExpress.XtraBars.BarDockControl barDockControlRight;
+        private DevExpress.XtraEditors.LabelControl lblRepetitionCount;
+        private DevExpress.XtraEditors.LabelControl lblInstructions;
+        private DevExpress.XtraEditors.SpinEdit spnRepetitionCount;
+        private DevExpress.XtraEditors.CheckEdit chkShowSignificance;
+        private DevExpress.XtraEditors.CheckEdit chkAllowIgnore;
 
         #endregion
                      

@@ -27,33 +27,33 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
     /// </summary>
     public class SelectionGrid : SelectionBase, ISelectionControl
     {
-        private const string M = "N/A";
-        private string O = string.Empty;
-        private bool N = false;
-        private bool R = false;
-        private bool S = false;
+        private const string NOT_AVAILABLE_TEXT = "N/A";
+        private string _recordSeparator = string.Empty;
+        private bool _useRadioButtons = false;
+        private bool _isDiscreteList = false;
+        private bool _isPlainList = false;
         /// <summary>
         /// Stays true until LoadData ends, so the warning icon is re-centred vertically only while
         /// the first layout settles.
         /// </summary>
-        private bool T = true;
-        private bool Z = false;
-        private Color AB;
+        private bool _isInitialLayout = true;
+        private bool _highlightSelection = false;
+        private Color _selectionColor;
         /// <summary>
         /// Column index of the trailing radio column that stands for no pick, or -1 when none is
         /// added. Ticked cells in this column are not highlighted.
         /// </summary>
-        private int U = -1;
+        private int _noneColumnIndex = -1;
         /// <summary>
-        /// V and W hold the column indexes of the positive and negative boxes in discrete mode, and
+        /// _positiveColumnIndex and _negativeColumnIndex hold the column indexes of the positive and negative boxes in discrete mode, and
         /// -1 in other modes.
         /// </summary>
-        private int V = -1;
-        private int W = -1;
-        private ManualInputSelectionTypes BB;
-        private string CB;
-        private List<InputElementStandard> DB;
-        private int EB;
+        private int _positiveColumnIndex = -1;
+        private int _negativeColumnIndex = -1;
+        private ManualInputSelectionTypes _selectionType;
+        private string _extendPattern;
+        private List<InputElementStandard> _choices;
+        private int _requiredHeight;
 
         protected int MARGIN_PER_COLUMN = 8;
 
@@ -68,8 +68,8 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
         /// </summary>
         public void LoadData(MacroContext ctx, Font currentFont)
         {
-            this.AB = Cydemex.DirectAccess.Configuration.ConfigurationManager.Instance().GeneralConfigInfo.ColorManualInputSelection;
-            this.Z = Cydemex.DirectAccess.Configuration.ConfigurationManager.Instance().GeneralConfigInfo.ManualInputHighlightSelection;
+            this._selectionColor = Cydemex.DirectAccess.Configuration.ConfigurationManager.Instance().GeneralConfigInfo.ColorManualInputSelection;
+            this._highlightSelection = Cydemex.DirectAccess.Configuration.ConfigurationManager.Instance().GeneralConfigInfo.ManualInputHighlightSelection;
             //base
             this._customPositiveActive = ctx.GetParameterValueAsBoolean(Constants.USE_PREFIX_PARAMETER_NAME);
             this._customPositive = ctx.GetParameterValue(Constants.PREFIX_PARAMETER_NAME).RemovePlaceHolders();
@@ -81,24 +81,24 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
 
             //this
             var choices = ctx.GetParameterValue(Constants.CHOICES_PARAMETER_NAME);
-            this.O = ctx.GetParameterValue(Constants.RECORD_SEPARATOR_PARAMETER_NAME) ?? string.Empty;
-            this.O = this.O.RemovePlaceHolders();
+            this._recordSeparator = ctx.GetParameterValue(Constants.RECORD_SEPARATOR_PARAMETER_NAME) ?? string.Empty;
+            this._recordSeparator = this._recordSeparator.RemovePlaceHolders();
             // On failure TryParse leaves the enum's default in the out value, so this assignment
             // is what makes a missing or unknown type act as dropdown.
-            if (!Enum.TryParse(ctx.GetParameterValue(Constants.TYPE_PARAMETER_NAME), out this.BB))
+            if (!Enum.TryParse(ctx.GetParameterValue(Constants.TYPE_PARAMETER_NAME), out this._selectionType))
             {
-                this.BB = ManualInputSelectionTypes.dropdown;
+                this._selectionType = ManualInputSelectionTypes.dropdown;
             }
             // Discrete mode needs the list type, discrete answers and multi-select together.
             // Without multi-select, a list stays a plain single-choice list.
-            this.R = this.BB == ManualInputSelectionTypes.list && ctx.GetParameterValueAsBoolean(Constants.DISCRETE_ANSWERS_PARAMETER_NAME) && this._isMultiSelection;
+            this._isDiscreteList = this._selectionType == ManualInputSelectionTypes.list && ctx.GetParameterValueAsBoolean(Constants.DISCRETE_ANSWERS_PARAMETER_NAME) && this._isMultiSelection;
             // Radio glyphs serve single-choice lists and discrete mode, where a row's positive,
             // negative and none boxes exclude each other.
-            this.N = !this._isMultiSelection || this.R;
-            this.S = this.BB == ManualInputSelectionTypes.list && !this.R;
-            this.DB = this.GetElements(choices);
+            this._useRadioButtons = !this._isMultiSelection || this._isDiscreteList;
+            this._isPlainList = this._selectionType == ManualInputSelectionTypes.list && !this._isDiscreteList;
+            this._choices = this.GetElements(choices);
             // A grid with no choices gets no tick columns, so the warning icon is shown instead.
-            if (this.DB.Count == 0 && this.BB == ManualInputSelectionTypes.grid)
+            if (this._choices.Count == 0 && this._selectionType == ManualInputSelectionTypes.grid)
             {
                 this.picAlert.Visible = true;
                 var superTip = new SuperToolTip();
@@ -107,7 +107,7 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
                 this.picAlert.SuperTip = superTip;
             }
             bool pattenBefore = ctx.GetParameterValue(Constants.EXTEND_PATTERN_PARAMETER_NAME) == Constants.PRIORITIZE_VALUE;
-            this.CB = pattenBefore ? Constants.DEFAULT_EXTEND_PATTERN_BEFORE : Constants.DEFAULT_EXTEND_PATTERN_AFTER;
+            this._extendPattern = pattenBefore ? Constants.DEFAULT_EXTEND_PATTERN_BEFORE : Constants.DEFAULT_EXTEND_PATTERN_AFTER;
 
             List<InputElementStandard> arguments = this.GetElements(ctx.Argument);
             this.treeList1.Font = currentFont;
@@ -115,20 +115,20 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
             this.treeList1.BestFitVisibleOnly = true;
             this.treeList1.BeginUpdate();
             treeList1.Nodes.Clear();
-            this.RepositoryItemCheckEdit1.CheckStyle = this.N ? CheckStyles.Radio : CheckStyles.Standard;
+            this.RepositoryItemCheckEdit1.CheckStyle = this._useRadioButtons ? CheckStyles.Radio : CheckStyles.Standard;
 
             Graphics gh = CreateGraphics();
             try
             {
                 // Plain list: column 0 holds the tick box itself, and CustomNodeCellEditHandler
                 // gives each row its own caption.
-                if (this.BB == ManualInputSelectionTypes.list && !this.R)
+                if (this._selectionType == ManualInputSelectionTypes.list && !this._isDiscreteList)
                 {
                     this.treeList1.CustomNodeCellEdit += this.CustomNodeCellEditHandler;
                     this.gridConsistentCol.OptionsColumn.AllowFocus = true;
                     this.gridConsistentCol.OptionsColumn.AllowEdit = true;
                 }
-                else if (this.BB == ManualInputSelectionTypes.list && this.R)
+                else if (this._selectionType == ManualInputSelectionTypes.list && this._isDiscreteList)
                 {
                     // Each column gets a clone so its caption does not change the shared editor.
                     // Width is the caption width plus CHECKBOX_SIZE, fixed so best-fit leaves it
@@ -143,9 +143,9 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
                     var gmsr = gh.MeasureString(SR.ManualInput_UseCustomLabel, currentFont);
                     customNodeCellEditCol1.Width = (int) gmsr.Width + CHECKBOX_SIZE;
                     customNodeCellEditCol1.VisibleIndex = 1;
-                    // GetResults2 reads by column index, so V and W must match the order these
+                    // GetResults2 reads by column index, so _positiveColumnIndex and _negativeColumnIndex must match the order these
                     // columns are added after column 0.
-                    this.V = 1;
+                    this._positiveColumnIndex = 1;
                     var customNegativeCol = (RepositoryItemCheckEdit) this.RepositoryItemCheckEdit1.Clone();
                     var customNegativeEditCol = this.treeList1.Columns.Add();
                     customNegativeCol.Caption = SR.ManualInput_UseCustomNegativeLabel;
@@ -156,32 +156,32 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
                     gmsr = gh.MeasureString(SR.ManualInput_UseCustomNegativeLabel, currentFont);
                     customNegativeEditCol.Width = (int) gmsr.Width + CHECKBOX_SIZE;
                     customNegativeEditCol.VisibleIndex = 2;
-                    this.W = 2;
-                    this.U = 3;
+                    this._negativeColumnIndex = 2;
+                    this._noneColumnIndex = 3;
                 }
-                else if (this.BB == ManualInputSelectionTypes.grid)
+                else if (this._selectionType == ManualInputSelectionTypes.grid)
                 {
-                    // Choice i becomes column i + 1, in DB order. GetNodeAdvance relies on this
+                    // Choice i becomes column i + 1, in _choices order. GetNodeAdvance relies on this
                     // mapping when it reads the ticks.
-                    for (var i = 0; i < this.DB.Count; i++)
+                    for (var i = 0; i < this._choices.Count; i++)
                     {
                         var selectEditItem = (RepositoryItemCheckEdit) this.RepositoryItemCheckEdit1.Clone();
                         var selectCol = this.treeList1.Columns.Add();
-                        selectEditItem.Caption = this.DB[i].DisplayedValue;
+                        selectEditItem.Caption = this._choices[i].DisplayedValue;
                         selectCol.ColumnEdit = selectEditItem;
                         selectCol.OptionsColumn.AllowMove = false;
                         selectCol.OptionsColumn.AllowSort = false;
                         selectCol.OptionsColumn.FixedWidth = true;
-                        var gmsr = gh.MeasureString(this.DB[i].DisplayedValue, currentFont);
+                        var gmsr = gh.MeasureString(this._choices[i].DisplayedValue, currentFont);
                         selectCol.Width = (int) gmsr.Width + CHECKBOX_SIZE;
                         selectCol.VisibleIndex = i + 2;
                     }
-                    this.U = this.DB.Count + 1;
+                    this._noneColumnIndex = this._choices.Count + 1;
                 }
 
                 // The none column is added whenever radio glyphs are used outside the plain list,
                 // which covers discrete mode and single-choice grids.
-                if (this.N && !this.S)
+                if (this._useRadioButtons && !this._isPlainList)
                 {
                     var customNodeEdit2 = (RepositoryItemCheckEdit) this.RepositoryItemCheckEdit1.Clone();
                     var consistentCol = this.treeList1.Columns.Add();
@@ -192,7 +192,7 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
                     consistentCol.OptionsColumn.FixedWidth = true;
                     var gmsr = gh.MeasureString(SR.ManualInput_ConsistentChk, currentFont);
                     consistentCol.Width = (int) gmsr.Width + CHECKBOX_SIZE;
-                    consistentCol.VisibleIndex = this.U;
+                    consistentCol.VisibleIndex = this._noneColumnIndex;
                 }
             }
             finally
@@ -210,7 +210,7 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
             {
                 var argSet = argument;
                 var rowValues = new List<object>();
-                if (this.S)
+                if (this._isPlainList)
                 {
                     if (this._isMultiSelection)
                     {
@@ -235,7 +235,7 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
                 {
                     rowValues.Add(argSet.DisplayedValue);
                 }
-                if (this.R)
+                if (this._isDiscreteList)
                 {
                     rowValues.Add(argSet.Preselect == ManualInputPreselectStatus.Positive);
                     rowValues.Add(argSet.Preselect == ManualInputPreselectStatus.Negative);
@@ -243,15 +243,15 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
                 }
                 else
                 {
-                    if (this.BB == ManualInputSelectionTypes.grid)
+                    if (this._selectionType == ManualInputSelectionTypes.grid)
                     {
                         // radioChecked carries across rows. In a single-choice grid, only the
                         // first preselected cell of the whole grid starts ticked.
-                        foreach (var switchValue in this.DB)
+                        foreach (var switchValue in this._choices)
                         {
                             if (switchValue.Preselect == ManualInputPreselectStatus.Positive)
                             {
-                                if (radioChecked && this.N)
+                                if (radioChecked && this._useRadioButtons)
                                 {
                                     rowValues.Add(false);
                                 }
@@ -268,7 +268,7 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
                         }
                     }
                 }
-                if (this.N && !this.S)
+                if (this._useRadioButtons && !this._isPlainList)
                 {
                     // The none box starts ticked only while no preselected cell has yet been
                     // placed in an earlier cell.
@@ -311,10 +311,10 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
             {
                 this.treeList1.FocusedColumn = this.treeList1.GetColumnByVisibleIndex(1);
             }
-            // CalculateControlSize sets Height, which raises Resize. T is cleared only afterwards,
+            // CalculateControlSize sets Height, which raises Resize. _isInitialLayout is cleared only afterwards,
             // so Resize still centres the icon against the final height.
             this.CalculateControlSize();
-            this.T = false;
+            this._isInitialLayout = false;
         }
 
         public void CalculateControlSize()
@@ -349,12 +349,12 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
         {
             get
             {
-                return this.EB;
+                return this._requiredHeight;
             }
 
             set
             {
-                this.EB = value;
+                this._requiredHeight = value;
                 this.Height = value;
             }
         }
@@ -517,11 +517,11 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
         private string GetResults1()
         {
             var resultSet1 = new StringBuilder();
-            if (this.R)
+            if (this._isDiscreteList)
             {
                 return this.GetResults2();
             }
-            else if (this.S)
+            else if (this._isPlainList)
             {
                 return this.GetResults0();
             }
@@ -540,12 +540,12 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
                         }
                         else
                         {
-                            pattern = this.CB;
+                            pattern = this._extendPattern;
                         }
                     }
                     else
                     {
-                        pattern = this.CB;
+                        pattern = this._extendPattern;
                     }
                     // <PP> is filled before <NP>, so a pick value that itself contains "<NP>" also
                     // takes the row value. Example: pattern "<NP>=<PP>", row value "size" and
@@ -569,27 +569,27 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
         }
 
         /// <summary>
-        /// Joins the RealValues of the ticked choice columns with O. Choices with empty values are
-        /// skipped. Example: picks S and M with O "/" give "S/M".
+        /// Joins the RealValues of the ticked choice columns with _recordSeparator. Choices with empty values are
+        /// skipped. Example: picks S and M with _recordSeparator "/" give "S/M".
         /// </summary>
         private string GetNodeAdvance(TreeListNode node)
         {
             var resultSet0 = new StringBuilder();
             var possibleSelect = 0;
-            while (possibleSelect < this.DB.Count)
+            while (possibleSelect < this._choices.Count)
             {
                 var colIndex = possibleSelect + 1;
                 var avalValue = (bool) node.GetValue(colIndex);
                 if (avalValue)
                 {
-                    if (colIndex != this.U)
+                    if (colIndex != this._noneColumnIndex)
                     {
-                        string setVal = this.DB[possibleSelect].RealValue;
+                        string setVal = this._choices[possibleSelect].RealValue;
                         if (!CommandHelper.IsNullOrEmpty(setVal))
                         {
                             if (resultSet0.Length != 0)
                             {
-                                resultSet0.Append(this.O);
+                                resultSet0.Append(this._recordSeparator);
                             }
                             resultSet0.Append(setVal);
                         }
@@ -626,7 +626,7 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
         }
 
         /// <summary>
-        /// Discrete-list result. Positives come from column V. A row goes to the negative part only
+        /// Discrete-list result. Positives come from column _positiveColumnIndex. A row goes to the negative part only
         /// when its positive box is off and its negative box is on. Rows with only the none box
         /// ticked add nothing.
         /// </summary>
@@ -637,8 +637,8 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
             foreach (TreeListNode myRow in this.treeList1.Nodes)
             {
                 var myValue = this.GetNodeTagValue(myRow);
-                bool selected = (bool) myRow.GetValue(this.V);
-                bool custNegativeSelect = (bool) myRow.GetValue(this.W);
+                bool selected = (bool) myRow.GetValue(this._positiveColumnIndex);
+                bool custNegativeSelect = (bool) myRow.GetValue(this._negativeColumnIndex);
                 if (selected)
                 {
                     string setVal = myValue;
@@ -718,7 +718,7 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
                 bool newVal0 = (bool) e.Value;
                 // Plain single-choice list: ticking one row unticks that column in every other
                 // row.
-                if (this.S && this.N)
+                if (this._isPlainList && this._useRadioButtons)
                 {
                     TreeListNode cNode = e.Node;
                     if (newVal0)
@@ -741,7 +741,7 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
                     // In radio mode, ticking a box clears every other box of the same row from
                     // column 1 on. Column 0, the text column, is left alone.
                     int colIndex = e.Column.VisibleIndex;
-                    if (this.N)
+                    if (this._useRadioButtons)
                     {
                         if (newVal0)
                         {
@@ -767,15 +767,15 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
         /// </summary>
         private void treeList1_CustomDrawNodeCell(object sender, CustomDrawNodeCellEventArgs e)
         {
-            if (this.Z)
+            if (this._highlightSelection)
             {
                 if (e.CellValue is bool)
                 {
                     if ((bool) e.CellValue)
                     {
-                        if (e.Column.VisibleIndex != this.U)
+                        if (e.Column.VisibleIndex != this._noneColumnIndex)
                         {
-                            e.Appearance.BackColor = this.AB;
+                            e.Appearance.BackColor = this._selectionColor;
                         }
                     }
                 }
@@ -784,9 +784,9 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput.Selection
 
         private void SelectionGrid_Resize(object sender, EventArgs e)
         {
-            // The icon is always centred horizontally, but vertically only while T is still set.
+            // The icon is always centred horizontally, but vertically only while _isInitialLayout is still set.
             this.picAlert.Left = (this.Width - this.picAlert.Width) / 2;
-            if (T)
+            if (_isInitialLayout)
             {
                 this.picAlert.Top = (this.RequiredHeight - this.picAlert.Height) / 2;
             }
