@@ -126,7 +126,7 @@ namespace CydemexDirectAccess.Tests
                 Action<string> awaitPad = text =>
                 {
                     var watch = Stopwatch.StartNew();
-                    while ((pad.Text != text || Dialogs.Field<System.Threading.Thread>(manager, "Z").IsAlive) && watch.ElapsedMilliseconds < 5000)
+                    while ((pad.Text != text || Dialogs.Field<System.Threading.Thread>(manager, "m_ExecutionThread").IsAlive) && watch.ElapsedMilliseconds < 5000)
                         Application.DoEvents();
                     Assert.Equal(text, pad.Text);
                     Assert.False(popup.Visible);

@@ -84,7 +84,7 @@ namespace CydemexDirectAccess.Tests
         private void Export(List<IGlossary> glossaries, bool csv, string target)
         {
             // The wizard's glossary choice; EC is the current glossary whose type the export takes.
-            typeof(GlobalManager).GetField("EC", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(_manager, glossaries[0]);
+            typeof(GlobalManager).GetField("m_IntendedGlossaryForNewCommand", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(_manager, glossaries[0]);
             var args = new DataExportEventArgs { ExportAsCsv = csv, ElementTypeToExport = ExportTypes.CommandsInsideGlossary, Target = target };
             Call("DoExport", glossaries, new List<ICommandInfo>(), args);
         }

@@ -308,7 +308,7 @@ namespace CydemexDirectAccess.Tests
                 list.SelectCommand(phrase("sig"));
                 Click(form, "barButtonItem39");
                 // The phrase is typed from its own thread, which asks the window's thread for help.
-                var typing = Dialogs.Field<System.Threading.Thread>(manager, "Z");
+                var typing = Dialogs.Field<System.Threading.Thread>(manager, "m_ExecutionThread");
                 for (var clock = System.Diagnostics.Stopwatch.StartNew(); typing.IsAlive && clock.ElapsedMilliseconds < 5000; System.Threading.Thread.Sleep(10))
                     Application.DoEvents();
                 Assert.False(typing.IsAlive);

@@ -44,7 +44,7 @@ namespace Cydemex.DirectAccess.UI
             {
                 commands = glossary.CommandsInGroup.ToList();
             }
-            else if (O.GeneralConfigInfo.ShowGroupsInGlossary)
+            else if (m_ConfigurationManager.GeneralConfigInfo.ShowGroupsInGlossary)
             {
                 commands = glossary.Commands.ToList();
             }
@@ -82,7 +82,7 @@ namespace Cydemex.DirectAccess.UI
 
         private void RefreshCommandsViewer()
         {
-            if (EC != null)
+            if (m_IntendedGlossaryForNewCommand != null)
             {
                 if (_glossaryExplorer != null)
                 {
@@ -92,11 +92,11 @@ namespace Cydemex.DirectAccess.UI
                         return;
                     }
 
-                    // With exactly one selection, the commands shown are those of EC, not of the
+                    // With exactly one selection, the commands shown are those of m_IntendedGlossaryForNewCommand, not of the
                     // list entry. Several selections are shown together.
                     if (selectedGlossaries.Count == 1)
                     {
-                        DisplayGlossaryCommands(EC, false);
+                        DisplayGlossaryCommands(m_IntendedGlossaryForNewCommand, false);
                         return;
                     }
                     BindMultiSelectedCommandsForGlossaries(selectedGlossaries, false);
@@ -106,8 +106,8 @@ namespace Cydemex.DirectAccess.UI
 
         private ICommandsViewerControl GetViewerForGlossary(IGlossary glossary)
         {
-            // RB is the default, so any glossary type other than Autocorrect, including values not
-            // listed here, goes to RB.
+            // _commandsControl is the default, so any glossary type other than Autocorrect, including
+            // values not listed here, goes to _commandsControl.
             ICommandsViewerControl viewer = _commandsControl;
             switch ((GlossaryTypes) glossary.GlossaryType)
             {
@@ -154,7 +154,7 @@ namespace Cydemex.DirectAccess.UI
                 // new ones.
                 FilesDragDropEventArgs filesArgs = e as FilesDragDropEventArgs;
                 _CommandsViewer.ClearFilters();
-                addFiles(EC, filesArgs.FilesList, true);
+                addFiles(m_IntendedGlossaryForNewCommand, filesArgs.FilesList, true);
                 return;
             }
 
@@ -169,7 +169,7 @@ namespace Cydemex.DirectAccess.UI
                 // The drop is ignored when no usable text or format is produced.
                 if (GetTextForNewTextCommand(plainText, richText, out phraseText, out formatType))
                 {
-                    addPhrase(EC, phraseText, formatType, false, true);
+                    addPhrase(m_IntendedGlossaryForNewCommand, phraseText, formatType, false, true);
                 }
             }
         }
@@ -329,14 +329,14 @@ namespace Cydemex.DirectAccess.UI
 
         private bool IsReadOnlyModel()
         {
-            // Standard edition is never read-only here. Otherwise the static config flag or FC
+            // Standard edition is never read-only here. Otherwise the static config flag or m_ReadOnlyFromCommandLine
             // turns read-only mode on.
             if (!Start.IsStandardEditionCached())
             {
-                if (Start.StaticConfig.ReadOnly || FC)
+                if (Start.StaticConfig.ReadOnly || m_ReadOnlyFromCommandLine)
                 {
                     // Read-only mode is only ever set to true here, never back to false.
-                    O.IsReadOnlyMode = true;
+                    m_ConfigurationManager.IsReadOnlyMode = true;
                     return true;
                 }
             }
@@ -358,14 +358,14 @@ namespace Cydemex.DirectAccess.UI
         // abbreviation hook returned with action. 
         private void _abbreviationManager_CommandTriggered(object sender, TriggeredActionEventArgs e)
         {
-            // DC is created once and reused. The foreground window is captured on every trigger,
+            // m_AbbreviationStatus is created once and reused. The foreground window is captured on every trigger,
             // before any action, so later execution has the window that was active when the
             // abbreviation was typed.
-            if (DC == null)
+            if (m_AbbreviationStatus == null)
             {
-                DC = new AbbreviationStatus();
+                m_AbbreviationStatus = new AbbreviationStatus();
             }
-            DC.LastFocusedWindow = WindowAPI.GetForegroundWindow();
+            m_AbbreviationStatus.LastFocusedWindow = WindowAPI.GetForegroundWindow();
             bool done;
 
             // done marks the action as handled. Any path that leaves it false ends in the no-match
@@ -377,11 +377,11 @@ namespace Cydemex.DirectAccess.UI
                 case RequestedActionTypes.ConfirmExecution:
                     // note: confirmation from group autosuggest 
                     Logger.Main.LogMessage("User confirmed command execution");
-                    // With BB null nothing runs, but done is still set, so the no-match action is
+                    // With m_AutosuggestRowToConfirm null nothing runs, but done is still set, so the no-match action is
                     // skipped.
-                    if (BB != null)
+                    if (m_AutosuggestRowToConfirm != null)
                     {
-                        ExecuteCommand(BB.Command, TriggerTypes.Group);
+                        ExecuteCommand(m_AutosuggestRowToConfirm.Command, TriggerTypes.Group);
                     }
                     done = true;
                     break;
@@ -390,7 +390,7 @@ namespace Cydemex.DirectAccess.UI
                     // list.
                     if (!CommandHelper.IsNullOrEmpty(e.TypedAbbreviation))
                     {
-                        DC.TypedAbbreviation = e.TypedAbbreviation;    
+                        m_AbbreviationStatus.TypedAbbreviation = e.TypedAbbreviation;    
                     }
                     
                     _view.AutosuggestChangeSelection(e.NavigationAction);
@@ -398,7 +398,7 @@ namespace Cydemex.DirectAccess.UI
                     done = true;
                     break;
                 case RequestedActionTypes.ExecuteCommand:
-                    DC.TypedAbbreviation = e.TypedAbbreviation;
+                    m_AbbreviationStatus.TypedAbbreviation = e.TypedAbbreviation;
                     // An empty collection goes straight to the no-match action here. One match
                     // runs directly, and several matches open a list with no group name.
                     if (e.Commands.Count == 0)
@@ -420,7 +420,7 @@ namespace Cydemex.DirectAccess.UI
                     done = true;
                     break;
                 case RequestedActionTypes.ShowList:
-                    DC.TypedAbbreviation = e.TypedAbbreviation;
+                    m_AbbreviationStatus.TypedAbbreviation = e.TypedAbbreviation;
                     Logger.Main.LogMessage("Received request for filtered mode and group");
                     ExecuteCommandsFromRequest(e.Commands.ToList(), e.TypedAbbreviation, e.GroupName, e.Trigger, e.TypedHotkey);
                     done = true;
@@ -445,7 +445,7 @@ namespace Cydemex.DirectAccess.UI
                         // we should show the window
                         if (acceptedResults.Count > 0)
                         {
-                            DC.TypedAbbreviation = e.TypedAbbreviation;
+                            m_AbbreviationStatus.TypedAbbreviation = e.TypedAbbreviation;
                             ExecuteCommandsFromRequest(acceptedResults, e.TypedAbbreviation, null, TriggerTypes.Indeterminate, 0);
                         }
                         done = true;
@@ -455,7 +455,7 @@ namespace Cydemex.DirectAccess.UI
                 // before the check, even when no list ends up shown.
                 case RequestedActionTypes.ShowPhraseContinuationFromManualTyping:
                 case RequestedActionTypes.ShowPhraseContinuationFromAutotyping:
-                    DC.TypedAbbreviation = e.TypedAbbreviation;
+                    m_AbbreviationStatus.TypedAbbreviation = e.TypedAbbreviation;
                     Logger.Main.LogMessage("Received request for phrase continuation ");
 
                     if (e.GenerateFakeCommands)
@@ -500,12 +500,12 @@ namespace Cydemex.DirectAccess.UI
         {
             if (e.Command != null)
             {
-                // AB keeps the id of the last executed phrase. A null command leaves the earlier
+                // m_LastExecutedCommandId keeps the id of the last executed phrase. A null command leaves the earlier
                 // id in place.
-                AB = e.Command.Id; //marks last executed phrase for reuse
+                m_LastExecutedCommandId = e.Command.Id; //marks last executed phrase for reuse
             }
 
-            if (O.GeneralConfigInfo.ShowExecutionConfirmation)
+            if (m_ConfigurationManager.GeneralConfigInfo.ShowExecutionConfirmation)
             {
                 _view.ShowAutocorrectExecutionConfirm(e.Message, e.Command != null);
             }
@@ -515,12 +515,12 @@ namespace Cydemex.DirectAccess.UI
         {
             (_view as Form).UIThread(() =>
                                  {
-                                     if (O.IntegrationConfigInfo.IsDMHotkeyEnabled)
+                                     if (m_ConfigurationManager.IntegrationConfigInfo.IsDMHotkeyEnabled)
                                      {
                                          // Text is read from the target window only for the
                                          // Clipboard or Mixed pass modes.
-                                         if (O.IntegrationConfigInfo.PassValueToDM == DMPassValueType.Clipboard ||
-                                             O.IntegrationConfigInfo.PassValueToDM == DMPassValueType.Mixed)
+                                         if (m_ConfigurationManager.IntegrationConfigInfo.PassValueToDM == DMPassValueType.Clipboard ||
+                                             m_ConfigurationManager.IntegrationConfigInfo.PassValueToDM == DMPassValueType.Mixed)
                                          {
                                              if (e.Target != null)
                                              {
@@ -646,27 +646,27 @@ namespace Cydemex.DirectAccess.UI
                 if (r.Operation==ClipboardPopupFormEventArgs.OperationTypes.WindowOpened)
                 {
 
-                    // The data source is attached before WB is stored and its handlers subscribed.
+                    // The data source is attached before m_ClipboardPopupControl is stored and its handlers subscribed.
                     r.ClipControl.AttachToDatasource(GetClipboardItemsList());
                     
-                    WB = r.ClipControl;
-                    WB.ExecuteClipboardSnippet +=
+                    m_ClipboardPopupControl = r.ClipControl;
+                    m_ClipboardPopupControl.ExecuteClipboardSnippet +=
                         _clipboardControl_ExecuteClipboardSnippet;
-                WB.AutosuggestFromClipboardSnippet += _clipboardControl_AutosuggestFromClipboardSnippet;
-                    WB.OnAddClipboardHistoryItem += _clipboardControl_OnAddClipboardHistoryItem;
-                    WB.OnSaveRequest += _clipboardControl_OnSaveRequest;
+                m_ClipboardPopupControl.AutosuggestFromClipboardSnippet += _clipboardControl_AutosuggestFromClipboardSnippet;
+                    m_ClipboardPopupControl.OnAddClipboardHistoryItem += _clipboardControl_OnAddClipboardHistoryItem;
+                    m_ClipboardPopupControl.OnSaveRequest += _clipboardControl_OnSaveRequest;
                 }
                 else
                     if (r.Operation==ClipboardPopupFormEventArgs.OperationTypes.WindowClosed)
                 {
-                    // Closing expects an earlier open, because WB must be set. Clearing WB
+                    // Closing expects an earlier open, because m_ClipboardPopupControl must be set. Clearing m_ClipboardPopupControl
                     // afterwards stops clipboard updates from reaching the closed popup.
-                    WB.ExecuteClipboardSnippet -=
+                    m_ClipboardPopupControl.ExecuteClipboardSnippet -=
                         _clipboardControl_ExecuteClipboardSnippet;
-                    WB.AutosuggestFromClipboardSnippet -= _clipboardControl_AutosuggestFromClipboardSnippet;
-                    WB.OnSaveRequest -= _clipboardControl_OnSaveRequest;
-                    WB.OnAddClipboardHistoryItem -= _clipboardControl_OnAddClipboardHistoryItem;
-                    WB = null;
+                    m_ClipboardPopupControl.AutosuggestFromClipboardSnippet -= _clipboardControl_AutosuggestFromClipboardSnippet;
+                    m_ClipboardPopupControl.OnSaveRequest -= _clipboardControl_OnSaveRequest;
+                    m_ClipboardPopupControl.OnAddClipboardHistoryItem -= _clipboardControl_OnAddClipboardHistoryItem;
+                    m_ClipboardPopupControl = null;
                 }
             }
         }
@@ -676,9 +676,9 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         private void _clipboardControl_AutosuggestFromClipboardSnippet(object sender, ClipboardDataEventArgs e)
         {
-            // Snippets can only become phrases in an autosuggest glossary, so a missing EC or an
-            // autocorrect EC is refused.
-            if (EC == null || EC.GlossaryType == (int) GlossaryTypes.Autocorrect)
+            // Snippets can only become phrases in an autosuggest glossary, so a missing m_IntendedGlossaryForNewCommand or an
+            // autocorrect m_IntendedGlossaryForNewCommand is refused.
+            if (m_IntendedGlossaryForNewCommand == null || m_IntendedGlossaryForNewCommand.GlossaryType == (int) GlossaryTypes.Autocorrect)
             {
                 _view.ShowMessageUI("No Autosuggest glossary is enabled", "Autotype from clipboard history", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -687,9 +687,9 @@ namespace Cydemex.DirectAccess.UI
             List<ICommandInfo> commands = new List<ICommandInfo>();
             foreach (var snippetItem in e.Snippets)
             {
-                // Each snippet becomes one plain-text phrase in EC, and they are displayed
+                // Each snippet becomes one plain-text phrase in m_IntendedGlossaryForNewCommand, and they are displayed
                 // together afterwards.
-                commands.Add(addPhrase(EC, snippetItem, PhraseFormatTypes.Plain, true, false));
+                commands.Add(addPhrase(m_IntendedGlossaryForNewCommand, snippetItem, PhraseFormatTypes.Plain, true, false));
             }
 
             DisplayNewlyCreatedCommands(commands);
@@ -712,11 +712,11 @@ namespace Cydemex.DirectAccess.UI
         {
             // Only the first snippet is executed, so Snippets must hold at least one entry.
             ICommandInfo fakeCommand = m_factory.CreateFakeCommand(e.Snippets[0], CommandOriginTypes.Clipboard, null);
-            // A fresh status replaces DC with no typed abbreviation and no target window, unlike
+            // A fresh status replaces m_AbbreviationStatus with no typed abbreviation and no target window, unlike
             // the triggered path, which records the foreground window.
-            DC = new AbbreviationStatus();
-            DC.TypedAbbreviation = string.Empty;
-            DC.LastFocusedWindow = IntPtr.Zero;
+            m_AbbreviationStatus = new AbbreviationStatus();
+            m_AbbreviationStatus.TypedAbbreviation = string.Empty;
+            m_AbbreviationStatus.LastFocusedWindow = IntPtr.Zero;
             ExecuteCommand(fakeCommand, TriggerTypes.ClipboardHistory);
         }
 
@@ -730,7 +730,7 @@ namespace Cydemex.DirectAccess.UI
 
         private void RegisterClipboardChangesDetection()
         {
-            if (O.GeneralConfigInfo.EnableClipboardHistory)
+            if (m_ConfigurationManager.GeneralConfigInfo.EnableClipboardHistory)
             {
 
                 RegisterClipboardViewer();
@@ -751,7 +751,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         public void ResetClipboardChangesDetection()
         {
-            if (O.GeneralConfigInfo.EnableClipboardHistory)
+            if (m_ConfigurationManager.GeneralConfigInfo.EnableClipboardHistory)
             {
                 // Detection is reset only while the user is active. Unregistering, pausing and
                 // registering again clears the state left by the clipboard opens described above.
@@ -764,8 +764,8 @@ namespace Cydemex.DirectAccess.UI
                     Thread.Sleep(150);
 
                     RegisterClipboardChangesDetection();
-                    // KB records when the last reset happened.
-                    KB = DateTime.Now;
+                    // _lastClipboardWatchReset records when the last reset happened.
+                    _lastClipboardWatchReset = DateTime.Now;
                 }
             }
         }
@@ -786,15 +786,15 @@ namespace Cydemex.DirectAccess.UI
         }
 
         /// <summary>
-        /// Processing happens only when EB is false, clipboard history is enabled,
+        /// Processing happens only when m_ReadingClipboard is false, clipboard history is enabled,
         /// TimeIntervalHasPassesSinceLastImpatientOperation returns false, the user is active and
         /// the clipboard holds text. Any failed check drops the notification silently.
         /// </summary>
         private void EncounteredClipboardMessage()
         {
-            if (!EB)
+            if (!m_ReadingClipboard)
             {
-                if (O.GeneralConfigInfo.EnableClipboardHistory)
+                if (m_ConfigurationManager.GeneralConfigInfo.EnableClipboardHistory)
                 {
                     if (!TimeIntervalHasPassesSinceLastImpatientOperation())
                     {
@@ -809,7 +809,7 @@ namespace Cydemex.DirectAccess.UI
                                     string clipboardText = ClipboardHelper.GetClipboardText();
                                     if (!String.IsNullOrEmpty(clipboardText))
                                     {
-                                        // GC keeps the last text stored. A repeated notification
+                                        // m_LastClipboardText keeps the last text stored. A repeated notification
                                         // carrying the same text returns here, so one copy adds
                                         // one history entry even when the message arrives more
                                         // than once.
@@ -823,21 +823,21 @@ namespace Cydemex.DirectAccess.UI
                                         Logger.Main.LogMessage("Received clipboard changed event, length: " + clipboardText.Length);
                                       // The store is updated before either list is told about the
                                       // new entry.
-                                      O.DataFacade.AddClipboardItem(clipboardText);
+                                      m_ConfigurationManager.DataFacade.AddClipboardItem(clipboardText);
 
                                         // update lists contained content here.
                                         _clipboardControl.ClipboardEntryAdded();
                                         // The popup list is refreshed only while the popup is
                                         // open.
-                                        if (WB != null)
+                                        if (m_ClipboardPopupControl != null)
                                         {
-                                            WB.ClipboardEntryAdded();
+                                            m_ClipboardPopupControl.ClipboardEntryAdded();
                                         }
                                         ResetStatusBarText(false, "Clipboard history updated", string.Empty);
                                     }
                                     else
                                     {
-                                        // An empty read leaves GC unchanged.
+                                        // An empty read leaves m_LastClipboardText unchanged.
                                         Logger.Main.LogError("Clipboard message accepted, but data is empty");
                                     }
                                 }

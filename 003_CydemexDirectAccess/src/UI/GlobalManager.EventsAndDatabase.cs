@@ -301,9 +301,9 @@ namespace Cydemex.DirectAccess.UI
             _clipboardControl.ClipboardEntryAdded();
             // The floating clipboard window exists only while shown, so it is notified only when
             // present.
-            if (WB != null)
+            if (m_ClipboardPopupControl != null)
             {
-                WB.ClipboardEntryAdded();
+                m_ClipboardPopupControl.ClipboardEntryAdded();
             }
 
             // Refreshes selection-dependent state after the history has changed.
@@ -336,14 +336,14 @@ namespace Cydemex.DirectAccess.UI
         {
             LogLibrary.Logger.Main.LogMessage(global::A.DL.B(155396));
 
-            var fileName = O.DataFacade.Filename;
+            var fileName = m_ConfigurationManager.DataFacade.Filename;
             // When a database is open, the title shows the file name without extension, for
             // example "Work.db" shows as "Work". The full path and the opened database version are
             // shown beside it, and the autosuggest layout is selected.
             if (!Cydemex.DirectAccess.Helpers.CommandHelper.IsNullOrEmpty(fileName))
             {
                 _view.DisplayDatabaseMode(System.IO.Path.GetFileNameWithoutExtension(fileName), fileName,
-                                          O.DataFacade.OpenedDBVersion);
+                                          m_ConfigurationManager.DataFacade.OpenedDBVersion);
                 _view.ActivateAutosuggestLayout();
             }
             else
@@ -360,16 +360,16 @@ namespace Cydemex.DirectAccess.UI
             _layoutLoaded = true;
 
             // Each phrase grid restores its own saved layout from the general config.
-            _commandsControl.RestoreGridLayout(O.GeneralConfigInfo.AutosuggestLayout);
-            m_CommandAutocorrectViewer.RestoreGridLayout(O.GeneralConfigInfo.AutocorrectLayout);
+            _commandsControl.RestoreGridLayout(m_ConfigurationManager.GeneralConfigInfo.AutosuggestLayout);
+            m_CommandAutocorrectViewer.RestoreGridLayout(m_ConfigurationManager.GeneralConfigInfo.AutocorrectLayout);
             // Set only after both grid layouts have been restored, separately from the glossary
             // flag above.
             _layoutLoaded1 = true;
 
             // One setting drives the parent column on both grids. The group column starts hidden
             // on the autosuggest grid.
-            _commandsControl.ShowParentColumn = O.GeneralConfigInfo.ShowCommandParent;
-            m_CommandAutocorrectViewer.ShowParentColumn = O.GeneralConfigInfo.ShowCommandParent;
+            _commandsControl.ShowParentColumn = m_ConfigurationManager.GeneralConfigInfo.ShowCommandParent;
+            m_CommandAutocorrectViewer.ShowParentColumn = m_ConfigurationManager.GeneralConfigInfo.ShowCommandParent;
             _commandsControl.ShowGroupColumn(false);
 
 			// Done last, once every layout is in place.
@@ -482,7 +482,7 @@ namespace Cydemex.DirectAccess.UI
         private void LoadDataFacade(string fileName, bool isInitialData)
         {
             OpenDatabase(fileName, isInitialData);
-            O.GeneralConfigInfo.HasOpenDocument = IsAnyDatabaseOpened();
+            m_ConfigurationManager.GeneralConfigInfo.HasOpenDocument = IsAnyDatabaseOpened();
         }
 
         private bool TryOpenDatabase(string fileName)
@@ -497,7 +497,7 @@ namespace Cydemex.DirectAccess.UI
         private void LoadNewDataFacade(string fileName)
         {
             CreateAndOpenDb(fileName);
-            O.GeneralConfigInfo.HasOpenDocument = IsAnyDatabaseOpened();
+            m_ConfigurationManager.GeneralConfigInfo.HasOpenDocument = IsAnyDatabaseOpened();
         }
 
         private bool NewDBOpened()
@@ -515,7 +515,7 @@ namespace Cydemex.DirectAccess.UI
                 m_DataFacade.SaveChanges();
             }
             IndicateNoDatabaseIsOpen();
-            O.GeneralConfigInfo.HasOpenDocument = false;
+            m_ConfigurationManager.GeneralConfigInfo.HasOpenDocument = false;
         }
 
         private IGlossary CreateNewGlossary(GlossaryTypes glossaryType, string glossaryName, bool enableRename)

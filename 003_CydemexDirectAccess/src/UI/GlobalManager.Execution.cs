@@ -26,7 +26,6 @@ using Cydemex.DirectAccess.UI.Glossary;
 using Cydemex.HookManager;
 using Resources = Cydemex.DirectAccess.UI.Properties.Resources;
 using System.ServiceModel;
-using LG = LogLibrary;
 
 namespace Cydemex.DirectAccess.UI
 {
@@ -110,7 +109,7 @@ namespace Cydemex.DirectAccess.UI
                 }
             }
             catch (Exception e){
-                LG.Logger.Main.LogException("ShowItemContent", e);
+                LogLibrary.Logger.Main.LogException("ShowItemContent", e);
             }
         }
 
@@ -137,13 +136,13 @@ namespace Cydemex.DirectAccess.UI
 
             _view.Display();
             CommitPendingChanges();
-            if (EC == null)
+            if (m_IntendedGlossaryForNewCommand == null)
             {
                 return;
             }
 
             List<string> paths = new List<string>() { processPath };
-            var commandsAdded = addFiles(EC, paths, true);
+            var commandsAdded = addFiles(m_IntendedGlossaryForNewCommand, paths, true);
 
             // Success is reported only when exactly one command was added, and only with showForm
             // set.
@@ -235,9 +234,9 @@ namespace Cydemex.DirectAccess.UI
         {
             string result;
 
-            if (EC != null)
+            if (m_IntendedGlossaryForNewCommand != null)
             {
-                if (EC.GlossaryType == (int)GlossaryTypes.Autocorrect)
+                if (m_IntendedGlossaryForNewCommand.GlossaryType == (int)GlossaryTypes.Autocorrect)
                 {
                     result = plural ? Resources.NAME_AUTOCORRECT_PLURAL : Resources.NAME_AUTOCORRECT_SINGULAR;
                 }
@@ -264,7 +263,7 @@ namespace Cydemex.DirectAccess.UI
         {
             // The config value is written first, because RefreshDisableNotificationWindow reads it
             // back from the configuration rather than from the parameter.
-            O.GeneralConfigInfo.KeyboardMonitoring = enable;
+            m_ConfigurationManager.GeneralConfigInfo.KeyboardMonitoring = enable;
             AbbreviationManager.LastHookRefresh = DateTime.Now;
 
             _view.SetDetectAbbreviationStatus(enable);
@@ -277,7 +276,7 @@ namespace Cydemex.DirectAccess.UI
 
         private void RefreshDisableNotificationWindow()
         {
-            bool keyboardMonitoring = O.GeneralConfigInfo.KeyboardMonitoring;
+            bool keyboardMonitoring = m_ConfigurationManager.GeneralConfigInfo.KeyboardMonitoring;
 
             // The panel is visible when monitoring is off, or when at least one selected glossary
             // is enabled. It is hidden only when monitoring is on and no selected glossary is
@@ -309,33 +308,33 @@ namespace Cydemex.DirectAccess.UI
         /// <returns></returns>
         private ICommandInfo GetLastCommandExecutedByApp()
         {
-            // -1 is the "nothing executed yet" value; AB is assigned only in ExecuteCommand.
-            if (this.AB == -1)
+            // -1 is the "nothing executed yet" value; m_LastExecutedCommandId is assigned where a phrase runs.
+            if (this.m_LastExecutedCommandId == -1)
             {
                 return null;
             }
             else
             {
-                return m_DataFacade.GetCommandById(this.AB);
+                return m_DataFacade.GetCommandById(this.m_LastExecutedCommandId);
             }
         }
 
         /// <summary>
-        /// HC guards against re-entry. A second call while a save is running is dropped, not
+        /// m_SaveChangesRunning guards against re-entry. A second call while a save is running is dropped, not
         /// queued. It is reset in finally so a failed save cannot block later ones. Only
         /// UserMessageException is shown to the user; other exceptions propagate after the reset.
         /// </summary>
         private void SaveChanges(bool showProgressForm, string mainMessage, string subMessage)
         {
-            LG.Logger.Main.LogMessage(string.Format("SaveChanges: {0}", mainMessage));
+            LogLibrary.Logger.Main.LogMessage(string.Format("SaveChanges: {0}", mainMessage));
 
-            if (HC)
+            if (m_SaveChangesRunning)
             {
-                LG.Logger.Main.LogMessage(string.Format("SaveChanges thread was already running"));
+                LogLibrary.Logger.Main.LogMessage(string.Format("SaveChanges thread was already running"));
                 return;
             }
 
-            HC = true;
+            m_SaveChangesRunning = true;
 
             try
             {
@@ -352,8 +351,8 @@ namespace Cydemex.DirectAccess.UI
                 }
                 else
                 {
-                    // The W check applies only to the save without a progress form.
-                    if (!W)
+                    // The m_SkipSaveWithoutProgress check applies only to the save without a progress form.
+                    if (!m_SkipSaveWithoutProgress)
                     {
                         m_DataFacade.SaveChanges();
                     }
@@ -367,7 +366,7 @@ namespace Cydemex.DirectAccess.UI
             }
             finally
             {
-                HC = false;
+                m_SaveChangesRunning = false;
             }
         }
 
@@ -379,16 +378,16 @@ namespace Cydemex.DirectAccess.UI
         private void CreateCommand(PhraseCreationTypes phraseCreationType)
         {
             this._commandDetailsControl.CommitPendingChanges();
-            // The filter is cleared before the EC check, so it is cleared even when no command is
+            // The filter is cleared before the m_IntendedGlossaryForNewCommand check, so it is cleared even when no command is
             // created.
             this._CommandsViewer.ClearFilters(); //Clear the filter for the command being added, so the user can see it
 
-            if (EC == null)
+            if (m_IntendedGlossaryForNewCommand == null)
             {
                 return;
             }
 
-            ICommandInfo cmdInfo = this.m_factory.CreateCommand(EC);
+            ICommandInfo cmdInfo = this.m_factory.CreateCommand(m_IntendedGlossaryForNewCommand);
 
             if (cmdInfo != null)
             {
@@ -398,7 +397,7 @@ namespace Cydemex.DirectAccess.UI
                 SaveChanges(false, "Create A Phrase", string.Empty);
             }
 
-            bool createEditPhrase = EC.GlossaryType == (int)GlossaryTypes.CommandPhrase;
+            bool createEditPhrase = m_IntendedGlossaryForNewCommand.GlossaryType == (int)GlossaryTypes.CommandPhrase;
             if (createEditPhrase)
             {
                 //Focus the first control to enter the command by default
@@ -450,9 +449,9 @@ namespace Cydemex.DirectAccess.UI
 
         private void ShowReadOnlyWarning()
         {
-            if (O.IsReadOnlyMode)
+            if (m_ConfigurationManager.IsReadOnlyMode)
             {
-                if (!O.GeneralConfigInfo.HideReadOnlyWarning)
+                if (!m_ConfigurationManager.GeneralConfigInfo.HideReadOnlyWarning)
                 {
                     using (Form frm = _view.GetForm(ApplicationForm.ReadOnlyActive))
                     {
@@ -461,7 +460,7 @@ namespace Cydemex.DirectAccess.UI
                         // DontShow is persisted even when the dialog was closed some other way.
                         if (frmRoMode.DontShow)
                         {
-                            O.GeneralConfigInfo.HideReadOnlyWarning = true;
+                            m_ConfigurationManager.GeneralConfigInfo.HideReadOnlyWarning = true;
                         }
                     }
                 }
@@ -470,9 +469,9 @@ namespace Cydemex.DirectAccess.UI
 
         private void CheckForConflictProcesses()
         {
-            if ( O.GeneralConfigInfo.ShowPhraseExpressAlert)
+            if ( m_ConfigurationManager.GeneralConfigInfo.ShowPhraseExpressAlert)
             {
-                LG.Logger.Main.LogMessage("Checking for Conflict proceses....");
+                LogLibrary.Logger.Main.LogMessage("Checking for Conflict proceses....");
                 Process[] processlist = Process.GetProcesses();
 
                 // Process names are matched case-insensitively by substring, so any name that
@@ -480,14 +479,14 @@ namespace Cydemex.DirectAccess.UI
                 // list was taken has no name any more (Mono reads it late and throws): it is skipped.
                 if (processlist.Any(p => { try { return p.ProcessName.ToLower().Contains(Cydemex.DirectAccess.Helpers.FileSystemHelper.PhraseexpressProcessName.ToLower()); } catch (InvalidOperationException) { return false; } }))
                 {
-                    LG.Logger.Main.LogMessage("Found! Showing alert...");
+                    LogLibrary.Logger.Main.LogMessage("Found! Showing alert...");
                     using (Form frm = _view.GetForm(ApplicationForm.PhraseExpressActive))
                     {
                         _view.ShowStandardDialogForm(frm);
                         FormPhraseExpressActive frmExpress = frm as FormPhraseExpressActive;
                         if (frmExpress.DontShow)
                         {
-                            O.GeneralConfigInfo.ShowPhraseExpressAlert = false;
+                            m_ConfigurationManager.GeneralConfigInfo.ShowPhraseExpressAlert = false;
                         }
                     }
                 }
@@ -502,7 +501,7 @@ namespace Cydemex.DirectAccess.UI
             // CB counts executions. The trial check runs on every A-th call, then the counter
             // restarts. DB is only ever set to true here, never cleared.
             this.CB++;
-            LG.Logger.Main.LogInt("Checking Registration Key. CheckRegistration=", this.CB);
+            LogLibrary.Logger.Main.LogInt("Checking Registration Key. CheckRegistration=", this.CB);
             if (this.CB >= A)
             {
                 this.CB = 0; 
@@ -603,7 +602,7 @@ namespace Cydemex.DirectAccess.UI
             }
             catch(Exception e)
             {
-                LG.Logger.Main.LogException("Error getting autosuggest info", e);
+                LogLibrary.Logger.Main.LogException("Error getting autosuggest info", e);
             }
             finally
             {
@@ -698,17 +697,17 @@ namespace Cydemex.DirectAccess.UI
 
         private void SubscribeToCommunication()
         {
-            LG.Logger.Main.EnterMethod("SubscribeToCommunication");
+            LogLibrary.Logger.Main.EnterMethod("SubscribeToCommunication");
 
-            IC = new CopyData();
-            IC.AssignHandle(this._view.WindowHandle);
+            _copyData = new CopyData();
+            _copyData.AssignHandle(this._view.WindowHandle);
 
             // instruct them to use the channel.
-            IC.Channels.Add("PExpChannel");
+            _copyData.Channels.Add("PExpChannel");
 
-            IC.DataReceived += new DataReceivedEventHandler(_copyData_DataReceived);
+            _copyData.DataReceived += new DataReceivedEventHandler(_copyData_DataReceived);
 
-            LG.Logger.Main.LeaveMethod("SubscribeToCommunication");
+            LogLibrary.Logger.Main.LeaveMethod("SubscribeToCommunication");
         }
 
         /// <summary>
@@ -720,10 +719,10 @@ namespace Cydemex.DirectAccess.UI
         {
             try
             {
-                // Messages that arrive while JC is false are dropped entirely, including "Close".
-                if (JC == false)
+                // Messages that arrive while _isSubscribedToCommunication is false are dropped entirely, including "Close".
+                if (_isSubscribedToCommunication == false)
                 {
-                    LG.Logger.Main.LogMessage("Received message but not subscribed. Ignoring. ");
+                    LogLibrary.Logger.Main.LogMessage("Received message but not subscribed. Ignoring. ");
                     return;
                 }
 
@@ -736,12 +735,12 @@ namespace Cydemex.DirectAccess.UI
                             Start.MainForm.PerformSafeCleanup();
                         });
 
-                        LG.Logger.Main.LogMessage("Received close command.");
+                        LogLibrary.Logger.Main.LogMessage("Received close command.");
                         return;
                     }
                 }
 
-                LG.Logger.Main.LogMessage("Received notification to show. Channel: " + e.ChannelName);
+                LogLibrary.Logger.Main.LogMessage("Received notification to show. Channel: " + e.ChannelName);
                 // The form is displayed for a message on any channel. Only PExpChannel messages
                 // are then handed to ShowItemFromCommandLine.
                 this._view.Display();
@@ -759,7 +758,7 @@ namespace Cydemex.DirectAccess.UI
             }
             catch(Exception exm)
             {
-                LG.Logger.Main.LogException("Error processing interapplication communication Datareceived", exm);
+                LogLibrary.Logger.Main.LogException("Error processing interapplication communication Datareceived", exm);
             }
 
             
@@ -775,26 +774,26 @@ namespace Cydemex.DirectAccess.UI
                 return false;
             }
 
-            // Enable wins when both flags are set. In either case PB records that monitoring was
+            // Enable wins when both flags are set. In either case m_MonitoringSetFromCommandLine records that monitoring was
             // changed from the command line.
             if (parameters.EnableKeystrokeDetection)
             {
                 SetDetectAbbreviationStatus(true);
-                PB = true;
+                m_MonitoringSetFromCommandLine = true;
 
-                LG.Logger.Main.LogMessage("Enabled monitoring from command line");
+                LogLibrary.Logger.Main.LogMessage("Enabled monitoring from command line");
             }
             else if (parameters.DisableKeystrokeDetection)
             {
                 SetDetectAbbreviationStatus(false);
-                PB = true;
-                LG.Logger.Main.LogMessage("Disabled monitoring from command line");
+                m_MonitoringSetFromCommandLine = true;
+                LogLibrary.Logger.Main.LogMessage("Disabled monitoring from command line");
             }
 
             bool filenameSpecified = !string.IsNullOrEmpty(parameters.Filename);
 
             // Read-only mode is only applied when the window is not being activated. Standard
-            // editions get a message instead, and FC stays unchanged.
+            // editions get a message instead, and m_ReadOnlyFromCommandLine stays unchanged.
             if (parameters.ReadOnly && !activateWindow)
             {
                 if (Start.IsStandardEditionCached())
@@ -804,8 +803,8 @@ namespace Cydemex.DirectAccess.UI
                 }
                 else
                 {
-                    FC = true;
-                    LG.Logger.Main.LogMessage("Executing in Readonly Mode from Command Line");
+                    m_ReadOnlyFromCommandLine = true;
+                    LogLibrary.Logger.Main.LogMessage("Executing in Readonly Mode from Command Line");
                 }
             }
 
@@ -864,7 +863,7 @@ namespace Cydemex.DirectAccess.UI
                                 if (parameters.FromAnotherInstance)
                                 {
                                     UpdateCurrentPasteMethodSoft(filename);
-                                    LG.Logger.Main.LogMessage(string.Format("PhraseExchains file {0} was not executed. ", filename));
+                                    LogLibrary.Logger.Main.LogMessage(string.Format("PhraseExchains file {0} was not executed. ", filename));
                                 }
                             }
                         }
@@ -872,7 +871,7 @@ namespace Cydemex.DirectAccess.UI
                         {
                             if (filename.ToLower().EndsWith("pdb"))
                             {
-                                LG.Logger.Main.LogMessage(string.Format("IMPORTING LIBRARY {0}", filename));
+                                LogLibrary.Logger.Main.LogMessage(string.Format("IMPORTING LIBRARY {0}", filename));
                                 // The return value is true only on this database path, whether or
                                 // not the import is confirmed.
                                 feedmetobetter = true;
@@ -918,7 +917,7 @@ namespace Cydemex.DirectAccess.UI
                     }
                     catch (Exception ex)
                     {
-                        LG.Logger.Main.LogException(string.Format("Command File should exist: {0}", filename), ex);
+                        LogLibrary.Logger.Main.LogException(string.Format("Command File should exist: {0}", filename), ex);
                     }
                 }
             }
@@ -933,15 +932,15 @@ namespace Cydemex.DirectAccess.UI
             var cmd = command ?? this._CommandsViewer.GetFocusedtem();
             // A fresh AbbreviationStatus keeps a typed abbreviation or window left by an earlier
             // keystroke trigger from reaching this UI-triggered execution.
-            this.DC = new AbbreviationStatus();
+            this.m_AbbreviationStatus = new AbbreviationStatus();
             ExecuteCommand(cmd, TriggerTypes.InsideApplication);
         }
 
         private bool ThreadIsRunning()
         {
-            if (Z != null)
+            if (m_ExecutionThread != null)
             {
-                return Z.IsAlive;
+                return m_ExecutionThread.IsAlive;
             }
 
             return false;
@@ -954,7 +953,7 @@ namespace Cydemex.DirectAccess.UI
         /// <param name="trigger"></param>
         private void ExecuteCommand(ICommandInfo command, TriggerTypes trigger)
         {
-            // This must come before any state is touched. A rejected call leaves FB, AB and the
+            // This must come before any state is touched. A rejected call leaves _groupHotkeySelectedText, m_LastExecutedCommandId and the
             // registration counter unchanged.
             if (ThreadIsRunning())
             {
@@ -974,8 +973,8 @@ namespace Cydemex.DirectAccess.UI
 
             CommandExecutionContext context = new CommandExecutionContext()
             {
-                TypedAbbreviation = DC.TypedAbbreviation,
-                LastFocusedWindow = DC.LastFocusedWindow,
+                TypedAbbreviation = m_AbbreviationStatus.TypedAbbreviation,
+                LastFocusedWindow = m_AbbreviationStatus.LastFocusedWindow,
                 CommandToExecute = command,
             };
 
@@ -1001,13 +1000,13 @@ namespace Cydemex.DirectAccess.UI
             }
             else if (trigger == TriggerTypes.Group)
             {
-                // FB is a one-shot value. It is consumed by a group trigger and cleared right
+                // _groupHotkeySelectedText is a one-shot value. It is consumed by a group trigger and cleared right
                 // after, whatever the trigger.
-                context.HotkeyTextSelection = FB;
+                context.HotkeyTextSelection = _groupHotkeySelectedText;
             }
 
-            LG.Logger.Main.LogString("Selected Text: ", context.HotkeyTextSelection);
-            this.FB = string.Empty;
+            LogLibrary.Logger.Main.LogString("Selected Text: ", context.HotkeyTextSelection);
+            this._groupHotkeySelectedText = string.Empty;
 
             char[] charsToTrim = Cydemex.DirectAccess.Configuration.ConfigurationManager.Instance().GeneralConfigInfo.LeadingDelimiters.ToCharArray();
                 
@@ -1020,7 +1019,7 @@ namespace Cydemex.DirectAccess.UI
                     if (context.CharsToDelete > 0)
                     {
                         context.CharsToDelete += chars;
-                        LG.Logger.Main.LogMessage("Fixed Chars to Delete due to end short delimeter");
+                        LogLibrary.Logger.Main.LogMessage("Fixed Chars to Delete due to end short delimeter");
                     }
                 }
             }
@@ -1032,7 +1031,7 @@ namespace Cydemex.DirectAccess.UI
                 if (command.CommandOrigin == CommandOriginTypes.Command)
                 {
                     //Save this on stack
-                    this.AB = command.Id;
+                    this.m_LastExecutedCommandId = command.Id;
                     m_DataFacade.AddUsageStat(command, context.TypedAbbreviation);
                 }
             }
@@ -1091,7 +1090,7 @@ namespace Cydemex.DirectAccess.UI
                 {
                     if (autosuggestIsWhatFocused)
                     {
-                        LG.Logger.Main.LogMessage("Focusing Last window Handle:" + context.LastFocusedWindow + " from group hotkey");
+                        LogLibrary.Logger.Main.LogMessage("Focusing Last window Handle:" + context.LastFocusedWindow + " from group hotkey");
                         targetWindowHandle = context.LastFocusedWindow;
                         CommandHelper.FocusWindow(context.LastFocusedWindow);
                     }
@@ -1109,11 +1108,11 @@ namespace Cydemex.DirectAccess.UI
             // Only one execution thread exists at a time; ThreadIsRunning checks this same field.
             // STA is needed for clipboard access from Windows Forms code, and IsBackground keeps a
             // running execution from holding the process open on exit.
-            Z = new Thread(ExecuteCommandInThread);
-            Z.SetApartmentState(ApartmentState.STA);
-            Z.IsBackground = true;
-            Z.Name = "Command Executing";
-            Z.Start(context);
+            m_ExecutionThread = new Thread(ExecuteCommandInThread);
+            m_ExecutionThread.SetApartmentState(ApartmentState.STA);
+            m_ExecutionThread.IsBackground = true;
+            m_ExecutionThread.Name = "Command Executing";
+            m_ExecutionThread.Start(context);
 
             // The confirmation windows are shown after the thread has started, so they run
             // alongside the execution rather than gating it; the clipboard history's once the
@@ -1128,18 +1127,18 @@ namespace Cydemex.DirectAccess.UI
                     TargetWindowsName = targetWindowText,
                     AllowEdit = false,
                 };
-                Thread execution = Z;
+                Thread execution = m_ExecutionThread;
                 ThreadPool.QueueUserWorkItem(state =>
                 {
                     execution.Join();
                     _view.ShowClipboardHistoryPasteConfirm(data);
                 });
 
-                LG.Logger.Main.LogMessage(String.Format("Executing clipboard history item: {0}",command.Expansion));
+                LogLibrary.Logger.Main.LogMessage(String.Format("Executing clipboard history item: {0}",command.Expansion));
             }
             else
             {
-                bool showExecutionConfirm = O.GeneralConfigInfo.ShowExecutionConfirmation;
+                bool showExecutionConfirm = m_ConfigurationManager.GeneralConfigInfo.ShowExecutionConfirmation;
 
                 if (showExecutionConfirm)
                 {
@@ -1149,24 +1148,24 @@ namespace Cydemex.DirectAccess.UI
                         {
                             Abbreviation = command.Short,
                             CommandDescription = command.DescriptionText,
-                            Hotkey = O.GetHotkeyDescription(command.Hotkey ?? 0, HotkeyInternalTypes.CommandHotkeyDescription),
+                            Hotkey = m_ConfigurationManager.GetHotkeyDescription(command.Hotkey ?? 0, HotkeyInternalTypes.CommandHotkeyDescription),
                             TargetWindowsName = targetWindowText,
                             AllowEdit = true
                         };
 
                         
                         _view.ShowCommandExecutionConfirm(data);
-                        LG.Logger.Main.LogMessage(String.Format("Executing {0} from {1}, typed abbreviation: {2}",command.DisplayedHint,trigger,DC.TypedAbbreviation));
+                        LogLibrary.Logger.Main.LogMessage(String.Format("Executing {0} from {1}, typed abbreviation: {2}",command.DisplayedHint,trigger,m_AbbreviationStatus.TypedAbbreviation));
                     }
                     else if (command.CommandOrigin == CommandOriginTypes.PhraseContinuation)
                     {
                         _view.ShowPhraseContinuationConfirm();
-                        LG.Logger.Main.LogMessage("Phrase Continuation Executing");
+                        LogLibrary.Logger.Main.LogMessage("Phrase Continuation Executing");
                     }
                     else if (command.CommandOrigin == CommandOriginTypes.CalculateExpression)
                     {
                         _view.ShowCalcExpressionConfirm();
-                        LG.Logger.Main.LogMessage("Calculate Expression Executing");
+                        LogLibrary.Logger.Main.LogMessage("Calculate Expression Executing");
                     }
 
                 }
@@ -1197,7 +1196,7 @@ namespace Cydemex.DirectAccess.UI
             }
             catch(Exception ex)
             {
-                LG.Logger.Main.LogException("Error getting text from window Handle", ex);
+                LogLibrary.Logger.Main.LogException("Error getting text from window Handle", ex);
             }
 
             return windowText;
@@ -1206,13 +1205,13 @@ namespace Cydemex.DirectAccess.UI
         private string RefreshMemoryClipboard()
         {
             // Clipboard history is suspended around the read and turned back on in finally, even
-            // if reading the clipboard throws. EB marks the read as in progress for the same span.
-            if (O.GeneralConfigInfo.EnableClipboardHistory)
+            // if reading the clipboard throws. m_ReadingClipboard marks the read as in progress for the same span.
+            if (m_ConfigurationManager.GeneralConfigInfo.EnableClipboardHistory)
             {
                 UnregisterClipboardChangesDetection();
             }
 
-            EB = true;
+            m_ReadingClipboard = true;
             string selectedText = string.Empty;
             try
             {
@@ -1234,10 +1233,10 @@ namespace Cydemex.DirectAccess.UI
             }
             finally
             {
-                EB = false;
+                m_ReadingClipboard = false;
 
                 //Restore settings
-                if (O.GeneralConfigInfo.EnableClipboardHistory)
+                if (m_ConfigurationManager.GeneralConfigInfo.EnableClipboardHistory)
                 {
                     RegisterClipboardChangesDetection();
                 }

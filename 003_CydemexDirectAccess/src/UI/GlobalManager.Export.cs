@@ -69,7 +69,7 @@ namespace Cydemex.DirectAccess.UI
             DataLayer.Glossary glossary = m_DataFacade.NewGlossary();
             m_factory.InitializeGlossary(glossary, glossaryType, Path.GetFileNameWithoutExtension(file), null);
             glossary.Active = true;
-            glossary.Separator = O.GeneralConfigInfo.ImportCsvSeparator;
+            glossary.Separator = m_ConfigurationManager.GeneralConfigInfo.ImportCsvSeparator;
 
             UpdateLinkedGlossaryStatus(glossary, file);
 
@@ -89,7 +89,7 @@ namespace Cydemex.DirectAccess.UI
         {
             SetGlossaryFileLinkStatus(glossary, file);
             // The timer compares the file against LastUpdate; a clean check starts again.
-            OB.Remove(glossary.Id);
+            m_UpToDateLinkedGlossaryFiles.Remove(glossary.Id);
         }
 
         /// <summary>
@@ -122,7 +122,7 @@ namespace Cydemex.DirectAccess.UI
         /// </summary>
         private void UpdateLinkedGlossaryPreview()
         {
-            if (JB)
+            if (m_LinkedGlossaryRefreshInProgress)
                 return;
 
             UpdateLinkedGlossaries();
@@ -144,7 +144,7 @@ namespace Cydemex.DirectAccess.UI
             var lines = new StringBuilder();
             foreach (var glossary in linkedGlossaries)
             {
-                lines.AppendLine(string.Format(MB, glossary.GlossaryName, glossary.LinkedFilename));
+                lines.AppendLine(string.Format(LinkedGlossaryLineFormat, glossary.GlossaryName, glossary.LinkedFilename));
             }
 
             _view.UpdateGetAllChangesButton(string.Format(LinkedGlossariesCaptionFormat, linkedGlossaries.Count), lines.ToString());

@@ -505,7 +505,7 @@ namespace Cydemex.DirectAccess.UI
 			var deleteConfirmed = true;
 			// Confirmation is asked only when the setting is on and the caller did not force
 			// deletion.
-			if(O.GeneralConfigInfo.ConfirmCommandDelete)
+			if(m_ConfigurationManager.GeneralConfigInfo.ConfirmCommandDelete)
 			{
 				if(!forceDeleteWithoutConfirm)
 				{
@@ -637,7 +637,7 @@ namespace Cydemex.DirectAccess.UI
 				newCommand.Hint = hint;
 				newCommand.Expansion = wrapedMacroFile;
 
-				if (O.GeneralConfigInfo.AutoassignShort)
+				if (m_ConfigurationManager.GeneralConfigInfo.AutoassignShort)
 					newCommand.Short = Command.GetDefaultShort(hint);
 
 				newCommand.ImageIndex = 2;
@@ -712,7 +712,7 @@ namespace Cydemex.DirectAccess.UI
 
             // now lets assign command shortcut based on token expansion
 
-            if (O.GeneralConfigInfo.AutoassignShort)
+            if (m_ConfigurationManager.GeneralConfigInfo.AutoassignShort)
                 newCommand.Short = Command.GetDefaultShort(hint);
 
             if(!silentChange)
@@ -789,7 +789,7 @@ namespace Cydemex.DirectAccess.UI
 			// LeaveAsRichText.
 			if (!CommandHelper.IsNullOrEmpty(richText))
 			{
-				if(O.GeneralConfigInfo.ActionAddingPhraseInRichText == 0)
+				if(m_ConfigurationManager.GeneralConfigInfo.ActionAddingPhraseInRichText == 0)
 				{
 					using(var frmClipboardFormatConfirm = new FormClipboardFormatConfirm())
 					{
@@ -807,7 +807,7 @@ namespace Cydemex.DirectAccess.UI
 				}
 				else
 				{
-					useRich = O.GeneralConfigInfo.ActionAddingPhraseInRichText == ActionOnRichTextPaste.LeaveAsRichText;
+					useRich = m_ConfigurationManager.GeneralConfigInfo.ActionAddingPhraseInRichText == ActionOnRichTextPaste.LeaveAsRichText;
 				}
 			}
 

@@ -40,7 +40,7 @@ namespace Cydemex.DirectAccess.UI
             separator = separator.Replace(Constants.TAG_CR, "\r");
 
             var dataFormatList = new List<CsvDataFormat>();
-            if (EC.GlossaryType == (int)GlossaryTypes.FillInRich) 
+            if (m_IntendedGlossaryForNewCommand.GlossaryType == (int)GlossaryTypes.FillInRich) 
             {
                 // FillInRich exports have no hotkey column title.
                 dataFormatList.Add(new CsvDataFormat { DescriptionText = "Text of documents (no formatting)", Short = "Shortcut", Hotkey = "" });
@@ -234,7 +234,7 @@ namespace Cydemex.DirectAccess.UI
 
                 // Statuses set above remain on the objects even when auto update is off. Nothing
                 // here saves them.
-                if (!O.GeneralConfigInfo.AutoUpdateLinked) return;
+                if (!m_ConfigurationManager.GeneralConfigInfo.AutoUpdateLinked) return;
 
                 // Refreshes changes
                 //
@@ -275,7 +275,8 @@ namespace Cydemex.DirectAccess.UI
         }
 
         /// <summary>
-        /// Non-linked local glossaries are taken from AC and linked ones from ZB. Any glossary with
+        /// Non-linked local glossaries are taken from _autocorrectGlossaryControl and linked ones from
+        /// m_GlossaryAutosuggestControl. Any glossary with
         /// a filename gets refreshed, and the linked ones are also listed as opened.
         /// </summary>
         private void _view_OnGlossaryLinkedRefreshAll(object sender, ViewChangeEventArgs e)
@@ -339,7 +340,7 @@ namespace Cydemex.DirectAccess.UI
             // tried again.
             if (force)
             {
-                OB.Clear();
+                m_UpToDateLinkedGlossaryFiles.Clear();
             }
 
             var glossariesToCheckVersion = new List<IGlossary>();
@@ -347,13 +348,13 @@ namespace Cydemex.DirectAccess.UI
 
             foreach (var glossary in glossariesToCheck)
             {
-                var actualizedLine = string.Format(LB, glossary.GlossaryName, glossary.LinkedFilename);
+                var actualizedLine = string.Format(GlossaryNameWithFileFormat, glossary.GlossaryName, glossary.LinkedFilename);
 
-                // A glossary is skipped only when OB holds its Id with the same LinkedFilename. If
+                // A glossary is skipped only when m_UpToDateLinkedGlossaryFiles holds its Id with the same LinkedFilename. If
                 // the path changes, the glossary is refreshed again.
-                if (OB.ContainsKey(glossary.Id))
+                if (m_UpToDateLinkedGlossaryFiles.ContainsKey(glossary.Id))
                 {
-                    if (OB[glossary.Id] == glossary.LinkedFilename)
+                    if (m_UpToDateLinkedGlossaryFiles[glossary.Id] == glossary.LinkedFilename)
                     {
                         standardMessageBuilder.AppendLine(actualizedLine);
                         countActualized++;
@@ -380,23 +381,23 @@ namespace Cydemex.DirectAccess.UI
 
             try
             {
-                // JB stays true for the whole refresh and is reset in finally, even if an
+                // m_LinkedGlossaryRefreshInProgress stays true for the whole refresh and is reset in finally, even if an
                 // exception escapes.
-                JB = true;
+                m_LinkedGlossaryRefreshInProgress = true;
                 commandOut = new List<ICommandInfo>();
 
                 foreach (var glossary in glossariesToOpen)
                 {
                     var irGlossary = glossary;
 
-                    standardMessageBuilder.AppendLine(string.Format(MB,
+                    standardMessageBuilder.AppendLine(string.Format(LinkedGlossaryLineFormat,
                                                                    irGlossary.GlossaryName,
                                                                    irGlossary.LinkedFilename));
                 }
 
                 foreach (var glossary in glossariesToCheckVersion)
                 {
-                    var actualizedLine = string.Format(LB, glossary.GlossaryName, glossary.LinkedFilename);
+                    var actualizedLine = string.Format(GlossaryNameWithFileFormat, glossary.GlossaryName, glossary.LinkedFilename);
 
                     try
                     {
@@ -409,13 +410,13 @@ namespace Cydemex.DirectAccess.UI
                             // A refresh that changed nothing is recorded under the glossary's Id
                             // and current filename, so unforced runs skip it until force is set or
                             // the filename changes.
-                            if (!OB.ContainsKey(glossary.Id))
+                            if (!m_UpToDateLinkedGlossaryFiles.ContainsKey(glossary.Id))
                             {
-                                OB.Add(glossary.Id, glossary.LinkedFilename);
+                                m_UpToDateLinkedGlossaryFiles.Add(glossary.Id, glossary.LinkedFilename);
                             }
                             else
                             {
-                                OB[glossary.Id] = glossary.LinkedFilename;
+                                m_UpToDateLinkedGlossaryFiles[glossary.Id] = glossary.LinkedFilename;
                             }
 
                             LogLibrary.Logger.Main.LogMessage(string.Format("Ignoring: Glossary:'{0}' Path:'{1}", glossary.GlossaryName, glossary.LinkedFilename));
@@ -439,13 +440,13 @@ namespace Cydemex.DirectAccess.UI
 
                         countActualized++;
 
-                        if (!OB.ContainsKey(glossary.Id))
+                        if (!m_UpToDateLinkedGlossaryFiles.ContainsKey(glossary.Id))
                         {
-                            OB.Add(glossary.Id, glossary.LinkedFilename);
+                            m_UpToDateLinkedGlossaryFiles.Add(glossary.Id, glossary.LinkedFilename);
                         }
                         else
                         {
-                            OB[glossary.Id] = glossary.LinkedFilename;
+                            m_UpToDateLinkedGlossaryFiles[glossary.Id] = glossary.LinkedFilename;
                         }
                     }
                 }
@@ -495,9 +496,9 @@ namespace Cydemex.DirectAccess.UI
                 if (showMessage)
                 {
                     // An unforced call shows the notification only when its text differs from the
-                    // last one shown, which is stored in NB below. Periodic checks therefore do
+                    // last one shown, which is stored in m_LastLinkedNotificationMessage below. Periodic checks therefore do
                     // not repeat the same notice.
-                    if (force || updatedMessage != NB)
+                    if (force || updatedMessage != m_LastLinkedNotificationMessage)
                     {
                         var linkedNotification = new NotificationMessage { IsWarning = isWarning };
                         linkedNotification.Message = updatedMessage;
@@ -505,28 +506,28 @@ namespace Cydemex.DirectAccess.UI
 
                         _view.ShowLinkedConfirmOperationNotification(linkedNotification);
 
-                        NB = updatedMessage;
+                        m_LastLinkedNotificationMessage = updatedMessage;
                     }
                 }
             }
             finally
             {
-                JB = false;
+                m_LinkedGlossaryRefreshInProgress = false;
             }
         }
 
         private void _view_OnGlossaryLinkShare(object sender, ViewChangeEventArgs e)
         {
-            var glossaryToSave = CreateLinkedOrSharedGlossaryObject(EC);
+            var glossaryToSave = CreateLinkedOrSharedGlossaryObject(m_IntendedGlossaryForNewCommand);
 
             // Creation stops quietly when no object was built or it is not linked.
             if (glossaryToSave == null || !glossaryToSave.IsLinked) return;
 
-            var glossaryNameMessage = String.Format(LB, glossaryToSave.GlossaryName, glossaryToSave.LinkedFilename);
+            var glossaryNameMessage = String.Format(GlossaryNameWithFileFormat, glossaryToSave.GlossaryName, glossaryToSave.LinkedFilename);
 
             try
             {
-                JB = true;
+                m_LinkedGlossaryRefreshInProgress = true;
 
                 var refreshed = UpdateLinkedGlossaryGroup(glossaryToSave);
 
@@ -557,7 +558,7 @@ namespace Cydemex.DirectAccess.UI
             }
             finally
             {
-                JB = false;
+                m_LinkedGlossaryRefreshInProgress = false;
             }
         }
 
@@ -661,7 +662,7 @@ namespace Cydemex.DirectAccess.UI
 
                 if (glossaryToDelete != null)
                 {
-                    WriteStatus(false, C, "Please upgrade...");
+                    WriteStatus(false, LinkedGlossaryRefreshedMessage, "Please upgrade...");
                 }
             }
         }

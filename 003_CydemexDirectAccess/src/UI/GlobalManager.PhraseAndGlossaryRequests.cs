@@ -94,17 +94,17 @@ namespace Cydemex.DirectAccess.UI
 					// a lock error is raised before any layout is saved.
 					_commandDetailsControl.CommitPendingChanges();
 
-					if (O.GeneralConfigInfo.ClearClipHistoryOnExit)
+					if (m_ConfigurationManager.GeneralConfigInfo.ClearClipHistoryOnExit)
 					{
 						_clipboardControl.RemoveAll();
 					}
 
 					// Records whether a document was open at exit.
-					O.GeneralConfigInfo.HasOpenDocument = true;
+					m_ConfigurationManager.GeneralConfigInfo.HasOpenDocument = true;
 				}
 				else
 				{
-					O.GeneralConfigInfo.HasOpenDocument = false;
+					m_ConfigurationManager.GeneralConfigInfo.HasOpenDocument = false;
 				}
 
 				// The shared sort layouts and the per-configuration grid layouts are saved under
@@ -117,8 +117,8 @@ namespace Cydemex.DirectAccess.UI
 
 				if (_layoutLoaded1)
 				{
-                    O.GeneralConfigInfo.AutosuggestLayout = _commandsControl.GetGridLayout();
-                    O.GeneralConfigInfo.AutocorrectLayout = m_CommandAutocorrectViewer.GetGridLayout();
+                    m_ConfigurationManager.GeneralConfigInfo.AutosuggestLayout = _commandsControl.GetGridLayout();
+                    m_ConfigurationManager.GeneralConfigInfo.AutocorrectLayout = m_CommandAutocorrectViewer.GetGridLayout();
 				}
 
 				m_ExecEngine.OpenManualInputForEdit -= m_ExecEngine_OpenManualInputForEdit;
@@ -206,7 +206,7 @@ namespace Cydemex.DirectAccess.UI
 		{
 			// For autosuggest glossaries, pending changes are committed before the selection is
 			// read and duplicated.
-			if (EC.GlossaryType == (int)GlossaryTypes.Autosuggest)
+			if (m_IntendedGlossaryForNewCommand.GlossaryType == (int)GlossaryTypes.Autosuggest)
 			{
 				_commandDetailsControl.CommitPendingChanges();
 			}
@@ -217,7 +217,7 @@ namespace Cydemex.DirectAccess.UI
 
 			_CommandsViewer.StartUpdate();
 
-			m_factory.AddCommandsToGlossary(EC, targetCommands);
+			m_factory.AddCommandsToGlossary(m_IntendedGlossaryForNewCommand, targetCommands);
 
 			// Progress is shown only for more than 10 source phrases, so 10 shows none and 11
 			// shows it.
@@ -525,7 +525,7 @@ namespace Cydemex.DirectAccess.UI
 
 			List<ICommandInfo> selectedCommands = _CommandsViewer.GetSelectedItems();
 
-			DataLayer.Glossary sourceGlossaryRoot = EC as DataLayer.Glossary;
+			DataLayer.Glossary sourceGlossaryRoot = m_IntendedGlossaryForNewCommand as DataLayer.Glossary;
 
 			moveCommandToGlossary(sourceGlossaryRoot, targetGlossaryRoot, selectedCommands);
 		}
@@ -542,13 +542,13 @@ namespace Cydemex.DirectAccess.UI
 			e.Glossaries.AddRange(glossaries);
 
 			// the glossaries provided should not contain the same glossary, if its in edit mode
-			if (e.ExcludeCurrentTopGlossary && EC != null)
+			if (e.ExcludeCurrentTopGlossary && m_IntendedGlossaryForNewCommand != null)
 			{
-				if (EC.IsGroup)
+				if (m_IntendedGlossaryForNewCommand.IsGroup)
 				{
-					if (EC.Parent != null)
+					if (m_IntendedGlossaryForNewCommand.Parent != null)
 					{
-						e.Glossaries.Remove(EC.Parent);
+						e.Glossaries.Remove(m_IntendedGlossaryForNewCommand.Parent);
 					}
 				}
 			}
@@ -954,7 +954,7 @@ namespace Cydemex.DirectAccess.UI
 			GlossaryConverter converter = new GlossaryConverter();
 
 			// The glossary type comes from the current glossary, not from the list passed in.
-			GlossaryTypes glossaryType = (GlossaryTypes)EC.GlossaryType;
+			GlossaryTypes glossaryType = (GlossaryTypes)m_IntendedGlossaryForNewCommand.GlossaryType;
 
 			char[] invalidFilenameChars = System.IO.Path.GetInvalidFileNameChars();
 

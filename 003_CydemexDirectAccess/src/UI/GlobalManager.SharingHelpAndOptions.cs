@@ -38,7 +38,7 @@ namespace Cydemex.DirectAccess.UI
         private void _view_OnGlossaryLinkedExport(object sender, Cydemex.DirectAccess.UI.Events.ViewChangeEventArgs ea)
         {
             // A selected group resolves to its parent glossary; nothing selected returns early.
-            IGlossary selectedGlossary = GetSelectedGlossary(EC);
+            IGlossary selectedGlossary = GetSelectedGlossary(m_IntendedGlossaryForNewCommand);
 
             if (selectedGlossary == null)
                 return;
@@ -539,21 +539,21 @@ namespace Cydemex.DirectAccess.UI
 
             // Remove hotkey for keystroke detection (if previously set)
             // This includes the possibility that the keystroke detection hotkey List.option to be changed
-            O.UnregisterHotkeyForKeystrokeDetection(_view.WindowHandle);
+            m_ConfigurationManager.UnregisterHotkeyForKeystrokeDetection(_view.WindowHandle);
             // Re-enable the hotkey for keystroke detection (if necessary)
-            SystemHotkey hotkey = O.GetSystemHotkey(HotkeyTypes.KeystrokeDetection);
+            SystemHotkey hotkey = m_ConfigurationManager.GetSystemHotkey(HotkeyTypes.KeystrokeDetection);
             // A value of 0 means no hotkey is set. The old registration was removed above, so a
             // changed or disabled key never leaves the previous one active.
             if (hotkey.IsActive && hotkey.CurrentValue != 0)
             {
                 try
                 {
-                    O.RegisterHotkeyForKeystrokeDetection(_view.WindowHandle, hotkey.CurrentValue);
+                    m_ConfigurationManager.RegisterHotkeyForKeystrokeDetection(_view.WindowHandle, hotkey.CurrentValue);
                 }
                 catch (InvalidOperationException aex)
                 {
                     Logger.Main.LogException(LocalizableMessages.GlobalManager_HotKeyAlreadyUsed, aex);
-                    string hotkeyDescr = O.GetHotkeyDescription(O.GeneralConfigInfo.HotkeyKeystrokeDetection, null);
+                    string hotkeyDescr = m_ConfigurationManager.GetHotkeyDescription(m_ConfigurationManager.GeneralConfigInfo.HotkeyKeystrokeDetection, null);
 
                     this._view.ShowMessage(String.Format(LocalizableMessages.GlobalManager_HotKeyAlreadyUsedFormat, hotkeyDescr),
                                     LocalizableMessages.GlobalManager_HotKeyAlreadyUsedTitle,
@@ -561,21 +561,21 @@ namespace Cydemex.DirectAccess.UI
 
                     // Resetting to 0 before SaveConfigData below makes the conflict persist as "no
                     // hotkey" rather than as a key that failed to register.
-                    O.GeneralConfigInfo.HotkeyKeystrokeDetection = 0;
+                    m_ConfigurationManager.GeneralConfigInfo.HotkeyKeystrokeDetection = 0;
                 }
             }
 
             this._view.SaveMostRecentFiles();
             // The recent files and the configuration are saved before the dependent components
             // re-read their settings below.
-            this.O.SaveConfigData();
+            this.m_ConfigurationManager.SaveConfigData();
 
             string hotkeyDescription = string.Empty;
             // With quick paste disabled, the description stays empty and the displayed hotkey is
             // cleared.
-            if (O.GeneralConfigInfo.HotkeyQuickPasteEnabled)
+            if (m_ConfigurationManager.GeneralConfigInfo.HotkeyQuickPasteEnabled)
             {
-                hotkeyDescription = O.GetHotkeyDescription(O.GeneralConfigInfo.HotkeyQuickPaste,
+                hotkeyDescription = m_ConfigurationManager.GetHotkeyDescription(m_ConfigurationManager.GeneralConfigInfo.HotkeyQuickPaste,
                     LocalizableMessages.HotKeysTab_QuickPasteHotkey);
             }
             _clipboardControl.DisplayedHotkey(hotkeyDescription);
@@ -592,12 +592,12 @@ namespace Cydemex.DirectAccess.UI
             this._view.ForceAutosuggestClose();
             // The autosuggest window is closed above and given its new appearance before it is
             // recreated, so the recreated window uses the new settings.
-            FormAutosuggest.CurrentAppearance = O.GetSuggestionsFormAppearance();
+            FormAutosuggest.CurrentAppearance = m_ConfigurationManager.GetSuggestionsFormAppearance();
             // Schedule new display as lazy initialization
             _view.CreateAutosuggestPopup();
             // If there are not open daacopy files, this will not have any relevance.
-            _commandDetailsControl.SetDefaultFont(O.GeneralConfigInfo.RtfDefaultFont);
-            _view.SetFontsForTestPad(O.GeneralConfigInfo.RtfDefaultFont);
+            _commandDetailsControl.SetDefaultFont(m_ConfigurationManager.GeneralConfigInfo.RtfDefaultFont);
+            _view.SetFontsForTestPad(m_ConfigurationManager.GeneralConfigInfo.RtfDefaultFont);
 
             #endregion Refresh UI...
 
@@ -607,7 +607,7 @@ namespace Cydemex.DirectAccess.UI
             // and in the document application.
             if (abbreviationManagerInitialized && IsDocumentApplication())
             {
-                if (O.GeneralConfigInfo.EnableClipboardHistory)
+                if (m_ConfigurationManager.GeneralConfigInfo.EnableClipboardHistory)
                 {
                     InitializeClipHistory();
                 }
@@ -922,7 +922,7 @@ namespace Cydemex.DirectAccess.UI
                     ICommandInfo commandForEditing = addPhrase(eventArgs.TargetGlossary, retrievedPhrase, typeOfCommand, false, false);
                     // The details editor opens only when the drop target is the glossary currently
                     // shown.
-                    if (eventArgs.TargetGlossary == EC)
+                    if (eventArgs.TargetGlossary == m_IntendedGlossaryForNewCommand)
                     {
                         TriggerCommandDetailsEdit(commandForEditing);
                     }
@@ -953,7 +953,7 @@ namespace Cydemex.DirectAccess.UI
                 List<ICommandInfo> draggedCommands = addFiles(eventArgs.TargetGlossary, eventArgs.FilesList, false);
                 // The dropped commands are handled asynchronously only when the target is the
                 // glossary currently shown.
-                if (eventArgs.TargetGlossary == EC)
+                if (eventArgs.TargetGlossary == m_IntendedGlossaryForNewCommand)
                 {
                     asyncHandleFilesDragDrop(draggedCommands);
                 }
@@ -1051,7 +1051,7 @@ namespace Cydemex.DirectAccess.UI
             if (glossaryEvent.SelectedItemsCount > 0)
                 glossary = glossaryEvent.FocusedItem;
 
-            EC = glossary;
+            m_IntendedGlossaryForNewCommand = glossary;
 
             bool isGroup = false;
 
@@ -1154,7 +1154,7 @@ namespace Cydemex.DirectAccess.UI
                 {
                     commands.AddRange(glossary.CommandsInGroup.ToList());
                 }
-                else if (O.GeneralConfigInfo.ShowGroupsInGlossary)
+                else if (m_ConfigurationManager.GeneralConfigInfo.ShowGroupsInGlossary)
                 {
                     commands.AddRange(glossary.Commands.ToList());
                 }

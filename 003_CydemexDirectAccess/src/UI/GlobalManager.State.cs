@@ -35,19 +35,19 @@ namespace Cydemex.DirectAccess.UI
         private bool DB;
 
         /// <summary>Text selected when a group hotkey was pressed, consumed by the next group trigger.</summary>
-        private string FB = string.Empty;
+        private string _groupHotkeySelectedText = string.Empty;
 
         /// <summary>When the clipboard viewer was last re-registered.</summary>
-        private DateTime KB;
+        private DateTime _lastClipboardWatchReset;
 
         /// <summary>One line per linked glossary opened: its name and file.</summary>
-        private const string MB = "{0} ({1})";
+        private const string LinkedGlossaryLineFormat = "{0} ({1})";
 
         /// <summary>True once the copy-data channel of the other instances is subscribed.</summary>
-        private bool JC { get { return IC != null; } }
+        private bool _isSubscribedToCommunication { get { return _copyData != null; } }
 
-        /// <summary>The glossary or group the next new phrase is created in: the selected one (EC, as the other pieces name it).</summary>
-        private IGlossary m_intendedGlossaryToPlaceNewCaommand { get { return EC; } set { EC = value; } }
+        /// <summary>The glossary or group the next new phrase is created in: the selected one, m_IntendedGlossaryForNewCommand.</summary>
+        private IGlossary m_intendedGlossaryToPlaceNewCaommand { get { return m_IntendedGlossaryForNewCommand; } set { m_IntendedGlossaryForNewCommand = value; } }
 
         /// <summary>The phrase being repeated, -1 when none.</summary>
         private int m_beingRepeatedCommandEntryID = -1;
@@ -106,7 +106,7 @@ namespace Cydemex.DirectAccess.UI
         private const int LOTSCOUNT = 1;
 
         /// <summary>Reported after a linked glossary's temporary copy was merged and removed.</summary>
-        private const string C = "The linked glossary was refreshed from its file.";
+        private const string LinkedGlossaryRefreshedMessage = "The linked glossary was refreshed from its file.";
 
 
         /// <summary>True while the manager itself moves the focus to a phrase.</summary>
@@ -255,8 +255,8 @@ namespace Cydemex.DirectAccess.UI
 
         private void RefreshGlossaryCommands(bool clearFilter)
         {
-            if (EC != null)
-                DisplayGlossaryCommands(EC, clearFilter);
+            if (m_IntendedGlossaryForNewCommand != null)
+                DisplayGlossaryCommands(m_IntendedGlossaryForNewCommand, clearFilter);
         }
 
         /// <summary>Shows the focused glossary of the given type, or an empty list when there is none.</summary>
@@ -330,7 +330,7 @@ namespace Cydemex.DirectAccess.UI
 
         private void SaveConfigurationChanges()
         {
-            O.SaveConfigData();
+            m_ConfigurationManager.SaveConfigData();
         }
 
         /// <summary>A glossary or group created: its phrases expand while it is enabled.</summary>
@@ -439,7 +439,7 @@ namespace Cydemex.DirectAccess.UI
         /// <summary>The anonymous usage report is offered once (the answer is kept under the program's registry key), never in read-only mode.</summary>
         private bool IsItTimeToAskUserForSendingStats()
         {
-            if (O.IsReadOnlyMode)
+            if (m_ConfigurationManager.IsReadOnlyMode)
                 return false;
             using (Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(global::Cydemex.DirectAccess.Constants.REGKEY_PATH))
                 return key.GetValue(UsageStatsAskedValue) == null;
@@ -502,7 +502,7 @@ namespace Cydemex.DirectAccess.UI
 
         private void UpdateNotificationBarPanel()
         {
-            if (!string.IsNullOrEmpty(O.GeneralConfigInfo.UpgradeAvailable))
+            if (!string.IsNullOrEmpty(m_ConfigurationManager.GeneralConfigInfo.UpgradeAvailable))
                 _view.NotifyUpgradeAvailable();
         }
 
@@ -540,12 +540,12 @@ namespace Cydemex.DirectAccess.UI
         }
 
         /// <summary>
-        /// True shortly after the clipboard watch was reset (KB): the clipboard messages the reset
+        /// True shortly after the clipboard watch was reset (_lastClipboardWatchReset): the clipboard messages the reset
         /// itself causes are not taken into the history.
         /// </summary>
         private bool TimeIntervalHasPassesSinceLastImpatientOperation()
         {
-            return (DateTime.Now - KB).TotalMilliseconds < 500;
+            return (DateTime.Now - _lastClipboardWatchReset).TotalMilliseconds < 500;
         }
 
         private void InitializeClipHistory()
@@ -598,10 +598,10 @@ namespace Cydemex.DirectAccess.UI
         /// <summary>The copy-data channel of the other instances is closed.</summary>
         private void DisposeMessaging()
         {
-            if (IC != null)
+            if (_copyData != null)
             {
-                IC.Dispose();
-                IC = null;
+                _copyData.Dispose();
+                _copyData = null;
             }
         }
 
