@@ -368,7 +368,7 @@ namespace Cydemex.DirectAccess.DataLayer
 
 
                     // IMPORTANTE: Arreglo todavia el bug del grupo
-                    this.FixGroupReplacement(command, newGroupAssignment);
+                    this.FixGroupReplacement(command, newGroupAssignment, existingCommandExpansion);
                 }
             }
             // Insert them all together for performance
@@ -387,7 +387,7 @@ namespace Cydemex.DirectAccess.DataLayer
         // ya existe tengo que reemplazar la asignacion que estaba haciendo para relacionar al objeto que ya
         // existe en la base de datos, no con el que acabo de crear
 
-        private void FixGroupReplacement(ICommandInfo command, Dictionary<IGlossary, IGlossary> newGroupAssignment)
+        private void FixGroupReplacement(ICommandInfo command, Dictionary<IGlossary, IGlossary> newGroupAssignment, Dictionary<string, ICommandInfo> existingCommandExpansion)
         {
             // Commands without a group need no re-homing.
             if (command.Group == null)
@@ -417,15 +417,14 @@ namespace Cydemex.DirectAccess.DataLayer
             {
                 // Hago una lista con los comandos existentes
                 var commandsToUpdateGroupAssignment = commandCreatedGroup.CommandsInGroup.ToList();
-                // Commands whose expansion already exists are not inserted, so they stay out of the group
-                var existingExpansions = new HashSet<string>(existingGlossaryInfo.Parent.Commands.Select(c => c.Expansion));
 
                 // Los commandos asignados a este nuevo grupo flotante los paso al que ya existe
                 // En cuanto lo hago el objeto comandos ya tiene un grupo asiganado que es el existente
 
                 foreach (Command commandToUpdateGroupAssignment in commandsToUpdateGroupAssignment)
                 {
-                    if (existingExpansions.Contains(commandToUpdateGroupAssignment.Expansion))
+                    // Commands whose expansion already exists are not inserted, so they stay out of the group
+                    if (existingCommandExpansion.ContainsKey(commandToUpdateGroupAssignment.Expansion))
                         continue;
                     // Affect grupo
                     commandToUpdateGroupAssignment.Group = existingGlossaryInfo as Glossary;
