@@ -163,8 +163,7 @@ namespace Cydemex.DirectAccess.Execution.Macro
                 {
                     using (Bitmap fileImage = new Bitmap(path))
                     {
-                        Bitmap image = new Bitmap(fileImage);
-                        return image;
+                        return new Bitmap(fileImage);
                     }
                 }
             }
