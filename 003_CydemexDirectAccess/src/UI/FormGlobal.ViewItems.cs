@@ -56,9 +56,6 @@ namespace Cydemex.DirectAccess.UI
         private ViewEvent _viewState = ViewEvent.ViewCanceled;
         private StatusCodes _lastViewStatus = StatusCodes.Success;
 
-        /// <summary>The upgrade-available indicator.</summary>
-        private PictureEdit UpgradeAvailableIndicator { get { return UpgradeIcon; } }
-
         /// <summary>The window reports to itself: it raises the IGlobalView events.</summary>
         private FormGlobal presenter { get { return this; } }
 

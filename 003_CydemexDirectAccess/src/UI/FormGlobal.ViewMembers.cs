@@ -38,7 +38,7 @@ namespace Cydemex.DirectAccess.UI
         }
 
         /// <summary>
-        /// A missing or empty stored upgrade string always hides UpgradeAvailableIndicator; otherwise UpgradeAvailableIndicator shows only when
+        /// A missing or empty stored upgrade string always hides UpgradeIcon; otherwise UpgradeIcon shows only when
         /// LastVersionInfo.IsNewVersion accepts the stored value.
         /// </summary>
         private void UpdateUpgradeAvailablePanel()
@@ -46,11 +46,11 @@ namespace Cydemex.DirectAccess.UI
             string upgradeAvailable = ConfigurationManager.Instance().GeneralConfigInfo.UpgradeAvailable;
             if (!string.IsNullOrEmpty(upgradeAvailable))
             {
-                UpgradeAvailableIndicator.Visible = LastVersionInfo.IsNewVersion(upgradeAvailable);
+                UpgradeIcon.Visible = LastVersionInfo.IsNewVersion(upgradeAvailable);
             }
             else
             {
-                UpgradeAvailableIndicator.Visible = false;
+                UpgradeIcon.Visible = false;
             }
         }
 

@@ -377,11 +377,11 @@ namespace Cydemex.DirectAccess.UI
                 case RequestedActionTypes.ConfirmExecution:
                     // note: confirmation from group autosuggest 
                     Logger.Main.LogMessage("User confirmed command execution");
-                    // With m_AutosuggestRowToConfirm null nothing runs, but done is still set, so the no-match action is
+                    // With lastFocusedCommandInGroup null nothing runs, but done is still set, so the no-match action is
                     // skipped.
-                    if (m_AutosuggestRowToConfirm != null)
+                    if (lastFocusedCommandInGroup != null)
                     {
-                        ExecuteCommand(m_AutosuggestRowToConfirm.Command, TriggerTypes.Group);
+                        ExecuteCommand(lastFocusedCommandInGroup.Command, TriggerTypes.Group);
                     }
                     done = true;
                     break;

@@ -144,7 +144,7 @@ namespace Cydemex.DirectAccess.UI
             var lines = new StringBuilder();
             foreach (var glossary in linkedGlossaries)
             {
-                lines.AppendLine(string.Format(LinkedGlossaryLineFormat, glossary.GlossaryName, glossary.LinkedFilename));
+                lines.AppendLine(string.Format(GlossaryNameWithFileFormat, glossary.GlossaryName, glossary.LinkedFilename));
             }
 
             _view.UpdateGetAllChangesButton(string.Format(LinkedGlossariesCaptionFormat, linkedGlossaries.Count), lines.ToString());

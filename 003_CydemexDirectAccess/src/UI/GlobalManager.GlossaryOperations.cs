@@ -275,9 +275,9 @@ namespace Cydemex.DirectAccess.UI
 			// A new group is always placed under a top-level glossary. If the intended target is
 			// itself a group, its Parent is used instead. This member must be non-null here,
 			// because it is dereferenced without a check.
-			IGlossary parent = m_intendedGlossaryToPlaceNewCaommand;
-			if (m_intendedGlossaryToPlaceNewCaommand.Parent != null)
-				parent = m_intendedGlossaryToPlaceNewCaommand.Parent;
+			IGlossary parent = m_IntendedGlossaryForNewCommand;
+			if (m_IntendedGlossaryForNewCommand.Parent != null)
+				parent = m_IntendedGlossaryForNewCommand.Parent;
 
 			IGlossary group = null;
 
@@ -456,10 +456,10 @@ namespace Cydemex.DirectAccess.UI
 				_view.ChangeGlossaryView(GlossaryTypes.Autosuggest, false);
 			}
 			
-			if (m_intendedGlossaryToPlaceNewCaommand == null)
-				m_intendedGlossaryToPlaceNewCaommand = _glossaryExplorer.GetFocusedtem();
+			if (m_IntendedGlossaryForNewCommand == null)
+				m_IntendedGlossaryForNewCommand = _glossaryExplorer.GetFocusedtem();
 
-			if (m_intendedGlossaryToPlaceNewCaommand == null)
+			if (m_IntendedGlossaryForNewCommand == null)
 			{
 				_view.ShowMessage(GUIStrings.MessageSelectGlossaryFirst, GUIStrings.NoGlossarySelected, 
 				                                   MessageBoxButtons.OK,
@@ -555,7 +555,7 @@ namespace Cydemex.DirectAccess.UI
 			{
 				connectGlossaryToAutosuggest();
 
-				targetGlossary = m_intendedGlossaryToPlaceNewCaommand;
+				targetGlossary = m_IntendedGlossaryForNewCommand;
 
 				if (targetGlossary == null)
 				{
@@ -666,7 +666,7 @@ namespace Cydemex.DirectAccess.UI
             if(destGLossary == null)
             {
                 connectGlossaryToAutosuggest();
-                targetGlossary = m_intendedGlossaryToPlaceNewCaommand;
+                targetGlossary = m_IntendedGlossaryForNewCommand;
             }
 
             if(targetGlossary == null)
@@ -758,7 +758,7 @@ namespace Cydemex.DirectAccess.UI
 
 			connectGlossaryToAutosuggest();
 
-			if (m_intendedGlossaryToPlaceNewCaommand == null)
+			if (m_IntendedGlossaryForNewCommand == null)
 				return;
 
 			_view.Display();
@@ -771,7 +771,7 @@ namespace Cydemex.DirectAccess.UI
 			{
 				if (!CommandHelper.IsNullOrEmpty(newContent))
 				{
-					var command = addPhrase(m_intendedGlossaryToPlaceNewCaommand, newContent, format, false);
+					var command = addPhrase(m_IntendedGlossaryForNewCommand, newContent, format, false);
 					if (command != null)
 						showMessageOnUI(false, GUIStrings.CreatedPhrase, string.Empty);
 				}

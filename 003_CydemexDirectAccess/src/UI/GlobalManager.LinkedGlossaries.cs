@@ -390,7 +390,7 @@ namespace Cydemex.DirectAccess.UI
                 {
                     var irGlossary = glossary;
 
-                    standardMessageBuilder.AppendLine(string.Format(LinkedGlossaryLineFormat,
+                    standardMessageBuilder.AppendLine(string.Format(GlossaryNameWithFileFormat,
                                                                    irGlossary.GlossaryName,
                                                                    irGlossary.LinkedFilename));
                 }

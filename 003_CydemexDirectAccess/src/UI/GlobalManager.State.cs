@@ -40,14 +40,8 @@ namespace Cydemex.DirectAccess.UI
         /// <summary>When the clipboard viewer was last re-registered.</summary>
         private DateTime _lastClipboardWatchReset;
 
-        /// <summary>One line per linked glossary opened: its name and file.</summary>
-        private const string LinkedGlossaryLineFormat = "{0} ({1})";
-
         /// <summary>True once the copy-data channel of the other instances is subscribed.</summary>
         private bool _isSubscribedToCommunication { get { return _copyData != null; } }
-
-        /// <summary>The glossary or group the next new phrase is created in: the selected one, m_IntendedGlossaryForNewCommand.</summary>
-        private IGlossary m_intendedGlossaryToPlaceNewCaommand { get { return m_IntendedGlossaryForNewCommand; } set { m_IntendedGlossaryForNewCommand = value; } }
 
         /// <summary>The phrase being repeated, -1 when none.</summary>
         private int m_beingRepeatedCommandEntryID = -1;
