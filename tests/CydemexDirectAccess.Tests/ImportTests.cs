@@ -226,7 +226,7 @@ namespace CydemexDirectAccess.Tests
             string db = Path.Combine(_dir, "phrases.db");
             AsRealMain.CreatePhrasesDatabase(db);
             var form = AsRealMain.OpenMainWindow(new CommandLineParameters { Filename = db });
-            try
+            Action<string, string, bool> importWithTheWizard = (path, name, linked) =>
             {
                 Dialogs.WhenOpen<FormWizardImport>(wizard =>
                 {
@@ -234,14 +234,19 @@ namespace CydemexDirectAccess.Tests
                     var steps = controls.OfType<WizardControl>().Single();
                     controls.OfType<DevExpress.XtraEditors.ListBoxControl>().Single().SelectedItem = Importer(controls, typeof(GlossaryConverter));
                     steps.GoNext();
-                    controls.Single(c => c.Name == "txtFilename").Text = file;
+                    controls.Single(c => c.Name == "txtFilename").Text = path;
                     steps.GoNext();
-                    controls.Single(c => c.Name == "txtNewGlossaryName").Text = "Old";
+                    controls.Single(c => c.Name == "txtNewGlossaryName").Text = name;
+                    ((DevExpress.XtraEditors.CheckEdit)controls.Single(c => c.Name == "chkLinked")).Checked = linked;
                     steps.GoNext();
                     return true;
                 });
                 // Tools ▸ Import wizard.
                 Dialogs.Call(form, "OnTools_WizardImport", null, null);
+            };
+            try
+            {
+                importWithTheWizard(file, "Old", false);
 
                 // The new glossary shows in the tree, and is in the file. A phrase whose command
                 // can't be converted is dropped; a folder's folder moves up beside it, its
@@ -249,6 +254,14 @@ namespace CydemexDirectAccess.Tests
                 var manager = Dialogs.Field<object>(form, "_globalMgr");
                 Assert.Contains("Old", GlobalManagerTests.Shown(Dialogs.Field<GlossaryControl>(manager, "m_GlossaryAutosuggestControl")));
                 var facade = Dialogs.Field<DataFacade>(manager, "m_DataFacade");
+
+                // A file kept linked that gives a glossary of another type than the one shown (its
+                // groups go to a text glossary, its phrases to an autocorrect one): both are linked.
+                var mixed = WriteFile("mixed.xml", "<directAccess version='7'><directAccess><commands><glossaryType>Autocorrect</glossaryType>" +
+                    "<glossaryDescription>Mixed</glossaryDescription><command><short>teh</short><expansion>the</expansion></command><glossary><glossaryDescription>Mail</glossaryDescription>" +
+                    "<command><short>br</short><expansion>Best regards</expansion></command></glossary></commands></directAccess></directAccess>");
+                importWithTheWizard(mixed, "Mixed", true);
+                Assert.Equal(new[] { true, true }, facade.GetGlossaries().ToList().Where(g => g.GlossaryName == "Mixed").Select(g => g.IsLinked));
                 facade.OpenDatabase(db);
                 var glossary = facade.GetGlossaries().ToList().Single(g => g.GlossaryName == "Old");
                 Assert.Equal(new[] { ("brb", "be right back"), ("kr", "Kind regards"), ("nm", "Name: <toupper>arg=smith</toupper>"), ("ty", "Thank you") },

@@ -61,6 +61,21 @@ namespace CydemexDirectAccess.Tests
             Assert.Equal("from env", Expand("env", "MACRO_TEST_VAR"));
             Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), Expand("time", "yyyy-MM-dd"));
             Assert.Equal("2024-01-31", Expand("time", "yyyy-MM-dd", InsertDateTimeMacro.PARAM_FIXEDDATE, "20240131"));
+            Assert.Equal("2024-01-20", Expand("time", "yyyy-MM-dd", InsertDateTimeMacro.PARAM_FIXEDDATE, "20240131", InsertDateTimeMacro.PARAM_SHIFT, "-11d"));
+        }
+
+        /// <summary>
+        /// A macro with its own parameters inside a parameter value stays whole: its delimiters
+        /// don't split the outer parameters.
+        /// </summary>
+        [Fact]
+        public void EmbeddedMacroInAParameterValue_KeepsTheOuterParameters()
+        {
+            var ctx = new MacroContext("Hello [*||find=~time[yyyy [*||shift=1d]]^||replace=There]");
+
+            Assert.Equal("Hello", ctx.Argument);
+            Assert.Equal("~time[yyyy [*||shift=1d]]^", ctx.GetParameterValue("find"));
+            Assert.Equal("There", ctx.GetParameterValue("replace"));
         }
 
         [Fact]
@@ -165,6 +180,52 @@ namespace CydemexDirectAccess.Tests
                     form.Hide();
                 }
             }
+        }
+
+        /// <summary>
+        /// The fill-in dialog: its Tab, new-line and select buttons write the placeholders their
+        /// captions name, and a field saved with OK as "As is" opens again as "As is".
+        /// </summary>
+        [Fact]
+        public void FillInDialog_ButtonsWriteTheirPlaceholders_AndAsIsOpensAgainAsIs()
+        {
+            IMacro macro = Factory.GetAssociatedMacro("manualinput");
+            var ctx = new MacroContext(macro.GetDefaultValue(string.Empty));
+            string written = null;
+            object reopenedType = null;
+            foreach (bool reopen in new[] { false, true })
+            {
+                using (var dialog = (FormManualInput)macro.GetEditingDialog())
+                {
+                    dialog.SetMacroContext(ctx);
+                    Dialogs.WhenOpen<FormManualInput>(d =>
+                    {
+                        var type = Dialogs.Field<DevExpress.XtraEditors.LookUpEdit>(d, "lookUpSelectionType");
+                        if (reopen)
+                        {
+                            reopenedType = type.EditValue;
+                            d.DialogResult = DialogResult.Cancel;
+                            return true;
+                        }
+                        if (!Dialogs.Field<Control>(d, "groupAdvanced").Visible)
+                            Dialogs.Field<DevExpress.XtraEditors.SimpleButton>(d, "buttonMoreLess").PerformClick();
+                        Dialogs.Field<DevExpress.XtraEditors.CheckEdit>(d, "checkEmptyText").Checked = true;
+                        var memo = Dialogs.Field<TextBox>(d, "memoEmptyText");
+                        foreach (string name in new[] { "buttonDefaultTab", "buttonMultiNewLine", "buttonEmptyTextSelect", "buttonEmptyTextNewLine" })
+                        {
+                            memo.Select(memo.TextLength, 0);
+                            Dialogs.Field<DevExpress.XtraEditors.SimpleButton>(d, name).PerformClick();
+                        }
+                        written = string.Join(" ", new[] { "textDefaultSeparator", "textMultiSeparator", "memoEmptyText" }.Select(name => Dialogs.Field<Control>(d, name).Text));
+                        type.EditValue = ManualInputSelectionTypes.asis;
+                        d.DialogResult = DialogResult.OK;
+                        return true;
+                    });
+                    dialog.ShowDialog();
+                }
+            }
+            Assert.Equal("{tab} {nl} {select}{newline}", written);
+            Assert.Equal(ManualInputSelectionTypes.asis, reopenedType);
         }
     
 

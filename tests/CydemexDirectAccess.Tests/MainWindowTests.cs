@@ -71,10 +71,14 @@ namespace CydemexDirectAccess.Tests
         [Fact]
         public void WindowOpensWithItsRibbonPagesAndTrayIcon()
         {
+            // As at a first start, no database is open (an earlier test's window leaves its own open).
+            ConfigurationManager.Instance().DataFacade.CloseDB();
             using (var form = AsRealMain.OpenMainWindow())
             {
                 Assert.Equal(3, Field<DevExpress.XtraBars.Ribbon.RibbonControl>(form, "_ribbon").Pages.Count);
                 Assert.True(Field<NotifyIcon>(form, "_structNotifyIcon").Visible);
+                // Change icon, with no phrase to give the icon to, changes nothing.
+                Field<DevExpress.XtraBars.BarButtonItem>(form, "barButtonItem11").PerformClick();
                 form.CloseApplication(false);
             }
         }

@@ -75,10 +75,14 @@ namespace Cydemex.DirectAccess.Tests
             try
             {
                 var settings = ConfigurationManager.Instance().GeneralConfigInfo;
+                var disabledPanel = (Control)typeof(FormGlobal).GetField("DisabledPanel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                 SecondStartWhileRunning(Constants.COMMANDLINE_PARAM_DISABLEKEY);
                 Assert.True(Pump(() => !settings.KeyboardMonitoring));
+                Assert.True(disabledPanel.Visible);
                 SecondStartWhileRunning(Constants.COMMANDLINE_PARAM_ENABLEKEY);
                 Assert.True(Pump(() => settings.KeyboardMonitoring));
+                // The enabled glossary "Phrases" expands: the panel that tells of no expansion goes.
+                Assert.False(disabledPanel.Visible);
 
                 SecondStartWhileRunning(Constants.COMMANDLINE_PARAM_ADD_COMMAND, "see you tomorrow");
                 Assert.True(Pump(() => Expansions(form).Contains("see you tomorrow")), string.Join("|", Expansions(form)));

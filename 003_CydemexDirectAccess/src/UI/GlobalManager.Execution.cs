@@ -278,8 +278,8 @@ namespace Cydemex.DirectAccess.UI
         {
             bool keyboardMonitoring = m_ConfigurationManager.GeneralConfigInfo.KeyboardMonitoring;
 
-            // The panel is visible when monitoring is off, or when at least one selected glossary
-            // is enabled. It is hidden only when monitoring is on and no selected glossary is
+            // The panel is visible when monitoring is off, or when no selected glossary is enabled.
+            // It is hidden only when monitoring is on and at least one selected glossary is
             // enabled.
             if (!keyboardMonitoring)
             {
@@ -293,11 +293,11 @@ namespace Cydemex.DirectAccess.UI
 
             if (selectedEnabledGlossaries == 0)
             {
-                _view.SetDisabledPanelVisibleState(false);
+                _view.SetDisabledPanelVisibleState(true);
             }
             else
             {
-                _view.SetDisabledPanelVisibleState(true);
+                _view.SetDisabledPanelVisibleState(false);
             }
         }
 

@@ -262,6 +262,10 @@ namespace Cydemex.DirectAccess.UI
 
 			// Only the focused phrase gets the icon, not the whole selection.
 			ICommandInfo commandInfo = _CommandsViewer.GetFocusedtem();
+			if (commandInfo == null)
+			{
+				return;
+			}
 
 			int index = AddIcon(bitmap);
 
@@ -793,7 +797,7 @@ namespace Cydemex.DirectAccess.UI
 					{
 						if (!CommandHelper.IsNullOrEmpty(singleImportData.SourceFilename))
 						{
-							SetGlossaryFileLinkStatus(glossaryToSaveTo, singleImportData.SourceFilename);
+							SetGlossaryFileLinkStatus(singleImportData.TargetGlossary ?? singleImportData.CurrentGlossary, singleImportData.SourceFilename);
 							continue;
 						}
 					}

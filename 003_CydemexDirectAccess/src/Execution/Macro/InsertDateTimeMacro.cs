@@ -130,10 +130,10 @@ namespace Cydemex.DirectAccess.Execution.Macro
             days = 0;
             months = 0;
             minutes = 0;
-            // Matches are consecutive two-character runs, so each component is one character
-            // followed by a unit letter. "3d2h" gives 3 days and 2 hours. Text that is absent or
-            // empty gives no shift.
-            MatchCollection mc = Regex.Matches(input ?? string.Empty, @"[A-Za-z0-9\-]{2}");
+            // Each component is a whole number, with its sign, followed by a unit letter. "3d2h"
+            // gives 3 days and 2 hours, "-10d" 10 days back. Text that is absent or empty gives no
+            // shift.
+            MatchCollection mc = Regex.Matches(input ?? string.Empty, @"-?[0-9]+[A-Za-z]");
             foreach (Match m in mc)
             {
                 string shiftComponent = m.Value;

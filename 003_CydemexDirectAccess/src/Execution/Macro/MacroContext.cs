@@ -144,8 +144,8 @@ namespace Cydemex.DirectAccess.Execution.Macro
                 bool hasEnd = true;
                 int position = 0;
                 // Each pass moves one character on and asks the scanner for a macro there. A hit
-                // is recorded and the scan skips to its end. The first miss, or passing the last
-                // marker, ends the scan.
+                // is recorded and the scan skips to its end; a miss skips to the next marker. No
+                // marker left, or passing the last marker, ends the scan.
                 while (hasEnd)
                 {
                     position++;
@@ -159,15 +159,16 @@ namespace Cydemex.DirectAccess.Execution.Macro
                     }
                     else
                     {
+                        hasEnd = false;
                         foreach (var indexFound in indexes)
                         {
                             if (indexFound > position)
                             {
                                 position = indexFound;
+                                hasEnd = true;
                                 break;
                             }
                         }
-                        hasEnd = false;
                     }
                     if (position > indexes[indexes.Count - 1])
                     {

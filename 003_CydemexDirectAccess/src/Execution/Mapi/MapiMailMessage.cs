@@ -130,8 +130,8 @@ namespace Cydemex.DirectAccess.Execution.Mapi
         }
 
         /// <summary>
-        /// Returns once the message is built and the send is about to start, not when the mail
-        /// window closes. Failures are only logged.
+        /// Returns once the message is built and the send is about to start, or building it
+        /// failed, not when the mail window closes. Failures are only logged.
         /// </summary>
         public void ShowDialog()
         {
@@ -272,6 +272,8 @@ namespace Cydemex.DirectAccess.Execution.Mapi
             catch (Exception err)
             {
                 LogLibrary.Logger.Main.LogException("MAPI operation resutls in exception", err);
+                // A failure before the message was built must still release ShowDialog.
+                _resetEvent.Set();
             }
         }
 

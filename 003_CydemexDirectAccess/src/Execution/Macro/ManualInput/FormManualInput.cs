@@ -382,15 +382,11 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput
             ctx.SetParameterValueAsBoolean("onlyone", checkAddDelimiters.Checked, true);
             string value = checkHighlightAll.Checked ? "all" : string.Empty;
             ctx.SetParameterValue("highlight", value);
-            // For asis the type is stored by leaving the parameter out, and only then is
-            // "nodefault" written.
-            if (editValue != ManualInputSelectionTypes.asis)
+            // Every type is stored, asis too (a missing type reads back as dropdown), and only for
+            // asis is "nodefault" written.
+            ctx.SetParameterValue("manualinput type", editValue.ToString());
+            if (editValue == ManualInputSelectionTypes.asis)
             {
-                ctx.SetParameterValue("manualinput type", editValue.ToString());
-            }
-            else
-            {
-                ctx.RemoveParameter("manualinput type");
                 ctx.SetParameterValueAsBoolean("nodefault", checkSelectOnCancel.Checked, false);
             }
             // Only Environment.NewLine is replaced, e.g. "Red\r\nGreen" becomes
@@ -422,19 +418,19 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput
         }
         private void buttonDefaultTab_Click(object sender, EventArgs e)
         {
-            textDefaultSeparator.Text = "{nl}";
+            textDefaultSeparator.Text = "{tab}";
         }
         private void buttonDefaultNewLine_Click(object sender, EventArgs e)
         {
-            textDefaultSeparator.Text = "{tab}";
+            textDefaultSeparator.Text = "{nl}";
         }
         private void buttonMultiTab_Click(object sender, EventArgs e)
         {
-            textMultiSeparator.Text = "{nl}";
+            textMultiSeparator.Text = "{tab}";
         }
         private void buttonMultiNewLine_Click(object sender, EventArgs e)
         {
-            textMultiSeparator.Text = "{tab}";
+            textMultiSeparator.Text = "{nl}";
         }
         private void checkSelectText_CheckedChanged(object sender, EventArgs e)
         {
@@ -471,12 +467,12 @@ namespace Cydemex.DirectAccess.Execution.Macro.ManualInput
         }
         private void buttonEmptyTextSelect_Click(object sender, EventArgs e)
         {
-            memoEmptyText.SelectedText = "{easybyte}";
+            memoEmptyText.SelectedText = "{select}";
             memoEmptyText.Focus();
         }
         private void buttonEmptyTextNewLine_Click(object sender, EventArgs e)
         {
-            memoEmptyText.SelectedText = "{select}";
+            memoEmptyText.SelectedText = "{newline}";
             bool flag = memoEmptyText.Focus();
         }
         private void EnableMultiSelect(bool enabled)
