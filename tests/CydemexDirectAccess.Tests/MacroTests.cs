@@ -191,39 +191,38 @@ namespace CydemexDirectAccess.Tests
         {
             IMacro macro = Factory.GetAssociatedMacro("manualinput");
             var ctx = new MacroContext(macro.GetDefaultValue(string.Empty));
-            string written = null;
-            object reopenedType = null;
-            foreach (bool reopen in new[] { false, true })
+            // Opens the dialog on the field, answer acting on it and closing it.
+            Action<Action<FormManualInput>> open = answer =>
             {
                 using (var dialog = (FormManualInput)macro.GetEditingDialog())
                 {
                     dialog.SetMacroContext(ctx);
-                    Dialogs.WhenOpen<FormManualInput>(d =>
-                    {
-                        var type = Dialogs.Field<DevExpress.XtraEditors.LookUpEdit>(d, "lookUpSelectionType");
-                        if (reopen)
-                        {
-                            reopenedType = type.EditValue;
-                            d.DialogResult = DialogResult.Cancel;
-                            return true;
-                        }
-                        if (!Dialogs.Field<Control>(d, "groupAdvanced").Visible)
-                            Dialogs.Field<DevExpress.XtraEditors.SimpleButton>(d, "buttonMoreLess").PerformClick();
-                        Dialogs.Field<DevExpress.XtraEditors.CheckEdit>(d, "checkEmptyText").Checked = true;
-                        var memo = Dialogs.Field<TextBox>(d, "memoEmptyText");
-                        foreach (string name in new[] { "buttonDefaultTab", "buttonMultiNewLine", "buttonEmptyTextSelect", "buttonEmptyTextNewLine" })
-                        {
-                            memo.Select(memo.TextLength, 0);
-                            Dialogs.Field<DevExpress.XtraEditors.SimpleButton>(d, name).PerformClick();
-                        }
-                        written = string.Join(" ", new[] { "textDefaultSeparator", "textMultiSeparator", "memoEmptyText" }.Select(name => Dialogs.Field<Control>(d, name).Text));
-                        type.EditValue = ManualInputSelectionTypes.asis;
-                        d.DialogResult = DialogResult.OK;
-                        return true;
-                    });
+                    Dialogs.WhenOpen<FormManualInput>(d => { answer(d); return true; });
                     dialog.ShowDialog();
                 }
-            }
+            };
+            string written = null;
+            open(d =>
+            {
+                if (!Dialogs.Field<Control>(d, "groupAdvanced").Visible)
+                    Dialogs.Field<DevExpress.XtraEditors.SimpleButton>(d, "buttonMoreLess").PerformClick();
+                Dialogs.Field<DevExpress.XtraEditors.CheckEdit>(d, "checkEmptyText").Checked = true;
+                var memo = Dialogs.Field<TextBox>(d, "memoEmptyText");
+                foreach (string name in new[] { "buttonDefaultTab", "buttonMultiNewLine", "buttonEmptyTextSelect", "buttonEmptyTextNewLine" })
+                {
+                    memo.Select(memo.TextLength, 0);
+                    Dialogs.Field<DevExpress.XtraEditors.SimpleButton>(d, name).PerformClick();
+                }
+                written = string.Join(" ", new[] { "textDefaultSeparator", "textMultiSeparator", "memoEmptyText" }.Select(name => Dialogs.Field<Control>(d, name).Text));
+                Dialogs.Field<DevExpress.XtraEditors.LookUpEdit>(d, "lookUpSelectionType").EditValue = ManualInputSelectionTypes.asis;
+                d.DialogResult = DialogResult.OK;
+            });
+            object reopenedType = null;
+            open(d =>
+            {
+                reopenedType = Dialogs.Field<DevExpress.XtraEditors.LookUpEdit>(d, "lookUpSelectionType").EditValue;
+                d.DialogResult = DialogResult.Cancel;
+            });
             Assert.Equal("{tab} {nl} {select}{newline}", written);
             Assert.Equal(ManualInputSelectionTypes.asis, reopenedType);
         }

@@ -75,7 +75,7 @@ namespace Cydemex.DirectAccess.Tests
             try
             {
                 var settings = ConfigurationManager.Instance().GeneralConfigInfo;
-                var disabledPanel = (Control)typeof(FormGlobal).GetField("DisabledPanel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                var disabledPanel = global::CydemexDirectAccess.Tests.Dialogs.Field<Control>(form, "DisabledPanel");
                 SecondStartWhileRunning(Constants.COMMANDLINE_PARAM_DISABLEKEY);
                 Assert.True(Pump(() => !settings.KeyboardMonitoring));
                 Assert.True(disabledPanel.Visible);
