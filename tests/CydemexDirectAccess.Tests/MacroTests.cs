@@ -297,7 +297,8 @@ namespace CydemexDirectAccess.Tests
 
         /// <summary>
         /// A phrase built through the upper-case, fill-in and date
-        /// dialogs expands in the test pad to the right text once the fill-in form is answered.
+        /// dialogs expands in the test pad to the right text once the fill-in form is answered; the
+        /// date dialog's shift of a week and two days moves the date nine days on.
         /// </summary>
         [Fact]
         public void PhraseBuiltThroughTheMacroDialogs_ExpandsInTheTestPadAfterTheFillIn()
@@ -308,14 +309,19 @@ namespace CydemexDirectAccess.Tests
                 editor.InsertText(" ");
                 InsertMacro<FormManualInput>(editor, "manualinput", d => { });
                 editor.InsertText(", ");
-                InsertMacro<FormChooseDate>(editor, "time", d => Dialogs.Field<Control>(d, "textEditFormat").Text = "yyyy-MM-dd");
+                InsertMacro<FormChooseDate>(editor, "time", d =>
+                {
+                    Dialogs.Field<Control>(d, "textEditFormat").Text = "yyyy-MM-dd";
+                    Dialogs.Field<DevExpress.XtraEditors.SpinEdit>(d, "spinEditWeeks").Value = 1;
+                    Dialogs.Field<DevExpress.XtraEditors.SpinEdit>(d, "spinEditDays").Value = 2;
+                });
                 Assert.StartsWith("<toupper>arg=dear</toupper> <MInput>", Dialogs.Field<RichTextBox>(editor, "richEditControl").Text);
             }, () => Dialogs.WhenOpen<FormManualInputExecution>(d =>
             {
                 d.Controls.OfType<ManualInputControl>().Single().InputControl.Text = "Alice";
                 d.DialogResult = DialogResult.OK;
                 return true;
-            }), "DEAR Alice, " + DateTime.Now.ToString("yyyy-MM-dd"));
+            }), "DEAR Alice, " + DateTime.Now.AddDays(9).ToString("yyyy-MM-dd"));
         }
 
         /// <summary>

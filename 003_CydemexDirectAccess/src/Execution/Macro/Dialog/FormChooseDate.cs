@@ -142,47 +142,30 @@ namespace Cydemex.DirectAccess.Execution.Macro.Dialog {
     private string GetDateShiftParameter() {
 
       string s = string.Empty;
-      // With no shift at all the parameter is stored empty rather than as "0Y0M0W0D"-style text.
+      // With no shift at all the parameter is stored empty rather than as "0M0d"-style text.
       if (spinEditYears.Value == 0 && spinEditMonths.Value == 0 && spinEditWeeks.Value == 0 && spinEditDays.Value == 0) {
         return string.Empty;
       }
 
-      // The spin edits hold whole numbers only, so these casts drop nothing. Parts are always
-      // written in the order Y, M, W, D.
-      int j = (int)spinEditMonths.Value;
-      int i = (int)spinEditWeeks.Value;
-      int d = (int)spinEditYears.Value;
-      int m = (int)spinEditDays.Value;
+      // The spin edits hold whole numbers only, so these casts drop nothing. The date macro reads
+      // months and days: a year is written as 12 months and a week as 7 days, months first.
+      int j = (int)spinEditMonths.Value + 12 * (int)spinEditYears.Value;
+      int m = (int)spinEditDays.Value + 7 * (int)spinEditWeeks.Value;
 
       // A separator goes only before positive parts; a negative part is joined by its own minus
-      // sign. For example, years 2, months -1, days 5 gives GB.Comma + "2Y" + "-1M" + GB.Comma +
-      // "5D".
-      if (d != 0) {
-        if (d > 0) {
-          s += GB.Comma;
-        }
-        s += d + "Y";
-      }
-
+      // sign. For example, years 2, months -1, days 5 gives GB.Comma + "23M" + GB.Comma + "5d".
       if (j != 0) {
         if (j > 0) {
           s += GB.Comma;
         }
-        s += j + "M";
-      }
-
-      if (i != 0) {
-        if (i > 0) {
-          s += GB.Comma;
-        }
-        s += i + "W";
+        s += j + InsertDateTimeMacro.SHIFT_MONTH;
       }
 
       if (m != 0) {
         if (m > 0) {
           s += GB.Comma;
         }
-        s += m + "D";
+        s += m + InsertDateTimeMacro.SHIFT_DAY;
       }
 
       return s;
@@ -212,7 +195,7 @@ namespace Cydemex.DirectAccess.Execution.Macro.Dialog {
         string   dateText = InsertDateTimeMacro.GetDateText(
                       date,
                       textEditFormat.Text,
-                      d, c, i, m);
+                      12 * d + c, 7 * i + m, 0, 0);
 
         labelPreview.Text = dateText;
 
@@ -282,15 +265,15 @@ namespace Cydemex.DirectAccess.Execution.Macro.Dialog {
       string    shiftValue = _mc.GetParameterValue(
                     ParameterType.DateShiftParameter.ToString());
 
-      int       years, months, weeks, days;
+      int       months, days, hours, minutes;
 
       InsertDateTimeMacro.ParseDateShift(shiftValue,
-        out years, out months, out weeks, out days);
+        out months, out days, out hours, out minutes);
 
-      spinEditYears.Value   = years;
-      spinEditMonths.Value  = months;
-      spinEditWeeks.Value   = weeks;
-      spinEditDays.Value    = days;
+      spinEditYears.Value   = months / 12;
+      spinEditMonths.Value  = months % 12;
+      spinEditWeeks.Value   = days / 7;
+      spinEditDays.Value    = days % 7;
 
     } /* FormChooseDate_Load() */
 
